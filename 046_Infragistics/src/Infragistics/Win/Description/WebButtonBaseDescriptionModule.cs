@@ -1,0 +1,32 @@
+using System.ComponentModel;
+using System.Drawing.Design;
+using Infragistics.Portable.Components.Services;
+using Infragistics.Portable.Components.Services.Host;
+using Infragistics.Portable.Components.Services.Initialization;
+using Infragistics.Portable.Components.Services.Runtime;
+using Infragistics.Portable.Runtime;
+using Infragistics.Win.Portable.Components.Services;
+using Infragistics.Win.Description;
+using Infragistics.Win.Provider;
+#if !SILVERLIGHT
+using System.Windows.Forms;
+#else
+using System.Windows.Controls;
+#endif
+
+namespace Infragistics.Win.Description
+{
+	[DontObfuscateAttribute]
+	public class WebButtonBaseDescriptionModule
+	{
+        #region Register
+
+        public static void Register(TypeDescriptionContext context)
+        {
+            // Register the metadata
+            WebButtonBaseDescriptionMetadata.Register(context);
+        }
+
+        #endregion // Register
+    }
+}
