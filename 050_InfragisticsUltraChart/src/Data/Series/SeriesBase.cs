@@ -9,6 +9,7 @@ using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Shared.Styles;
 using System.Data;
 using Infragistics.Win.UltraWinChart;
+using Infragistics.Shared;
 
 namespace Infragistics.UltraChart.Data.Series
 {
