@@ -5,7 +5,6 @@ using Infragistics.Portable.Components.Services.Host;
 using Infragistics.Portable.Components.Services.Initialization;
 using Infragistics.Portable.Components.Services.Runtime;
 using Infragistics.Portable.Runtime;
-using Infragistics.Win.Portable.Components.Services;
 using Infragistics.Win.Description;
 using Infragistics.Win.Provider;
 #if !SILVERLIGHT
