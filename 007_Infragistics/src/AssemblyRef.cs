@@ -36,6 +36,18 @@ namespace Infragistics
 
         internal const string ProductTitleSuffix = @"";
 
+        // In one assembly every part in the Infragistics namespaces finds this class under the bare name
+        // AssemblyRef, so it also holds the names those parts' attributes and binders use.
+        internal const string Version = "v19.1";
+        internal const string AssemblyVersion = "19.1.20191.294";
+        internal const string AssemblyToken = "7dd5c3163f2cd0cb";
+        internal const string DesignAssemblyRef = Design;
+        internal const string Win_Design = Design;
+        internal const string SupportedDialogsAssemblyRef = AssemblyPrefix + ".Win.SupportDialogs." + Version + ", Version=" + AssemblyVersion + ", Culture=neutral, PublicKeyToken=" + AssemblyToken;
+        internal const string Infragistics_Web_Design = AssemblyPrefix + ".Web.Design." + Version + ", Version=" + AssemblyVersion + ", Culture=neutral, PublicKeyToken=" + AssemblyToken;
+        internal const string FensarixWebDesign = Infragistics_Web_Design;
+        internal const string BinderAssemblyName = AssemblyPrefix + ".Win.UltraWinListView.v15.1";
+
 
 
 
