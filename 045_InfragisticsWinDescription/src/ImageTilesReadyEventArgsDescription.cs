@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using Infragistics.Portable.Runtime;
+
+namespace Infragistics.Win.Description
+{
+	/// <summary>
+	/// Describes ImageTilesReadyEventArgs; the properties that its callers set are declared by the classes derived from it.
+	/// </summary>
+	[DontHide]
+	[DontObfuscate]
+	public class ImageTilesReadyEventArgsDescription : Description
+	{
+		public override string Type
+		{
+			get { return "ImageTilesReadyEventArgs"; }
+		}
+	}
+
+	public class ImageTilesReadyEventArgsDescriptionMetadata
+	{
+		private static Dictionary<string, string> _metadata;
+
+		private static void EnsureMetadata(TypeDescriptionContext context)
+		{
+			if (_metadata == null)
+			{
+				_metadata = new Dictionary<string, string>();
+				FillMetadata(context, _metadata);
+			}
+
+			// A context marks each map it visits, so maps that refer to each other stop.
+			if (context.HasMetadata(_metadata))
+				return;
+
+			context.MarkSeen(_metadata);
+		}
+
+		internal static void FillMetadata(TypeDescriptionContext context, Dictionary<string, string> metadata)
+		{
+		}
+
+		public static void Register(TypeDescriptionContext context)
+		{
+			EnsureMetadata(context);
+			context.RegisterDescriptionConstructor("ImageTilesReadyEventArgs", () => { return new ImageTilesReadyEventArgsDescription(); });
+			context.Register("ImageTilesReadyEventArgs", _metadata);
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using Infragistics.Portable.Runtime;
+
+namespace Infragistics.Win.Description
+{
+	/// <summary>
+	/// Describes WebProgressBase; the properties that its callers set are declared by the classes derived from it.
+	/// </summary>
+	[DontHide]
+	[DontObfuscate]
+	public abstract class WebProgressBaseDescription : Description
+	{
+		public override string Type
+		{
+			get { return "WebProgressBase"; }
+		}
+	}
+
+	public class WebProgressBaseDescriptionMetadata
+	{
+		private static Dictionary<string, string> _metadata;
+
+		private static void EnsureMetadata(TypeDescriptionContext context)
+		{
+			if (_metadata == null)
+			{
+				_metadata = new Dictionary<string, string>();
+				FillMetadata(_metadata);
+			}
+
+			// A context marks each map it visits, so maps that refer to each other stop.
+			if (context.HasMetadata(_metadata))
+				return;
+
+			context.MarkSeen(_metadata);
+		}
+
+		internal static void FillMetadata(Dictionary<string, string> metadata)
+		{
+		}
+
+		public static void Register(TypeDescriptionContext context)
+		{
+			EnsureMetadata(context);
+			context.Register("WebProgressBase", _metadata);
+		}
+	}
+
+	public class WebProgressBaseDescriptionModule
+	{
+		public static void Register(TypeDescriptionContext context)
+		{
+			WebProgressBaseDescriptionMetadata.Register(context);
+		}
+	}
+}
