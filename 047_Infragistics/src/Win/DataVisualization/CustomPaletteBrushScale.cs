@@ -1,3 +1,4 @@
+using Infragistics.Shared;
 using System.ComponentModel;
 using System.Drawing.Design;
 using Infragistics.Controls.Charts;

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using Infragistics.Shared;
 using System.ComponentModel;
 using System.Drawing.Design;
 using Ig = Infragistics.Controls.Charts;

@@ -1,5 +1,6 @@
 using Ig = Infragistics;
 using System;
+using System.Drawing;
 
 namespace Infragistics.Win.DataVisualization
 {

@@ -1,4 +1,5 @@
 using System;
+using Infragistics.Shared;
 using System.Drawing;
 using Portable = Infragistics.Portable;
 using Infragistics.Win.DataVisualization.Design;
