@@ -6,6 +6,12 @@ namespace Infragistics.Shared
 	/// </summary>
 	internal sealed class AssemblyRef
 	{
+		/// <summary>
+		/// The string tables that R.Shared's SR reads, separated by semicolons: one for each part in this
+		/// assembly that ships one.
+		/// </summary>
+		public const string BaseResource = "Infragistics.Win.UltraWinListView.strings";
+
 		private const string VersionString = "Version=" + AssemblyVersion.Version + ", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
 		public const string DesignAssemblyRef = "Fensarix.Win.v" + AssemblyVersion.MajorMinor + ".Design, " + VersionString;
