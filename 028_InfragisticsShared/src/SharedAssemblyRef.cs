@@ -10,7 +10,7 @@ namespace Infragistics.Shared
 		/// The string tables that R.Shared's SR reads, separated by semicolons: one for each part in this
 		/// assembly that ships one.
 		/// </summary>
-		public const string BaseResource = "Infragistics.Win.UltraWinListView.strings";
+		public const string BaseResource = "Infragistics.Win.UltraWinListView.strings;Infragistics.Olap.Core.strings;Infragistics.Win.UltraWinSchedule.strings";
 
 		private const string VersionString = "Version=" + AssemblyVersion.Version + ", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
