@@ -115,5 +115,23 @@ namespace Tests
             var cubes = new CubesCollection(new[] { new Cube { Name = "Sales" }, new Cube { Name = "Sales" }, new Cube { Name = "Budget" } });
             Assert.Equal(2, cubes.Count);
         }
+
+        [Fact]
+        public void InitialSettingsLockWhenTheDataSourceInitializesAndServeOneSourceOnly()
+        {
+            var settings = new FlatDataSourceInitialSettings { Cube = "Sales" };
+            var dataSource = new OlapDataSource { InitialSettings = settings };
+            settings.Rows = "[Product]";
+            Assert.Equal("[Product]", settings.Rows);
+
+            var taken = Assert.Throws<SettingsAlreadyAssignedException>(() => new OlapDataSource { InitialSettings = settings });
+            Assert.Equal("These initial settings are already assigned to a data source.", taken.Message);
+
+            dataSource.Initialize();
+            var locked = Assert.Throws<CannotModifySettingsException>(() => settings.Measures = "[Measures].[Amount]");
+            Assert.Contains("'Measures'", locked.Message);
+            Assert.Null(settings.Measures);
+            Assert.Contains("'[Amount]'", MeasureNotFoundException.Create("[Amount]").Message);
+        }
     }
 }

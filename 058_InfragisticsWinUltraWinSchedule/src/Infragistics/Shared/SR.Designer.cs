@@ -16,7 +16,7 @@ namespace Infragistics.Shared {
         private System.Resources.ResourceManager[] resources;
         
         private SR() {
-			string baseResource =  @"Infragistics.Win.UltraWinSchedule.strings" ;
+			string baseResource =  @"Infragistics.Olap.Core.strings;Infragistics.Win.UltraWinSchedule.strings" ;
 			System.Diagnostics.Debug.Assert( baseResource != null, string.Format( "Invalid 'AssemblyRef.BaseResource' constant defined for the assembly '{0}'", typeof(SR).Assembly.FullName ) );
 
 			// split the value by the semi-colon:
