@@ -84,7 +84,8 @@ namespace Infragistics.Documents.Excel
 		private static int FindIndex( WorksheetElementResizeContext context, long distance )
 		{
 			int index = 0;
-			for ( long edge = context.GetCurrentNativeExtent( 0 ); edge <= distance; edge += context.GetCurrentNativeExtent( index ) )
+			int maxIndex = context.IsVertical ? Worksheet.MaxRowIndex : Worksheet.MaxColumnIndex;
+			for ( long edge = context.GetCurrentNativeExtent( 0 ); edge <= distance && index < maxIndex; edge += context.GetCurrentNativeExtent( index ) )
 				index++;
 			return index;
 		}

@@ -17,6 +17,7 @@ namespace Infragistics.Documents.Excel
 		private static readonly Regex R1C1Address = new Regex( @"^[Rr](\d{1,7})[Cc](\d{1,5})$" );
 
 		private WorksheetHyperlinkCollection _hyperlinks;
+		private bool _defaultRowHidden;
 
 		internal Worksheet( Workbook workbook, string name )
 		{
@@ -57,7 +58,23 @@ namespace Infragistics.Documents.Excel
 		/// <summary>Width of a column that has none of its own, in 256ths of a character.</summary>
 		public int DefaultColumnWidth { get; set; }
 
-		public bool DefaultRowHidden { get; set; }
+		/// <summary>
+		/// Whether rows that have no hidden state of their own are hidden; a change runs in a
+		/// resize context over those rows.
+		/// </summary>
+		public bool DefaultRowHidden
+		{
+			get { return _defaultRowHidden; }
+			set
+			{
+				if ( _defaultRowHidden == value )
+					return;
+
+				WorksheetElementResizeContext context = WorksheetElementResizeContext.CreateForMultiRowsVisibilityChange( this, 0, MaxRowIndex, null, true );
+				_defaultRowHidden = value;
+				context.Close();
+			}
+		}
 
 		internal Dictionary<WorksheetCell, WorksheetCellComment> CellOwnedComments { get; private set; }
 

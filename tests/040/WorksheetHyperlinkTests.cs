@@ -120,6 +120,13 @@ namespace Tests
             Assert.Equal(3, fixedShape.TopLeftCornerCell.RowIndex);
             Assert.Equal(5, fixedShape.BottomRightCornerCell.RowIndex);
             Assert.Equal(4, movingShape.TopLeftCornerCell.RowIndex);
+
+            // Hiding the rows without a state of their own (0 and 2 above it) moves its anchor down to
+            // the row that now stands 1200 twips from the top.
+            sheet.DefaultRowHidden = true;
+            Assert.True(sheet.Rows[9].Hidden);
+            Assert.False(sheet.Rows[1].Hidden);
+            Assert.Equal(5, fixedShape.TopLeftCornerCell.RowIndex);
         }
     }
 }
