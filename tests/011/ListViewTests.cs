@@ -1,6 +1,5 @@
-using System;
-using System.Collections;
-using System.Reflection;
+using System.Drawing;
+using Infragistics.Win.AppStyling.Definitions;
 using Infragistics.Win.UltraWinListView;
 using Xunit;
 
@@ -8,33 +7,23 @@ namespace Tests
 {
     public class ListViewTests
     {
-        private static object Index(object collection, object key)
-        {
-            return collection.GetType().GetProperty("Item", new[] { key.GetType() }).GetValue(collection, new[] { key });
-        }
-
-        private static object Get(object target, string property)
-        {
-            return target.GetType().GetProperty(property, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target, null);
-        }
-
         [Fact]
         public void CustomPropertyInfosArePopulatedSortedAndIndexed()
         {
-            Type type = typeof(UltraListView).Assembly.GetType("Infragistics.Win.UltraWinListView.UltraListViewCustomPropertyInfoCollection");
-            object infos = Activator.CreateInstance(type, true);
+            UltraListViewCustomPropertyInfoCollection infos = new UltraListViewCustomPropertyInfoCollection();
 
-            Assert.Equal(2, ((ICollection)infos).Count);
-            Assert.Equal(new[] { "DefaultImage", "ImageTransparentColor" }, (string[])Get(infos, "PropertyNames"));
+            Assert.Equal(2, infos.Count);
+            Assert.Equal(new[] { "DefaultImage", "ImageTransparentColor" }, infos.PropertyNames);
 
-            object byProperty = Index(infos, UltraListViewApplicationStylingCustomProperty.ImageTransparentColor);
-            Assert.Same(byProperty, Index(infos, PropertyIds.ImageTransparentColor));
-            Assert.Same(byProperty, Index(infos, 1));
-            Assert.Equal(PropertyIds.ImageTransparentColor, Get(byProperty, "PropertyId"));
+            UltraListViewCustomPropertyInfo info = infos[UltraListViewApplicationStylingCustomProperty.ImageTransparentColor];
+            Assert.Same(info, infos[PropertyIds.ImageTransparentColor]);
+            Assert.Same(info, infos[1]);
+            Assert.Equal(PropertyIds.ImageTransparentColor, info.PropertyId);
 
-            object appStyleProperty = Get(byProperty, "AppStyleProperty");
-            Assert.Equal("The color that is drawn transparent in the images.", Get(appStyleProperty, "Description"));
-            Assert.Equal(System.Drawing.Color.Magenta, Get(appStyleProperty, "DefaultValueProperty"));
+            AppStyleProperty appStyleProperty = infos.AppStyleProperties[1];
+            Assert.Same(info.AppStyleProperty, appStyleProperty);
+            Assert.Equal("The color that is drawn transparent in the images.", appStyleProperty.Description);
+            Assert.Equal(Color.Magenta, appStyleProperty.DefaultValueProperty);
         }
 
         [Fact]
