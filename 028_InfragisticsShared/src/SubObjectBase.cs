@@ -141,10 +141,13 @@ namespace Infragistics.Shared
 		}
 
 		/// <summary>
-		/// Called when a sub object hooked with <see cref="SubObjectPropChangeHandler"/> reports a change.
+		/// Called when a sub object hooked with <see cref="SubObjectPropChangeHandler"/> reports a change;
+		/// passes the change on to this object's listeners. Derived classes that report it under a
+		/// property of their own do so instead of calling this.
 		/// </summary>
 		protected virtual void OnSubObjectPropChanged( PropChangeInfo propChange )
 		{
+			this.NotifyPropChange( propChange );
 		}
 
 		/// <summary>
