@@ -7,10 +7,11 @@ namespace Infragistics.Shared
 	internal sealed class AssemblyRef
 	{
 		/// <summary>
-		/// The string tables that R.Shared's SR reads, separated by semicolons: one for each part in this
-		/// assembly that ships one.
+		/// The string tables that R.Shared's SR reads, in order, separated by semicolons: one for each part
+		/// in this assembly that embeds one (a listed table that is not embedded makes every lookup that
+		/// reaches it throw).
 		/// </summary>
-		public const string BaseResource = "Infragistics.Win.UltraWinListView.strings;Infragistics.Olap.Core.strings;Infragistics.Win.UltraWinSchedule.strings";
+		public const string BaseResource = "Infragistics.Win.UltraWinListView.strings;Infragistics.Olap.Core.strings";
 
 		private const string VersionString = "Version=" + AssemblyVersion.Version + ", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
