@@ -1,6 +1,7 @@
 namespace Infragistics.WebUI.UltraWebChart
 {
 	using System;
+	using Infragistics.Shared;
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Drawing.Text;

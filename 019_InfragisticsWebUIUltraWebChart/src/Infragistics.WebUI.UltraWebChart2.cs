@@ -1,4 +1,5 @@
 using System;
+using Infragistics.Shared;
 using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
@@ -23,15 +24,6 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// Ultra Web Chart is a multi-purpose component that renders 
 	/// charts utilizing various data representations, ranging from bar, pie, wall and line charts to scatter, radar and tri-state.
 	/// </summary>
-	[LicenseProvider(typeof(UltraLicenseProvider))]
-	[ToolboxData("<{0}:UltraChart runat=server></{0}:UltraChart>")]
-	[DefaultProperty("ChartType")]
-	[DefaultEvent("ChartDataClicked")]
-	[Designer("Infragistics.UltraChart.Design.UltraWebChartDesigner, " + Infragistics.WebUI.Shared.PublicAssemblyInfo.InfragisticsAssemblyWebChartDesign)]
-	[ToolboxBitmap(typeof(Infragistics.WebUI.UltraWebChart.UltraChart))]
-	[UltraLicense("UltraWebChart")]
-	[Browsable(true)]
-	[Infragistics.WebUI.Design.IntellisenseTargetNamespace("http://schemas.infragistics.com/ASPNET/WebControls/WebChart")]
 	public partial class UltraChart : DataBoundControl, Infragistics.UltraChart.Resources.IChartComponent, IPostBackEventHandler, IGetClientSideEvents, IProvideDesignTimeHtml, ISupportPresetSerialization, IUltraLicensedComponent
 	{
 
@@ -303,8 +295,8 @@ namespace Infragistics.WebUI.UltraWebChart
 
 				// The event is raised only after the core, layer, cache and matrix are all
 				// updated, so handlers see the new type in effect.
-				if (ChartTypeChanged != null)
-					ChartTypeChanged(this, new EventArgs());
+				if (chartTypeChangedHandler != null)
+					chartTypeChangedHandler(this, new EventArgs());
 				this.OnUpdated();
             }
         }

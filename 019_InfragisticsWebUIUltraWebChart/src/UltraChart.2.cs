@@ -1,4 +1,5 @@
 using System;
+using Infragistics.Shared;
 using System.ComponentModel;
 using System.Drawing;
 using System.Web.UI;
@@ -753,7 +754,7 @@ namespace Infragistics.WebUI.UltraWebChart
                 // no client-side event is set. Section508Compliant forces the active markup on
                 // regardless.
                 return !(tooltipAppearance.Display == WebTooltipDisplay.None
-                 && ( br == null || br.GetInvocationList() == null || br.GetInvocationList().Length <= 0 )
+                 && ( ChartDataClicked == null || ChartDataClicked.GetInvocationList() == null || ChartDataClicked.GetInvocationList().Length <= 0 )
                   && this.ShouldSerializeClientSideEvents() == false) || 
 					//Render html tag  , include script and other events when in 508 mode 
 					this.Section508Compliant == true;

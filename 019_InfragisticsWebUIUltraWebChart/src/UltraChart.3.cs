@@ -41,7 +41,6 @@ namespace Infragistics.WebUI.UltraWebChart {
 
 	using Infragistics.UltraChart.Core.Util.Sampling;
 
-    using Infragistics.UltraChart.Core.Layers.Axis;
 	using Infragistics.WebUI.Design;
 	using System.Text;
 	using System.Web.UI.WebControls;
@@ -63,7 +62,7 @@ namespace Infragistics.WebUI.UltraWebChart {
 	/// placement of legends. You have complete flexibility to specify your
 	/// chart's physical dimensions.
 	/// </summary>
-	public partial class UltraChart : System.Web.UI.WebControls.DataBoundControl, IChartComponent, IPostBackEventHandler, IGetClientSideEvents, IProvideDesignTimeHtml, ISupportPresetSerialization,  Infragistics.WebUI.Shared.IUltraLicensedComponent
+	public partial class UltraChart : System.Web.UI.WebControls.DataBoundControl, IChartComponent, IPostBackEventHandler, IGetClientSideEvents, IProvideDesignTimeHtml, ISupportPresetSerialization,  Infragistics.Shared.IUltraLicensedComponent
 	{
         /// <summary>
 		/// Writes the content in HTML form to the client.
@@ -80,7 +79,7 @@ namespace Infragistics.WebUI.UltraWebChart {
 			const int ScrollNone = 3;
 
 			//if control is being rendered, then increment counter
-			UltraChart.RenderCount++;
+			this.RenderCount++;
 			// In the designer only the design-time markup is written, and nothing is drawn or
 			// stored.
 			if (this.Page != null)
@@ -312,12 +311,12 @@ namespace Infragistics.WebUI.UltraWebChart {
 			}
 
 			// Server events go into the mask only when at least one handler is attached.
-			if ((this.ChartClickedJavascriptFunction != null) && (this.ChartClickedJavascriptFunction.GetInvocationList().Length > 0))
+			if ((this.ChartDataClicked != null) && (this.ChartDataClicked.GetInvocationList().Length > 0))
 			{
 				i_server_PVCEventMask |= CIMEventDelegate.MOUSE_CLICKED;
 			}
 
-			if ((this.ChartDoubleClickedJavascriptFunction != null) && (this.ChartDoubleClickedJavascriptFunction.GetInvocationList().Length > 0))
+			if ((this.ChartDataDoubleClicked != null) && (this.ChartDataDoubleClicked.GetInvocationList().Length > 0))
 			{
 				i_server_PVCEventMask |= CIMEventDelegate.MOUSE_DOUBLECLICKED;
 			}
@@ -591,7 +590,7 @@ namespace Infragistics.WebUI.UltraWebChart {
                                 }
                                 catch (Exception exc)
                                 {
-                                    throw new ImageStoreException(SR.GetString("SR_ImageStore"), exc);
+                                    throw new ImageStoreException(Infragistics.UltraChart.Resources.SR.GetString("SR_ImageStore"), exc);
                                 }
                             }
                             break;
@@ -667,7 +666,7 @@ namespace Infragistics.WebUI.UltraWebChart {
                                     }
                                     catch (Exception exc)
                                     {
-                                        throw new ImageStoreException(SR.GetString("SR_ImageStore"), exc);
+                                        throw new ImageStoreException(Infragistics.UltraChart.Resources.SR.GetString("SR_ImageStore"), exc);
                                     }
                                 }
                             }
@@ -805,9 +804,9 @@ namespace Infragistics.WebUI.UltraWebChart {
 					copyHash["{$tooltipDisplay}"] = (int)this.tooltipAppearance.Display;
 
 					// Flags are lowercased so they read as script literals true or false.
-					copyHash["{$enableServerEventJSbool}"] = ((this.ChartClickedJavascriptFunction != null) && (this.ChartClickedJavascriptFunction.GetInvocationList().Length > 0)
+					copyHash["{$enableServerEventJSbool}"] = ((this.ChartDataClicked != null) && (this.ChartDataClicked.GetInvocationList().Length > 0)
 						||
-						(this.ChartDoubleClickedJavascriptFunction != null) && (this.ChartDoubleClickedJavascriptFunction.GetInvocationList().Length > 0)).ToString().ToLower();
+						(this.ChartDataDoubleClicked != null) && (this.ChartDataDoubleClicked.GetInvocationList().Length > 0)).ToString().ToLower();
 
 					copyHash["{$enableCrossHairJSbool}"]
 						= (

@@ -1,3 +1,4 @@
+using Infragistics.Shared;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;

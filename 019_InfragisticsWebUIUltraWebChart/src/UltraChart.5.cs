@@ -1,4 +1,5 @@
 using System;
+using Infragistics.Shared;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
@@ -665,12 +666,12 @@ namespace Infragistics.WebUI.UltraWebChart
 
 		object IChartComponent.GetProperty( string propName )
 		{
-			return DVS.DigAndGetProperty(propName, this);
+			return dvs.DigAndGetProperty(propName, this);
 		}
 
 		object IChartComponent.SetProperty( string propName, object newValue )
 		{
-			return DVS.DigAndSetProperty(propName, this, newValue);
+			return dvs.DigAndSetProperty(propName, this, newValue);
 		}
 
 		/// <summary>

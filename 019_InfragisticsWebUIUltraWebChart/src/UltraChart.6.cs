@@ -3,6 +3,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	#region Using Directives
 	
 	using System;
+	using Infragistics.Shared;
 	using System.ComponentModel; //used for Licensing
 	using System.Collections;
 	using System.Xml;
@@ -502,7 +503,7 @@ namespace Infragistics.WebUI.UltraWebChart
 		[Obsolete("Please use OnInvalidDataReceived instead.", false)]
 		protected void OnInvalidData(string info)
 		{			
-			if (InvalidDataHandler != null) InvalidDataHandler(this, info);
+			if (invalidDataHandler != null) invalidDataHandler(this, info);
 		}
 
 		/// <summary>

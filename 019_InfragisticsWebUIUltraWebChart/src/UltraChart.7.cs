@@ -33,7 +33,7 @@ using Infragistics.WebUI.Shared.Serialization;
 
 namespace Infragistics.WebUI.UltraWebChart
 {	
-	public partial class UltraChart : System.Web.UI.WebControls.DataBoundControl, IChartComponent, System.Web.UI.IPostBackEventHandler, Infragistics.WebUI.Design.IGetClientSideEvents, Infragistics.WebUI.Design.IProvideDesignTimeHtml, Infragistics.WebUI.Util.Serialization.ISupportPresetSerialization, Infragistics.WebUI.Shared.IUltraLicensedComponent
+	public partial class UltraChart : System.Web.UI.WebControls.DataBoundControl, IChartComponent, System.Web.UI.IPostBackEventHandler, Infragistics.WebUI.Design.IGetClientSideEvents, Infragistics.WebUI.Design.IProvideDesignTimeHtml, Infragistics.WebUI.Util.Serialization.ISupportPresetSerialization, Infragistics.Shared.IUltraLicensedComponent
 	{
 	#region Add. Members
 	/// <summary>
@@ -110,8 +110,8 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Section508: Returns or sets a value indicating whether a chart control should be rendered as a series of image maps. 
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedCategory("Web_SR_1"),
-	Infragistics.UltraChart.Resources.LocalizedDescription("Web_SR_1039"),
+	[ LocalizedCategory("Web_SR_1"),
+	LocalizedDescription("Web_SR_1039"),
 	RefreshProperties( RefreshProperties.All ) ]
 	public bool Section508Compliant
 	{
@@ -154,8 +154,8 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Returns or sets the appearance settings for a chart when Section508 is enabled.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedCategory("Web_SR_1"),
-	Infragistics.UltraChart.Resources.LocalizedDescription("SR_2004"),
+	[ LocalizedCategory("Web_SR_1"),
+	LocalizedDescription("SR_2004"),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Content ) ]
@@ -203,8 +203,8 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Returns or sets the appearance settings for a chart instance.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedCategory("Web_SR_1"),
-	Infragistics.UltraChart.Resources.LocalizedDescription("SR_2002"),
+	[ LocalizedCategory("Web_SR_1"),
+	LocalizedDescription("SR_2002"),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Content ) ]
@@ -284,11 +284,11 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// set of points that the chart is to dynamically generate.
 	/// </summary>
 	[Editor("Infragistics.UltraChart.Resources.Editor.SeriesCollectionEditor, Fensarix.WebUI.UltraChart.v11.1.Design, Version=11.1.20111.2238, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
-	[Infragistics.UltraChart.Resources.LocalizedDescription("Web_SR_66")]
+	[LocalizedDescription("Web_SR_66")]
 	[PersistenceMode(PersistenceMode.InnerProperty)]
 	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 	[NotifyParentProperty( true)]
-	[Infragistics.UltraChart.Resources.LocalizedCategory("Web_SR_1")]
+	[LocalizedCategory("Web_SR_1")]
 	public SeriesCollection Series
 	{
 		get
@@ -306,7 +306,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// Returns a reference to the CompositeChartAppearance object. This object is deemed to be your primary interface
 	/// with the richness of the Infragistics charting server control driven from object oriented property/value assignment.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_20053_5"),
+	[ LocalizedDescription("SR_20053_5"),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
@@ -496,8 +496,8 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Configures the appearance of the Box chart type plot area.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedCategory("Win_SR_1"),
-	Infragistics.UltraChart.Resources.LocalizedDescription("SR_20061_2"),
+	[ LocalizedCategory("Win_SR_1"),
+	LocalizedDescription("SR_20061_2"),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -544,8 +544,8 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// Configures the appearance of the Probability chart type plot area.
 	/// </summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	[Infragistics.UltraChart.Resources.LocalizedDescription("SR_20061_Probability")]
-	[ Infragistics.UltraChart.Resources.LocalizedCategory("Win_SR_1"),
+	[LocalizedDescription("SR_20061_Probability")]
+	[ LocalizedCategory("Win_SR_1"),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
 	public ProbabilityChartAppearance ProbabilityChart
@@ -590,8 +590,8 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Configures the appearance of the PointChart3D chart type plot area.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedCategory("Win_SR_1"),
-	Infragistics.UltraChart.Resources.LocalizedDescription("SR_20062_54"),
+	[ LocalizedCategory("Win_SR_1"),
+	LocalizedDescription("SR_20062_54"),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -637,7 +637,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Configures the appearance of the Funnel chart type plot area.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_20062_47"),
+	[ LocalizedDescription("SR_20062_47"),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -685,7 +685,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Configures the appearance of the Funnel chart 3d type plot area.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_20062_48"),
+	[ LocalizedDescription("SR_20062_48"),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -731,7 +731,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Configures the appearance of the Pyramid chart type plot area.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_20062_49"),
+	[ LocalizedDescription("SR_20062_49"),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -777,7 +777,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Configures the appearance of the Pyramid chart 3d type plot area.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_20062_50"),
+	[ LocalizedDescription("SR_20062_50"),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -823,7 +823,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Configures the appearance of the Cone chart 3d type plot area.
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_20062_51"),
+	[ LocalizedDescription("SR_20062_51"),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -988,7 +988,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Returns or sets the conditions under which the chart should Spline around the data points. 
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_SplineAreaChart3D"),
+	[ LocalizedDescription("SR_SplineAreaChart3D"),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]
@@ -1033,7 +1033,7 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Returns or sets the conditions under which the chart should Spline around the data points. 
 	/// </summary>
-	[ Infragistics.UltraChart.Resources.LocalizedDescription("SR_SplineChart3D"),
+	[ LocalizedDescription("SR_SplineChart3D"),
 	PersistenceMode( PersistenceMode.InnerProperty ),
 	TypeConverter( typeof( ExpandableObjectConverter ) ),
 	DesignerSerializationVisibility( DesignerSerializationVisibility.Visible ) ]

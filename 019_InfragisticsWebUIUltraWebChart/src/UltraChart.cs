@@ -1,4 +1,5 @@
 using System;
+using Infragistics.Shared;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -36,15 +37,6 @@ namespace Infragistics.WebUI.UltraWebChart
 	/// <summary>
 	/// Class UltraChart
 	/// </summary>
-	[Browsable(true)]
-	[DefaultEvent("ChartDataClicked")]
-	[System.Drawing.ToolboxBitmapAttribute(typeof(Infragistics.WebUI.UltraWebChart.UltraChart))]
-	[ToolboxData("<{0}:UltraChart runat=server></{0}:UltraChart>")]
-	[Designer("Infragistics.UltraChart.Design.UltraWebChartDesigner, Fensarix.WebUI.UltraChart.v11.1.Design, Version=11.1.20111.2238, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
-	[DefaultProperty("ChartType")]
-	[Infragistics.WebUI.Design.IntellisenseTargetNamespaceAttribute("http://schemas.chartvendor.example/ASPNET/WebControls/WebChart")]
-	[LicenseProviderAttribute(typeof(UltraLicenseProvider))]
-	[Infragistics.WebUI.Shared.UltraLicense("UltraWebChart")]
 	public partial class UltraChart : DataBoundControl, IChartComponent, IPostBackEventHandler, Infragistics.WebUI.Design.IGetClientSideEvents, Infragistics.WebUI.Design.IProvideDesignTimeHtml, ISupportPresetSerialization, IUltraLicensedComponent
 	{
 		private Matrix3D stackXform = new Matrix3D();

@@ -14,13 +14,6 @@ namespace Infragistics.UltraChart.Shared.Styles
     }
 }
 
-namespace Infragistics.UltraChart.Core.Primitives
-{
-    /// <summary>A drawn shape of the chart's scene.</summary>
-    public class Primitive
-    {
-    }
-}
 
 namespace Infragistics.UltraChart.Core.Serializer
 {

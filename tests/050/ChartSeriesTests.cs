@@ -4,6 +4,8 @@ using System.Data;
 using System.Linq;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 using Xunit;
 
@@ -11,10 +13,26 @@ namespace Tests
 {
     public class ChartSeriesTests
     {
+        // The chart a series belongs to; it records what the series asks it to redraw.
         private class Chart : IChartComponent
         {
             public readonly List<CacheLevel> Invalidations = new List<CacheLevel>();
             public void Invalidate(CacheLevel level) { Invalidations.Add(level); }
+            public ChartType ChartType { get { return default(ChartType); } }
+            public RenderingType RenderingType { get { return default(RenderingType); } }
+            public bool IsSavingPreset { get { return false; } }
+            public void ResetDemoData() { }
+            public object GetProperty(string propName) { return null; }
+            public object SetProperty(string propName, object newValue) { return null; }
+            public void OnAppearanceChanged() { }
+            public ChartAppearance GetChartAppearance(ChartAppearanceTypes appearanceType) { return null; }
+            public void ResizeAll() { }
+            public void Subscribe(string evtName, EventHandler handler) { }
+            public object GetComponentInfo() { return null; }
+            public ChartDataEventArgs GetChartInfoFromPoint(System.Drawing.Point point) { return null; }
+            public void OnFillSceneGraph(FillSceneGraphEventArgs e) { }
+            public void OnUpdated() { }
+            public void OnInterpolateValues(InterpolateValuesEventArgs e) { }
         }
 
         [Fact]

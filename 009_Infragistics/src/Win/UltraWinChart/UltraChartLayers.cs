@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using Infragistics.Shared;
 using Infragistics.UltraChart.Resources;
+using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.Win.UltraWinChart
@@ -26,6 +28,86 @@ namespace Infragistics.Win.UltraWinChart
         void IChartComponent.Invalidate(CacheLevel level)
         {
             this.Invalidate();
+        }
+
+        ChartType IChartComponent.ChartType
+        {
+            get { return default(ChartType); }
+        }
+
+        RenderingType IChartComponent.RenderingType
+        {
+            get { return default(RenderingType); }
+        }
+
+        bool IChartComponent.IsSavingPreset
+        {
+            get { return false; }
+        }
+
+        void IChartComponent.ResetDemoData()
+        {
+        }
+
+        object IChartComponent.GetProperty(string propName)
+        {
+            return TypeDescriptor.GetProperties(this)[propName].GetValue(this);
+        }
+
+        object IChartComponent.SetProperty(string propName, object newValue)
+        {
+            TypeDescriptor.GetProperties(this)[propName].SetValue(this, newValue);
+            return newValue;
+        }
+
+        void IChartComponent.OnAppearanceChanged()
+        {
+            this.InvalidateLayers();
+        }
+
+        ChartAppearance IChartComponent.GetChartAppearance(ChartAppearanceTypes appearanceType)
+        {
+            return null;
+        }
+
+        void IChartComponent.ResizeAll()
+        {
+            this.InvalidateLayers();
+        }
+
+        void IChartComponent.Subscribe(string evtName, EventHandler handler)
+        {
+        }
+
+        object IChartComponent.GetComponentInfo()
+        {
+            return null;
+        }
+
+        ChartDataEventArgs IChartComponent.GetChartInfoFromPoint(System.Drawing.Point point)
+        {
+            return null;
+        }
+
+        void IChartComponent.OnFillSceneGraph(FillSceneGraphEventArgs e)
+        {
+            FillSceneGraphEventHandler handler = (FillSceneGraphEventHandler)this.Events[EVENT_FILLSCENEGRAPH];
+            if (handler != null)
+                handler(this, e);
+        }
+
+        void IChartComponent.OnUpdated()
+        {
+            EventHandler handler = (EventHandler)this.Events[EVENT_UPDATED];
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+
+        void IChartComponent.OnInterpolateValues(InterpolateValuesEventArgs e)
+        {
+            InterpolateValuesEventHandler handler = (InterpolateValuesEventHandler)this.Events[EVENT_INTERPOLATEVALUES];
+            if (handler != null)
+                handler(this, e);
         }
 
         void ISupportInitialize.BeginInit()
