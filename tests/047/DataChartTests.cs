@@ -76,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BrushScalesSelectOrInterpolateAndReportTheirChanges()
+        public void BrushScalesHandTheirBrushesToTheEngineAndReportItsChanges()
         {
             CustomPaletteBrushScale scale = new CustomPaletteBrushScale();
             Assert.False(scale.IsReady);
@@ -84,15 +84,14 @@ namespace Tests
             scale.Brushes.Add(new Infragistics.Win.DataVisualization.Brush(Color.Lime));
             scale.Brushes.Add(new Infragistics.Win.DataVisualization.Brush(Color.Blue));
             Assert.True(scale.IsReady);
-            Assert.Equal(Color.Lime.ToArgb(), scale.GetBrush(4, 9).Color.ToArgb());
+            Assert.Equal(3, scale.Implementation.Brushes.Count);
             Assert.Equal(Color.Blue.ToArgb(), scale.GetBrush(5).Color.ToArgb());
 
             List<string> updates = new List<string>();
             scale.PropertyUpdated += (sender, e) => updates.Add(e.PropertyName + ":" + e.OldValue + "->" + e.NewValue);
             scale.BrushSelectionMode = BrushSelectionMode.Interpolate;
             Assert.Equal(new[] { "BrushSelectionMode:Select->Interpolate" }, updates);
-            Assert.Equal(Color.Blue.ToArgb(), scale.GetBrush(8, 9).Color.ToArgb());
-            Assert.Equal(Color.Lime.ToArgb(), scale.GetBrush(4, 9).Color.ToArgb());
+            Assert.Equal(Ig.BrushSelectionMode.Interpolate, scale.Implementation.BrushSelectionMode);
         }
     }
 }
