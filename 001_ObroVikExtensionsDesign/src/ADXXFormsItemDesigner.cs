@@ -207,14 +207,14 @@ namespace ObroVik.Extensions.Design
 		            }
 		            finally
 		            {
-		                if (_namespace != null)
+		                if (_namespace != null && Marshal.IsComObject(_namespace))
 		                    Marshal.ReleaseComObject((_namespace));
 		            }
 		        }
 		    }
 		    finally
 		    {
-                if (_namespaces != null)
+                if (_namespaces != null && Marshal.IsComObject(_namespaces))
                     Marshal.ReleaseComObject((_namespaces));
 		    }
 		}
