@@ -11,7 +11,6 @@ using Infragistics.Wrapper.Core.InfoObjects.WrapperObjects;
 using Infragistics.Wrapper.Core.Logging;
 using Infragistics.Wrapper.Interface.UI;
 using Infragistics.Wrapper.Interface.Utilities;
-using Infragistics.Wrapper.Interface.Core;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.Win32;

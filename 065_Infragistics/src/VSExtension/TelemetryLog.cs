@@ -183,7 +183,7 @@ namespace Infragistics.VSExtension
 				
 				if (SendFeedback)
 				{
-					var request = (HttpWebRequest)WebRequest.Create("http://telemetry.example/collect");
+					var request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.TelemetryUrl);
 					request.ContentType = "application/json";
 					request.Method = "PUT";
 					request.KeepAlive = false;
@@ -197,6 +197,9 @@ namespace Infragistics.VSExtension
 		
 				    using(Stream stream = request.GetRequestStream())
 					    stream.Write(bytes, 0, bytes.Length);
+				    // Reading the response completes the request and frees its connection for the
+				    // next report.
+				    request.GetResponse().Close();
 		}
 				
                 if (Logging)

@@ -4,16 +4,11 @@ using System.Linq;
 using System.Drawing;
 using System.Threading;
 using System.Runtime.InteropServices;
-using Infragistics.Wrapper.Core.Resources;
 using Infragistics.Wrapper.Core.Logging;
-using Infragistics.Wrapper.Core.WSERVICE;
 using Infragistics.Wrapper.Core.InfoObjects.WrapperObjects;
 using Infragistics.Wrapper.Core.InfoObjects.PackageObjects;
-using Infragistics.Wrapper.Interface.Installers;
-using Infragistics.Wrapper.Interface.Settings;
 using Infragistics.Wrapper.Interface.UI;
 using Infragistics.Wrapper.Interface.Utilities;
-using Infragistics.Wrapper.Interface.Descriptors;
 
 namespace Infragistics.Wrapper.Interface.UI
 {

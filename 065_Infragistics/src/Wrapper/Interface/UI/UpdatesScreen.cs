@@ -7,11 +7,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Infragistics.Wrapper.Core.Logging;
-using Infragistics.Wrapper.Core.Utilities;
 using Infragistics.VSExtension.Utilities;
 using Infragistics.VSExtension.OptionsPage;
 using Infragistics.Wrapper.Core.InfoObjects.PackageObjects;
-using Infragistics.Wrapper.Core.Downloads;
 using Infragistics.Wrapper.Interface.UI.User_Controls;
 using Infragistics.Wrapper.Interface.Utilities;
 

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using Infragistics.VSExtension.Properties;
 using Infragistics.Wrapper.Core.InfoObjects.PackageObjects;
 using Infragistics.Wrapper.Core.Logging;
-using Infragistics.Wrapper.Core.Messaging;
-using Infragistics.Wrapper.Core.Utilities;
 using Infragistics.Wrapper.Interface.Utilities;
 
 namespace Infragistics.Wrapper.Interface.Utilities

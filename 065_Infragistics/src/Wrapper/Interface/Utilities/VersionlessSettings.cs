@@ -1,6 +1,5 @@
 using Infragistics.Wrapper.Core.InfoObjects;
 using Infragistics.Wrapper.Core.InfoObjects.PackageObjects;
-using Infragistics.Wrapper.Core.InfoObjects.VersionSupportObjects;
 using Infragistics.Wrapper.Core.InfoObjects.WrapperObjects;
 using Infragistics.Wrapper.Core.Logging;
 using Infragistics.Wrapper.Interface.UI;

@@ -16,9 +16,7 @@ using System.Xml.XPath;
 using Infragistics.VSExtension.Properties;
 using Infragistics.Wrapper.Core.InfoObjects.PackageObjects;
 using Infragistics.Wrapper.Core.InfoObjects.WrapperObjects;
-using Infragistics.Wrapper.Core.Interface;
 using Infragistics.Wrapper.Core.Logging;
-using Infragistics.Wrapper.Core.Utilities;
 using Infragistics.Wrapper.Interface;
 using Infragistics.Wrapper.Interface.Utilities;
 using Infragistics.Wrapper.Interface.Utilities.Model;
@@ -77,7 +75,7 @@ namespace Infragistics.Wrapper.Interface.Utilities
                         {
                             foreach (ProductResource resource in family.ProductResources)
                             {
-                                if (resource.ResourceType == ProductResourceTypes.HotFix)
+                                if (resource.ResourceType == (int)ProductResourceTypes.HotFix)
                                 {
                                     // A match needs runtime, technology and installer type all
                                     // equal, or else a 2011 build of type "Controls" or "Tools",

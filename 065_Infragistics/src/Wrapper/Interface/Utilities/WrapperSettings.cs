@@ -15,7 +15,6 @@ using Microsoft.VisualStudio.Shell.Interop;
 using System.Net;
 using System.Windows.Forms;
 using System.Linq.Expressions;
-using Infragistics.Wrapper.Interface.Core;
 using Appearance = Infragistics.Win.Appearance;
 
 #endregion // Using Directives

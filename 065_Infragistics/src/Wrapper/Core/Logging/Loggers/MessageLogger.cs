@@ -1,4 +1,3 @@
-using Infragistics.Wrapper.Core.Logging.Loggers.Listeners;
 
 namespace Infragistics.Wrapper.Core.Logging.Loggers
 {

@@ -1,0 +1,2 @@
+// Lets the tests reach the package's internal classes (SolutionListener, TelemetryLog).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
