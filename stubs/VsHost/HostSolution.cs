@@ -59,11 +59,11 @@ namespace VsHost
 			project["CodeModel"] = HostObject.Create<CodeModel>(new Dictionary<string, object> { { "Language", CodeModelLanguageConstants.vsCMLanguageCSharp } });
 			project["Object"] = vsProject;
 
-			Solution solution = HostObject.Create<Solution>(new Dictionary<string, object> {
+			Solution solution = (Solution)HostObject.Create<SolutionDispatch>(new Dictionary<string, object> {
 				{ "IsOpen", Function(a => IsOpen) },
 				{ "FullName", Function(a => IsOpen ? solutionFile : "") },
 				{ "Projects", Collection<Projects>(new List<Project> { Project }) },
-				{ "GetProjectItemTemplate", Function(a => Path.Combine(Path.GetDirectoryName(solutionFile), "Templates", (string)a[1], (string)a[0])) } });
+				{ "GetProjectItemTemplate", Function(a => Path.Combine(Path.GetDirectoryName(solutionFile), "Templates", (string)a[1], (string)a[0])) } }, typeof(Solution));
 			Events = HostObject.Create<Events>(new Dictionary<string, object> {
 				{ "SolutionEvents", HostObject.Create<SolutionEvents>(new Dictionary<string, object>()) },
 				{ "MiscFilesEvents", HostObject.Create<ProjectItemsEvents>(new Dictionary<string, object>()) } });
@@ -161,6 +161,18 @@ namespace VsHost
 					return fullName;
 			}
 			return name.Contains(".") || ns.Length == 0 ? name : ns + "." + name;
+		}
+
+		/// <summary>
+		/// What the plug-ins see of the solution when they call it late-bound (through IDispatch in
+		/// the IDE); the calls go to the stand-in's members.
+		/// </summary>
+		public class SolutionDispatch : MarshalByRefObject
+		{
+			public string GetProjectItemTemplate(string templateName, string language)
+			{
+				throw new NotSupportedException();
+			}
 		}
 
 		static System.Reflection.Assembly ResolveType(object sender, ResolveEventArgs e)
