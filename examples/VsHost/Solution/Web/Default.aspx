@@ -1,0 +1,2 @@
+<%@ Page Language="C#" %>
+<html><body><%= Html.Infragistics().Tree().ID("nav").Render() %></body></html>
