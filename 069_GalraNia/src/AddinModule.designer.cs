@@ -434,13 +434,13 @@ namespace GalraNia
             {
                 Microsoft.Office.Interop.Outlook.Selection objSel = objExp.Selection;
                 iRetVal = ArchiviereSelektierte(arc, objSel, null);
-                if (objSel != null)
+                if (objSel != null && System.Runtime.InteropServices.Marshal.IsComObject(objSel))
                 {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(objSel);
                     objSel = null;
                 }
             }
-            if (objExp != null)
+            if (objExp != null && System.Runtime.InteropServices.Marshal.IsComObject(objExp))
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(objExp);
                 objExp = null;
@@ -623,7 +623,8 @@ namespace GalraNia
                         }
                     }
                 }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(objSelectedItems);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(objSelectedItems))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objSelectedItems);
             }
         }
 
@@ -654,13 +655,13 @@ namespace GalraNia
 
                 if (bFirst)
                 {
-                    if (folder != null)
+                    if (folder != null && System.Runtime.InteropServices.Marshal.IsComObject(folder))
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(folder);
                 }
                 else bFirst = true;
                 folder = oKill as Microsoft.Office.Interop.Outlook.MAPIFolder;
             }
-            if (oKill != null)
+            if (oKill != null && System.Runtime.InteropServices.Marshal.IsComObject(oKill))
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oKill);
             }
