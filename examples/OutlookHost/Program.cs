@@ -90,6 +90,15 @@ namespace OutlookHost
 
             List<object> pages = outlook.ShowFolderProperties(filed);
             Console.WriteLine("Folder properties of " + Field(module, "sCurrentFolder") + ": " + pages.Count + " page(s)");
+            foreach (OBDELIXOlPropertyPage page in pages)
+                using (Form dialog = new Form { Text = "Eigenschaften von " + filed.Name })
+                {
+                    dialog.Controls.Add(page);
+                    dialog.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    page.DoApply();
+                    Console.WriteLine("  " + page.Text + " applied, folder rules in " + common_cs.CHelpers.GetCurrentOfficeFolderConfig());
+                }
 
             module.OnDisconnection();
             answer.Stop();
