@@ -1,7 +1,7 @@
 // Stand-in for Outlook's object model (Microsoft.Office.Interop.Outlook), which only a Windows Outlook host
 // provides. Plain objects with the members part 069 calls: an application with one explorer, folders, a selection
-// and mail items with subjects, bodies, recipients and attachments. SaveAs writes real files (.msg as the item's
-// fields in plain text, .rtf as a minimal RTF document, .txt as text). The host stand-in (examples/OutlookHost)
+// and mail items with subjects, bodies, recipients and attachments. SaveAs writes real files (.msg through the
+// MsgKit package, .rtf as a minimal RTF document, .txt as text). The host stand-in (examples/OutlookHost)
 // raises the explorer's events as Outlook would.
 using System;
 using System.Collections.Generic;
@@ -176,6 +176,11 @@ namespace Microsoft.Office.Interop.Outlook
 
         public string FileName { get; private set; }
 
+        internal byte[] Content
+        {
+            get { return content; }
+        }
+
         public void SaveAsFile(string path)
         {
             File.WriteAllBytes(path, content);
@@ -268,6 +273,22 @@ namespace Microsoft.Office.Interop.Outlook
 
         public void SaveAs(string path, object type)
         {
+            if (OlSaveAsType.olMSG.Equals(type))
+            {
+                using (MsgKit.Email msg = new MsgKit.Email(new MsgKit.Sender(string.Empty, SenderName), Subject))
+                {
+                    foreach (Recipient r in Recipients)
+                        msg.Recipients.AddTo(string.Empty, r.Name);
+                    if (!string.IsNullOrEmpty(CC))
+                        msg.Recipients.AddCc(string.Empty, CC);
+                    msg.BodyText = Body;
+                    msg.ReceivedOn = ReceivedTime;
+                    foreach (Attachment a in Attachments)
+                        msg.Attachments.Add(new MemoryStream(a.Content), a.FileName);
+                    msg.Save(path);
+                }
+                return;
+            }
             StringBuilder text = new StringBuilder();
             text.AppendLine("From: " + SenderName);
             foreach (Recipient r in Recipients)
