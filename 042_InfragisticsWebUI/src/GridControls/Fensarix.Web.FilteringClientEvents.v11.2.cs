@@ -13,9 +13,7 @@ namespace Infragistics.Web.UI.GridControls
     using System.Web.UI.WebControls;
     using Infragistics;
     using Infragistics.Web.UI;
-    using Infragistics.Web.UI.TemplateControls;
     using Infragistics.Web.UI.Framework;
-    using Infragistics.Collections;
     using Infragistics.Web.UI.Framework.Data;
 	using Infragistics.Web.UI.ListControls;
 

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Infragistics.Web.Resources;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Extensions;
 namespace Infragistics.Web.UI.LayoutControls
 {
 	/// <summary>

@@ -13,9 +13,6 @@ using System.Web;
 using System.Linq;
 using Infragistics.Web.UI.Framework.Data;
 using System.Reflection;
-using Infragistics.Shared;
-using Infragistics.Controls.Interactions;
-using AttributeProvider = Infragistics.Web.UI.AttributeProvider;
 using Infragistics.Web.UI;
 namespace Infragistics.Web.UI.ListControls
 {

@@ -101,12 +101,12 @@ namespace Infragistics.Web.UI.NavigationControls
 			{
 				// Keyed by a DataTreeBotKey value rather than a string ID like the neighbouring
 				// properties.
-				return this._control.RunBot.GetValue( (int)DataTreeBotKey.EnableDropInsertion, true );
+				return this._control.RunBot.GetValue( (int)WebDataTreeProps.EnableDropInsertion, true );
 			}
 
 			set
 			{
-				this._control.RunBot.SetValue( (int)DataTreeBotKey.EnableDropInsertion, value );
+				this._control.RunBot.SetValue( (int)WebDataTreeProps.EnableDropInsertion, value );
 			}
 		}
 
@@ -145,12 +145,12 @@ namespace Infragistics.Web.UI.NavigationControls
 			{
 				// The cast assumes the stored value is a DragDropMode, and Default is returned
 				// when nothing has been set.
-				return (DragDropMode)this._control.RunBot.GetValue( (int)DataTreeBotKey.DragDropMode, DragDropMode.Default );
+				return (DragDropMode)this._control.RunBot.GetValue( (int)WebDataTreeProps.DragDropMode, DragDropMode.Default );
 			}
 
 			set
 			{
-				this._control.RunBot.SetValue( (int)DataTreeBotKey.DragDropMode, value );
+				this._control.RunBot.SetValue( (int)WebDataTreeProps.DragDropMode, value );
 			}
 		}
 

@@ -8,7 +8,6 @@ using Infragistics.Web.UI;
 using Infragistics.Web.UI.NavigationControls;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.ListControls;
-using Infragistics.Web.UI.Framework.Licensing;
 
 namespace Infragistics.Web.UI.NavigationControls
 {

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Drawing.Design;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Framework.Licensing;
 
 namespace Infragistics.Web.UI.NavigationControls
 {

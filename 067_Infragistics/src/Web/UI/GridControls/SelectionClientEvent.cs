@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.Framework;
-using Infragistics.Web.UI.Framework.Providers.GridProviders;
 
 namespace Infragistics.Web.UI.GridControls
 {

@@ -11,7 +11,6 @@ using System.Diagnostics.CodeAnalysis;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.Data;
 using System.Web.UI.Design;
-using Infragistics.Web.UI.Framework.Upgrading;
 using Infragistics.Web.UI.EditorControls;
 
 namespace Infragistics.Web.UI.ListControls

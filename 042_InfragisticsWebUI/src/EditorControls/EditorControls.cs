@@ -1,0 +1,188 @@
+using System;
+using System.ComponentModel;
+using System.Web.UI;
+using Infragistics.Web.UI.Framework;
+
+namespace Infragistics.Web.UI.EditorControls
+{
+	/// <summary>
+	/// How the text of a multi-line editor may overflow its input area.
+	/// </summary>
+	public enum ContentOverflow
+	{
+		Auto,
+		Visible,
+		Hidden,
+		Scroll
+	}
+
+	/// <summary>
+	/// Why an entered value was refused.
+	/// </summary>
+	public enum InvalidValueType
+	{
+		/// <summary>The text could not be read as a value.</summary>
+		Invalid,
+		/// <summary>The value was below the minimum.</summary>
+		LessThanMinValue,
+		/// <summary>The value was above the maximum.</summary>
+		GreaterThanMaxValue
+	}
+
+	/// <summary>
+	/// Which text editor events post the page back.
+	/// </summary>
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public class TextEditorAutoPostBackFlags
+	{
+		[DefaultValue(AutoPostBackFlag.Off)]
+		public AutoPostBackFlag ValueChanged { get; set; }
+
+		[DefaultValue(AutoPostBackFlag.Off)]
+		public AutoPostBackFlag CustomButtonClick { get; set; }
+	}
+
+	/// <summary>
+	/// A text editor.
+	/// </summary>
+	public class WebTextEditor : ControlMain
+	{
+		private TextEditorAutoPostBackFlags _autoPostBackFlags = new TextEditorAutoPostBackFlags();
+		private MultiLine _multiLine;
+
+		public TextEditorAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
+
+		public TextEditorClientEvents ClientEvents { get { return (TextEditorClientEvents)this.ClientEventsBase; } }
+
+		public MultiLine MultiLine
+		{
+			get
+			{
+				if (_multiLine == null)
+					_multiLine = new MultiLine(this.IsTrackingViewState);
+				return _multiLine;
+			}
+		}
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new TextEditorClientEvents(this, this.IsTrackingViewState);
+		}
+	}
+
+	/// <summary>
+	/// A date editor with a drop-down calendar.
+	/// </summary>
+	public class WebDatePicker : WebTextEditor
+	{
+		public new DatePickerClientEvents ClientEvents { get { return (DatePickerClientEvents)this.ClientEventsBase; } }
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new DatePickerClientEvents(this, this.IsTrackingViewState);
+		}
+	}
+
+	/// <summary>
+	/// Which calendar events post the page back.
+	/// </summary>
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public class CalendarAutoPostBackFlags
+	{
+		[DefaultValue(AutoPostBackFlag.Off)]
+		public AutoPostBackFlag SelectionChanged { get; set; }
+
+		[DefaultValue(AutoPostBackFlag.Off)]
+		public AutoPostBackFlag VisibleMonthChanged { get; set; }
+	}
+
+	/// <summary>
+	/// A month calendar.
+	/// </summary>
+	public class WebMonthCalendar : ControlMain
+	{
+		private CalendarAutoPostBackFlags _autoPostBackFlags = new CalendarAutoPostBackFlags();
+		private CalendarCssClasses _cssClasses;
+
+		public CalendarAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
+
+		public CalendarClientEvents ClientEvents { get { return (CalendarClientEvents)this.ClientEventsBase; } }
+
+		public CalendarCssClasses CssClasses
+		{
+			get
+			{
+				if (_cssClasses == null)
+					_cssClasses = new CalendarCssClasses(this.RunBot);
+				return _cssClasses;
+			}
+		}
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new CalendarClientEvents(this, this.IsTrackingViewState);
+		}
+	}
+
+	/// <summary>
+	/// Which slider events post the page back.
+	/// </summary>
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public class SliderAutoPostBackFlags
+	{
+		[DefaultValue(AutoPostBackFlag.Off)]
+		public AutoPostBackFlag ValueChanged { get; set; }
+	}
+
+	/// <summary>
+	/// The track of a slider; its css classes are kept in its value bag.
+	/// </summary>
+	public class SliderTrack : ObjectBase
+	{
+		private SliderTrackCssClasses _cssClasses;
+
+		internal SliderTrack() : base(false)
+		{
+		}
+
+		public SliderTrackCssClasses CssClasses
+		{
+			get
+			{
+				if (_cssClasses == null)
+					_cssClasses = new SliderTrackCssClasses(this);
+				return _cssClasses;
+			}
+		}
+
+		internal string GetSubValue(string id)
+		{
+			return this.GetValue(id, string.Empty);
+		}
+
+		internal void SetSubValue(string id, string value)
+		{
+			this.SetValue(id, value);
+		}
+	}
+
+	/// <summary>
+	/// A slider.
+	/// </summary>
+	public class WebSlider : ControlMain
+	{
+		private SliderAutoPostBackFlags _autoPostBackFlags = new SliderAutoPostBackFlags();
+		private SliderTrack _track = new SliderTrack();
+
+		public SliderAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
+
+		public SliderClientEvents ClientEvents { get { return (SliderClientEvents)this.ClientEventsBase; } }
+
+		public SliderTrack Track { get { return _track; } }
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new SliderClientEvents(this, this.IsTrackingViewState);
+		}
+	}
+}
