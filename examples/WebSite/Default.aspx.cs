@@ -1,0 +1,55 @@
+using System;
+using System.Data;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.Web.UI.EditorControls;
+using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.LayoutControls;
+using Infragistics.Web.UI.ListControls;
+using Infragistics.Web.UI.NavigationControls;
+
+namespace WebSite
+{
+    /// <summary>
+    /// The example page: a drop-down bound to a table, an image viewer bound to a list, a splitter
+    /// with two panes, a tree with drag and drop, and a text editor, each with client events.
+    /// </summary>
+    public class DefaultPage : Page
+    {
+        protected WebDropDown Cities;
+        protected WebImageViewer Images;
+        protected WebSplitter Splitter;
+        protected WebDataTree Tree;
+        protected WebTextEditor Editor;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Code");
+            table.Rows.Add("Oslo", "OS");
+            table.Rows.Add("Lima", "LI");
+            this.Cities.DropDownItemBinding.TextField = "Name";
+            this.Cities.DropDownItemBinding.ValueField = "Code";
+            this.Cities.DataSource = table;
+            this.Cities.DataBind();
+            this.Cities.ClientEvents.ValueChanged = "cityChanged";
+            this.Cities.AutoPostBack = true;
+
+            this.Images.ImageItemBinding.ImageUrlField = "ImageUrl";
+            this.Images.DataSource = new[] { new { ImageUrl = "images/first.png" }, new { ImageUrl = "images/second.png" } };
+            this.Images.DataBind();
+
+            this.Splitter.Panes.Add().Size = Unit.Percentage(30);
+            this.Splitter.Panes.Add().Size = Unit.Percentage(70);
+            this.Splitter.AutoPostBackFlags.Collapsed = AutoPostBackFlag.Async;
+            this.Splitter.ClientEvents.Collapsed = "paneCollapsed";
+
+            this.Tree.DragDropSettings.EnableDragDrop = true;
+            this.Tree.ClientEvents.NodeClick = "nodeClicked";
+
+            this.Editor.MultiLine.Rows = 4;
+            this.Editor.ClientEvents.ValueChanged = "textChanged";
+        }
+    }
+}
