@@ -186,3 +186,43 @@ namespace Infragistics.Web.UI.EditorControls
 		}
 	}
 }
+
+namespace Infragistics.Web.UI.EditorControls
+{
+	/// <summary>
+	/// A rating: a value shown as a row of stars.
+	/// </summary>
+	public class WebRating : ControlMain
+	{
+		private const string ValueID = "Value", MaxValueID = "MaxValue";
+
+		[DefaultValue(0.0)]
+		public double Value
+		{
+			get { return this.RunBot.GetValue(ValueID, 0.0); }
+			set { this.RunBot.SetValue(ValueID, value); }
+		}
+
+		[DefaultValue(5)]
+		public int MaxValue
+		{
+			get { return this.RunBot.GetValue(MaxValueID, 5); }
+			set { this.RunBot.SetValue(MaxValueID, value); }
+		}
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new RatingClientEvents(this, this.IsTrackingViewState);
+		}
+
+		/// <summary>
+		/// The rating has only the base client events.
+		/// </summary>
+		private class RatingClientEvents : ClientEventsBase
+		{
+			public RatingClientEvents(Control owner, bool trackViewState) : base(owner, trackViewState)
+			{
+			}
+		}
+	}
+}
