@@ -1,5 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Text;
+using System.Web.Script.Serialization;
+using Infragistics.Web.UI.Framework.AppStyling;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -16,11 +21,16 @@ namespace Infragistics.Web.UI.Framework
 	}
 
 	/// <summary>
-	/// The runtime helper of a control: the bag of its settings, keyed by id, and their client state.
+	/// The runtime helper of a control: the bag of its settings, keyed by id, its styles, scripts
+	/// and client state, and the server events that the posted client state raises.
 	/// </summary>
 	public class RunBot : ObjectBase
 	{
 		private IControlMain _controlMain;
+		private StyleBot _styleBot;
+		private List<Pair> _eventList = new List<Pair>();
+		private object[] _transactionLists;
+		private bool _loadViewStateCalled;
 
 		public RunBot(IControlMain controlMain) : base(false)
 		{
@@ -28,6 +38,8 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		public IControlMain ControlMain { get { return _controlMain; } }
+
+		protected WebControl Control { get { return _controlMain.Control; } }
 
 		public new T GetValue<T>(int id, T defaultValue)
 		{
@@ -49,23 +61,239 @@ namespace Infragistics.Web.UI.Framework
 			base.SetValue(id, value);
 		}
 
+		#region Styles
+
 		/// <summary>
-		/// Every setting that is set, by its id.
+		/// The style sheet and roles of the control; none by default.
+		/// </summary>
+		protected virtual AppStyleInfo AppStyleInfo()
+		{
+			return null;
+		}
+
+		protected virtual StyleBot CreateStyleBot()
+		{
+			return new StyleBot(this.AppStyleInfo());
+		}
+
+		public StyleBot StyleBot
+		{
+			get
+			{
+				if (_styleBot == null)
+					_styleBot = this.CreateStyleBot();
+				return _styleBot;
+			}
+		}
+
+		#endregion //Styles
+
+		#region Scripts
+
+		/// <summary>
+		/// Fills the descriptor of the control's client object: its client state.
+		/// </summary>
+		protected internal virtual void PopulateScriptDescriptor(ScriptBehaviorDescriptor descriptor)
+		{
+			StringBuilder state = new StringBuilder();
+			this.WriteClientProperties(state);
+			descriptor.AddProperty("clientState", state.ToString());
+		}
+
+		/// <summary>
+		/// Adds the scripts the client object needs; none by default.
+		/// </summary>
+		protected virtual void RegisterScripts(List<ScriptReference> scriptReferences)
+		{
+		}
+
+		/// <summary>
+		/// The scripts of the control, in load order.
+		/// </summary>
+		public List<ScriptReference> GetScriptReferences()
+		{
+			List<ScriptReference> references = new List<ScriptReference>();
+			this.RegisterScripts(references);
+			return references;
+		}
+
+		/// <summary>
+		/// A script embedded in this assembly under its folder and file name; the debug folder is used.
+		/// </summary>
+		protected ScriptReference ResolveScriptReference(string debugFolder, string releaseFolder, string file)
+		{
+			return new ScriptReference(debugFolder + "." + file, typeof(RunBot).Assembly.FullName);
+		}
+
+		#endregion //Scripts
+
+		#region Client state
+
+		/// <summary>
+		/// Writes the client state as JSON.
+		/// </summary>
+		protected internal void WriteClientProperties(StringBuilder builder)
+		{
+			builder.Append(new JavaScriptSerializer().Serialize(this.SaveClientState()));
+		}
+
+		protected virtual void SaveClientObjects(ArrayList propertyObjectList)
+		{
+		}
+
+		protected virtual void SaveClientCollections(ArrayList collectionList)
+		{
+		}
+
+		/// <summary>
+		/// Reads the posted objects; answers how many it read.
+		/// </summary>
+		protected virtual int LoadClientObjects(object[] objects)
+		{
+			return 0;
+		}
+
+		protected virtual void LoadClientCollections(object[] data)
+		{
+		}
+
+		/// <summary>
+		/// Sets the flags the control's objects must carry; none by default.
+		/// </summary>
+		protected virtual void EnsureFlags()
+		{
+		}
+
+		/// <summary>
+		/// Gives <paramref name="flag"/> the value <paramref name="value"/> where it is not set.
+		/// </summary>
+		protected void EnsureFlag(ClientUIFlags flag, DefaultableBoolean value)
+		{
+			string id = "F" + (int)flag;
+			if (!this.HasValue(id))
+				base.SetValue(id, value);
+		}
+
+		/// <summary>
+		/// The client state: every setting by id, the client-only properties, the objects and the collections.
 		/// </summary>
 		protected internal override object[] SaveClientState()
 		{
+			this.EnsureFlags();
 			Dictionary<string, object> values = new Dictionary<string, object>();
 			foreach (object key in this.ValueKeys)
 				values[key.ToString()] = this.GetValue(key);
-			return new object[] { values };
+			Dictionary<string, object> clientOnly = this.SaveClientOnlyProperties();
+			ArrayList objects = new ArrayList();
+			this.SaveClientObjects(objects);
+			ArrayList collections = new ArrayList();
+			this.SaveClientCollections(collections);
+			return new object[] { values, clientOnly, ToClientState(objects), ToClientState(collections) };
 		}
+
+		private static ArrayList ToClientState(IList list)
+		{
+			ArrayList state = new ArrayList(list.Count);
+			foreach (object item in list)
+			{
+				if (item is ObjectBase)
+					state.Add(((ObjectBase)item).SaveClientState());
+				else if (item is IList)
+					state.Add(ToClientState((IList)item));
+				else
+					state.Add(item);
+			}
+			return state;
+		}
+
+		/// <summary>
+		/// Reads the posted client state: settings, objects, collections, then the transactions.
+		/// </summary>
+		protected internal override void LoadClientState(object[] state)
+		{
+			if (state == null)
+				return;
+			Dictionary<string, object> values = state.Length > 0 ? state[0] as Dictionary<string, object> : null;
+			if (values != null)
+				foreach (KeyValuePair<string, object> value in values)
+				{
+					int id;
+					if (int.TryParse(value.Key, out id))
+						base.SetValue(id, value.Value);
+					else
+						base.SetValue(value.Key, value.Value);
+				}
+			if (state.Length > 2 && state[2] is object[])
+				this.LoadClientObjects((object[])state[2]);
+			if (state.Length > 3 && state[3] is object[] && ((object[])state[3]).Length > 0)
+				this.LoadClientCollections((object[])state[3]);
+			_transactionLists = state.Length > 4 ? state[4] as object[] : null;
+			this.LoadTransactions();
+		}
+
+		/// <summary>
+		/// Applies the posted changes of the control's items; nothing by default.
+		/// </summary>
+		protected virtual void LoadTransactions()
+		{
+		}
+
+		#endregion //Client state
+
+		#region Server events
+
+		/// <summary>
+		/// The server events that the posted state queued: (event id, arguments).
+		/// </summary>
+		protected List<Pair> EventList { get { return _eventList; } }
+
+		/// <summary>
+		/// The posted item changes: (item address, property index, value) triples.
+		/// </summary>
+		protected object[] TransactionLists { get { return _transactionLists; } }
+
+		/// <summary>
+		/// Whether the posted state must wait until the control has loaded its items.
+		/// </summary>
+		protected virtual bool DeferLoadPostDataProcessing { get { return false; } }
+
+		internal bool DeferLoadPostData { get { return this.DeferLoadPostDataProcessing; } }
+
+		protected bool LoadViewStateCalled
+		{
+			get { return _loadViewStateCalled; }
+			set { _loadViewStateCalled = value; }
+		}
+
+		internal bool HasEvents { get { return _eventList.Count > 0; } }
+
+		/// <summary>
+		/// Raises the queued events.
+		/// </summary>
+		protected virtual void RaisePostDataChangedEvent()
+		{
+		}
+
+		protected internal virtual void HandleRaisePostDataChangedEvent()
+		{
+			this.RaisePostDataChangedEvent();
+			_eventList.Clear();
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			_loadViewStateCalled = true;
+			base.LoadViewState(savedState);
+		}
+
+		#endregion //Server events
 	}
 
 	/// <summary>
 	/// Base of the controls: holds the run bot and the client events, and writes both to the
 	/// client state field of the page.
 	/// </summary>
-	public abstract class ControlMain : WebControl, IControlMain, INamingContainer
+	public abstract class ControlMain : WebControl, IControlMain, INamingContainer, IPostBackDataHandler
 	{
 		private const string EnableAjaxID = "EnableAjax";
 
@@ -125,7 +353,66 @@ namespace Infragistics.Web.UI.Framework
 		public string SaveClientState()
 		{
 			object[] state = new object[] { this.RunBot.SaveClientState(), this.ClientEventsBase.SaveClientState() };
-			return new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(state);
+			return new JavaScriptSerializer().Serialize(state);
+		}
+
+		private object[] _pendingState;
+
+		/// <summary>
+		/// Reads the client state posted back by the page; answers whether it queued server events.
+		/// </summary>
+		public bool LoadClientState(string postedState)
+		{
+			if (string.IsNullOrEmpty(postedState))
+				return false;
+			object[] state = new JavaScriptSerializer().DeserializeObject(postedState) as object[];
+			if (state == null || state.Length == 0)
+				return false;
+			if (this.RunBot.DeferLoadPostData)
+			{
+				_pendingState = state[0] as object[];
+				return false;
+			}
+			this.RunBot.LoadClientState(state[0] as object[]);
+			return this.RunBot.HasEvents;
+		}
+
+		/// <summary>
+		/// Raises the server events that the posted state queued.
+		/// </summary>
+		public void RaisePostDataChangedEvent()
+		{
+			this.RunBot.HandleRaisePostDataChangedEvent();
+		}
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			if (this.Page != null)
+				this.Page.RegisterRequiresPostBack(this);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (_pendingState != null)
+			{
+				object[] state = _pendingState;
+				_pendingState = null;
+				this.RunBot.LoadClientState(state);
+				if (this.RunBot.HasEvents)
+					this.RaisePostDataChangedEvent();
+			}
+		}
+
+		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+		{
+			return this.LoadClientState(postCollection[this.UniqueID + "$clientState"]);
+		}
+
+		void IPostBackDataHandler.RaisePostDataChangedEvent()
+		{
+			this.RaisePostDataChangedEvent();
 		}
 
 		protected override void RenderContents(HtmlTextWriter writer)

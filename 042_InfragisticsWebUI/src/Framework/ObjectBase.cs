@@ -195,13 +195,30 @@ namespace Infragistics.Web.UI.Framework
 		/// </summary>
 		protected internal virtual object[] SaveClientState()
 		{
-			_clientOnly = null;
-			this.SaveClientProperties();
+			Dictionary<string, object> clientOnly = this.SaveClientOnlyProperties();
 			object[] props = new object[this.PropCount];
 			for (int i = 0; i < props.Length; i++)
 				props[i] = this.GetValue((object)i);
-			Dictionary<string, object> clientOnly = _clientOnly ?? new Dictionary<string, object>();
 			return new object[] { props, clientOnly };
+		}
+
+		/// <summary>
+		/// Runs <see cref="SaveClientProperties"/> and answers the client-only properties it wrote.
+		/// </summary>
+		protected Dictionary<string, object> SaveClientOnlyProperties()
+		{
+			_clientOnly = null;
+			this.SaveClientProperties();
+			return _clientOnly ?? new Dictionary<string, object>();
+		}
+
+		/// <summary>
+		/// Reads back the client state that <see cref="SaveClientState"/> wrote and the client changed.
+		/// </summary>
+		protected internal virtual void LoadClientState(object[] state)
+		{
+			if (state != null && state.Length > 0)
+				this.LoadClientProperties(state[0] as object[]);
 		}
 
 		/// <summary>

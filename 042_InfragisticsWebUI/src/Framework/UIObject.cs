@@ -21,7 +21,9 @@ namespace Infragistics.Web.UI.Framework
 	{
 		Visible = 0,
 		Enabled = 1,
-		Selected = 2
+		Selected = 2,
+		Draggable = 3,
+		Droppable = 4
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using Infragistics.Web.UI.Framework;
 namespace Infragistics.Web.UI.NavigationControls
 {
 	/// <summary>

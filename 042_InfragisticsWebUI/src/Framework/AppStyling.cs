@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+
+namespace Infragistics.Web.UI.Framework.AppStyling
+{
+	/// <summary>
+	/// Where a role's css class is applied.
+	/// </summary>
+	public enum RoleTarget
+	{
+		Server,
+		Client
+	}
+
+	/// <summary>
+	/// Names of the style set properties.
+	/// </summary>
+	public static class ThemePropertyBag
+	{
+		public const string kStyleSetContainerDestination = "ContainerDestination";
+	}
+
+	/// <summary>
+	/// The style sheets and their css class prefixes.
+	/// </summary>
+	public static class StyleInfoCatalog
+	{
+		public const string kDataMenuStylesheetFile = "ig_datamenu.css";
+		public const string kMenu = "igdm";
+	}
+
+	/// <summary>
+	/// The roles of a control's parts; a role's css class is its style set prefix, an underscore and the role.
+	/// </summary>
+	public static class RoleInfoCatalog
+	{
+		public const string kControlVertical = "Control";
+		public const string kControlVerticalActive = "ControlActive";
+		public const string kControlVerticalDisabled = "ControlDisabled";
+		public const string kMenuGroupVerticalRoot = "MenuGroupVerticalRoot";
+		public const string kMenuItemVerticalRoot = "MenuItemVerticalRoot";
+		public const string kMenuItemVerticalIcon = "MenuItemVerticalIcon";
+		public const string kMenuItemVerticalRootLink = "MenuItemVerticalRootLink";
+		public const string kMenuItemVerticalRootSelected = "MenuItemVerticalRootSelected";
+		public const string kMenuItemVerticalRootActive = "MenuItemVerticalRootActive";
+		public const string kMenuItemVerticalRootHover = "MenuItemVerticalRootHover";
+		public const string kMenuItemVerticalRootDisabled = "MenuItemVerticalRootDisabled";
+		public const string kMenuGroupVertical = "MenuGroupVertical";
+		public const string kMenuItemVertical = "MenuItemVertical";
+		public const string kMenuItemVerticalLink = "MenuItemVerticalLink";
+		public const string kMenuItemVerticalParent = "MenuItemVerticalParent";
+		public const string kMenuItemVerticalParentLink = "MenuItemVerticalParentLink";
+		public const string kMenuItemVerticalSelected = "MenuItemVerticalSelected";
+		public const string kMenuItemVerticalActive = "MenuItemVerticalActive";
+		public const string kMenuItemVerticalHover = "MenuItemVerticalHover";
+		public const string kMenuItemVerticalDisabled = "MenuItemVerticalDisabled";
+		public const string kMenuItemVerticalSeparator = "MenuItemVerticalSeparator";
+		public const string kMenuScrollContainerVertical = "MenuScrollContainerVertical";
+		public const string kMenuScrollerRootTop = "MenuScrollerRootTop";
+		public const string kMenuScrollerRootBottom = "MenuScrollerRootBottom";
+		public const string kMenuScrollerTop = "MenuScrollerTop";
+		public const string kMenuScrollerBottom = "MenuScrollerBottom";
+		public const string kControlHorizontal = "ControlHorizontal";
+		public const string kControlHorizontalActive = "ControlHorizontalActive";
+		public const string kControlHorizontalDisabled = "ControlHorizontalDisabled";
+		public const string kMenuGroupHorizontalRoot = "MenuGroupHorizontalRoot";
+		public const string kMenuItemHorizontalRoot = "MenuItemHorizontalRoot";
+		public const string kMenuItemHorizontalIcon = "MenuItemHorizontalIcon";
+		public const string kMenuItemHorizontalRootLink = "MenuItemHorizontalRootLink";
+		public const string kMenuItemHorizontalRootSelected = "MenuItemHorizontalRootSelected";
+		public const string kMenuItemHorizontalRootActive = "MenuItemHorizontalRootActive";
+		public const string kMenuItemHorizontalRootHover = "MenuItemHorizontalRootHover";
+		public const string kMenuItemHorizontalRootDisabled = "MenuItemHorizontalRootDisabled";
+		public const string kMenuGroupHorizontal = "MenuGroupHorizontal";
+		public const string kMenuItemHorizontal = "MenuItemHorizontal";
+		public const string kMenuItemHorizontalLink = "MenuItemHorizontalLink";
+		public const string kMenuItemHorizontalParent = "MenuItemHorizontalParent";
+		public const string kMenuItemHorizontalParentLink = "MenuItemHorizontalParentLink";
+		public const string kMenuItemHorizontalSelected = "MenuItemHorizontalSelected";
+		public const string kMenuItemHorizontalActive = "MenuItemHorizontalActive";
+		public const string kMenuItemHorizontalHover = "MenuItemHorizontalHover";
+		public const string kMenuItemHorizontalDisabled = "MenuItemHorizontalDisabled";
+		public const string kMenuItemHorizontalSeparator = "MenuItemHorizontalSeparator";
+		public const string kMenuScrollContainerHorizontal = "MenuScrollContainerHorizontal";
+		public const string kMenuScrollerRootLeft = "MenuScrollerRootLeft";
+		public const string kMenuScrollerRootRight = "MenuScrollerRootRight";
+		public const string kMenuScrollerLeft = "MenuScrollerLeft";
+		public const string kMenuScrollerRight = "MenuScrollerRight";
+		public const string kMenuScrollButton = "MenuScrollButton";
+		public const string kMenuScrollIcon = "MenuScrollIcon";
+		public const string kMenuScrollIconTop = "MenuScrollIconTop";
+		public const string kMenuScrollIconBottom = "MenuScrollIconBottom";
+		public const string kMenuScrollIconLeft = "MenuScrollIconLeft";
+		public const string kMenuScrollIconRight = "MenuScrollIconRight";
+		public const string kMenuScrollContainer = "MenuScrollContainer";
+		public const string kMenuScrollContainerRootVertical = "MenuScrollContainerRootVertical";
+		public const string kMenuScrollContainerRootHorizontal = "MenuScrollContainerRootHorizontal";
+		public const string kMenuGroupScrollingVertical = "MenuGroupScrollingVertical";
+		public const string kMenuGroupScrollingHorizontal = "MenuGroupScrollingHorizontal";
+	}
+
+	/// <summary>
+	/// A role of a control's part.
+	/// </summary>
+	public class RoleInfo
+	{
+		private string _name;
+		private string _styleSetProperty;
+		private RoleTarget _target;
+
+		public RoleInfo(string name) : this(name, null, null, RoleTarget.Server)
+		{
+		}
+
+		public RoleInfo(string name, string styleSetProperty, object defaultValue, RoleTarget target)
+		{
+			_name = name;
+			_styleSetProperty = styleSetProperty;
+			_target = target;
+		}
+
+		public string Name { get { return _name; } }
+		public string StyleSetProperty { get { return _styleSetProperty; } }
+		public RoleTarget Target { get { return _target; } }
+
+		/// <summary>
+		/// The role's position among its control's roles.
+		/// </summary>
+		public int Index { get; internal set; }
+	}
+
+	/// <summary>
+	/// The style sheet, css prefix and roles of a control.
+	/// </summary>
+	public class AppStyleInfo
+	{
+		private string _name, _stylesheetFile, _styleSet;
+		private RoleInfo[] _roles;
+
+		public AppStyleInfo(string name, string stylesheetFile, string styleSet, RoleInfo[] roles)
+		{
+			_name = name;
+			_stylesheetFile = stylesheetFile;
+			_styleSet = styleSet;
+			_roles = roles ?? new RoleInfo[0];
+			for (int i = 0; i < _roles.Length; i++)
+				_roles[i].Index = i;
+		}
+
+		public string Name { get { return _name; } }
+		public string StylesheetFile { get { return _stylesheetFile; } }
+		public string StyleSet { get { return _styleSet; } }
+		public RoleInfo[] Roles { get { return _roles; } }
+	}
+}
+
+namespace Infragistics.Web.UI.Framework
+{
+	using Infragistics.Web.UI.Framework.AppStyling;
+
+	/// <summary>
+	/// Answers the css class of each role of a control.
+	/// </summary>
+	public class StyleBot
+	{
+		private AppStyleInfo _info;
+
+		public StyleBot(AppStyleInfo info)
+		{
+			_info = info;
+		}
+
+		/// <summary>
+		/// The css class of the role at <paramref name="roleIndex"/>, or an empty string.
+		/// </summary>
+		public string GetStyleClassString(int roleIndex)
+		{
+			if (_info == null || roleIndex < 0 || roleIndex >= _info.Roles.Length)
+				return string.Empty;
+			return _info.StyleSet + "_" + _info.Roles[roleIndex].Name;
+		}
+
+		/// <summary>
+		/// The css class of the role, followed by the user's css class where one is set.
+		/// </summary>
+		public string GetStyleClassString(int roleIndex, string cssClass)
+		{
+			string role = this.GetStyleClassString(roleIndex);
+			if (string.IsNullOrEmpty(cssClass))
+				return role;
+			return role.Length == 0 ? cssClass : role + " " + cssClass;
+		}
+
+		/// <summary>
+		/// The css class of the role named <paramref name="roleName"/>, or an empty string.
+		/// </summary>
+		public string GetStyleClassString(string roleName)
+		{
+			if (_info != null)
+				foreach (RoleInfo role in _info.Roles)
+					if (role.Name == roleName)
+						return this.GetStyleClassString(role.Index);
+			return string.Empty;
+		}
+	}
+
+	/// <summary>
+	/// Reads the flags that the client packs into one integer, one bit per <see cref="ClientUIFlags"/>.
+	/// </summary>
+	public static class StateBot
+	{
+		public static bool CheckBoolFlag(int flags, ClientUIFlags flag)
+		{
+			return (flags & (1 << (int)flag)) != 0;
+		}
+	}
+}
