@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using Infragistics.Shared;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.LayoutControls;
-using Infragistics.Web.UI.Framework.ClientScripting;
+using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.Framework.AppStyling;
 

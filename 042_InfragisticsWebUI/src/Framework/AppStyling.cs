@@ -100,6 +100,15 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 	}
 
 	/// <summary>
+	/// How far a role's css class outranks the ones before it.
+	/// </summary>
+	public enum PriorityIncrement
+	{
+		None,
+		OverlayPck
+	}
+
+	/// <summary>
 	/// A role of a control's part.
 	/// </summary>
 	public class RoleInfo
@@ -117,6 +126,15 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 			_name = name;
 			_styleSetProperty = styleSetProperty;
 			_target = target;
+		}
+
+		/// <summary>
+		/// A role that a behavior adds to its control's roles; its index is given when it is added.
+		/// </summary>
+		public RoleInfo(string name, int index, object defaultValue, PriorityIncrement priority)
+		{
+			_name = name;
+			this.Index = index;
 		}
 
 		public string Name { get { return _name; } }
@@ -163,11 +181,26 @@ namespace Infragistics.Web.UI.Framework
 	/// </summary>
 	public class StyleBot
 	{
-		private AppStyleInfo _info;
+		private string _styleSet;
+		private List<RoleInfo> _roles = new List<RoleInfo>();
 
 		public StyleBot(AppStyleInfo info)
 		{
-			_info = info;
+			if (info == null)
+				return;
+			_styleSet = info.StyleSet;
+			_roles.AddRange(info.Roles);
+		}
+
+		/// <summary>
+		/// Adds a role after the control's own, and gives it its index.
+		/// </summary>
+		public void AddRole(RoleInfo role)
+		{
+			if (role == null || _roles.Contains(role))
+				return;
+			role.Index = _roles.Count;
+			_roles.Add(role);
 		}
 
 		/// <summary>
@@ -175,9 +208,9 @@ namespace Infragistics.Web.UI.Framework
 		/// </summary>
 		public string GetStyleClassString(int roleIndex)
 		{
-			if (_info == null || roleIndex < 0 || roleIndex >= _info.Roles.Length)
+			if (roleIndex < 0 || roleIndex >= _roles.Count)
 				return string.Empty;
-			return _info.StyleSet + "_" + _info.Roles[roleIndex].Name;
+			return _styleSet + "_" + _roles[roleIndex].Name;
 		}
 
 		/// <summary>
@@ -196,10 +229,9 @@ namespace Infragistics.Web.UI.Framework
 		/// </summary>
 		public string GetStyleClassString(string roleName)
 		{
-			if (_info != null)
-				foreach (RoleInfo role in _info.Roles)
-					if (role.Name == roleName)
-						return this.GetStyleClassString(role.Index);
+			foreach (RoleInfo role in _roles)
+				if (role.Name == roleName)
+					return this.GetStyleClassString(role.Index);
 			return string.Empty;
 		}
 	}

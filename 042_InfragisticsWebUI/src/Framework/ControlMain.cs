@@ -41,6 +41,14 @@ namespace Infragistics.Web.UI.Framework
 
 		protected WebControl Control { get { return _controlMain.Control; } }
 
+		/// <summary>
+		/// Whether the control is hosted by a designer.
+		/// </summary>
+		public bool DesignMode
+		{
+			get { return this.Control != null && this.Control.Site != null && this.Control.Site.DesignMode; }
+		}
+
 		public new T GetValue<T>(int id, T defaultValue)
 		{
 			return base.GetValue(id, defaultValue);
@@ -120,7 +128,7 @@ namespace Infragistics.Web.UI.Framework
 		/// <summary>
 		/// A script embedded in this assembly under its folder and file name; the debug folder is used.
 		/// </summary>
-		protected ScriptReference ResolveScriptReference(string debugFolder, string releaseFolder, string file)
+		protected internal ScriptReference ResolveScriptReference(string debugFolder, string releaseFolder, string file)
 		{
 			return new ScriptReference(debugFolder + "." + file, typeof(RunBot).Assembly.FullName);
 		}

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.Framework.AppStyling;
 
 namespace Infragistics.Web.UI.GridControls
 {
@@ -50,8 +51,16 @@ namespace Infragistics.Web.UI.GridControls
 			_dataItem = dataItem;
 		}
 
+		private List<GridRecordItem> _items = new List<GridRecordItem>();
+
 		public IDPair IDPair { get { return _idPair; } }
 		public object DataItem { get { return _dataItem; } }
+		public int Index { get { return _idPair.Index; } }
+
+		/// <summary>
+		/// The cells of the row, one per column.
+		/// </summary>
+		public List<GridRecordItem> Items { get { return _items; } }
 	}
 
 	/// <summary>
@@ -62,11 +71,13 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// A behavior of the grid (sorting, editing, activation, ...).
+	/// A behavior of the grid (sorting, editing, activation, ...): its settings, roles, scripts,
+	/// client events and client state.
 	/// </summary>
 	public abstract class GridBehavior : ObjectBase
 	{
 		private WebDataGrid _grid;
+		private ClientEventsBase _clientEvents;
 
 		protected GridBehavior() : base(false)
 		{
@@ -79,6 +90,103 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get { return _grid; }
 			internal set { _grid = value; }
+		}
+
+		/// <summary>
+		/// The run bot of the grid the behavior belongs to.
+		/// </summary>
+		protected RunBot ControlRunBot { get { return _grid == null ? null : _grid.RunBot; } }
+
+		/// <summary>
+		/// The client events of the behavior, created by <see cref="CreateClientEvents"/>.
+		/// </summary>
+		protected ClientEventsBase ClientEvents
+		{
+			get
+			{
+				if (_clientEvents == null)
+					_clientEvents = this.CreateClientEvents();
+				return _clientEvents;
+			}
+		}
+
+		protected virtual ClientEventsBase CreateClientEvents()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// The number of roles the behavior adds to the grid's.
+		/// </summary>
+		protected virtual int GetRoleCount()
+		{
+			return 0;
+		}
+
+		protected virtual RoleInfo GetRoleInfo(int index)
+		{
+			return null;
+		}
+
+		internal void RegisterRoles(StyleBot styleBot)
+		{
+			for (int i = 0; i < this.GetRoleCount(); i++)
+				styleBot.AddRole(this.GetRoleInfo(i));
+		}
+
+		/// <summary>
+		/// Called when the grid loads.
+		/// </summary>
+		protected virtual void OnLoad()
+		{
+		}
+
+		/// <summary>
+		/// Called when the grid unloads.
+		/// </summary>
+		protected virtual void OnUnload()
+		{
+		}
+
+		internal void CallOnLoad()
+		{
+			this.OnLoad();
+		}
+
+		internal void CallOnUnload()
+		{
+			this.OnUnload();
+		}
+
+		protected virtual void RegisterScripts(List<ScriptReference> scriptReferences)
+		{
+		}
+
+		internal List<ScriptReference> GetScriptReferences()
+		{
+			List<ScriptReference> references = new List<ScriptReference>();
+			this.RegisterScripts(references);
+			return references;
+		}
+
+		protected virtual void LoadClientCollections(object[] data)
+		{
+		}
+
+		internal void CallLoadClientCollections(object[] data)
+		{
+			this.LoadClientCollections(data);
+		}
+
+		/// <summary>
+		/// The client state of the behavior, with its client events.
+		/// </summary>
+		protected internal override object[] SaveClientState()
+		{
+			object[] state = base.SaveClientState();
+			if (this.ClientEvents == null)
+				return state;
+			return new object[] { state[0], state[1], this.ClientEvents.SaveClientState() };
 		}
 	}
 
@@ -97,7 +205,19 @@ namespace Infragistics.Web.UI.GridControls
 		public new void Add(GridBehavior behavior)
 		{
 			behavior.Grid = _grid;
+			behavior.RegisterRoles(_grid.RunBot.StyleBot);
 			base.Add(behavior);
+		}
+
+		/// <summary>
+		/// The behavior of type <typeparamref name="T"/>, or null.
+		/// </summary>
+		public T GetBehavior<T>() where T : GridBehavior
+		{
+			foreach (GridBehavior behavior in this)
+				if (behavior is T)
+					return (T)behavior;
+			return null;
 		}
 
 		/// <summary>
@@ -267,30 +387,6 @@ namespace Infragistics.Web.UI.GridControls
 	{
 	}
 
-	/// <summary>
-	/// A grid.
-	/// </summary>
-	public class WebDataGrid : ControlMain
-	{
-		private GridAutoPostBackFlags _autoPostBackFlags = new GridAutoPostBackFlags();
-		private GridBehaviorCollection _behaviors;
-
-		public WebDataGrid()
-		{
-			_behaviors = new GridBehaviorCollection(this);
-		}
-
-		public GridAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
-
-		public GridBehaviorCollection Behaviors { get { return _behaviors; } }
-
-		public GridClientEvents ClientEvents { get { return (GridClientEvents)this.ClientEventsBase; } }
-
-		protected override ClientEventsBase CreateClientEvents()
-		{
-			return new GridClientEvents(this, this.IsTrackingViewState);
-		}
-	}
 }
 
 namespace Infragistics.Web.UI.GridControls

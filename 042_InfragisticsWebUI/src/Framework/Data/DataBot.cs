@@ -176,6 +176,24 @@ namespace Infragistics.Web.UI.Framework.Data
 		public abstract void DataBind();
 
 		/// <summary>
+		/// <paramref name="value"/> as a value of <paramref name="type"/>; a text is read in the
+		/// invariant culture. Throws FormatException or InvalidCastException where it cannot be.
+		/// </summary>
+		public static object ChangeType(object value, Type type)
+		{
+			if (value == null || type.IsInstanceOfType(value))
+				return value;
+			Type target = Nullable.GetUnderlyingType(type) ?? type;
+			if (target.IsEnum)
+				return value is string ? Enum.Parse(target, (string)value, true) : Enum.ToObject(target, value);
+			if (target == typeof(Guid))
+				return new Guid(value.ToString());
+			if (target == typeof(TimeSpan))
+				return TimeSpan.Parse(value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+			return Convert.ChangeType(value, target, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
 		/// Creates one item per record in the collection of <paramref name="parent"/>.
 		/// </summary>
 		protected void BindRecords(IEnumerable records, IDataObject parent, DataBinding binding)

@@ -1,0 +1,606 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using System.Web.Script.Serialization;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.Framework.AppStyling;
+using Infragistics.Web.UI.Framework.Data;
+
+namespace Infragistics.Web.UI.GridControls
+{
+	/// <summary>
+	/// The state of a check box cell.
+	/// </summary>
+	public enum CheckBoxState
+	{
+		Unchecked = 0,
+		Checked = 1,
+		Indeterminate = 2
+	}
+
+	/// <summary>
+	/// A field whose cells show check boxes.
+	/// </summary>
+	public interface ICheckBoxField
+	{
+		CheckBoxState CalculateState(object value);
+	}
+
+	/// <summary>
+	/// A field of a data bound control: its key, the data field it shows, and the type of its values.
+	/// </summary>
+	public class ControlDataField : ObjectBase, ICollectionObject
+	{
+		private Type _type = typeof(string);
+		private ObjectCollection _collection;
+
+		public ControlDataField() : base(false)
+		{
+		}
+
+		[DefaultValue("")]
+		public string Key { get { return this.GetValue(0, string.Empty); } set { this.SetValue(0, value); } }
+
+		[DefaultValue("")]
+		public string DataFieldName { get { return this.GetValue(1, string.Empty); } set { this.SetValue(1, value); } }
+
+		[DefaultValue(false)]
+		public bool Hidden { get { return this.GetValue(2, false); } set { this.SetValue(2, value); } }
+
+		/// <summary>
+		/// The type of the field's values, taken from the data source when bound.
+		/// </summary>
+		[Browsable(false)]
+		public Type Type
+		{
+			get { return _type; }
+			set { _type = value ?? typeof(string); }
+		}
+
+		protected override int PropCount { get { return 3; } }
+
+		string ICollectionObject.GetObjectType() { return this.GetType().Name; }
+		void ICollectionObject.OnAddedToCollection(ObjectCollection owner) { _collection = owner; }
+		void ICollectionObject.OnRemovedFromCollection(ObjectCollection owner) { _collection = null; }
+		void ICollectionObject.SetDirty() { }
+		int ICollectionObject.Index { get { return _collection == null ? -1 : _collection.IndexOf(this); } }
+	}
+
+	/// <summary>
+	/// The caption of a column's header or footer.
+	/// </summary>
+	public class GridFieldCaption
+	{
+		[DefaultValue("")]
+		public string Text { get; set; }
+	}
+
+	/// <summary>
+	/// A column of a grid.
+	/// </summary>
+	public class GridField : ControlDataField
+	{
+		private GridFieldCaption _header = new GridFieldCaption();
+		private GridFieldCaption _footer = new GridFieldCaption();
+
+		public GridFieldCaption Header { get { return _header; } }
+
+		public GridFieldCaption Footer { get { return _footer; } }
+
+		[DefaultValue(typeof(Unit), "")]
+		public Unit Width { get { return this.GetValue(3, Unit.Empty, false); } set { this.SetValue(3, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture)); } }
+
+		[DefaultValue("{0}")]
+		public string DataFormatString { get { return this.GetValue(4, "{0}"); } set { this.SetValue(4, value); } }
+
+		[DefaultValue("")]
+		public string CssClass { get { return this.GetValue(5, string.Empty); } set { this.SetValue(5, value); } }
+
+		/// <summary>
+		/// The text of <paramref name="value"/> in the column's format.
+		/// </summary>
+		public virtual string FormatValue(object value)
+		{
+			if (value == null || value is DBNull)
+				return string.Empty;
+			return string.Format(CultureInfo.CurrentCulture, this.DataFormatString, value);
+		}
+
+		protected override int PropCount { get { return 6; } }
+	}
+
+	/// <summary>
+	/// A column bound to a data field.
+	/// </summary>
+	public class BoundDataField : GridField
+	{
+	}
+
+	/// <summary>
+	/// A column bound to a boolean data field, shown as check boxes.
+	/// </summary>
+	public class BoundCheckBoxField : BoundDataField, ICheckBoxField
+	{
+		public CheckBoxState CalculateState(object value)
+		{
+			if (value == null || value is DBNull)
+				return CheckBoxState.Indeterminate;
+			return Convert.ToBoolean(value, CultureInfo.InvariantCulture) ? CheckBoxState.Checked : CheckBoxState.Unchecked;
+		}
+	}
+
+	/// <summary>
+	/// The columns of a grid.
+	/// </summary>
+	public class GridFieldCollection : ObjectCollection
+	{
+		public int Add(GridField field)
+		{
+			return this.InternalAdd(field);
+		}
+
+		public new GridField this[int index] { get { return (GridField)this.List[index]; } }
+
+		/// <summary>
+		/// The column whose key is <paramref name="key"/>, or null.
+		/// </summary>
+		public ControlDataField FromKey(string key)
+		{
+			foreach (ControlDataField field in this.List)
+				if (field.Key == key)
+					return field;
+			return null;
+		}
+
+		protected internal override ICollectionObject CreateCollectionObject(string objectType)
+		{
+			return objectType == "BoundCheckBoxField" ? new BoundCheckBoxField() : (ICollectionObject)new BoundDataField();
+		}
+	}
+
+	/// <summary>
+	/// A cell of a grid row.
+	/// </summary>
+	public class GridRecordItem
+	{
+		private GridRecord _row;
+		private GridField _column;
+		private object _value;
+
+		internal GridRecordItem(GridRecord row, GridField column, object value)
+		{
+			_row = row;
+			_column = column;
+			_value = value;
+		}
+
+		public GridRecord Row { get { return _row; } }
+		public GridField Column { get { return _column; } }
+		public object Value { get { return _value; } set { _value = value; } }
+		public string Text { get { return _column.FormatValue(_value); } }
+	}
+
+	/// <summary>
+	/// The rows of a grid.
+	/// </summary>
+	public class GridRecordCollection : List<GridRecord>
+	{
+	}
+
+	/// <summary>
+	/// The run bot of a grid: the grid's roles.
+	/// </summary>
+	public class GridBot : RunBot
+	{
+		public GridBot(IControlMain controlMain) : base(controlMain)
+		{
+		}
+
+		protected override AppStyleInfo AppStyleInfo()
+		{
+			return new AppStyleInfo("WebDataGrid", "ig_datagrid.css", "igg", new RoleInfo[] {
+				new RoleInfo("Control"), new RoleInfo("HeaderRow"), new RoleInfo("HeaderCaption"),
+				new RoleInfo("FooterArea"), new RoleInfo("FooterCaption"), new RoleInfo("Item"), new RoleInfo("AltItem"),
+				new RoleInfo("RowSelector"), new RoleInfo("ExpansionColumn"), new RoleInfo("HeaderRowSelector"),
+				new RoleInfo("GroupIndentCell"), new RoleInfo("GroupIndentHeaderCell"), new RoleInfo("GroupedRow") });
+		}
+	}
+
+	/// <summary>
+	/// A grid: columns bound to the fields of a data source, one row per record, and behaviors.
+	/// </summary>
+	public class WebDataGrid : ControlMain
+	{
+		private GridAutoPostBackFlags _autoPostBackFlags = new GridAutoPostBackFlags();
+		private GridBehaviorCollection _behaviors;
+		private GridFieldCollection _fields = new GridFieldCollection();
+		private GridRecordCollection _rows = new GridRecordCollection();
+		private JavaScriptSerializer _serializer = new JavaScriptSerializer();
+
+		public WebDataGrid()
+		{
+			_behaviors = new GridBehaviorCollection(this);
+		}
+
+		public GridAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
+
+		public GridBehaviorCollection Behaviors { get { return _behaviors; } }
+
+		public GridClientEvents ClientEvents { get { return (GridClientEvents)this.ClientEventsBase; } }
+
+		/// <summary>
+		/// The columns of the grid.
+		/// </summary>
+		public GridFieldCollection Columns { get { return _fields; } }
+
+		public GridFieldCollection Fields { get { return _fields; } }
+
+		public GridRecordCollection Rows { get { return _rows; } }
+
+		/// <summary>
+		/// Whether a column is made for each field of the data source that no column shows.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool AutoGenerateColumns { get; set; } = true;
+
+		[DefaultValue(true)]
+		public bool ShowHeader { get; set; } = true;
+
+		[DefaultValue(false)]
+		public bool ShowFooter { get; set; }
+
+		[DefaultValue("")]
+		public string DataKeyFields { get; set; } = string.Empty;
+
+		public object DataSource { get; set; }
+
+		internal JavaScriptSerializer JavaScriptSerializer { get { return _serializer; } }
+
+		/// <summary>
+		/// The view of the data source that the rows are made from.
+		/// </summary>
+		internal DataView DataView
+		{
+			get
+			{
+				if (this.DataSource is DataView)
+					return (DataView)this.DataSource;
+				if (this.DataSource is DataTable)
+					return ((DataTable)this.DataSource).DefaultView;
+				if (this.DataSource is DataSet && ((DataSet)this.DataSource).Tables.Count > 0)
+					return ((DataSet)this.DataSource).Tables[0].DefaultView;
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Makes the columns (where none shows a field) and a row per record of the data source.
+		/// </summary>
+		public override void DataBind()
+		{
+			_rows.Clear();
+			if (this.DataSource == null)
+				return;
+			DataView view = this.DataView;
+			IEnumerable records = view != null ? (IEnumerable)view : this.DataSource as IEnumerable;
+			if (records == null)
+				return;
+			PropertyDescriptorCollection properties = view != null ? ((ITypedList)view).GetItemProperties(null) : null;
+			int index = 0;
+			foreach (object record in records)
+			{
+				if (properties == null)
+					properties = TypeDescriptor.GetProperties(record);
+				if (index == 0)
+					this.GenerateColumns(properties);
+				GridRecord row = new GridRecord(new IDPair(index, this.GetKey(record)), record);
+				foreach (GridField field in _fields)
+				{
+					PropertyDescriptor property = properties.Find(field.DataFieldName.Length > 0 ? field.DataFieldName : field.Key, true);
+					row.Items.Add(new GridRecordItem(row, field, property == null ? null : property.GetValue(record)));
+				}
+				_rows.Add(row);
+				index++;
+			}
+		}
+
+		private void GenerateColumns(PropertyDescriptorCollection properties)
+		{
+			foreach (PropertyDescriptor property in properties)
+			{
+				ControlDataField field = _fields.FromKey(property.Name);
+				if (field != null)
+				{
+					field.Type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+					continue;
+				}
+				if (!this.AutoGenerateColumns)
+					continue;
+				GridField column = property.PropertyType == typeof(bool) ? new BoundCheckBoxField() : new BoundDataField();
+				column.Key = property.Name;
+				column.DataFieldName = property.Name;
+				column.Header.Text = property.Name;
+				column.Type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+				_fields.Add(column);
+			}
+		}
+
+		private object[] GetKey(object record)
+		{
+			if (this.DataKeyFields.Length == 0)
+				return null;
+			string[] names = this.DataKeyFields.Split(',');
+			object[] key = new object[names.Length];
+			for (int i = 0; i < names.Length; i++)
+				key[i] = DataBinder.GetPropertyValue(record, names[i].Trim());
+			return key;
+		}
+
+		protected override RunBot CreateRunBot()
+		{
+			return new GridBot(this);
+		}
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new GridClientEvents(this, this.IsTrackingViewState);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			foreach (GridBehavior behavior in _behaviors)
+				behavior.CallOnLoad();
+		}
+
+		protected override void OnUnload(EventArgs e)
+		{
+			foreach (GridBehavior behavior in _behaviors)
+				behavior.CallOnUnload();
+			base.OnUnload(e);
+		}
+
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			base.RenderContents(writer);
+			StyleBot styles = this.RunBot.StyleBot;
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, styles.GetStyleClassString(0, this.CssClass));
+			writer.RenderBeginTag(HtmlTextWriterTag.Table);
+			if (this.ShowHeader)
+			{
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, styles.GetStyleClassString(1));
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				foreach (GridField field in _fields)
+				{
+					if (field.Hidden)
+						continue;
+					writer.AddAttribute(HtmlTextWriterAttribute.Class, styles.GetStyleClassString(2));
+					writer.RenderBeginTag(HtmlTextWriterTag.Th);
+					writer.WriteEncodedText(field.Header.Text ?? field.Key);
+					writer.RenderEndTag();
+				}
+				writer.RenderEndTag();
+			}
+			foreach (GridRecord row in _rows)
+			{
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, styles.GetStyleClassString(row.Index % 2 == 0 ? 5 : 6));
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				foreach (GridRecordItem item in row.Items)
+				{
+					if (item.Column.Hidden)
+						continue;
+					writer.RenderBeginTag(HtmlTextWriterTag.Td);
+					writer.WriteEncodedText(item.Text);
+					writer.RenderEndTag();
+				}
+				writer.RenderEndTag();
+			}
+			writer.RenderEndTag();
+		}
+	}
+
+	/// <summary>
+	/// A setting of a behavior for one column, named by the column's key.
+	/// </summary>
+	public abstract class ColumnSetting : ObjectBase, ICollectionObject
+	{
+		private const string ColumnKeyID = "CK";
+		private WebDataGrid _grid;
+		private ObjectCollection _collection;
+
+		protected ColumnSetting() : base(false)
+		{
+		}
+
+		protected ColumnSetting(WebDataGrid grid) : base(false)
+		{
+			_grid = grid;
+		}
+
+		[DefaultValue("")]
+		public string ColumnKey
+		{
+			get { return this.GetValue(ColumnKeyID, string.Empty); }
+			set { this.SetValue(ColumnKeyID, value); }
+		}
+
+		[Browsable(false)]
+		public WebDataGrid Grid
+		{
+			get { return _grid; }
+			internal set { _grid = value; }
+		}
+
+		/// <summary>
+		/// The grid, for the members that any grid has.
+		/// </summary>
+		protected WebDataGrid BaseGrid { get { return _grid; } }
+
+		protected internal override string FullAddress { get { return this.ColumnKey; } }
+
+		protected override void SaveClientProperties()
+		{
+			this.WriteClientOnlyProperty("key", this.ColumnKey);
+			base.SaveClientProperties();
+		}
+
+		string ICollectionObject.GetObjectType() { return this.GetType().Name; }
+		void ICollectionObject.OnAddedToCollection(ObjectCollection owner)
+		{
+			_collection = owner;
+			ColumnSettingCollection settings = owner as ColumnSettingCollection;
+			if (_grid == null && settings != null)
+				_grid = settings.Grid;
+		}
+		void ICollectionObject.OnRemovedFromCollection(ObjectCollection owner) { _collection = null; }
+		void ICollectionObject.SetDirty() { }
+		int ICollectionObject.Index { get { return _collection == null ? -1 : _collection.IndexOf(this); } }
+	}
+
+	/// <summary>
+	/// Reads the client's changes back into an object.
+	/// </summary>
+	public interface IClientState
+	{
+		void LoadClientProperties(object[] props);
+	}
+
+	/// <summary>
+	/// A column setting of an editing behavior: whether the column is read only.
+	/// </summary>
+	public class ColumnEditSetting : ColumnSetting, IClientState
+	{
+		public ColumnEditSetting()
+		{
+		}
+
+		public ColumnEditSetting(WebDataGrid grid) : base(grid)
+		{
+		}
+
+		[DefaultValue(false)]
+		public bool ReadOnly { get { return this.GetValue(0, false); } set { this.SetValue(0, value); } }
+
+		protected override int PropCount { get { return 1; } }
+
+		void IClientState.LoadClientProperties(object[] props)
+		{
+			this.LoadClientProperties(props);
+		}
+	}
+
+	/// <summary>
+	/// The column settings of row editing.
+	/// </summary>
+	public class EditingColumnSetting : ColumnEditSetting
+	{
+		public EditingColumnSetting()
+		{
+		}
+
+		public EditingColumnSetting(WebDataGrid grid) : base(grid)
+		{
+		}
+	}
+
+	/// <summary>
+	/// The column settings of a behavior, found by column key.
+	/// </summary>
+	public class ColumnSettingCollection : ObjectCollection
+	{
+		private WebDataGrid _grid;
+
+		public ColumnSettingCollection()
+		{
+		}
+
+		public ColumnSettingCollection(WebDataGrid grid)
+		{
+			_grid = grid;
+		}
+
+		[Browsable(false)]
+		public WebDataGrid Grid { get { return _grid; } }
+
+		/// <summary>
+		/// The setting of the column <paramref name="columnKey"/>, or null.
+		/// </summary>
+		public ColumnSetting this[string columnKey]
+		{
+			get
+			{
+				foreach (ColumnSetting setting in this.List)
+					if (setting.ColumnKey == columnKey)
+						return setting;
+				return null;
+			}
+		}
+
+		protected void InternalRemove(object item)
+		{
+			this.List.Remove(item);
+		}
+
+		protected void SetDirty()
+		{
+			foreach (object item in this.List)
+				((ICollectionObject)item).SetDirty();
+		}
+	}
+
+	public class EditingColumnSettings : ColumnSettingCollection
+	{
+		public EditingColumnSettings()
+		{
+		}
+
+		public EditingColumnSettings(WebDataGrid grid) : base(grid)
+		{
+		}
+
+		public void Add(EditingColumnSetting setting)
+		{
+			this.InternalAdd(setting);
+		}
+
+		public new EditingColumnSetting this[string columnKey] { get { return base[columnKey] as EditingColumnSetting; } }
+
+		protected internal override ICollectionObject CreateCollectionObject(string objectType)
+		{
+			return new EditingColumnSetting(this.Grid);
+		}
+	}
+
+	/// <summary>
+	/// A behavior with settings per column.
+	/// </summary>
+	public interface IColumnSettings
+	{
+		ColumnSettingCollection ColumnSettings { get; }
+	}
+
+	/// <summary>
+	/// A behavior that edits cells, with settings per column.
+	/// </summary>
+	public abstract class EditableBehaviorBase : GridBehavior, IColumnSettings
+	{
+		private ColumnSettingCollection _columnSettings;
+
+		public abstract ColumnSettingCollection CreateColumnSettings();
+
+		ColumnSettingCollection IColumnSettings.ColumnSettings
+		{
+			get
+			{
+				if (_columnSettings == null)
+					_columnSettings = this.CreateColumnSettings();
+				return _columnSettings;
+			}
+		}
+	}
+}
