@@ -3,6 +3,7 @@
 <%@ Register Assembly="Parts" Namespace="Infragistics.Web.UI.LayoutControls" TagPrefix="ig" %>
 <%@ Register Assembly="Parts" Namespace="Infragistics.Web.UI.NavigationControls" TagPrefix="ig" %>
 <%@ Register Assembly="Parts" Namespace="Infragistics.Web.UI.EditorControls" TagPrefix="ig" %>
+<%@ Register Assembly="Parts" Namespace="Infragistics.Web.UI.GridControls" TagPrefix="ig" %>
 <!DOCTYPE html>
 <html>
 <head><title>Web controls</title></head>
@@ -13,6 +14,8 @@
     <ig:WebImageViewer ID="Images" runat="server" />
     <ig:WebSplitter ID="Splitter" runat="server" />
     <ig:WebDataTree ID="Tree" runat="server" />
+    <ig:WebDataMenu ID="Menu" runat="server" />
+    <ig:WebDataGrid ID="Grid" runat="server" />
     <ig:WebTextEditor ID="Editor" runat="server" />
   </form>
 </body>

@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.GridControls;
 using Infragistics.Web.UI.LayoutControls;
 using Infragistics.Web.UI.ListControls;
 using Infragistics.Web.UI.NavigationControls;
@@ -12,7 +13,7 @@ namespace WebSite
 {
     /// <summary>
     /// The example page: a drop-down bound to a table, an image viewer bound to a list, a splitter
-    /// with two panes, a tree with drag and drop, and a text editor, each with client events.
+    /// with two panes, a tree with drag and drop, and a menu, a grid bound to the same table, and a text editor, each with client events.
     /// </summary>
     public class DefaultPage : Page
     {
@@ -20,6 +21,8 @@ namespace WebSite
         protected WebImageViewer Images;
         protected WebSplitter Splitter;
         protected WebDataTree Tree;
+        protected WebDataMenu Menu;
+        protected WebDataGrid Grid;
         protected WebTextEditor Editor;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -47,6 +50,15 @@ namespace WebSite
 
             this.Tree.DragDropSettings.EnableDragDrop = true;
             this.Tree.ClientEvents.NodeClick = "nodeClicked";
+
+            DataMenuItem file = new DataMenuItem("File");
+            file.Items.Add(new DataMenuItem("Open"));
+            this.Menu.Items.Add(file);
+            this.Menu.Items.Add(new DataMenuItem("Edit"));
+            this.Menu.ItemClick += (s, args) => this.Editor.ToolTip = args.Item.Text;
+
+            this.Grid.DataSource = table;
+            this.Grid.DataBind();
 
             this.Editor.MultiLine.Rows = 4;
             this.Editor.ClientEvents.ValueChanged = "textChanged";
