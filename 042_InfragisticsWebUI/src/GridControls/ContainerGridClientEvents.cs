@@ -8,8 +8,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using System.Design;
-using EnvDTE;
-using Infragistics.Web.UI.Framework.Licensing;
 
 namespace Infragistics.Web.UI.GridControls
 {

@@ -58,6 +58,11 @@ namespace Infragistics.Web.UI.GridControls
 		public int Index { get { return _idPair.Index; } }
 
 		/// <summary>
+		/// The position at which the row is drawn.
+		/// </summary>
+		public int RenderIndex { get { return _idPair.Index; } }
+
+		/// <summary>
 		/// The cells of the row, one per column.
 		/// </summary>
 		public List<GridRecordItem> Items { get { return _items; } }
@@ -84,6 +89,16 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		public abstract string Name { get; }
+
+		/// <summary>
+		/// Whether the behavior is on.
+		/// </summary>
+		[DefaultValue(true)]
+		public virtual bool Enabled
+		{
+			get { return this.GetValue("Enabled", true); }
+			set { this.SetValue("Enabled", value); }
+		}
 
 		[Browsable(false)]
 		public WebDataGrid Grid
@@ -193,11 +208,11 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The behaviors that a grid has turned on.
 	/// </summary>
-	public class GridBehaviorCollection : List<GridBehavior>
+	public class Behaviors : List<GridBehavior>
 	{
 		private WebDataGrid _grid;
 
-		internal GridBehaviorCollection(WebDataGrid grid)
+		internal Behaviors(WebDataGrid grid)
 		{
 			_grid = grid;
 		}
@@ -208,6 +223,10 @@ namespace Infragistics.Web.UI.GridControls
 			behavior.RegisterRoles(_grid.RunBot.StyleBot);
 			base.Add(behavior);
 		}
+
+		public RowSelectors RowSelectors { get { return this.GetBehavior<RowSelectors>(); } }
+
+		public Paging Paging { get { return this.GetBehavior<Paging>(); } }
 
 		/// <summary>
 		/// The behavior of type <typeparamref name="T"/>, or null.

@@ -62,6 +62,12 @@ namespace Infragistics.Web.UI.GridControls
 			set { _type = value ?? typeof(string); }
 		}
 
+		/// <summary>
+		/// The position of the field in its collection, or -1.
+		/// </summary>
+		[Browsable(false)]
+		public int Index { get { return ((ICollectionObject)this).Index; } }
+
 		protected override int PropCount { get { return 3; } }
 
 		string ICollectionObject.GetObjectType() { return this.GetType().Name; }
@@ -78,6 +84,14 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		[DefaultValue("")]
 		public string Text { get; set; }
+
+		[DefaultValue("")]
+		public string CssClass { get; set; }
+
+		/// <summary>
+		/// The css class the caption is drawn with.
+		/// </summary>
+		public string CssClassResolved { get { return this.CssClass ?? string.Empty; } }
 	}
 
 	/// <summary>
@@ -122,6 +136,17 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
+	/// A column whose cells show a template.
+	/// </summary>
+	public class TemplateDataField : GridField
+	{
+		[Browsable(false)]
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		[TemplateContainer(typeof(TemplateContainer))]
+		public ITemplate ItemTemplate { get; set; }
+	}
+
+	/// <summary>
 	/// A column bound to a boolean data field, shown as check boxes.
 	/// </summary>
 	public class BoundCheckBoxField : BoundDataField, ICheckBoxField
@@ -135,19 +160,19 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// The columns of a grid.
+	/// A collection whose enumeration gives the items that are shown, in order.
 	/// </summary>
-	public class GridFieldCollection : ObjectCollection
+	public interface IVisibleItemsEnumerable : IEnumerable
 	{
-		public int Add(GridField field)
-		{
-			return this.InternalAdd(field);
-		}
+	}
 
-		public new GridField this[int index] { get { return (GridField)this.List[index]; } }
-
+	/// <summary>
+	/// The fields of a data bound control.
+	/// </summary>
+	public class FieldCollection : ObjectCollection, IVisibleItemsEnumerable
+	{
 		/// <summary>
-		/// The column whose key is <paramref name="key"/>, or null.
+		/// The field whose key is <paramref name="key"/>, or null.
 		/// </summary>
 		public ControlDataField FromKey(string key)
 		{
@@ -156,6 +181,19 @@ namespace Infragistics.Web.UI.GridControls
 					return field;
 			return null;
 		}
+	}
+
+	/// <summary>
+	/// The columns of a grid.
+	/// </summary>
+	public class GridFieldCollection : FieldCollection
+	{
+		public int Add(GridField field)
+		{
+			return this.InternalAdd(field);
+		}
+
+		public new GridField this[int index] { get { return (GridField)this.List[index]; } }
 
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
@@ -181,6 +219,13 @@ namespace Infragistics.Web.UI.GridControls
 
 		public GridRecord Row { get { return _row; } }
 		public GridField Column { get { return _column; } }
+
+		/// <summary>
+		/// Whether the cell shows a template; the columns here show values.
+		/// </summary>
+		public bool HasTemplate { get { return this.TemplateContainer != null; } }
+
+		public TemplateContainer TemplateContainer { get; set; }
 		public object Value { get { return _value; } set { _value = value; } }
 		public string Text { get { return _column.FormatValue(_value); } }
 	}
@@ -212,24 +257,49 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
+	/// What the flat and the hierarchical grid share.
+	/// </summary>
+	public abstract class BaseGrid : ControlMain
+	{
+		private JavaScriptSerializer _serializer = new JavaScriptSerializer();
+
+		[DefaultValue("")]
+		public string ItemCssClass { get; set; } = string.Empty;
+
+		[DefaultValue("")]
+		public string AltItemCssClass { get; set; } = string.Empty;
+
+		internal JavaScriptSerializer JavaScriptSerializer { get { return _serializer; } }
+
+		/// <summary>
+		/// The markup that <paramref name="control"/> renders.
+		/// </summary>
+		public static string RenderControlToString(Control control)
+		{
+			System.IO.StringWriter text = new System.IO.StringWriter(CultureInfo.InvariantCulture);
+			control.RenderControl(new HtmlTextWriter(text));
+			return text.ToString();
+		}
+	}
+
+	/// <summary>
 	/// A grid: columns bound to the fields of a data source, one row per record, and behaviors.
 	/// </summary>
-	public class WebDataGrid : ControlMain
+	public class WebDataGrid : BaseGrid
 	{
 		private GridAutoPostBackFlags _autoPostBackFlags = new GridAutoPostBackFlags();
-		private GridBehaviorCollection _behaviors;
+		private Behaviors _behaviors;
 		private GridFieldCollection _fields = new GridFieldCollection();
 		private GridRecordCollection _rows = new GridRecordCollection();
-		private JavaScriptSerializer _serializer = new JavaScriptSerializer();
 
 		public WebDataGrid()
 		{
-			_behaviors = new GridBehaviorCollection(this);
+			_behaviors = new Behaviors(this);
 		}
 
 		public GridAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
 
-		public GridBehaviorCollection Behaviors { get { return _behaviors; } }
+		public Behaviors Behaviors { get { return _behaviors; } }
 
 		public GridClientEvents ClientEvents { get { return (GridClientEvents)this.ClientEventsBase; } }
 
@@ -258,8 +328,6 @@ namespace Infragistics.Web.UI.GridControls
 		public string DataKeyFields { get; set; } = string.Empty;
 
 		public object DataSource { get; set; }
-
-		internal JavaScriptSerializer JavaScriptSerializer { get { return _serializer; } }
 
 		/// <summary>
 		/// The view of the data source that the rows are made from.
@@ -298,7 +366,7 @@ namespace Infragistics.Web.UI.GridControls
 					properties = TypeDescriptor.GetProperties(record);
 				if (index == 0)
 					this.GenerateColumns(properties);
-				GridRecord row = new GridRecord(new IDPair(index, this.GetKey(record)), record);
+				GridRecord row = this.CreateRecord(new IDPair(index, this.GetKey(record)), record);
 				foreach (GridField field in _fields)
 				{
 					PropertyDescriptor property = properties.Find(field.DataFieldName.Length > 0 ? field.DataFieldName : field.Key, true);
@@ -307,6 +375,14 @@ namespace Infragistics.Web.UI.GridControls
 				_rows.Add(row);
 				index++;
 			}
+		}
+
+		/// <summary>
+		/// Creates the row of <paramref name="record"/>.
+		/// </summary>
+		protected virtual GridRecord CreateRecord(IDPair id, object record)
+		{
+			return new GridRecord(id, record);
 		}
 
 		private void GenerateColumns(PropertyDescriptorCollection properties)
@@ -439,7 +515,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// The grid, for the members that any grid has.
 		/// </summary>
-		protected WebDataGrid BaseGrid { get { return _grid; } }
+		protected BaseGrid BaseGrid { get { return _grid; } }
 
 		protected internal override string FullAddress { get { return this.ColumnKey; } }
 

@@ -8,7 +8,6 @@ namespace Infragistics.Web.UI.GridControls
     using System.IO;
     using System.Web.UI;
     using System.Web.UI.WebControls;
-    using Infragistics.Collections;
     using Infragistics.Documents;
     using Infragistics.Documents.Report;
     using Infragistics.Documents.Report.Section;
@@ -16,7 +15,7 @@ namespace Infragistics.Web.UI.GridControls
     using Infragistics.Web.UI.Framework;
     using Infragistics.Shared;
 
-    [Infragistics.Web.UI.Framework.UltraLicense("WebDocumentExporter")]
+    [UltraLicense("WebDocumentExporter")]
     [LicenseProvider(typeof(UltraLicenseProvider))]
     [Designer("Infragistics.Web.UI.Design.BaseExporterDesigner,Fensarix.Web.Design.v10.3, Version=10.3.20103.1013, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
     [ToolboxData("<{0}:WebDocumentExporter runat=\"server\"></{0}:WebDocumentExporter>")]
