@@ -25,6 +25,11 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 	/// </summary>
 	public static class StyleInfoCatalog
 	{
+		/// <summary>
+		/// Stands in a role's selector for the name of the style set, filled when the css is written.
+		/// </summary>
+		public const string SelectorStyleSetNamePlaceHolder = "{StyleSet}";
+
 		public const string kDataMenuStylesheetFile = "ig_datamenu.css";
 		public const string kMenu = "igdm";
 	}
@@ -131,13 +136,28 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		/// <summary>
 		/// A role that a behavior adds to its control's roles; its index is given when it is added.
 		/// </summary>
-		public RoleInfo(string name, int index, object defaultValue, PriorityIncrement priority)
+		public RoleInfo(string name, int index, object selector, PriorityIncrement priority)
 		{
 			_name = name;
 			this.Index = index;
+			this.Selector = selector as string;
 		}
 
 		public string Name { get { return _name; } }
+
+		/// <summary>
+		/// The name of the role's css class after the style set's prefix.
+		/// </summary>
+		public string RoleName
+		{
+			get { return _name; }
+			set { _name = value; }
+		}
+
+		/// <summary>
+		/// The css selector that the role's rule is written under, where it is not the class alone.
+		/// </summary>
+		public string Selector { get; set; }
 		public string StyleSetProperty { get { return _styleSetProperty; } }
 		public RoleTarget Target { get { return _target; } }
 
@@ -177,9 +197,42 @@ namespace Infragistics.Web.UI.Framework
 	using Infragistics.Web.UI.Framework.AppStyling;
 
 	/// <summary>
+	/// Reads the flags that the client packs into one integer, one bit per <see cref="ClientUIFlags"/>.
+	/// </summary>
+	public static class StateBot
+	{
+		public static bool CheckBoolFlag(int flags, ClientUIFlags flag)
+		{
+			return (flags & (1 << (int)flag)) != 0;
+		}
+	}
+}
+
+namespace Infragistics.Web.UI
+{
+	using System.Collections.Generic;
+	using Infragistics.Web.UI.Framework.AppStyling;
+
+	/// <summary>
+	/// Resolves the images of a control's style set.
+	/// </summary>
+	public abstract class StyleBotBase
+	{
+		/// <summary>
+		/// The url of an image of the control's style set; a bare file name is one of its images.
+		/// </summary>
+		public string ResolveImageUrl(string imageUrl)
+		{
+			if (string.IsNullOrEmpty(imageUrl) || imageUrl.IndexOf('/') >= 0 || imageUrl.IndexOf('\\') >= 0)
+				return imageUrl;
+			return "images/" + imageUrl;
+		}
+	}
+
+	/// <summary>
 	/// Answers the css class of each role of a control.
 	/// </summary>
-	public class StyleBot
+	public class StyleBot : StyleBotBase
 	{
 		private string _styleSet;
 		private List<RoleInfo> _roles = new List<RoleInfo>();
@@ -233,17 +286,6 @@ namespace Infragistics.Web.UI.Framework
 				if (role.Name == roleName)
 					return this.GetStyleClassString(role.Index);
 			return string.Empty;
-		}
-	}
-
-	/// <summary>
-	/// Reads the flags that the client packs into one integer, one bit per <see cref="ClientUIFlags"/>.
-	/// </summary>
-	public static class StateBot
-	{
-		public static bool CheckBoolFlag(int flags, ClientUIFlags flag)
-		{
-			return (flags & (1 << (int)flag)) != 0;
 		}
 	}
 }

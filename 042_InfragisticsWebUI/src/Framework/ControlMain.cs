@@ -69,6 +69,33 @@ namespace Infragistics.Web.UI.Framework
 			base.SetValue(id, value);
 		}
 
+		#region Browser
+
+		/// <summary>
+		/// The browser of the current request.
+		/// </summary>
+		public UserAgent UserAgent
+		{
+			get { return new UserAgent(System.Web.HttpContext.Current == null ? null : System.Web.HttpContext.Current.Request.UserAgent); }
+		}
+
+		/// <summary>
+		/// The attribute text that marks an element for the client object, from name and value pairs.
+		/// </summary>
+		public string GetXAttributeString(string[] pairs)
+		{
+			StringBuilder text = new StringBuilder();
+			for (int i = 0; i + 1 < pairs.Length; i += 2)
+			{
+				if (text.Length > 0)
+					text.Append(' ');
+				text.Append(pairs[i]).Append("=\"").Append(System.Web.HttpUtility.HtmlAttributeEncode(pairs[i + 1])).Append('"');
+			}
+			return text.ToString();
+		}
+
+		#endregion //Browser
+
 		#region Styles
 
 		/// <summary>
@@ -199,7 +226,7 @@ namespace Infragistics.Web.UI.Framework
 			return new object[] { values, clientOnly, ToClientState(objects), ToClientState(collections) };
 		}
 
-		private static ArrayList ToClientState(IList list)
+		internal static ArrayList ToClientState(IList list)
 		{
 			ArrayList state = new ArrayList(list.Count);
 			foreach (object item in list)
@@ -295,6 +322,36 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		#endregion //Server events
+	}
+
+	/// <summary>
+	/// What the control knows of the browser that sent the request.
+	/// </summary>
+	public class UserAgent
+	{
+		private string _text;
+
+		public UserAgent(string text)
+		{
+			_text = text ?? string.Empty;
+		}
+
+		public bool IsIE6 { get { return _text.IndexOf("MSIE 6.", StringComparison.Ordinal) >= 0; } }
+	}
+
+	/// <summary>
+	/// An asynchronous request of the client object, answered by the control and its behaviors.
+	/// </summary>
+	public class CallbackObject
+	{
+		public CallbackObject(string actionType, object value)
+		{
+			this.ActionType = actionType;
+			this.Value = value;
+		}
+
+		public string ActionType { get; private set; }
+		public object Value { get; private set; }
 	}
 
 	/// <summary>

@@ -231,6 +231,32 @@ namespace Infragistics.Web.UI.Framework
 
 		#endregion //Client state
 
+		#region Copying
+
+		/// <summary>
+		/// A new object of the same type with the same values.
+		/// </summary>
+		public virtual object Clone()
+		{
+			ObjectBase clone = (ObjectBase)Activator.CreateInstance(this.GetType(), true);
+			this.CopyTo(clone, false);
+			return clone;
+		}
+
+		/// <summary>
+		/// Copies the values into <paramref name="obj"/>; <paramref name="deep"/> asks derived
+		/// classes to copy the objects they hold too.
+		/// </summary>
+		public virtual void CopyTo(ObjectBase obj, bool deep)
+		{
+			if (_values == null)
+				return;
+			foreach (KeyValuePair<object, object> pair in _values)
+				obj.SetValue(pair.Key, pair.Value);
+		}
+
+		#endregion //Copying
+
 		#region IStateManager
 
 		protected bool IsTrackingViewState { get { return _isTrackingViewState; } }

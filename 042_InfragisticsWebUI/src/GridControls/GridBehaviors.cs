@@ -241,6 +241,8 @@ namespace Infragistics.Web.UI.GridControls
 
 		ColumnSettingCollection IColumnSettings.ColumnSettings { get { return this.ColumnSettings; } }
 
+		string IColumnSettings.ItemName { get { return "Summary Row Column Setting"; } }
+
 		/// <summary>
 		/// Whether the summaries of a row are drawn together, leaving out the rows no column fills.
 		/// </summary>
@@ -254,14 +256,6 @@ namespace Infragistics.Web.UI.GridControls
 
 		[DefaultValue("")]
 		public string EmptyFooterText { get { return this.GetValue("EFT", string.Empty); } set { this.SetValue("EFT", value); } }
-
-		/// <summary>
-		/// The grid's css class of the summary row, followed by <paramref name="cssClass"/>.
-		/// </summary>
-		public string ResolveCssClass(string cssClass, int role)
-		{
-			return this.Grid.RunBot.StyleBot.GetStyleClassString(role, cssClass);
-		}
 
 		/// <summary>
 		/// The text of <paramref name="summary"/> over the values of <paramref name="column"/> in the grid's rows.

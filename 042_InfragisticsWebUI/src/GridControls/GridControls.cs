@@ -33,6 +33,24 @@ namespace Infragistics.Web.UI.GridControls
 			_key = key;
 		}
 
+		public IDPair(object[] key, int index) : this(index, key)
+		{
+		}
+
+		/// <summary>
+		/// The pair that the client sent: { index, key }.
+		/// </summary>
+		public IDPair(Dictionary<string, object> pair)
+		{
+			object value;
+			if (pair != null && pair.TryGetValue("index", out value) && value != null)
+				_index = Convert.ToInt32(value, System.Globalization.CultureInfo.InvariantCulture);
+			else
+				_index = -1;
+			if (pair != null && pair.TryGetValue("key", out value))
+				_key = value as object[];
+		}
+
 		public int Index { get { return _index; } }
 		public object[] Key { get { return _key; } }
 	}
@@ -51,7 +69,7 @@ namespace Infragistics.Web.UI.GridControls
 			_dataItem = dataItem;
 		}
 
-		private List<GridRecordItem> _items = new List<GridRecordItem>();
+		private GridRecordItemCollection _items = new GridRecordItemCollection();
 
 		public IDPair IDPair { get { return _idPair; } }
 		public object DataItem { get { return _dataItem; } }
@@ -65,7 +83,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// The cells of the row, one per column.
 		/// </summary>
-		public List<GridRecordItem> Items { get { return _items; } }
+		public GridRecordItemCollection Items { get { return _items; } }
 	}
 
 	/// <summary>
@@ -79,10 +97,13 @@ namespace Infragistics.Web.UI.GridControls
 	/// A behavior of the grid (sorting, editing, activation, ...): its settings, roles, scripts,
 	/// client events and client state.
 	/// </summary>
-	public abstract class GridBehavior : ObjectBase
+	public abstract class GridBehavior : ObjectBase, IGridBehavior
 	{
 		private WebDataGrid _grid;
 		private ClientEventsBase _clientEvents;
+		private Behaviors _ownerCollection;
+		private StateBag _viewState;
+		private bool _loaded;
 
 		protected GridBehavior() : base(false)
 		{
@@ -165,12 +186,133 @@ namespace Infragistics.Web.UI.GridControls
 
 		internal void CallOnLoad()
 		{
+			if (_loaded)
+				return;
+			_loaded = true;
 			this.OnLoad();
 		}
 
 		internal void CallOnUnload()
 		{
+			if (!_loaded)
+				return;
+			_loaded = false;
 			this.OnUnload();
+		}
+
+		/// <summary>
+		/// The behaviors collection the behavior is in.
+		/// </summary>
+		[Browsable(false)]
+		public Behaviors OwnerCollection
+		{
+			get { return _ownerCollection; }
+			internal set { _ownerCollection = value; }
+		}
+
+		/// <summary>
+		/// Values that the behavior keeps across postbacks.
+		/// </summary>
+		protected StateBag ViewState
+		{
+			get
+			{
+				if (_viewState == null)
+				{
+					_viewState = new StateBag();
+					if (this.IsTrackingViewState)
+						((IStateManager)_viewState).TrackViewState();
+				}
+				return _viewState;
+			}
+		}
+
+		/// <summary>
+		/// Whether the grid must bind again when the behavior changes.
+		/// </summary>
+		protected virtual bool RequiresDataBinding { get { return false; } }
+
+		/// <summary>
+		/// Answers an action that the client posted for this behavior.
+		/// </summary>
+		protected virtual void OnAction(string actionType, object id, object value, object tag)
+		{
+		}
+
+		internal void CallOnAction(string actionType, object id, object value, object tag)
+		{
+			this.OnAction(actionType, id, value, tag);
+			if (this.RequiresDataBinding && _grid != null)
+				_grid.RequireDataBinding(true);
+		}
+
+		/// <summary>
+		/// Called when the client's asynchronous request for this behavior arrives.
+		/// </summary>
+		protected virtual void OnCallbackCreated(CallbackObject callbackObject)
+		{
+		}
+
+		internal void CallOnCallbackCreated(CallbackObject callbackObject)
+		{
+			this.OnCallbackCreated(callbackObject);
+		}
+
+		/// <summary>
+		/// Takes the property values that the client changed, by property index.
+		/// </summary>
+		protected virtual void LoadClientPropsTransactionList(Dictionary<string, object> list)
+		{
+			if (list == null)
+				return;
+			foreach (KeyValuePair<string, object> prop in list)
+			{
+				int index;
+				if (int.TryParse(prop.Key, out index))
+					this.SetValue(index, prop.Value);
+			}
+		}
+
+		internal void CallLoadClientPropsTransactionList(Dictionary<string, object> list)
+		{
+			this.LoadClientPropsTransactionList(list);
+		}
+
+		protected virtual void SaveClientCollections(ArrayList collectionList)
+		{
+		}
+
+		/// <summary>
+		/// The grid's css class of the behavior's role <paramref name="role"/>, followed by <paramref name="cssClass"/>.
+		/// </summary>
+		public string ResolveCssClass(string cssClass, int role)
+		{
+			RoleInfo info = this.GetRoleInfo(role);
+			if (info == null || _grid == null)
+				return cssClass ?? string.Empty;
+			return _grid.RunBot.StyleBot.GetStyleClassString(info.Index, cssClass);
+		}
+
+		protected override void TrackViewState()
+		{
+			base.TrackViewState();
+			if (_viewState != null)
+				((IStateManager)_viewState).TrackViewState();
+		}
+
+		protected override object SaveViewState()
+		{
+			return new object[] { base.SaveViewState(), _viewState == null ? null : ((IStateManager)_viewState).SaveViewState() };
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			object[] state = savedState as object[];
+			if (state == null)
+				return;
+			base.LoadViewState(state[0]);
+			if (state.Length > 1 && state[1] != null)
+				((IStateManager)this.ViewState).LoadViewState(state[1]);
 		}
 
 		protected virtual void RegisterScripts(List<ScriptReference> scriptReferences)
@@ -199,9 +341,9 @@ namespace Infragistics.Web.UI.GridControls
 		protected internal override object[] SaveClientState()
 		{
 			object[] state = base.SaveClientState();
-			if (this.ClientEvents == null)
-				return state;
-			return new object[] { state[0], state[1], this.ClientEvents.SaveClientState() };
+			ArrayList collections = new ArrayList();
+			this.SaveClientCollections(collections);
+			return new object[] { state[0], state[1], this.ClientEvents == null ? null : this.ClientEvents.SaveClientState(), RunBot.ToClientState(collections) };
 		}
 	}
 
@@ -217,9 +359,20 @@ namespace Infragistics.Web.UI.GridControls
 			_grid = grid;
 		}
 
+		/// <summary>
+		/// The grid whose behaviors these are.
+		/// </summary>
+		public object Owner { get { return _grid; } }
+
+		/// <summary>
+		/// The behavior named <paramref name="name"/>, or null.
+		/// </summary>
+		public GridBehavior this[string name] { get { return this.Find(b => b.Name == name); } }
+
 		public new void Add(GridBehavior behavior)
 		{
 			behavior.Grid = _grid;
+			behavior.OwnerCollection = this;
 			behavior.RegisterRoles(_grid.RunBot.StyleBot);
 			base.Add(behavior);
 		}
@@ -436,9 +589,15 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The selection behavior: selected cells, rows and columns.
 	/// </summary>
-	public class Selection : GridBehavior
+	public class Selection : GridBehavior, ISelectionBehavior
 	{
+		private SelectedCellCollection _selectedCells = new SelectedCellCollection();
+		private SelectedRowCollection _selectedRows = new SelectedRowCollection();
 		private SelectionAutoPostBackFlags _autoPostBackFlags = new SelectionAutoPostBackFlags();
+
+		public SelectedCellCollection SelectedCells { get { return _selectedCells; } }
+
+		public SelectedRowCollection SelectedRows { get { return _selectedRows; } }
 		private SelectionClientEvents _clientEvents;
 
 		public override string Name { get { return "Selection"; } }

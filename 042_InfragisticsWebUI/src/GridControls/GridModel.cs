@@ -80,13 +80,21 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The caption of a column's header or footer.
 	/// </summary>
-	public class GridFieldCaption
+	public class FieldCaption
 	{
 		[DefaultValue("")]
 		public string Text { get; set; }
 
 		[DefaultValue("")]
 		public string CssClass { get; set; }
+
+		private System.Collections.Hashtable _xmlAttributes = new System.Collections.Hashtable();
+
+		/// <summary>
+		/// Markup that behaviors add to the caption, such as "postText" after its text.
+		/// </summary>
+		[Browsable(false)]
+		public System.Collections.Hashtable XmlAttributes { get { return _xmlAttributes; } }
 
 		/// <summary>
 		/// The css class the caption is drawn with.
@@ -99,12 +107,18 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class GridField : ControlDataField
 	{
-		private GridFieldCaption _header = new GridFieldCaption();
-		private GridFieldCaption _footer = new GridFieldCaption();
+		private FieldCaption _header = new FieldCaption();
+		private FieldCaption _footer = new FieldCaption();
 
-		public GridFieldCaption Header { get { return _header; } }
+		public FieldCaption Header { get { return _header; } }
 
-		public GridFieldCaption Footer { get { return _footer; } }
+		public FieldCaption Footer { get { return _footer; } }
+
+		/// <summary>
+		/// The header caption, as the behaviors reach it.
+		/// </summary>
+		[Browsable(false)]
+		public FieldCaption HeaderCaption { get { return _header; } }
 
 		[DefaultValue(typeof(Unit), "")]
 		public Unit Width { get { return this.GetValue(3, Unit.Empty, false); } set { this.SetValue(3, value.IsEmpty ? string.Empty : value.ToString(CultureInfo.InvariantCulture)); } }
@@ -226,6 +240,13 @@ namespace Infragistics.Web.UI.GridControls
 		public bool HasTemplate { get { return this.TemplateContainer != null; } }
 
 		public TemplateContainer TemplateContainer { get; set; }
+
+		private Dictionary<string, object> _extraInternalProps = new Dictionary<string, object>();
+
+		/// <summary>
+		/// Values that behaviors keep on the cell while the grid is bound and drawn.
+		/// </summary>
+		internal Dictionary<string, object> ExtraInternalProps { get { return _extraInternalProps; } }
 		public object Value { get { return _value; } set { _value = value; } }
 		public string Text { get { return _column.FormatValue(_value); } }
 	}
@@ -238,12 +259,94 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
+	/// The cells of a row.
+	/// </summary>
+	public class GridRecordItemCollection : List<GridRecordItem>
+	{
+		/// <summary>
+		/// The cell of the column <paramref name="key"/>, or null.
+		/// </summary>
+		public GridRecordItem FindItemByKey(string key)
+		{
+			return this.Find(i => i.Column.Key == key);
+		}
+	}
+
+	/// <summary>
+	/// The captions of a header that is laid out apart from the columns.
+	/// </summary>
+	public class HeaderLayout
+	{
+		private Dictionary<string, FieldCaption> _captions = new Dictionary<string, FieldCaption>();
+
+		public Dictionary<string, FieldCaption> Captions { get { return _captions; } }
+
+		public FieldCaption GetHeaderCaption(string key)
+		{
+			FieldCaption caption;
+			return _captions.TryGetValue(key, out caption) ? caption : null;
+		}
+	}
+
+	/// <summary>
 	/// The run bot of a grid: the grid's roles.
 	/// </summary>
 	public class GridBot : RunBot
 	{
 		public GridBot(IControlMain controlMain) : base(controlMain)
 		{
+		}
+
+		private Behaviors Behaviors
+		{
+			get
+			{
+				WebDataGrid grid = this.ControlMain as WebDataGrid;
+				return grid != null ? grid.Behaviors : ((WebHierarchicalDataGrid)this.ControlMain).Behaviors;
+			}
+		}
+
+		/// <summary>
+		/// The behaviors' client state, each under its name.
+		/// </summary>
+		protected override void SaveClientObjects(ArrayList propertyObjectList)
+		{
+			foreach (GridBehavior behavior in this.Behaviors)
+				propertyObjectList.Add(new object[] { behavior.Name, behavior.SaveClientState() });
+		}
+
+		/// <summary>
+		/// The properties the client changed, each entry a behavior's name and its changed properties by index.
+		/// </summary>
+		protected override int LoadClientObjects(object[] objects)
+		{
+			foreach (object entry in objects)
+			{
+				object[] pair = entry as object[];
+				GridBehavior behavior = pair == null || pair.Length < 2 ? null : this.Behaviors[pair[0] as string];
+				if (behavior != null)
+					behavior.CallLoadClientPropsTransactionList(pair[1] as Dictionary<string, object>);
+			}
+			return objects.Length;
+		}
+
+		/// <summary>
+		/// The actions the client posted: behavior name, action, item id, value and tag.
+		/// </summary>
+		protected override void LoadTransactions()
+		{
+			if (this.TransactionLists == null)
+				return;
+			foreach (object entry in this.TransactionLists)
+			{
+				object[] action = entry as object[];
+				GridBehavior behavior = action == null || action.Length < 2 ? null : this.Behaviors[action[0] as string];
+				if (behavior == null)
+					continue;
+				object value = action.Length > 3 ? action[3] : null;
+				behavior.CallOnCallbackCreated(new CallbackObject(action[1] as string, value));
+				behavior.CallOnAction(action[1] as string, action.Length > 2 ? action[2] : null, value, action.Length > 4 ? action[4] : null);
+			}
 		}
 
 		protected override AppStyleInfo AppStyleInfo()
@@ -292,9 +395,137 @@ namespace Infragistics.Web.UI.GridControls
 		private GridFieldCollection _fields = new GridFieldCollection();
 		private GridRecordCollection _rows = new GridRecordCollection();
 
+		private GridBehaviorEvents _behaviorEvents = new GridBehaviorEvents();
+		private DataSourceObjectView _dataView;
+		private bool _requiresDataBinding;
+		private HeaderLayout _headerLayout;
+
+		/// <summary>
+		/// The key of the ColumnSorted event among the grid's events.
+		/// </summary>
+		public static readonly object EventColumnSortedID = new object();
+
 		public WebDataGrid()
 		{
 			_behaviors = new Behaviors(this);
+		}
+
+		/// <summary>
+		/// The events the grid raises to its behaviors.
+		/// </summary>
+		[Browsable(false)]
+		public GridBehaviorEvents BehaviorEvents { get { return _behaviorEvents; } }
+
+		/// <summary>
+		/// The grid's server events, by key.
+		/// </summary>
+		[Browsable(false)]
+		public System.ComponentModel.EventHandlerList GridEvents { get { return this.Events; } }
+
+		/// <summary>
+		/// Raised after the client sorted a column.
+		/// </summary>
+		public event ColumnSortedHandler ColumnSorted
+		{
+			add { this.Events.AddHandler(EventColumnSortedID, value); }
+			remove { this.Events.RemoveHandler(EventColumnSortedID, value); }
+		}
+
+		/// <summary>
+		/// Whether the records are kept in view state between postbacks.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool EnableDataViewState { get; set; }
+
+		/// <summary>
+		/// Whether the client draws the rows from the client state.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool EnableClientRendering { get; set; }
+
+		/// <summary>
+		/// Whether the rows are cleared before the grid binds again.
+		/// </summary>
+		[Browsable(false)]
+		public bool RequireRecordsClear { get; set; }
+
+		[Browsable(false)]
+		public HeaderLayout HeaderLayout
+		{
+			get { return _headerLayout; }
+			set { _headerLayout = value; }
+		}
+
+		public bool HasHeaderLayout { get { return _headerLayout != null; } }
+
+		/// <summary>
+		/// The grid's view of its data source, with the sort its records are read in.
+		/// </summary>
+		public DataSourceObjectView GetDataView()
+		{
+			if (_dataView == null && this.DataSource != null)
+			{
+				_dataView = new DataSourceObjectView(this.DataView ?? this.DataSource);
+				DataSourceEventArgs e = new DataSourceEventArgs();
+				_behaviorEvents.OnDataSourceAssigning(this, e);
+				_dataView.DataAdapter.RequireSortableCollection = e.RequireSortableCollection;
+			}
+			return _dataView;
+		}
+
+		/// <summary>
+		/// Forgets the view of the data source, so the next binding reads it again.
+		/// </summary>
+		public void InvalidateDataSource()
+		{
+			_dataView = null;
+		}
+
+		/// <summary>
+		/// Whether some column that <paramref name="validator"/> accepts needs a sortable collection.
+		/// </summary>
+		public bool IsSortableCollectionRequired(FieldCollection columns, Predicate<ControlDataField> validator)
+		{
+			foreach (ControlDataField field in columns)
+				if (validator(field))
+					return true;
+			return false;
+		}
+
+		public ControlDataField FindColumn(string key)
+		{
+			return _fields.FromKey(key);
+		}
+
+		/// <summary>
+		/// Clears the rows, keeping the columns and behaviors.
+		/// </summary>
+		public void PartialResetToDefault()
+		{
+			_rows.Clear();
+		}
+
+		/// <summary>
+		/// Asks the grid to bind again before it renders.
+		/// </summary>
+		public void RequireDataBinding(bool required)
+		{
+			_requiresDataBinding = required;
+		}
+
+		/// <summary>
+		/// Asks the client to draw the whole grid again after an asynchronous request.
+		/// </summary>
+		public void RequestFullAsyncRender()
+		{
+			this.RunBot.SetValue("FullAsyncRender", true);
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (_requiresDataBinding)
+				this.DataBind();
 		}
 
 		public GridAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
@@ -352,13 +583,18 @@ namespace Infragistics.Web.UI.GridControls
 		public override void DataBind()
 		{
 			_rows.Clear();
+			_requiresDataBinding = false;
+			this.RequireRecordsClear = false;
 			if (this.DataSource == null)
 				return;
-			DataView view = this.DataView;
-			IEnumerable records = view != null ? (IEnumerable)view : this.DataSource as IEnumerable;
+			foreach (GridBehavior behavior in _behaviors)
+				behavior.CallOnLoad();
+			DataSourceObjectView dataView = this.GetDataView();
+			_behaviorEvents.OnDataBinding(this);
+			IEnumerable records = dataView.Select();
 			if (records == null)
 				return;
-			PropertyDescriptorCollection properties = view != null ? ((ITypedList)view).GetItemProperties(null) : null;
+			PropertyDescriptorCollection properties = records is ITypedList ? ((ITypedList)records).GetItemProperties(null) : null;
 			int index = 0;
 			foreach (object record in records)
 			{
@@ -375,6 +611,7 @@ namespace Infragistics.Web.UI.GridControls
 				_rows.Add(row);
 				index++;
 			}
+			_behaviorEvents.OnDataBound(this);
 		}
 
 		/// <summary>
@@ -443,6 +680,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
+			_behaviorEvents.OnRenderingContent(this);
 			base.RenderContents(writer);
 			StyleBot styles = this.RunBot.StyleBot;
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, styles.GetStyleClassString(0, this.CssClass));
@@ -458,6 +696,7 @@ namespace Infragistics.Web.UI.GridControls
 					writer.AddAttribute(HtmlTextWriterAttribute.Class, styles.GetStyleClassString(2));
 					writer.RenderBeginTag(HtmlTextWriterTag.Th);
 					writer.WriteEncodedText(field.Header.Text ?? field.Key);
+					writer.Write(field.HeaderCaption.XmlAttributes["postText"] as string);
 					writer.RenderEndTag();
 				}
 				writer.RenderEndTag();
@@ -470,6 +709,10 @@ namespace Infragistics.Web.UI.GridControls
 				{
 					if (item.Column.Hidden)
 						continue;
+					GeneratingCellAttributesEventArgs attributes = new GeneratingCellAttributesEventArgs(item);
+					_behaviorEvents.OnGeneratingCellAttributes(this, attributes);
+					if (attributes.StrBuilder.Length > 0)
+						writer.AddAttribute(HtmlTextWriterAttribute.Class, attributes.StrBuilder.ToString());
 					writer.RenderBeginTag(HtmlTextWriterTag.Td);
 					writer.WriteEncodedText(item.Text);
 					writer.RenderEndTag();
@@ -617,6 +860,13 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
+		public int Add(ColumnSetting setting)
+		{
+			return this.InternalAdd(setting);
+		}
+
+		public new ColumnSetting this[int index] { get { return (ColumnSetting)this.List[index]; } }
+
 		protected void InternalRemove(object item)
 		{
 			this.List.Remove(item);
@@ -658,6 +908,9 @@ namespace Infragistics.Web.UI.GridControls
 	public interface IColumnSettings
 	{
 		ColumnSettingCollection ColumnSettings { get; }
+
+		/// <summary>The name of one setting, as the designer shows it.</summary>
+		string ItemName { get; }
 	}
 
 	/// <summary>
@@ -678,5 +931,7 @@ namespace Infragistics.Web.UI.GridControls
 				return _columnSettings;
 			}
 		}
+
+		string IColumnSettings.ItemName { get { return this.Name + " Column Setting"; } }
 	}
 }

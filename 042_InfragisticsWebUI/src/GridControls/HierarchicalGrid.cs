@@ -11,8 +11,23 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// A level of a hierarchical grid: the columns of the child rows that one data relation gives.
 	/// </summary>
-	public class Band
+	public class Band : IBand
 	{
+		private System.ComponentModel.EventHandlerList _behaviorEvents = new System.ComponentModel.EventHandlerList();
+		private GroupingSettings _groupingSettings = new GroupingSettings();
+
+		/// <summary>
+		/// The key of the ColumnSorted event among the band's events.
+		/// </summary>
+		public static readonly object EventColumnSortedID = new object();
+
+		/// <summary>
+		/// The events that the band's grids take on.
+		/// </summary>
+		public System.ComponentModel.EventHandlerList BehaviorEvents { get { return _behaviorEvents; } }
+
+		public GroupingSettings GroupingSettings { get { return _groupingSettings; } }
+
 		private GridFieldCollection _columns = new GridFieldCollection();
 		private BandCollection _bands = new BandCollection();
 
@@ -156,8 +171,9 @@ namespace Infragistics.Web.UI.GridControls
 	/// A hierarchical grid: the rows of a DataSet's first table (or DataMember), each with the grids
 	/// of its child rows along the DataSet's relations.
 	/// </summary>
-	public class WebHierarchicalDataGrid : BaseGrid
+	public class WebHierarchicalDataGrid : BaseGrid, IBand
 	{
+		private GridHierarchicalBehaviorEvents _behaviorEvents = new GridHierarchicalBehaviorEvents();
 		private ContainerGrid _gridView;
 		private GridBehaviorsImageButton _expandButton = new GridBehaviorsImageButton("ig_treeplus.gif");
 		private GridBehaviorsImageButton _collapseButton = new GridBehaviorsImageButton("ig_treeminus.gif");
@@ -173,6 +189,12 @@ namespace Infragistics.Web.UI.GridControls
 		public ContainerGrid GridView { get { return _gridView; } }
 
 		public Behaviors Behaviors { get { return _gridView.Behaviors; } }
+
+		/// <summary>
+		/// The events the hierarchical grid raises to the behaviors of its levels.
+		/// </summary>
+		[Browsable(false)]
+		public GridHierarchicalBehaviorEvents BehaviorEvents { get { return _behaviorEvents; } }
 
 		public GridBehaviorsImageButton ExpandButton { get { return _expandButton; } }
 

@@ -109,6 +109,112 @@ namespace Infragistics.Web.UI.Framework.Data
 	}
 
 	/// <summary>
+	/// The order of a sort.
+	/// </summary>
+	public enum DataSortDirection
+	{
+		Ascending,
+		Descending
+	}
+
+	/// <summary>
+	/// Raised before a data source is given to a control; behaviors say what they need of it.
+	/// </summary>
+	public class DataSourceEventArgs : EventArgs
+	{
+		/// <summary>Whether the records must come in a collection that can be sorted.</summary>
+		public bool RequireSortableCollection { get; set; }
+	}
+
+	/// <summary>
+	/// The data source of a view, with the sort expression its records are read in.
+	/// </summary>
+	public class DataSourceObject
+	{
+		private string _sort = string.Empty;
+
+		public DataSourceObject(object data)
+		{
+			this.Data = data;
+		}
+
+		public object Data { get; private set; }
+
+		/// <summary>A sort expression such as "Name DESC, Age".</summary>
+		public string Sort
+		{
+			get { return _sort; }
+			set { _sort = value ?? string.Empty; }
+		}
+	}
+
+	/// <summary>
+	/// How a view hands its records to a control.
+	/// </summary>
+	public class DataAdapter
+	{
+		public bool RequireSortableCollection { get; set; }
+	}
+
+	/// <summary>
+	/// A control's view of its data source: the records in the data source's sort order.
+	/// </summary>
+	public class DataSourceObjectView
+	{
+		private DataSourceObject _owner;
+		private DataAdapter _adapter = new DataAdapter();
+
+		public DataSourceObjectView(object data)
+		{
+			_owner = new DataSourceObject(data);
+		}
+
+		public DataSourceObject OwnerDataSource { get { return _owner; } }
+
+		public DataAdapter DataAdapter { get { return _adapter; } }
+
+		/// <summary>
+		/// The records, sorted by the owner's sort expression.
+		/// </summary>
+		public IEnumerable Select()
+		{
+			object data = _owner.Data;
+			DataView view = data as DataView ?? (data is DataTable ? ((DataTable)data).DefaultView : null);
+			if (view != null)
+			{
+				if (_owner.Sort.Length == 0)
+					return view;
+				DataView sorted = new DataView(view.Table, view.RowFilter, _owner.Sort, view.RowStateFilter);
+				return sorted;
+			}
+			IEnumerable records = data as IEnumerable;
+			if (records == null || _owner.Sort.Length == 0)
+				return records;
+			List<object> list = new List<object>();
+			foreach (object record in records)
+				list.Add(record);
+			string[] keys = _owner.Sort.Split(',');
+			list.Sort(delegate(object a, object b)
+			{
+				foreach (string key in keys)
+				{
+					string name = key.Trim();
+					bool descending = name.EndsWith(" DESC", StringComparison.OrdinalIgnoreCase);
+					if (descending)
+						name = name.Substring(0, name.Length - 5).Trim();
+					else if (name.EndsWith(" ASC", StringComparison.OrdinalIgnoreCase))
+						name = name.Substring(0, name.Length - 4).Trim();
+					int order = DataBot.Compare(DataBinder.GetPropertyValue(a, name), DataBinder.GetPropertyValue(b, name));
+					if (order != 0)
+						return descending ? -order : order;
+				}
+				return 0;
+			});
+			return list;
+		}
+	}
+
+	/// <summary>
 	/// An item that data binding creates and fills.
 	/// </summary>
 	public interface IDataObject
@@ -131,83 +237,6 @@ namespace Infragistics.Web.UI.Framework.Data
 	{
 		void ClearDataItems();
 		DataSourceSelectArguments CreateDataSourceSelectArguments();
-	}
-
-	/// <summary>
-	/// Reads a data source and creates the manager's items from its records.
-	/// </summary>
-	public abstract class DataBot
-	{
-		private WebControl _control;
-		private object _dataSource;
-		private DataBindingManager _manager;
-
-		protected DataBot(WebControl control, object dataSource, DataBindingManager manager)
-		{
-			_control = control;
-			_dataSource = dataSource;
-			_manager = manager;
-		}
-
-		protected WebControl Control { get { return _control; } }
-		protected object DataSource { get { return _dataSource; } }
-		protected DataBindingManager Manager { get { return _manager; } }
-
-		/// <summary>
-		/// The kind of <paramref name="dataSource"/>.
-		/// </summary>
-		public static DataSourceType AnalyzeDataSource(object dataSource)
-		{
-			if (dataSource is IHierarchicalDataSource)
-				return DataSourceType.IHierarchicalDataSource;
-			if (dataSource is IDataSource)
-				return DataSourceType.DataSourceObject;
-			if (dataSource is IHierarchicalEnumerable)
-				return DataSourceType.IHierarchicalEnumerable;
-			if (dataSource is INavigateUIData)
-				return DataSourceType.INavigateUIData;
-			if (dataSource is IListSource)
-				return DataSourceType.IListSource;
-			if (dataSource is IEnumerable)
-				return DataSourceType.IEnumerable;
-			return DataSourceType.Unknown;
-		}
-
-		public abstract void DataBind();
-
-		/// <summary>
-		/// <paramref name="value"/> as a value of <paramref name="type"/>; a text is read in the
-		/// invariant culture. Throws FormatException or InvalidCastException where it cannot be.
-		/// </summary>
-		public static object ChangeType(object value, Type type)
-		{
-			if (value == null || type.IsInstanceOfType(value))
-				return value;
-			Type target = Nullable.GetUnderlyingType(type) ?? type;
-			if (target.IsEnum)
-				return value is string ? Enum.Parse(target, (string)value, true) : Enum.ToObject(target, value);
-			if (target == typeof(Guid))
-				return new Guid(value.ToString());
-			if (target == typeof(TimeSpan))
-				return TimeSpan.Parse(value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
-			return Convert.ChangeType(value, target, System.Globalization.CultureInfo.InvariantCulture);
-		}
-
-		/// <summary>
-		/// Creates one item per record in the collection of <paramref name="parent"/>.
-		/// </summary>
-		protected void BindRecords(IEnumerable records, IDataObject parent, DataBinding binding)
-		{
-			if (binding == null)
-				binding = _manager.GetDefaultBinding();
-			IList collection = _manager.CreateCollection(parent);
-			foreach (object record in records)
-			{
-				IDataObject item = _manager.CreateWebObject(collection);
-				binding.Fill(item, record);
-				_manager.OnItemBound(item);
-			}
-		}
 	}
 
 	/// <summary>
@@ -327,6 +356,99 @@ namespace Infragistics.Web.UI.Framework.Data
 			PropertyInfo property = item.GetType().GetProperty(name);
 			if (property != null && property.CanWrite && property.PropertyType == typeof(string) && string.IsNullOrEmpty((string)property.GetValue(item, null)))
 				property.SetValue(item, value, null);
+		}
+	}
+}
+
+namespace Infragistics.Web.UI
+{
+	using Infragistics.Web.UI.Framework.Data;
+
+	/// <summary>
+	/// Reads a data source and creates the manager's items from its records.
+	/// </summary>
+	public abstract class DataBot
+	{
+		private WebControl _control;
+		private object _dataSource;
+		private DataBindingManager _manager;
+
+		protected DataBot(WebControl control, object dataSource, DataBindingManager manager)
+		{
+			_control = control;
+			_dataSource = dataSource;
+			_manager = manager;
+		}
+
+		protected WebControl Control { get { return _control; } }
+		protected object DataSource { get { return _dataSource; } }
+		protected DataBindingManager Manager { get { return _manager; } }
+
+		/// <summary>
+		/// The kind of <paramref name="dataSource"/>.
+		/// </summary>
+		public static DataSourceType AnalyzeDataSource(object dataSource)
+		{
+			if (dataSource is IHierarchicalDataSource)
+				return DataSourceType.IHierarchicalDataSource;
+			if (dataSource is IDataSource)
+				return DataSourceType.DataSourceObject;
+			if (dataSource is IHierarchicalEnumerable)
+				return DataSourceType.IHierarchicalEnumerable;
+			if (dataSource is INavigateUIData)
+				return DataSourceType.INavigateUIData;
+			if (dataSource is IListSource)
+				return DataSourceType.IListSource;
+			if (dataSource is IEnumerable)
+				return DataSourceType.IEnumerable;
+			return DataSourceType.Unknown;
+		}
+
+		public abstract void DataBind();
+
+		/// <summary>
+		/// Orders two values of a field: nulls first, then by the values' own order.
+		/// </summary>
+		public static int Compare(object a, object b)
+		{
+			bool aNull = a == null || a is DBNull, bNull = b == null || b is DBNull;
+			if (aNull || bNull)
+				return aNull == bNull ? 0 : aNull ? -1 : 1;
+			return Comparer.Default.Compare(a, b);
+		}
+
+		/// <summary>
+		/// <paramref name="value"/> as a value of <paramref name="type"/>; a text is read in the
+		/// invariant culture. Throws FormatException or InvalidCastException where it cannot be.
+		/// </summary>
+		public static object ChangeType(object value, Type type)
+		{
+			if (value == null || type.IsInstanceOfType(value))
+				return value;
+			Type target = Nullable.GetUnderlyingType(type) ?? type;
+			if (target.IsEnum)
+				return value is string ? Enum.Parse(target, (string)value, true) : Enum.ToObject(target, value);
+			if (target == typeof(Guid))
+				return new Guid(value.ToString());
+			if (target == typeof(TimeSpan))
+				return TimeSpan.Parse(value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+			return Convert.ChangeType(value, target, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Creates one item per record in the collection of <paramref name="parent"/>.
+		/// </summary>
+		protected void BindRecords(IEnumerable records, IDataObject parent, DataBinding binding)
+		{
+			if (binding == null)
+				binding = _manager.GetDefaultBinding();
+			IList collection = _manager.CreateCollection(parent);
+			foreach (object record in records)
+			{
+				IDataObject item = _manager.CreateWebObject(collection);
+				binding.Fill(item, record);
+				_manager.OnItemBound(item);
+			}
 		}
 	}
 }
