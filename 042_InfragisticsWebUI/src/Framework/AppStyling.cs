@@ -31,11 +31,11 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		public const string SelectorStyleSetNamePlaceHolder = "{StyleSet}";
 
 		public const string kDataMenuStylesheetFile = "ig_datamenu.css";
-		public const string kMenu = "igdm";
+		public const string kMenu = "igdm_";
 	}
 
 	/// <summary>
-	/// The roles of a control's parts; a role's css class is its style set prefix, an underscore and the role.
+	/// The roles of a control's parts; a role's css class is its style set prefix (which ends in an underscore) and the role.
 	/// </summary>
 	public static class RoleInfoCatalog
 	{
@@ -136,6 +136,22 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		/// <summary>
 		/// A role that a behavior adds to its control's roles; its index is given when it is added.
 		/// </summary>
+		/// <summary>
+		/// A role whose rule is written under <paramref name="selector"/>, ranked by <paramref name="priority"/>.
+		/// </summary>
+		public RoleInfo(string name, int index, string selector, int priority = 0)
+		{
+			_name = name;
+			this.Index = index;
+			this.Selector = selector;
+			this.Priority = priority;
+		}
+
+		/// <summary>
+		/// The rank of the role's rule among the style set's rules.
+		/// </summary>
+		public int Priority { get; set; }
+
 		public RoleInfo(string name, int index, object selector, PriorityIncrement priority)
 		{
 			_name = name;
@@ -263,7 +279,7 @@ namespace Infragistics.Web.UI
 		{
 			if (roleIndex < 0 || roleIndex >= _roles.Count)
 				return string.Empty;
-			return _styleSet + "_" + _roles[roleIndex].Name;
+			return _styleSet + _roles[roleIndex].Name;
 		}
 
 		/// <summary>

@@ -111,6 +111,11 @@ namespace Infragistics.Web.UI.Framework
 			return new StyleBot(this.AppStyleInfo());
 		}
 
+		internal AppStyleInfo GetAppStyleInfo()
+		{
+			return this.AppStyleInfo();
+		}
+
 		public StyleBot StyleBot
 		{
 			get
@@ -151,6 +156,55 @@ namespace Infragistics.Web.UI.Framework
 			this.RegisterScripts(references);
 			return references;
 		}
+
+		private List<ScriptDescriptor> _scriptDescriptors = new List<ScriptDescriptor>();
+
+		/// <summary>
+		/// The descriptors of the client objects, filled by <see cref="RegisterScriptDescriptors"/>.
+		/// </summary>
+		public List<ScriptDescriptor> ScriptDescriptors { get { return _scriptDescriptors; } }
+
+		/// <summary>
+		/// Describes the control's client object: its type, its element and its client state.
+		/// </summary>
+		public virtual void RegisterScriptDescriptors()
+		{
+			ScriptBehaviorDescriptor descriptor = new ScriptBehaviorDescriptor("Infragistics.Web.UI.ControlMain", this.Control.ClientID);
+			this.PopulateScriptDescriptor(descriptor);
+			_scriptDescriptors.Add(descriptor);
+		}
+
+		/// <summary>
+		/// Adds the scripts of <paramref name="c"/> to <paramref name="scripts"/>.
+		/// </summary>
+		protected virtual void RegisterIScriptControlScript(Control c, ArrayList scripts)
+		{
+			IControlMain controlMain = c as IControlMain;
+			if (controlMain != null)
+				scripts.AddRange(controlMain.RunBot.GetScriptReferences());
+		}
+
+		/// <summary>
+		/// The scripts of the control and of the controls it holds.
+		/// </summary>
+		public ArrayList GetAllScripts()
+		{
+			ArrayList scripts = new ArrayList();
+			this.RegisterIScriptControlScript(this.Control, scripts);
+			foreach (Control child in this.Control.Controls)
+				this.RegisterIScriptControlScript(child, scripts);
+			return scripts;
+		}
+
+		/// <summary>
+		/// Whether the control shows an indicator while an asynchronous request runs.
+		/// </summary>
+		protected virtual bool SupportsAjaxIndicator { get { return false; } }
+
+		/// <summary>
+		/// Whether the current request is a callback of the page.
+		/// </summary>
+		protected bool IsCallback { get { return this.Control != null && this.Control.Page != null && this.Control.Page.IsCallback; } }
 
 		/// <summary>
 		/// A script embedded in this assembly under its folder and file name; the debug folder is used.
@@ -248,6 +302,9 @@ namespace Infragistics.Web.UI.Framework
 		{
 			if (state == null)
 				return;
+			object additional = state.Length > 5 ? state[5] : null;
+			if (additional != null)
+				this.PreLoadAdditionalClientState(additional);
 			Dictionary<string, object> values = state.Length > 0 ? state[0] as Dictionary<string, object> : null;
 			if (values != null)
 				foreach (KeyValuePair<string, object> value in values)
@@ -264,6 +321,22 @@ namespace Infragistics.Web.UI.Framework
 				this.LoadClientCollections((object[])state[3]);
 			_transactionLists = state.Length > 4 ? state[4] as object[] : null;
 			this.LoadTransactions();
+			if (additional != null)
+				this.LoadAdditionalClientState(additional);
+		}
+
+		/// <summary>
+		/// Reads the requests that the client posted beside its state, before the state is read.
+		/// </summary>
+		protected virtual void PreLoadAdditionalClientState(object state)
+		{
+		}
+
+		/// <summary>
+		/// Reads the requests that the client posted beside its state, after the state is read.
+		/// </summary>
+		protected virtual void LoadAdditionalClientState(object state)
+		{
 		}
 
 		/// <summary>

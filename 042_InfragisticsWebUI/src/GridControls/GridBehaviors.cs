@@ -298,9 +298,27 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// An image button of the grid, such as the expand and collapse buttons.
 	/// </summary>
-	public class GridBehaviorsImageButton
+	public class GridBehaviorsImageButton : System.Web.UI.IStateManager
 	{
 		private string _defaultImageName;
+		private bool _tracking;
+
+		bool System.Web.UI.IStateManager.IsTrackingViewState { get { return _tracking; } }
+
+		void System.Web.UI.IStateManager.TrackViewState()
+		{
+			_tracking = true;
+		}
+
+		object System.Web.UI.IStateManager.SaveViewState()
+		{
+			return this.ImageUrl;
+		}
+
+		void System.Web.UI.IStateManager.LoadViewState(object state)
+		{
+			this.ImageUrl = state as string ?? string.Empty;
+		}
 
 		public GridBehaviorsImageButton(string defaultImageName)
 		{

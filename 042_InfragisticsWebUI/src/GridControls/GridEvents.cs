@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
+using System.Web.UI;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.Data;
 
@@ -115,6 +116,8 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		public string ColumnKey { get; set; } = string.Empty;
 		public DataSortDirection SortDirection { get; set; }
+
+		[System.Web.Script.Serialization.ScriptIgnore]
 		public Band Band { get; set; }
 	}
 
@@ -133,12 +136,97 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// The grouping of a band's rows.
+	/// What a grouping request of the client did: the action and the address of the band.
 	/// </summary>
-	public class GroupingSettings
+	public class WHDG_CallBackAction
+	{
+		public WHDG_CallBackAction(string action, string bandAddress)
+		{
+			this.Action = action;
+			this.BandAddress = bandAddress;
+		}
+
+		public string Action { get; private set; }
+		public string BandAddress { get; private set; }
+	}
+
+	/// <summary>
+	/// The grouping of a band's rows: the columns grouped by, in order.
+	/// </summary>
+	public class GroupingSettings : IStateManager, IClientState
 	{
 		private List<GroupedColumn> _groupedColumns = new List<GroupedColumn>();
 		private ColumnGroupingSettings _columnSettings = new ColumnGroupingSettings();
+		private bool _tracking;
+
+		/// <summary>
+		/// Answers the client's "Group" and "Ungroup" requests, whose value names the band
+		/// ("bandAddress", empty for the top level), the column ("columnKey") and the order
+		/// ("sortDirection", 1 descending). Other requests are not grouping ones: null.
+		/// </summary>
+		public WHDG_CallBackAction ProcessCallBack(WebHierarchicalDataGrid grid, string type, Dictionary<string, object> value)
+		{
+			if (type != "Group" && type != "Ungroup")
+				return null;
+			string address = value != null && value.ContainsKey("bandAddress") ? value["bandAddress"] as string ?? string.Empty : string.Empty;
+			string columnKey = value != null && value.ContainsKey("columnKey") ? value["columnKey"] as string : null;
+			Band band = grid.FindBand(address);
+			GroupingSettings settings = band == null ? this : band.GroupingSettings;
+			GroupedColumn existing = settings.GroupedColumns.Find(c => c.ColumnKey == columnKey);
+			if (type == "Ungroup")
+			{
+				if (existing != null)
+					settings.GroupedColumns.Remove(existing);
+			}
+			else if (existing == null && columnKey != null)
+			{
+				GroupedColumn column = new GroupedColumn { ColumnKey = columnKey, Band = band };
+				if (value.ContainsKey("sortDirection") && Convert.ToInt32(value["sortDirection"]) == 1)
+					column.SortDirection = DataSortDirection.Descending;
+				settings.GroupedColumns.Add(column);
+				settings.EnableColumnGrouping = DefaultableBoolean.True;
+				grid.BehaviorEvents.OnGroupedColumnAdded(grid, new GridHierarchicalBehaviorEvents.GroupedColumnAddedEventArgs(column));
+			}
+			grid.RequireDataBinding(true);
+			return new WHDG_CallBackAction(type, address);
+		}
+
+		bool IStateManager.IsTrackingViewState { get { return _tracking; } }
+
+		void IStateManager.TrackViewState()
+		{
+			_tracking = true;
+		}
+
+		object IStateManager.SaveViewState()
+		{
+			List<object> state = new List<object>();
+			foreach (GroupedColumn column in _groupedColumns)
+				state.Add(new object[] { column.ColumnKey, (int)column.SortDirection });
+			return new object[] { (int)this.EnableColumnGrouping, state.ToArray() };
+		}
+
+		void IStateManager.LoadViewState(object savedState)
+		{
+			object[] state = savedState as object[];
+			if (state == null)
+				return;
+			this.EnableColumnGrouping = (DefaultableBoolean)(int)state[0];
+			_groupedColumns.Clear();
+			foreach (object[] column in (object[])state[1])
+				_groupedColumns.Add(new GroupedColumn { ColumnKey = (string)column[0], SortDirection = (DataSortDirection)(int)column[1] });
+		}
+
+		void IClientState.LoadClientProperties(object[] props)
+		{
+			if (props != null && props.Length > 0 && props[0] != null)
+				this.EnableColumnGrouping = (DefaultableBoolean)Convert.ToInt32(props[0]);
+		}
+
+		void IClientState.LoadClientState(object[] state)
+		{
+			((IClientState)this).LoadClientProperties(state == null || state.Length == 0 ? null : state[0] as object[]);
+		}
 
 		[DefaultValue(DefaultableBoolean.NotSet)]
 		public DefaultableBoolean EnableColumnGrouping { get; set; }
@@ -147,6 +235,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		public List<GroupedColumn> GroupedColumns { get { return _groupedColumns; } }
 
+		[System.Web.Script.Serialization.ScriptIgnore]
 		public ColumnGroupingSettings ColumnSettings { get { return _columnSettings; } }
 	}
 
@@ -177,6 +266,8 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public interface IBand
 	{
+		/// <summary>The address of the band among the bands: "0", "0.1", ...; empty for the grid.</summary>
+		string BandIndexAddress { get; }
 	}
 
 	/// <summary>

@@ -351,7 +351,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		protected override AppStyleInfo AppStyleInfo()
 		{
-			return new AppStyleInfo("WebDataGrid", "ig_datagrid.css", "igg", new RoleInfo[] {
+			return new AppStyleInfo("WebDataGrid", "ig_datagrid.css", "igg_", new RoleInfo[] {
 				new RoleInfo("Control"), new RoleInfo("HeaderRow"), new RoleInfo("HeaderCaption"),
 				new RoleInfo("FooterArea"), new RoleInfo("FooterCaption"), new RoleInfo("Item"), new RoleInfo("AltItem"),
 				new RoleInfo("RowSelector"), new RoleInfo("ExpansionColumn"), new RoleInfo("HeaderRowSelector"),
@@ -787,6 +787,9 @@ namespace Infragistics.Web.UI.GridControls
 	public interface IClientState
 	{
 		void LoadClientProperties(object[] props);
+
+		/// <summary>Reads back the whole client state that the object wrote.</summary>
+		void LoadClientState(object[] state);
 	}
 
 	/// <summary>
@@ -810,6 +813,11 @@ namespace Infragistics.Web.UI.GridControls
 		void IClientState.LoadClientProperties(object[] props)
 		{
 			this.LoadClientProperties(props);
+		}
+
+		void IClientState.LoadClientState(object[] state)
+		{
+			this.LoadClientState(state);
 		}
 	}
 

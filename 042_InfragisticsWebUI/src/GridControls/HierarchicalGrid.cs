@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Web.UI;
+using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.Framework;
 
 namespace Infragistics.Web.UI.GridControls
@@ -11,7 +12,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// A level of a hierarchical grid: the columns of the child rows that one data relation gives.
 	/// </summary>
-	public class Band : IBand
+	public class Band : IBand, IClientState
 	{
 		private System.ComponentModel.EventHandlerList _behaviorEvents = new System.ComponentModel.EventHandlerList();
 		private GroupingSettings _groupingSettings = new GroupingSettings();
@@ -24,9 +25,28 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// The events that the band's grids take on.
 		/// </summary>
+		[System.Web.Script.Serialization.ScriptIgnore]
 		public System.ComponentModel.EventHandlerList BehaviorEvents { get { return _behaviorEvents; } }
 
 		public GroupingSettings GroupingSettings { get { return _groupingSettings; } }
+
+		private string _bandIndexAddress = string.Empty;
+
+		public string BandIndexAddress
+		{
+			get { return _bandIndexAddress; }
+			internal set { _bandIndexAddress = value; }
+		}
+
+		void IClientState.LoadClientProperties(object[] props)
+		{
+			((IClientState)_groupingSettings).LoadClientProperties(props);
+		}
+
+		void IClientState.LoadClientState(object[] state)
+		{
+			((IClientState)_groupingSettings).LoadClientState(state);
+		}
 
 		private GridFieldCollection _columns = new GridFieldCollection();
 		private BandCollection _bands = new BandCollection();
@@ -37,8 +57,10 @@ namespace Infragistics.Web.UI.GridControls
 		[DefaultValue("")]
 		public string DataMember { get; set; } = string.Empty;
 
+		[System.Web.Script.Serialization.ScriptIgnore]
 		public GridFieldCollection Columns { get { return _columns; } }
 
+		[System.Web.Script.Serialization.ScriptIgnore]
 		public BandCollection Bands { get { return _bands; } }
 	}
 
@@ -58,6 +80,9 @@ namespace Infragistics.Web.UI.GridControls
 
 		[DefaultValue("")]
 		public string Text { get; set; } = string.Empty;
+
+		/// <summary>The value the rows of the group share.</summary>
+		public object Value { get; set; }
 
 		public GroupedRecordCollection ChildGroupRows { get { return _childGroupRows; } }
 
@@ -165,6 +190,134 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			return new ContainerGridRecord(this, id, record);
 		}
+
+		/// <summary>
+		/// The grouping of this level: its band's, or the hierarchical grid's for the top level.
+		/// </summary>
+		private GroupingSettings Grouping
+		{
+			get { return _band != null ? _band.GroupingSettings : _mainGrid == null ? null : _mainGrid.GroupingSettings; }
+		}
+
+		/// <summary>
+		/// Binds the rows, then groups them by the grouped columns, first column outermost.
+		/// </summary>
+		public override void DataBind()
+		{
+			base.DataBind();
+			_groupedRows.Clear();
+			GroupingSettings grouping = this.Grouping;
+			if (grouping == null || grouping.GroupedColumns.Count == 0)
+				return;
+			List<ContainerGridRecord> records = new List<ContainerGridRecord>();
+			foreach (ContainerGridRecord record in this.Rows)
+				records.Add(record);
+			this.Group(records, grouping.GroupedColumns, 0, _groupedRows);
+		}
+
+		private void Group(List<ContainerGridRecord> records, List<GroupedColumn> columns, int level, GroupedRecordCollection groups)
+		{
+			GroupedColumn column = columns[level];
+			List<GroupedRecord> ordered = new List<GroupedRecord>();
+			Dictionary<object, GroupedRecord> byValue = new Dictionary<object, GroupedRecord>();
+			object nullKey = new object();
+			foreach (ContainerGridRecord record in records)
+			{
+				GridRecordItem item = record.Items.FindItemByKey(column.ColumnKey);
+				object value = item == null || item.Value == null || item.Value is DBNull ? null : item.Value;
+				GroupedRecord group;
+				if (!byValue.TryGetValue(value ?? nullKey, out group))
+				{
+					group = new GroupedRecord { Text = column.ColumnKey + ": " + (item == null ? string.Empty : item.Text), Value = value };
+					byValue[value ?? nullKey] = group;
+					ordered.Add(group);
+				}
+				group.Records.Add(record);
+			}
+			ordered.Sort((a, b) => column.SortDirection == DataSortDirection.Descending ? DataBot.Compare(b.Value, a.Value) : DataBot.Compare(a.Value, b.Value));
+			foreach (GroupedRecord group in ordered)
+			{
+				groups.Add(group);
+				if (level + 1 < columns.Count)
+					this.Group(group.Records, columns, level + 1, group.ChildGroupRows);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The grid of the top level of a hierarchical grid.
+	/// </summary>
+	public class GridView : ContainerGrid
+	{
+		internal GridView(WebHierarchicalDataGrid mainGrid) : base(mainGrid, null)
+		{
+		}
+
+		/// <summary>
+		/// Shown instead of the rows when an asynchronous request fails.
+		/// </summary>
+		[Browsable(false)]
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public ITemplate ErrorTemplate { get; set; }
+
+		public bool HasErrorTemplate { get { return this.ErrorTemplate != null; } }
+
+		/// <summary>
+		/// Whether the last request failed, so the error template is shown.
+		/// </summary>
+		[Browsable(false)]
+		public bool IsError { get; set; }
+	}
+
+	/// <summary>
+	/// How rows open and close on the client.
+	/// </summary>
+	public class ExpandCollapseAnimation
+	{
+		[DefaultValue(200)]
+		public int Duration { get; set; } = 200;
+
+		[DefaultValue("EaseIn")]
+		public string EquationType { get; set; } = "EaseIn";
+
+		public object[] SaveToClient()
+		{
+			return new object[] { this.Duration, this.EquationType };
+		}
+	}
+
+	/// <summary>
+	/// The number of bands, as the client state carries it.
+	/// </summary>
+	internal class BandsCountObj : ObjectBase, IClientState
+	{
+		public int Count
+		{
+			get { return this.GetValue(0, 0); }
+			set { this.SetValue(0, value); }
+		}
+
+		protected override int PropCount { get { return 1; } }
+
+		void IClientState.LoadClientProperties(object[] props)
+		{
+			this.LoadClientProperties(props);
+		}
+
+		void IClientState.LoadClientState(object[] state)
+		{
+			this.LoadClientState(state);
+		}
+	}
+
+	/// <summary>
+	/// The style bot of a hierarchical grid.
+	/// </summary>
+	internal class HierarchicalGridStyleBot : StyleBot
+	{
+		public HierarchicalGridStyleBot(System.Web.UI.WebControls.WebControl control, RunBot runBot) : base(runBot.GetAppStyleInfo())
+		{
+		}
 	}
 
 	/// <summary>
@@ -174,19 +327,94 @@ namespace Infragistics.Web.UI.GridControls
 	public class WebHierarchicalDataGrid : BaseGrid, IBand
 	{
 		private GridHierarchicalBehaviorEvents _behaviorEvents = new GridHierarchicalBehaviorEvents();
-		private ContainerGrid _gridView;
+		private GroupingSettings _groupingSettings = new GroupingSettings();
+		private ExpandCollapseAnimation _animation = new ExpandCollapseAnimation();
+		private GridView _gridView;
 		private GridBehaviorsImageButton _expandButton = new GridBehaviorsImageButton("ig_treeplus.gif");
 		private GridBehaviorsImageButton _collapseButton = new GridBehaviorsImageButton("ig_treeminus.gif");
 
 		public WebHierarchicalDataGrid()
 		{
-			_gridView = new ContainerGrid(this, null);
+			_gridView = new GridView(this) { ID = "GridView" };
+			this.Controls.Add(_gridView);
 		}
 
 		/// <summary>
 		/// The grid of the top level.
 		/// </summary>
-		public ContainerGrid GridView { get { return _gridView; } }
+		public GridView GridView { get { return _gridView; } }
+
+		/// <summary>
+		/// The grouping of the top level.
+		/// </summary>
+		public GroupingSettings GroupingSettings { get { return _groupingSettings; } }
+
+		public ExpandCollapseAnimation ExpandCollapseAnimation { get { return _animation; } }
+
+		/// <summary>
+		/// The bands of the child rows.
+		/// </summary>
+		public BandCollection Bands { get { return _gridView.Bands; } }
+
+		[DefaultValue("")]
+		public string Key { get; set; } = string.Empty;
+
+		string IBand.BandIndexAddress { get { return string.Empty; } }
+
+		public bool HasExpandButton { get { return !string.IsNullOrEmpty(_expandButton.ImageUrl); } }
+
+		public bool HasCollapseButton { get { return !string.IsNullOrEmpty(_collapseButton.ImageUrl); } }
+
+		/// <summary>
+		/// The band at <paramref name="address"/> ("0", "0.1", ...), or null for the top level.
+		/// </summary>
+		public Band FindBand(string address)
+		{
+			if (string.IsNullOrEmpty(address))
+				return null;
+			BandCollection bands = this.Bands;
+			Band band = null;
+			foreach (string part in address.Split('.'))
+			{
+				int index = int.Parse(part, System.Globalization.CultureInfo.InvariantCulture);
+				if (index < 0 || index >= bands.Count)
+					return null;
+				band = bands[index];
+				bands = band.Bands;
+			}
+			return band;
+		}
+
+		/// <summary>
+		/// Answers a request of the client object: "Expand" and "Collapse" open and close the row at
+		/// the value's "address" (index path of rows and islands, such as "1" or "1.0.2").
+		/// </summary>
+		public void ProcessCallBack(string type, Dictionary<string, object> value)
+		{
+			if ((type != "Expand" && type != "Collapse") || value == null || !value.ContainsKey("address"))
+				return;
+			ContainerGrid grid = _gridView;
+			ContainerGridRecord record = null;
+			string[] parts = ((string)value["address"]).Split('.');
+			for (int i = 0; i < parts.Length; i++)
+			{
+				int index = int.Parse(parts[i], System.Globalization.CultureInfo.InvariantCulture);
+				if (i % 2 == 0)
+				{
+					if (index < 0 || index >= grid.Rows.Count)
+						return;
+					record = (ContainerGridRecord)grid.Rows[index];
+				}
+				else
+				{
+					if (index < 0 || index >= record.RowIslands.Count)
+						return;
+					grid = record.RowIslands[index];
+				}
+			}
+			if (record != null)
+				record.Expanded = type == "Expand" && record.HasRowIslands;
+		}
 
 		public Behaviors Behaviors { get { return _gridView.Behaviors; } }
 
@@ -217,6 +445,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		public override void DataBind()
 		{
+			_requiresDataBinding = false;
 			DataSet data = this.DataSource as DataSet;
 			if (data == null || data.Tables.Count == 0)
 				return;
@@ -237,6 +466,7 @@ namespace Infragistics.Web.UI.GridControls
 				if (band == null)
 				{
 					band = new Band { Key = relation.RelationName, DataMember = relation.ChildTable.TableName };
+					band.BandIndexAddress = (grid.Band == null ? string.Empty : grid.Band.BandIndexAddress + ".") + bands.Count;
 					bands.Add(band);
 				}
 				foreach (ContainerGridRecord record in grid.Rows)
@@ -256,6 +486,23 @@ namespace Infragistics.Web.UI.GridControls
 					this.BindIslands(island, relation.ChildTable, band.Bands, depth + 1);
 				}
 			}
+		}
+
+		private bool _requiresDataBinding;
+
+		/// <summary>
+		/// Asks the grid to bind again before it renders.
+		/// </summary>
+		public void RequireDataBinding(bool required)
+		{
+			_requiresDataBinding = required;
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (_requiresDataBinding)
+				this.DataBind();
 		}
 
 		/// <summary>
@@ -286,12 +533,18 @@ namespace Infragistics.Web.UI.GridControls
 
 		protected override RunBot CreateRunBot()
 		{
-			return new GridBot(this);
+			return new HierarchicalGridBot(this);
 		}
 
 		protected override ClientEventsBase CreateClientEvents()
 		{
 			return new ContainerGridClientEvents(_gridView, this.IsTrackingViewState);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			((HierarchicalGridBot)this.RunBot).LoadClientStateForBands();
 		}
 	}
 }

@@ -97,6 +97,11 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			this.LoadClientProperties(props);
 		}
+
+		void IClientState.LoadClientState(object[] state)
+		{
+			this.LoadClientState(state);
+		}
 	}
 
 	public class SortingColumnSettings : ColumnSettingCollection
