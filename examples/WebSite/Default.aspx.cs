@@ -13,7 +13,7 @@ namespace WebSite
 {
     /// <summary>
     /// The example page: a drop-down bound to a table, an image viewer bound to a list, a splitter
-    /// with two panes, a tree with drag and drop, and a menu, a grid bound to the same table, and a text editor, each with client events.
+    /// with two panes, a tree with drag and drop, and a menu, a grid bound to the same table and sorted by name, and a text editor, each with client events.
     /// </summary>
     public class DefaultPage : Page
     {
@@ -57,6 +57,9 @@ namespace WebSite
             this.Menu.Items.Add(new DataMenuItem("Edit"));
             this.Menu.ItemClick += (s, args) => this.Editor.ToolTip = args.Item.Text;
 
+            Sorting sorting = new Sorting();
+            this.Grid.Behaviors.Add(sorting);
+            sorting.Sort = "Name";
             this.Grid.DataSource = table;
             this.Grid.DataBind();
 
