@@ -27,7 +27,17 @@ namespace WebHost
                 string page = context.Request.Url.AbsolutePath.TrimStart('/');
                 if (page.Length == 0)
                     page = "Default.aspx";
-                byte[] body = host.Process(page, context.Request.Url.Query.TrimStart('?'));
+                byte[] body;
+                try
+                {
+                    body = host.Process(page, context.Request.Url.Query.TrimStart('?'));
+                }
+                catch (AppDomainUnloadedException)
+                {
+                    // ASP.NET unloads the site's domain when its files change; serve from a new one.
+                    host = (Program)ApplicationHost.CreateApplicationHost(typeof(Program), "/", root);
+                    body = host.Process(page, context.Request.Url.Query.TrimStart('?'));
+                }
                 context.Response.ContentType = "text/html; charset=utf-8";
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
