@@ -101,7 +101,7 @@ namespace Tests
 
             string html = Render(splitter);
             Assert.Contains("&quot;size&quot;:&quot;40%&quot;", html);
-            typeof(SplitterPane).GetField("MarginFlag", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(pane, 3);
+            pane.MarginFlag = 3;
             Assert.Contains("\"margin\":3", pane.ClientStateJson);
         }
 
@@ -117,8 +117,7 @@ namespace Tests
             RowEditingClientBinding binding = new RowEditingClientBinding { ColumnKey = "Price", ControlID = "price" };
             bindings.Add(binding);
             Assert.Same(binding, bindings["Price"]);
-            Assert.Equal(0, bindings.GetType().GetMethod("GetControlPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(bindings, new object[] { template.FindControlInTemplate("price") }));
+            Assert.Equal(0, bindings.GetControlPosition((WebControl)template.FindControlInTemplate("price")));
             Assert.Contains("\"cid\":\"price\"", binding.ClientStateJson);
         }
 

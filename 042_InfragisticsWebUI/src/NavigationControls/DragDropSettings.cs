@@ -99,7 +99,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		{
 			get
 			{
-				// Keyed by a DataTreeBotKey value rather than a string ID like the neighbouring
+				// Keyed by a WebDataTreeProps value rather than a string ID like the neighbouring
 				// properties.
 				return this._control.RunBot.GetValue( (int)WebDataTreeProps.EnableDropInsertion, true );
 			}
