@@ -1,3 +1,5 @@
+using System.Collections.Specialized;
+using System.Web.UI;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.NavigationControls;
 using Xunit;
@@ -29,9 +31,11 @@ namespace Tests
             menu.AutoPostBackFlags.ItemClick = AutoPostBackFlag.On;
             Assert.Contains("[\"ItemClick\",\"\",1]", menu.SaveClientState());
 
-            Assert.True(menu.LoadClientState("[[{},{},[],[{\"0\":[0,\"Files\"]}],[[\"0.0\",13,true],[\"1\",0,4],[\"1\",1,\"Change\"]]]]"));
+            IPostBackDataHandler handler = menu;
+            Assert.False(handler.LoadPostData("menu", new NameValueCollection { { "menu$clientState", "" } }));
+            Assert.True(handler.LoadPostData("menu", new NameValueCollection { { "menu$clientState", "[[{},{},[],[{\"0\":[0,\"Files\"]}],[[\"0.0\",13,true],[\"1\",0,4],[\"1\",1,\"Change\"]]]]" } }));
             Assert.Null(clicked);
-            menu.RaisePostDataChangedEvent();
+            handler.RaisePostDataChangedEvent();
             Assert.Same(file.Items[0], clicked);
             Assert.Same(menu.Items[1], selected);
             Assert.Same(menu.Items[1], menu.SelectedItem);

@@ -553,12 +553,24 @@ namespace Infragistics.Web.UI.Framework
 			this.RaisePostDataChangedEvent();
 		}
 
+		/// <summary>
+		/// Writes the client state on the control's element, for the client object to read.
+		/// </summary>
+		protected override void AddAttributesToRender(HtmlTextWriter writer)
+		{
+			base.AddAttributesToRender(writer);
+			writer.AddAttribute("data-state", this.SaveClientState());
+		}
+
+		/// <summary>
+		/// Writes the field in which the client object posts its changes back.
+		/// </summary>
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + "_clientState");
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, this.UniqueID + "$clientState");
-			writer.AddAttribute(HtmlTextWriterAttribute.Value, this.SaveClientState());
+			writer.AddAttribute(HtmlTextWriterAttribute.Value, string.Empty);
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
 			writer.RenderEndTag();
 			base.RenderContents(writer);
