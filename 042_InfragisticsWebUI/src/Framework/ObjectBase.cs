@@ -11,7 +11,7 @@ namespace Infragistics.Web.UI.Framework
 	/// Base of the web objects: keeps its values in a bag keyed by property id, tracks view state,
 	/// and writes the client state (the values by id, then the client-only properties).
 	/// </summary>
-	public abstract class ObjectBase : IStateManager
+	public abstract class ObjectBase : IStateManager, IClientState
 	{
 		#region Members
 
@@ -229,6 +229,16 @@ namespace Infragistics.Web.UI.Framework
 			get { return new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(this.SaveClientState()); }
 		}
 
+		void IClientState.LoadClientProperties(object[] props)
+		{
+			this.LoadClientProperties(props);
+		}
+
+		void IClientState.LoadClientState(object[] state)
+		{
+			this.LoadClientState(state);
+		}
+
 		#endregion //Client state
 
 		#region Copying
@@ -306,5 +316,19 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		#endregion //IStateManager
+	}
+}
+
+namespace Infragistics.Web.UI
+{
+	/// <summary>
+	/// Reads the client's changes back into an object.
+	/// </summary>
+	public interface IClientState
+	{
+		void LoadClientProperties(object[] props);
+
+		/// <summary>Reads back the whole client state that the object wrote.</summary>
+		void LoadClientState(object[] state);
 	}
 }

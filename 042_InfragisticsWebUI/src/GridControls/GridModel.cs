@@ -374,6 +374,23 @@ namespace Infragistics.Web.UI.GridControls
 
 		internal JavaScriptSerializer JavaScriptSerializer { get { return _serializer; } }
 
+		private bool _requiresDataBinding;
+
+		/// <summary>
+		/// Asks the grid to bind again before it renders.
+		/// </summary>
+		public void RequireDataBinding(bool required)
+		{
+			_requiresDataBinding = required;
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			if (_requiresDataBinding)
+				this.DataBind();
+		}
+
 		/// <summary>
 		/// The markup that <paramref name="control"/> renders.
 		/// </summary>
@@ -397,7 +414,6 @@ namespace Infragistics.Web.UI.GridControls
 
 		private GridBehaviorEvents _behaviorEvents = new GridBehaviorEvents();
 		private DataSourceObjectView _dataView;
-		private bool _requiresDataBinding;
 		private HeaderLayout _headerLayout;
 
 		/// <summary>
@@ -505,13 +521,6 @@ namespace Infragistics.Web.UI.GridControls
 			_rows.Clear();
 		}
 
-		/// <summary>
-		/// Asks the grid to bind again before it renders.
-		/// </summary>
-		public void RequireDataBinding(bool required)
-		{
-			_requiresDataBinding = required;
-		}
 
 		/// <summary>
 		/// Asks the client to draw the whole grid again after an asynchronous request.
@@ -521,12 +530,6 @@ namespace Infragistics.Web.UI.GridControls
 			this.RunBot.SetValue("FullAsyncRender", true);
 		}
 
-		protected override void OnPreRender(EventArgs e)
-		{
-			base.OnPreRender(e);
-			if (_requiresDataBinding)
-				this.DataBind();
-		}
 
 		public GridAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
 
@@ -583,7 +586,7 @@ namespace Infragistics.Web.UI.GridControls
 		public override void DataBind()
 		{
 			_rows.Clear();
-			_requiresDataBinding = false;
+			this.RequireDataBinding(false);
 			this.RequireRecordsClear = false;
 			if (this.DataSource == null)
 				return;
@@ -782,20 +785,9 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// Reads the client's changes back into an object.
-	/// </summary>
-	public interface IClientState
-	{
-		void LoadClientProperties(object[] props);
-
-		/// <summary>Reads back the whole client state that the object wrote.</summary>
-		void LoadClientState(object[] state);
-	}
-
-	/// <summary>
 	/// A column setting of an editing behavior: whether the column is read only.
 	/// </summary>
-	public class ColumnEditSetting : ColumnSetting, IClientState
+	public class ColumnEditSetting : ColumnSetting
 	{
 		public ColumnEditSetting()
 		{
@@ -809,16 +801,6 @@ namespace Infragistics.Web.UI.GridControls
 		public bool ReadOnly { get { return this.GetValue(0, false); } set { this.SetValue(0, value); } }
 
 		protected override int PropCount { get { return 1; } }
-
-		void IClientState.LoadClientProperties(object[] props)
-		{
-			this.LoadClientProperties(props);
-		}
-
-		void IClientState.LoadClientState(object[] state)
-		{
-			this.LoadClientState(state);
-		}
 	}
 
 	/// <summary>

@@ -289,7 +289,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The number of bands, as the client state carries it.
 	/// </summary>
-	internal class BandsCountObj : ObjectBase, IClientState
+	internal class BandsCountObj : ObjectBase
 	{
 		public int Count
 		{
@@ -298,16 +298,6 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		protected override int PropCount { get { return 1; } }
-
-		void IClientState.LoadClientProperties(object[] props)
-		{
-			this.LoadClientProperties(props);
-		}
-
-		void IClientState.LoadClientState(object[] state)
-		{
-			this.LoadClientState(state);
-		}
 	}
 
 	/// <summary>
@@ -445,7 +435,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		public override void DataBind()
 		{
-			_requiresDataBinding = false;
+			this.RequireDataBinding(false);
 			DataSet data = this.DataSource as DataSet;
 			if (data == null || data.Tables.Count == 0)
 				return;
@@ -486,23 +476,6 @@ namespace Infragistics.Web.UI.GridControls
 					this.BindIslands(island, relation.ChildTable, band.Bands, depth + 1);
 				}
 			}
-		}
-
-		private bool _requiresDataBinding;
-
-		/// <summary>
-		/// Asks the grid to bind again before it renders.
-		/// </summary>
-		public void RequireDataBinding(bool required)
-		{
-			_requiresDataBinding = required;
-		}
-
-		protected override void OnPreRender(EventArgs e)
-		{
-			base.OnPreRender(e);
-			if (_requiresDataBinding)
-				this.DataBind();
 		}
 
 		/// <summary>

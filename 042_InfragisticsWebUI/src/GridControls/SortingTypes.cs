@@ -75,7 +75,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// Whether a column can be sorted, and whether its equal cells are merged when it is.
 	/// </summary>
-	public class SortingColumnSetting : ColumnSetting, IClientState
+	public class SortingColumnSetting : ColumnSetting
 	{
 		public SortingColumnSetting()
 		{
@@ -92,16 +92,6 @@ namespace Infragistics.Web.UI.GridControls
 		public bool MergeCells { get { return this.GetValue(1, false); } set { this.SetValue(1, value); } }
 
 		protected override int PropCount { get { return 2; } }
-
-		void IClientState.LoadClientProperties(object[] props)
-		{
-			this.LoadClientProperties(props);
-		}
-
-		void IClientState.LoadClientState(object[] state)
-		{
-			this.LoadClientState(state);
-		}
 	}
 
 	public class SortingColumnSettings : ColumnSettingCollection
