@@ -16,6 +16,7 @@
     <ig:WebDataTree ID="Tree" runat="server" />
     <ig:WebDataMenu ID="Menu" runat="server" />
     <ig:WebDataGrid ID="Grid" runat="server" />
+    <ig:WebHierarchicalDataGrid ID="Orders" runat="server" />
     <ig:WebTextEditor ID="Editor" runat="server" />
   </form>
 </body>

@@ -13,7 +13,7 @@ namespace WebSite
 {
     /// <summary>
     /// The example page: a drop-down bound to a table, an image viewer bound to a list, a splitter
-    /// with two panes, a tree with drag and drop, and a menu, a grid bound to the same table and sorted by name, and a text editor, each with client events.
+    /// with two panes, a tree with drag and drop, and a menu, a grid bound to the same table and sorted by name, the cities with their orders in a hierarchical grid, and a text editor, each with client events.
     /// </summary>
     public class DefaultPage : Page
     {
@@ -23,6 +23,7 @@ namespace WebSite
         protected WebDataTree Tree;
         protected WebDataMenu Menu;
         protected WebDataGrid Grid;
+        protected WebHierarchicalDataGrid Orders;
         protected WebTextEditor Editor;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -62,6 +63,19 @@ namespace WebSite
             sorting.Sort = "Name";
             this.Grid.DataSource = table;
             this.Grid.DataBind();
+
+            DataSet orders = new DataSet();
+            orders.Tables.Add(table);
+            DataTable lines = orders.Tables.Add("Orders");
+            lines.Columns.Add("Code");
+            lines.Columns.Add("Total", typeof(decimal));
+            lines.Rows.Add("OS", 12m);
+            lines.Rows.Add("OS", 30m);
+            lines.Rows.Add("LI", 8m);
+            orders.Relations.Add("CityOrders", table.Columns["Code"], lines.Columns["Code"]);
+            this.Orders.DataSource = orders;
+            this.Orders.DataBind();
+            this.Orders.ExpandAll();
 
             this.Editor.MultiLine.Rows = 4;
             this.Editor.ClientEvents.ValueChanged = "textChanged";

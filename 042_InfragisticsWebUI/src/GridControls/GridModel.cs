@@ -629,6 +629,8 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			foreach (PropertyDescriptor property in properties)
 			{
+				if (typeof(IBindingList).IsAssignableFrom(property.PropertyType))
+					continue;
 				ControlDataField field = _fields.FromKey(property.Name);
 				if (field != null)
 				{
@@ -721,8 +723,16 @@ namespace Infragistics.Web.UI.GridControls
 					writer.RenderEndTag();
 				}
 				writer.RenderEndTag();
+				this.RenderRowChildren(writer, row);
 			}
 			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// Writes what belongs under <paramref name="row"/>; a plain grid has nothing there.
+		/// </summary>
+		protected virtual void RenderRowChildren(HtmlTextWriter writer, GridRecord row)
+		{
 		}
 	}
 

@@ -192,6 +192,25 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
+		/// Writes the grids of an expanded row's child rows in a row of their own.
+		/// </summary>
+		protected override void RenderRowChildren(HtmlTextWriter writer, GridRecord row)
+		{
+			ContainerGridRecord record = (ContainerGridRecord)row;
+			if (!record.Expanded)
+				return;
+			foreach (ContainerGrid island in record.RowIslands)
+			{
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				writer.AddAttribute(HtmlTextWriterAttribute.Colspan, row.Items.Count.ToString(System.Globalization.CultureInfo.InvariantCulture));
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				island.RenderControl(writer);
+				writer.RenderEndTag();
+				writer.RenderEndTag();
+			}
+		}
+
+		/// <summary>
 		/// The grouping of this level: its band's, or the hierarchical grid's for the top level.
 		/// </summary>
 		private GroupingSettings Grouping
@@ -467,7 +486,7 @@ namespace Infragistics.Web.UI.GridControls
 						record.IsEmptyParent = true;
 						continue;
 					}
-					ContainerGrid island = new ContainerGrid(this, band) { DataSource = children };
+					ContainerGrid island = new ContainerGrid(this, band) { ID = grid.ClientID + "_" + record.Index + "_" + bands.IndexOf(band), DataSource = children };
 					island.DataBind();
 					if (band.Columns.Count == 0)
 						foreach (GridField column in island.Columns)
