@@ -8,7 +8,7 @@ namespace WebHost
 {
     /// <summary>
     /// A small web server for the example site: an HttpListener on 127.0.0.1 hands each request to
-    /// ASP.NET in the site's application domain. Usage: WebHost.exe [port] [site root].
+    /// ASP.NET in the site's application domain, pages and their postbacks. Usage: WebHost.exe [port] [site root].
     /// </summary>
     public class Program : MarshalByRefObject
     {
@@ -27,16 +27,24 @@ namespace WebHost
                 string page = context.Request.Url.AbsolutePath.TrimStart('/');
                 if (page.Length == 0)
                     page = "Default.aspx";
+                string query = context.Request.Url.Query.TrimStart('?');
+                byte[] form = new byte[0];
+                if (context.Request.HasEntityBody)
+                {
+                    MemoryStream posted = new MemoryStream();
+                    context.Request.InputStream.CopyTo(posted);
+                    form = posted.ToArray();
+                }
                 byte[] body;
                 try
                 {
-                    body = host.Process(page, context.Request.Url.Query.TrimStart('?'));
+                    body = host.Process(page, query, context.Request.HttpMethod, context.Request.ContentType, form);
                 }
                 catch (AppDomainUnloadedException)
                 {
                     // ASP.NET unloads the site's domain when its files change; serve from a new one.
                     host = (Program)ApplicationHost.CreateApplicationHost(typeof(Program), "/", root);
-                    body = host.Process(page, context.Request.Url.Query.TrimStart('?'));
+                    body = host.Process(page, query, context.Request.HttpMethod, context.Request.ContentType, form);
                 }
                 context.Response.ContentType = "text/html; charset=utf-8";
                 context.Response.OutputStream.Write(body, 0, body.Length);
@@ -45,13 +53,54 @@ namespace WebHost
         }
 
         /// <summary>
-        /// Runs one page in the site's domain and returns what it wrote.
+        /// Runs one page in the site's domain and returns what it wrote; a POST hands on its form.
         /// </summary>
-        public byte[] Process(string page, string query)
+        public byte[] Process(string page, string query, string method, string contentType, byte[] form)
         {
             StringWriter output = new StringWriter();
-            HttpRuntime.ProcessRequest(new SimpleWorkerRequest(page, query, output));
+            HttpRuntime.ProcessRequest(new Request(page, query, output, method, contentType, form));
             return System.Text.Encoding.UTF8.GetBytes(output.ToString());
+        }
+
+        /// <summary>
+        /// A request with its method and, for a postback, its form.
+        /// </summary>
+        private class Request : SimpleWorkerRequest
+        {
+            private string method, contentType;
+            private byte[] form;
+
+            public Request(string page, string query, TextWriter output, string method, string contentType, byte[] form)
+                : base(page, query, output)
+            {
+                this.method = method;
+                this.contentType = contentType;
+                this.form = form;
+            }
+
+            public override string GetHttpVerbName()
+            {
+                return this.method;
+            }
+
+            public override byte[] GetPreloadedEntityBody()
+            {
+                return this.form;
+            }
+
+            public override bool IsEntireEntityBodyIsPreloaded()
+            {
+                return true;
+            }
+
+            public override string GetKnownRequestHeader(int index)
+            {
+                if (index == HeaderContentType)
+                    return this.contentType;
+                if (index == HeaderContentLength)
+                    return this.form.Length.ToString();
+                return base.GetKnownRequestHeader(index);
+            }
         }
     }
 }

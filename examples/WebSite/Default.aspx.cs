@@ -26,6 +26,13 @@ namespace WebSite
         protected WebHierarchicalDataGrid Orders;
         protected WebTextEditor Editor;
 
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            // The grid's behaviors are there before the posted client state is read.
+            this.Grid.Behaviors.Add(new Sorting());
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
             DataTable table = new DataTable();
@@ -58,9 +65,8 @@ namespace WebSite
             this.Menu.Items.Add(new DataMenuItem("Edit"));
             this.Menu.ItemClick += (s, args) => this.Editor.ToolTip = args.Item.Text;
 
-            Sorting sorting = new Sorting();
-            this.Grid.Behaviors.Add(sorting);
-            sorting.Sort = "Name";
+            if (!this.IsPostBack)
+                this.Grid.Behaviors.GetBehavior<Sorting>().Sort = "Name";
             this.Grid.DataSource = table;
             this.Grid.DataBind();
 
