@@ -1,0 +1,39 @@
+using System;
+using System.Drawing;
+
+namespace Infragistics.Win
+{
+	/// <summary>Drawing helpers over System.Drawing.</summary>
+	public static class DrawUtility
+	{
+		/// <summary>A string format for the given alignments (Default is left and top).</summary>
+		public static StringFormat CreateStringFormat(HAlign hAlign, VAlign vAlign, TextTrimming trimming, bool wrap, bool rightToLeft)
+		{
+			StringFormat format = new StringFormat();
+			format.Alignment = hAlign == HAlign.Center ? StringAlignment.Center : hAlign == HAlign.Right ? StringAlignment.Far : StringAlignment.Near;
+			format.LineAlignment = vAlign == VAlign.Middle ? StringAlignment.Center : vAlign == VAlign.Bottom ? StringAlignment.Far : StringAlignment.Near;
+			if (!wrap)
+				format.FormatFlags |= StringFormatFlags.NoWrap;
+			if (rightToLeft)
+				format.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
+			switch (trimming)
+			{
+				case TextTrimming.None: format.Trimming = StringTrimming.None; break;
+				case TextTrimming.Word: format.Trimming = StringTrimming.Word; break;
+				case TextTrimming.EllipsisCharacter: format.Trimming = StringTrimming.EllipsisCharacter; break;
+				case TextTrimming.EllipsisWord: format.Trimming = StringTrimming.EllipsisWord; break;
+				case TextTrimming.EllipsisPath: format.Trimming = StringTrimming.EllipsisPath; break;
+				default: format.Trimming = StringTrimming.Character; break;
+			}
+			return format;
+		}
+
+		/// <summary>Places a box of <paramref name="size"/> in <paramref name="rect"/> by the alignments.</summary>
+		public static Rectangle AlignRectangle(Rectangle rect, Size size, HAlign hAlign, VAlign vAlign)
+		{
+			int x = hAlign == HAlign.Center ? rect.X + (rect.Width - size.Width) / 2 : hAlign == HAlign.Right ? rect.Right - size.Width : rect.X;
+			int y = vAlign == VAlign.Middle ? rect.Y + (rect.Height - size.Height) / 2 : vAlign == VAlign.Bottom ? rect.Bottom - size.Height : rect.Y;
+			return new Rectangle(x, y, size.Width, size.Height);
+		}
+	}
+}
