@@ -53,3 +53,17 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	public static partial class Utilities
+	{
+		/// <summary>Places <paramref name="form"/> at the top right of the primary screen's working area.</summary>
+		public static void PositionFormAtTopRightScreenEdge(System.Windows.Forms.Form form)
+		{
+			System.Drawing.Rectangle area = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
+			form.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+			form.Location = new System.Drawing.Point(area.Right - form.Width, area.Top);
+		}
+	}
+}
