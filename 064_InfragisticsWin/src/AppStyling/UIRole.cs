@@ -43,6 +43,12 @@ namespace Infragistics.Win.AppStyling
 			get { return this.name; }
 		}
 
+		/// <summary>The border style the style library gives the role; Default without one.</summary>
+		public UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.Default; }
+		}
+
 		/// <summary>Fills nothing: no style library supplies values.</summary>
 		public void ResolveAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps, RoleState state)
 		{
@@ -79,6 +85,71 @@ namespace Infragistics.Win.AppStyling
 		public virtual UIRole GetRole(string roleName)
 		{
 			return null;
+		}
+
+		/// <summary>Where the style library's values stand against the control's: the control's alone without a library.</summary>
+		public virtual ResolutionOrderInfo GetResolutionOrderInfo()
+		{
+			return ResolutionOrderInfo.ControlOnly;
+		}
+	}
+
+	/// <summary>Whether style values are used before the control's settings, after them, or not at all.</summary>
+	public struct ResolutionOrderInfo
+	{
+		private readonly bool useStyleBefore;
+		private readonly bool useControlInfo;
+		private readonly bool useStyleAfter;
+
+		public ResolutionOrderInfo(bool useStyleBefore, bool useControlInfo, bool useStyleAfter)
+		{
+			this.useStyleBefore = useStyleBefore;
+			this.useControlInfo = useControlInfo;
+			this.useStyleAfter = useStyleAfter;
+		}
+
+		/// <summary>The control's settings alone.</summary>
+		public static readonly ResolutionOrderInfo ControlOnly = new ResolutionOrderInfo(false, true, false);
+
+		public bool UseStyleBefore { get { return this.useStyleBefore; } }
+		public bool UseControlInfo { get { return this.useControlInfo; } }
+		public bool UseStyleAfter { get { return this.useStyleAfter; } }
+	}
+
+	/// <summary>A role looked up once by name from a component role.</summary>
+	public struct UIRoleCache
+	{
+		private readonly ComponentRole componentRole;
+		private readonly string roleName;
+		private UIRole role;
+		private bool resolved;
+
+		public UIRoleCache(ComponentRole componentRole, string roleName)
+		{
+			this.componentRole = componentRole;
+			this.roleName = roleName;
+			this.role = null;
+			this.resolved = false;
+		}
+
+		/// <summary>True for a cache that names no role yet.</summary>
+		public bool IsEmpty
+		{
+			get { return this.componentRole == null; }
+		}
+
+		/// <summary>The role; null when the component role has none by that name.</summary>
+		public UIRole Role
+		{
+			get
+			{
+				if (!this.resolved && this.componentRole != null)
+				{
+					this.role = this.componentRole.GetRole(this.roleName);
+					this.resolved = true;
+				}
+				return this.role;
+			}
 		}
 	}
 }
