@@ -63,6 +63,12 @@ namespace Infragistics.Shared.Serialization
 			return defaultValue;
 		}
 
+		/// <summary>The entry's value as a <typeparamref name="T"/>, or <paramref name="defaultValue"/> when it cannot be read as one.</summary>
+		public static T DeserializeProperty<T>( SerializationEntry entry, T defaultValue )
+		{
+			return (T)DeserializeProperty( entry, typeof( T ), defaultValue );
+		}
+
 		/// <summary>
 		/// Returns the value of <paramref name="entry"/> as it was written.
 		/// </summary>
