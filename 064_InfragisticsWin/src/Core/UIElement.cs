@@ -478,6 +478,42 @@ namespace Infragistics.Win
 			get { return false; }
 		}
 
+		/// <summary>True when the element wants OnMouseHover.</summary>
+		protected virtual bool WantsMouseHoverNotification
+		{
+			get { return false; }
+		}
+
+		/// <summary>True when the element's own drawing is clipped to its rectangle.</summary>
+		protected virtual bool ClipSelf
+		{
+			get { return false; }
+		}
+
+		/// <summary>True when the element is drawn for printing.</summary>
+		public virtual bool IsPrint
+		{
+			get { return this.parentElement != null && this.parentElement.IsPrint; }
+		}
+
+		/// <summary>The shape of the element when it is not its rectangle; null for the rectangle.</summary>
+		public virtual Region Region
+		{
+			get { return null; }
+		}
+
+		/// <summary>The item a click on the element selects; null for none.</summary>
+		public virtual Infragistics.Shared.ISelectableItem SelectableItem
+		{
+			get { return null; }
+		}
+
+		/// <summary>The element's accessible object; null for none (accessibility is inert here).</summary>
+		public virtual AccessibleObject AccessibilityInstance
+		{
+			get { return null; }
+		}
+
 		/// <summary>The cursor shown over the element; null for the control's.</summary>
 		public virtual Cursor Cursor
 		{
@@ -507,6 +543,13 @@ namespace Infragistics.Win
 			this.InitAppearance(ref appearance, ref requested);
 
 			UIElementDrawParams drawParams = new UIElementDrawParams(this, parentParams, appearance);
+
+			GraphicsState selfClip = null;
+			if (this.ClipSelf)
+			{
+				selfClip = drawParams.Graphics.Save();
+				drawParams.Graphics.IntersectClip(this.rect);
+			}
 
 			if (this.IsElementDrawn)
 			{
@@ -541,6 +584,8 @@ namespace Infragistics.Win
 			}
 
 			this.OnAfterDraw(ref drawParams);
+			if (selfClip != null)
+				drawParams.Graphics.Restore(selfClip);
 			drawParams.Dispose();
 		}
 
@@ -661,7 +706,18 @@ namespace Infragistics.Win
 
 		internal void InternalMouseEnter() { this.OnMouseEnter(); }
 		internal void InternalMouseLeave() { this.OnMouseLeave(); }
-		internal void InternalMouseHover() { this.OnMouseHover(); }
+		internal void InternalMouseHover()
+		{
+			for (UIElement element = this; element != null; element = element.parentElement)
+			{
+				if (element.WantsMouseHoverNotification)
+				{
+					element.OnMouseHover();
+					return;
+				}
+			}
+			this.OnMouseHover();
+		}
 		internal bool InternalMouseDown(MouseEventArgs e, ref UIElement capture) { return this.OnMouseDown(e, false, ref capture); }
 		internal bool InternalMouseUp(MouseEventArgs e) { return this.OnMouseUp(e); }
 		internal void InternalMouseMove(MouseEventArgs e) { this.OnMouseMove(e); }
