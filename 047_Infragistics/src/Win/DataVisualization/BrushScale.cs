@@ -173,13 +173,13 @@ namespace Infragistics.Win.DataVisualization
 		}
         #endregion //PropertyChanging
         #region PropertyChanged
-        private PropertyChangedEventHandler _brushScalePropertyChanged;
+        private System.ComponentModel.PropertyChangedEventHandler _brushScalePropertyChanged;
 
         /// <summary>
         /// Occurs when an property value is chagned.
         /// </summary>
         [LocalizedDescription("PropertyChanged_Event")]
-        public event PropertyChangedEventHandler PropertyChanged
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
 		{
 			add
 			{
