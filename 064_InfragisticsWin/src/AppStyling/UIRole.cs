@@ -29,7 +29,7 @@ namespace Infragistics.Win.AppStyling
 	/// A named role of an element in application styling. No style library is loaded in this program,
 	/// so a role resolves nothing and the element's own appearance stands.
 	/// </summary>
-	public class UIRole
+	public partial class UIRole
 	{
 		private readonly string name;
 
@@ -66,7 +66,7 @@ namespace Infragistics.Win.AppStyling
 	}
 
 	/// <summary>The styling role of a whole control; inert without a style library.</summary>
-	public class ComponentRole
+	public partial class ComponentRole
 	{
 		private readonly object component;
 

@@ -26,7 +26,7 @@ namespace Infragistics.Win
 	/// adjustable area starts the adjustment, moves keep the delta within GetAdjustmentRange, and the
 	/// release applies it (OnElementAdjusted, then ApplyAdjustment).
 	/// </summary>
-	public abstract class AdjustableUIElement : UIElement
+	public abstract partial class AdjustableUIElement : UIElement
 	{
 		/// <summary>How near (in pixels) to the border a press starts an adjustment.</summary>
 		protected const int AdjustableAreaWidth = 3;

@@ -16,7 +16,7 @@ namespace Infragistics.Win
 	/// </summary>
 	[Serializable]
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public abstract class AppearanceBase : KeyedSubObjectBase, ISerializable, ICloneable
+	public abstract partial class AppearanceBase : KeyedSubObjectBase, ISerializable, ICloneable
 	{
 		/// <summary>The settings; a property holding its default value is not set.</summary>
 		protected AppearanceData data;

@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// The resolved look of an element. A property counts as set when it holds other than its default
 	/// value; Merge fills only the requested properties that are not set yet, so what merges first wins.
 	/// </summary>
-	public struct AppearanceData
+	public partial struct AppearanceData
 	{
 		public Color BackColor;
 		public Color BackColor2;

@@ -8,7 +8,7 @@ namespace Infragistics.Win
 	/// An element that acts as a button: it tracks the mouse over it and pressed on it, draws its face
 	/// and border by that state and its button style, and gets OnClick when pressed and released on it.
 	/// </summary>
-	public abstract class ButtonUIElementBase : UIElement
+	public abstract partial class ButtonUIElementBase : UIElement
 	{
 		private bool pressed;
 
@@ -125,7 +125,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>A button with an arrow that points in its scroll direction, repeating its click while held.</summary>
-	public class ScrollButtonUIElement : ButtonUIElementBase
+	public partial class ScrollButtonUIElement : ButtonUIElementBase
 	{
 		private readonly ScrollButton scrollButtonType;
 		private readonly int autoRepeatDelay;

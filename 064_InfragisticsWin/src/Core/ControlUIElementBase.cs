@@ -8,7 +8,7 @@ namespace Infragistics.Win
 	/// The main element of a control: it covers the client area, draws the tree for the control's
 	/// paint, and takes the control's mouse messages to the element under the point.
 	/// </summary>
-	public abstract class ControlUIElementBase : UIElement
+	public abstract partial class ControlUIElementBase : UIElement
 	{
 		private Control control;
 		private IUltraControl ultraControl;

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Infragistics.Win
 {
 	/// <summary>Drawing helpers over System.Drawing.</summary>
-	public static class DrawUtility
+	public static partial class DrawUtility
 	{
 		/// <summary>A string format for the given alignments (Default is left and top).</summary>
 		public static StringFormat CreateStringFormat(HAlign hAlign, VAlign vAlign, TextTrimming trimming, bool wrap, bool rightToLeft)

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Infragistics.Win
 {
 	/// <summary>An element that draws an image, scaled to fit or centered at its own size.</summary>
-	public class ImageUIElement : UIElement
+	public partial class ImageUIElement : UIElement
 	{
 		private Image image;
 		private bool scaled;

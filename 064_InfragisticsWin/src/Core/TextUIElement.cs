@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Infragistics.Win
 {
 	/// <summary>An element that draws a string with its resolved font, color and alignment.</summary>
-	public class TextUIElement : UIElement
+	public partial class TextUIElement : UIElement
 	{
 		private string text;
 		private bool multiLine;

@@ -12,7 +12,7 @@ namespace Infragistics.Win
 	/// each positions its children in PositionChildElements, draws itself with its resolved appearance
 	/// and then its children, and takes the mouse messages for the points it covers.
 	/// </summary>
-	public abstract class UIElement : IDisposable
+	public abstract partial class UIElement : IDisposable
 	{
 		#region Member Variables
 

@@ -40,7 +40,7 @@ namespace Infragistics.Win
 	/// A control drawn by a tree of elements: it paints its main element, lays it out on resize, and
 	/// passes its mouse messages to the element under the point.
 	/// </summary>
-	public abstract class UltraControlBase : Control, IUltraControl
+	public abstract partial class UltraControlBase : Control, IUltraControl
 	{
 		private ComponentRole componentRole;
 		private bool useAppStyling = true;
