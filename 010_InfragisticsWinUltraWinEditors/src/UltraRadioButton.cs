@@ -614,7 +614,7 @@ namespace Infragistics.Win.UltraWinEditors
 			// other manager change is passed on without dirtying anything.
 			if (groupManager != null && propChangeInfo.Source == this.groupManager)
 			{
-				Enum enumPropertyId = propChangeInfo.Trigger.PropId;
+				Enum enumPropertyId = propChangeInfo.Trigger.PropId as Enum;
 
 				if (enumPropertyId is RadioButtonGroupManagerPropertyIds)
 				{

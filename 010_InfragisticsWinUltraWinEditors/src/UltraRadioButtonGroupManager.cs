@@ -160,7 +160,7 @@ namespace Infragistics.Win.UltraWinEditors
 			// appearances
 			if (this.appearancesManager != null && propChange.Source == this.appearancesManager)
 			{
-				this.NotifyPropChange( propChange.PropId, null );
+				this.NotifyPropChange( (Enum)propChange.PropId, null );
 				return;
 			}
 

@@ -195,6 +195,8 @@ namespace Infragistics.Win.UltraWinEditors
 			{
 				this.updating--;
 			}
+			if (selected != base.SelectedItem)
+				this.OnSelectedIndexChanged(EventArgs.Empty);
 		}
 	}
 

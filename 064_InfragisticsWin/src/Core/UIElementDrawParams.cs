@@ -14,7 +14,7 @@ namespace Infragistics.Win
 	/// What an element draws with: the graphics, its resolved appearance, the invalid rectangle, and
 	/// the pens, brushes and font made for it (released after the element is drawn).
 	/// </summary>
-	public struct UIElementDrawParams
+	public partial struct UIElementDrawParams
 	{
 		private Graphics graphics;
 		private UIElement element;

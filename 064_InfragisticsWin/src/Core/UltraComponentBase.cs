@@ -25,7 +25,7 @@ namespace Infragistics.Win
 	public delegate void PropertyChangedEventHandler(object sender, PropertyChangedEventArgs e);
 
 	/// <summary>The base of the non-visual components: a component that reports its property changes.</summary>
-	public abstract class UltraComponentBase : Component
+	public abstract partial class UltraComponentBase : Component
 	{
 		/// <summary>Raised after a property of the component changes.</summary>
 		public event PropertyChangedEventHandler PropertyChanged;
