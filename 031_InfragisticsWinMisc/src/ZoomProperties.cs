@@ -99,9 +99,9 @@ namespace Infragistics.Win.Misc
                     // The minimum must be at least 1 and must not exceed the current maximum. To
                     // raise both, set the maximum first.
                     if ( value < 1.0f)
-                        throw new ArgumentOutOfRangeException("MinZoomFactor", "ZoomProperties_E_ZoomFactorOutOfRange");
+                        throw new ArgumentOutOfRangeException("MinZoomFactor", SR.GetString("ZoomProperties_E_ZoomFactorOutOfRange"));
                     if (value > this.maxZoomFactor)
-                        throw new ArgumentException("MinZoomFactor", "ZoomProperties_E_MinZoomFactorAE");
+                        throw new ArgumentException(SR.GetString("ZoomProperties_E_MinZoomFactorAE"), "MinZoomFactor");
                     
                     this.minZoomFactor = value;
                     // The notification goes out before any adjustment of the factor. A factor that
@@ -151,11 +151,11 @@ namespace Infragistics.Win.Misc
                 if (this.maxZoomFactor != value)
                 {
                     if (value < 1.0f)
-                        throw new ArgumentOutOfRangeException("MaxZoomFactor", "ZoomProperties_E_ZoomFactorOutOfRange");
+                        throw new ArgumentOutOfRangeException("MaxZoomFactor", SR.GetString("ZoomProperties_E_ZoomFactorOutOfRange"));
                     // The maximum must be at least 1 and at least the current minimum. To lower
                     // both, set the minimum first.
                     if (value < this.minZoomFactor)
-                        throw new ArgumentException("MaxZoomFactor", "ZoomProperties_E_MaxZoomFactorAE");
+                        throw new ArgumentException(SR.GetString("ZoomProperties_E_MaxZoomFactorAE"), "MaxZoomFactor");
 
                     this.maxZoomFactor = value;
 
