@@ -3,3 +3,9 @@ namespace Infragistics.Win
 	/// <summary>Which library draws text: GDI (the text renderer) or GDI+.</summary>
 	public enum TextRenderingMode { Default, GDI, GDIPlus }
 }
+
+namespace Infragistics.Win
+{
+	/// <summary>Where a caption is shown: on the item, in its tool tip, or not at all.</summary>
+	public enum TextPlacement { Default, Inline, Tooltip, None }
+}
