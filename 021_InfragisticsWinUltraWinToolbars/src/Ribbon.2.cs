@@ -12,13 +12,10 @@ using Infragistics.Shared.Serialization;
 using System.ComponentModel.Design;
 using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UIAutomation;
-using Infragistics.Win.UltraWinToolbars.UIAutomation;
 using Infragistics.Win.AppStyling;
-using Infragistics.Win.Touch;
 using System.Collections.Generic;
 using Infragistics.Win.AppStyling.Runtime;
 
-using Infragistics.Shared.Resources;
 using Infragistics.Win.Notifications;
 
 namespace Infragistics.Win.UltraWinToolbars

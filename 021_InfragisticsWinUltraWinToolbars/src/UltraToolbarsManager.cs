@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Shared;
+using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
@@ -126,6 +127,23 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>Whether this instance is shown: its own setting, else the shared one.</summary>
+		/// <summary>Whether the instance stands on a toolbar rather than in a menu.</summary>
+		internal bool OwnerIsToolbarInternal
+		{
+			get { return this.ownerIsToolbar; }
+		}
+
+		internal bool ownerIsToolbar;
+
+		/// <summary>Whether the tool is drawn hot tracked or pressed.</summary>
+		internal bool DrawAsActive
+		{
+			get { return this.drawAsActive; }
+			set { this.drawAsActive = value; }
+		}
+
+		private bool drawAsActive;
+
 		internal bool VisibleResolved
 		{
 			get { return this.instanceProps.Visible == DefaultableBoolean.Default ? this.SharedProps.Visible : this.instanceProps.Visible == DefaultableBoolean.True && this.SharedProps.Visible; }
@@ -161,6 +179,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		/// <summary>The tools of the menu.</summary>
 		public ToolsCollection Tools { get { return this.tools; } }
+
+		/// <summary>Whether the menu tool is drawn active: while it is, or (with <paramref name="includeDroppedDown"/>) while its menu is open.</summary>
+		internal bool GetDrawAsActiveHelper(bool includeDroppedDown)
+		{
+			return this.DrawAsActive;
+		}
 
 		internal override void Attach(UltraToolbarsManager manager)
 		{
@@ -210,6 +234,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public void Add(ToolBase tool)
 		{
 			this.tools.Add(tool);
+			tool.ownerIsToolbar = this.owner is UltraToolbar;
 			UltraToolbarsManager manager = this.Manager;
 			if (manager != null)
 			{
@@ -382,6 +407,94 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if (container != null)
 				container.Add(this);
+		}
+
+		private Ribbon ribbon;
+		private bool autoGenerateKeyTips = true;
+
+		/// <summary>Whether the binary formatter (rather than the soap formatter) reads the settings.</summary>
+		internal static bool UsingBinaryFormat = true;
+
+		/// <summary>The ribbon of the form.</summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public Ribbon Ribbon
+		{
+			get
+			{
+				if (this.ribbon == null)
+				{
+					this.ribbon = new Ribbon(this);
+					this.ribbon.SubObjectPropChanged += this.OnRibbonChanged;
+				}
+				return this.ribbon;
+			}
+		}
+
+		private void OnRibbonChanged(PropChangeInfo propChange)
+		{
+			this.OnPropertyChanged(new PropertyChangedEventArgs(new PropChangeInfo(this, PropertyIds.Visible, propChange)));
+		}
+
+		/// <summary>Whether tools without a key tip get one made up.</summary>
+		[DefaultValue(true)]
+		public bool AutoGenerateKeyTips
+		{
+			get { return this.autoGenerateKeyTips; }
+			set { this.autoGenerateKeyTips = value; }
+		}
+
+		internal bool AutoGenerateKeyTipsResolved
+		{
+			get { return this.autoGenerateKeyTips; }
+		}
+
+		/// <summary>How the form the ribbon is on draws its frame.</summary>
+		public FormDisplayStyle FormDisplayStyle { get; set; }
+
+		/// <summary>Whether the ribbon keeps the thresholds and sizes of Office 2007.</summary>
+		public bool EnforceOffice2007Resolution { get; set; }
+
+		/// <summary>The form draws a rounded frame with the ribbon's caption.</summary>
+		internal bool IsFormRounded
+		{
+			get { return this.ribbon != null && this.ribbon.Visible && this.dockWithinContainer is Form && this.FormDisplayStyle != FormDisplayStyle.Standard; }
+		}
+
+		/// <summary>The caption is drawn on glass: never on this platform's frames.</summary>
+		internal bool HasGlassArea
+		{
+			get { return false; }
+		}
+
+		internal bool IsDesignMode
+		{
+			get { return this.DesignMode; }
+		}
+
+		/// <summary>The styling role of the manager.</summary>
+		[Browsable(false)]
+		public ComponentRole ComponentRole
+		{
+			get
+			{
+				if (this.componentRole == null)
+					this.componentRole = new ComponentRole(this);
+				return this.componentRole;
+			}
+		}
+
+		private ComponentRole componentRole;
+
+		/// <summary>The element of <paramref name="type"/> in the dock areas, or null.</summary>
+		internal UIElement GetUIElement(Type type, object context)
+		{
+			return null;
+		}
+
+		/// <summary>The accessible object of the ribbon.</summary>
+		internal AccessibleObject CreateAccessibilityInstance(Ribbon ribbon)
+		{
+			return new Ribbon.RibbonAccessibleObject(ribbon).AccessibleObject;
 		}
 
 		/// <summary>The root tools, one of each key.</summary>

@@ -9,3 +9,10 @@ namespace Infragistics.Win
 	/// <summary>Where a caption is shown: on the item, in its tool tip, or not at all.</summary>
 	public enum TextPlacement { Default, Inline, Tooltip, None }
 }
+
+namespace Infragistics.Win
+{
+	/// <summary>Options of drawing a string with GDI.</summary>
+	[System.Flags]
+	public enum GdiDrawStringFlags { None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4 }
+}

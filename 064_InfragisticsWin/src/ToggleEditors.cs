@@ -206,6 +206,7 @@ namespace Infragistics.Win
 	/// Holds a component's appearances in numbered slots, each created on first use; a change of one
 	/// is reported under the id of its slot.
 	/// </summary>
+	[Serializable]
 	public class AppearancesManager : SubObjectBase
 	{
 		private readonly Enum[] propIds;
@@ -255,6 +256,14 @@ namespace Infragistics.Win
 		public void ResetAppearance(int index)
 		{
 			this.SetAppearance(index, null);
+		}
+
+		[System.Runtime.Serialization.OnDeserialized]
+		private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+		{
+			foreach (AppearanceBase appearance in this.appearances)
+				if (appearance != null)
+					appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 		}
 
 		/// <summary>Reports a change of an appearance under its slot's id.</summary>
