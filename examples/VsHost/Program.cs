@@ -1,11 +1,11 @@
 // The stand-in for Visual Studio, the host of the package in parts 065 + 066 (the IDE can't run here).
 // It does what the IDE does with the package: opens a solution (Solution/, through the automation
 // model stand-in of stubs/VsHost), finds the package class in Infragistics.VSExtension.dll by its
-// registration, creates it, hands it the shell and the DTE, calls its Initialize (the IDE's SetSite
-// does, through the VS threading helper, which needs WPF and so can't run on Mono), tells it that the
-// shell is ready, invokes its menu commands, and closes the solution. As the update server and the
-// usage collector named by the package's settings (App.config: 127.0.0.1:8765), it serves the files
-// in Server/ and prints the usage reports that arrive.
+// registration, creates it, sites it (SetSite, which calls its Initialize) with the shell stand-in of
+// stubs/VsHost that serves the shell and the DTE, tells it that the shell is ready, invokes its menu
+// commands, and closes the solution. As the update server and the usage collector named by the
+// package's settings (App.config: 127.0.0.1:8765), it serves the files in Server/ and prints the usage
+// reports that arrive.
 using System;
 using System.ComponentModel.Design;
 using System.Collections.Generic;
@@ -40,8 +40,11 @@ namespace VsHost
 			}
 
 			// What the product's installer and the user's consent leave in the registry: an installer
-			// for the package's menu, and the usage reports turned on.
+			// for the package's menu, the usage reports turned on, and the toolbox extension of
+			// Server/Packages.xml installed at build 20141.2000 (the IDE's extension manager lists it).
 			WriteDefaultValue(Registry.ClassesRoot, @"Infragistics\Installer\2014.1\PlatformInstaller", "/bin/echo");
+			using (RegistryKey extensions = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\VisualStudio\17.0\ExtensionManager\ExtensionTypes"))
+				extensions.SetValue("5F3C2A1B-0000-4000-8000-000000000065,14.1.20141.2000", "");
 			using (RegistryKey feedback = Registry.CurrentUser.CreateSubKey(@"Software\Infragistics\Feedback"))
 			{
 				feedback.SetValue("AnonymousFeedback", "True");
@@ -55,15 +58,17 @@ namespace VsHost
 			ThreadPool.QueueUserWorkItem(delegate { Serve(server, Path.Combine(dir, "Server")); });
 
 			Package package = (Package)Activator.CreateInstance(packageType);
-			IVsShellPropertyEvents shellEvents = null;
-			IServiceContainer services = package;
-			services.AddService(typeof(SVsShell), HostObject.Create<IVsShell>(new Dictionary<string, object> {
-				{ "AdviseShellPropertyChanges", (Func<object[], object>)(a => { shellEvents = (IVsShellPropertyEvents)a[0]; a[1] = 1u; return 0; }) },
+			List<IVsShellPropertyEvents> shellEvents = new List<IVsShellPropertyEvents>();
+			HostShell shell = new HostShell();
+			shell.Add(typeof(SVsShell), HostObject.Create<IVsShell>(new Dictionary<string, object> {
+				{ "GetProperty", (Func<object[], object>)(a => { a[1] = false; return 0; }) },
+				{ "AdviseShellPropertyChanges", (Func<object[], object>)(a => { shellEvents.Add((IVsShellPropertyEvents)a[0]); a[1] = (uint)shellEvents.Count; return 0; }) },
 				{ "UnadviseShellPropertyChanges", (Func<object[], object>)(a => 0) } }));
-			services.AddService(typeof(SDTE), solution.Dte);
-			typeof(Package).GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(package, null);
+			shell.Add(typeof(SDTE), solution.Dte);
+			((IVsPackage)package).SetSite(shell);
 			Console.WriteLine("Initialized " + packageType.FullName);
-			shellEvents.OnShellPropertyChange((int)__VSSPROPID.VSSPROPID_Zombie, false);
+			foreach (IVsShellPropertyEvents sink in shellEvents.ToArray())
+				sink.OnShellPropertyChange((int)__VSSPROPID.VSSPROPID_Zombie, false);
 
 			// The command set and ids of the package's menu (its .vsct): five commands, then the installers.
 			Guid commandSet = (Guid)vsix.GetType("Infragistics.VSExtension.GuidList").GetField("guidInfragistics_VSExtensionCmdSet").GetValue(null);
