@@ -51,7 +51,7 @@ namespace VsHost
 				feedback.SetValue("ID", Guid.NewGuid().ToString());
 			}
 
-			string telemetryUrl = ((ClientSettingsSection)ConfigurationManager.GetSection("userSettings/Infragistics.VSExtension.Properties.Settings")).Settings.Get("TelemetryUrl").Value.ValueXml.InnerText;
+			string telemetryUrl = ((ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/Infragistics.VSExtension.Properties.Settings")).Settings.Get("TelemetryUrl").Value.ValueXml.InnerText;
 			HttpListener server = new HttpListener();
 			server.Prefixes.Add(telemetryUrl.Substring(0, telemetryUrl.IndexOf('/', 8) + 1));
 			server.Start();
