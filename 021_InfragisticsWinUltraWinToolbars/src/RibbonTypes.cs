@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	public enum MultiMonitorDropDownBehavior { Default, HideDropDown, LeaveDropDown, ForceDropDownToPrimaryMonitor }
 
 	/// <summary>The caption buttons of a form or ribbon.</summary>
-	public enum SystemButtonId { None, Minimize, Maximize, Restore, Close, Help }
+	public enum SystemButtonId { Minimize, Maximize, Restore, Close, ContextHelp }
 
 	/// <summary>The look of the ribbon.</summary>
 	public enum RibbonStyle { Office2007, Scenic, Office2010, Office2013 }
@@ -324,15 +324,93 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>
-	/// The appearances of the caption buttons: for each button, one for each phase of the resolution
-	/// (normal for the Tool phase, hot tracked, pressed); a button's own appearance comes before the one
-	/// set for all buttons (<see cref="SystemButtonId.None"/>).
+	/// The looks of one caption button: its own (the Tool phase), while hot tracked and while pressed.
 	/// </summary>
+	[Serializable]
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public class CaptionButtonAppearances : SubObjectBase, ISerializable
+	{
+		private AppearanceBase appearance;
+		private AppearanceBase hotTrackAppearance;
+		private AppearanceBase pressedAppearance;
+
+		public CaptionButtonAppearances()
+		{
+		}
+
+		protected CaptionButtonAppearances(SerializationInfo info, StreamingContext context)
+		{
+			foreach (SerializationEntry entry in info)
+			{
+				AppearanceBase value = (AppearanceBase)Utils.DeserializeObjectProperty(entry);
+				switch (entry.Name)
+				{
+					case "Appearance": this.Appearance = value; break;
+					case "HotTrackAppearance": this.HotTrackAppearance = value; break;
+					case "PressedAppearance": this.PressedAppearance = value; break;
+				}
+			}
+		}
+
+		private AppearanceBase Get(ref AppearanceBase field)
+		{
+			if (field == null)
+				this.Set(ref field, new Infragistics.Win.Appearance());
+			return field;
+		}
+
+		private void Set(ref AppearanceBase field, AppearanceBase value)
+		{
+			if (field != null)
+				field.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+			field = value;
+			if (field != null)
+				field.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			this.NotifyPropChange(PropertyIds.CaptionButtonsAppearances);
+		}
+
+		public AppearanceBase Appearance { get { return this.Get(ref this.appearance); } set { this.Set(ref this.appearance, value); } }
+		public AppearanceBase HotTrackAppearance { get { return this.Get(ref this.hotTrackAppearance); } set { this.Set(ref this.hotTrackAppearance, value); } }
+		public AppearanceBase PressedAppearance { get { return this.Get(ref this.pressedAppearance); } set { this.Set(ref this.pressedAppearance, value); } }
+
+		/// <summary>Merges the look of <paramref name="phase"/>: hot tracked, pressed, or the button's own in the Tool phase.</summary>
+		internal void ResolveAppearance(CaptionButtonAppearanceResolutionPhase phase, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			AppearanceBase source = phase == CaptionButtonAppearanceResolutionPhase.HotTrack ? this.hotTrackAppearance
+				: phase == CaptionButtonAppearanceResolutionPhase.Pressed ? this.pressedAppearance
+				: phase == CaptionButtonAppearanceResolutionPhase.Tool ? this.appearance : null;
+			if (source != null)
+				source.MergeData(ref appearance, ref requestedProps);
+		}
+
+		public bool ShouldSerialize()
+		{
+			return (this.appearance != null && this.appearance.ShouldSerialize()) || (this.hotTrackAppearance != null && this.hotTrackAppearance.ShouldSerialize())
+				|| (this.pressedAppearance != null && this.pressedAppearance.ShouldSerialize());
+		}
+
+		protected override void OnSubObjectPropChanged(PropChangeInfo propChange)
+		{
+			this.NotifyPropChange(PropertyIds.CaptionButtonsAppearances, propChange);
+		}
+
+		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			if (this.appearance != null && this.appearance.ShouldSerialize())
+				Utils.SerializeObjectProperty(info, "Appearance", this.appearance);
+			if (this.hotTrackAppearance != null && this.hotTrackAppearance.ShouldSerialize())
+				Utils.SerializeObjectProperty(info, "HotTrackAppearance", this.hotTrackAppearance);
+			if (this.pressedAppearance != null && this.pressedAppearance.ShouldSerialize())
+				Utils.SerializeObjectProperty(info, "PressedAppearance", this.pressedAppearance);
+		}
+	}
+
+	/// <summary>The looks of the caption buttons of a ribbon or form, one set for each button.</summary>
 	[Serializable]
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class CaptionButtonsAppearances : SubObjectBase, ISerializable
 	{
-		private readonly Dictionary<string, AppearanceBase> appearances = new Dictionary<string, AppearanceBase>();
+		private readonly CaptionButtonAppearances[] buttons = new CaptionButtonAppearances[5];
 
 		public CaptionButtonsAppearances()
 		{
@@ -341,49 +419,63 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected CaptionButtonsAppearances(SerializationInfo info, StreamingContext context)
 		{
 			foreach (SerializationEntry entry in info)
-				this.appearances[entry.Name] = (AppearanceBase)Utils.DeserializeObjectProperty(entry);
-		}
-
-		private static string Key(SystemButtonId button, CaptionButtonAppearanceResolutionPhase phase)
-		{
-			return button + "." + phase;
-		}
-
-		/// <summary>The appearance of <paramref name="button"/> in <paramref name="phase"/>, created on first use.</summary>
-		public AppearanceBase GetAppearance(SystemButtonId button, CaptionButtonAppearanceResolutionPhase phase)
-		{
-			AppearanceBase appearance;
-			string key = Key(button, phase);
-			if (!this.appearances.TryGetValue(key, out appearance))
 			{
-				appearance = new Infragistics.Win.Appearance();
-				appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-				this.appearances[key] = appearance;
+				SystemButtonId id = (SystemButtonId)Enum.Parse(typeof(SystemButtonId), entry.Name);
+				this.buttons[(int)id] = (CaptionButtonAppearances)Utils.DeserializeObjectProperty(entry);
+				this.buttons[(int)id].SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			}
-			return appearance;
 		}
 
-		/// <summary>Merges the button's appearance for the phase, then the one for all buttons.</summary>
+		/// <summary>The looks of <paramref name="button"/>, created on first use.</summary>
+		public CaptionButtonAppearances this[SystemButtonId button]
+		{
+			get
+			{
+				if (this.buttons[(int)button] == null)
+				{
+					this.buttons[(int)button] = new CaptionButtonAppearances();
+					this.buttons[(int)button].SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+				return this.buttons[(int)button];
+			}
+		}
+
+		public CaptionButtonAppearances MinimizeButtonAppearances { get { return this[SystemButtonId.Minimize]; } }
+		public CaptionButtonAppearances MaximizeButtonAppearances { get { return this[SystemButtonId.Maximize]; } }
+		public CaptionButtonAppearances RestoreButtonAppearances { get { return this[SystemButtonId.Restore]; } }
+		public CaptionButtonAppearances CloseButtonAppearances { get { return this[SystemButtonId.Close]; } }
+		public CaptionButtonAppearances ContextHelpButtonAppearances { get { return this[SystemButtonId.ContextHelp]; } }
+
+		/// <summary>Merges <paramref name="button"/>'s look for <paramref name="phase"/>.</summary>
 		public void ResolveCaptionButtonAppearance(SystemButtonId button, CaptionButtonAppearanceResolutionPhase phase, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
-			AppearanceBase own;
-			if (this.appearances.TryGetValue(Key(button, phase), out own))
-				own.MergeData(ref appearance, ref requestedProps);
-			if (button != SystemButtonId.None && this.appearances.TryGetValue(Key(SystemButtonId.None, phase), out own))
-				own.MergeData(ref appearance, ref requestedProps);
+			CaptionButtonAppearances own = this.buttons[(int)button];
+			if (own != null)
+				own.ResolveAppearance(phase, ref appearance, ref requestedProps);
+		}
+
+		/// <summary>Merges <paramref name="button"/>'s look for the phase of the same name.</summary>
+		public void ResolveCaptionButtonAppearance(SystemButtonId button, AppearanceResolutionPhase phase, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			CaptionButtonAppearanceResolutionPhase same;
+			if (Enum.TryParse(phase.ToString(), out same))
+				this.ResolveCaptionButtonAppearance(button, same, ref appearance, ref requestedProps);
 		}
 
 		public bool ShouldSerialize()
 		{
-			foreach (AppearanceBase appearance in this.appearances.Values)
-				if (appearance.ShouldSerialize())
+			foreach (CaptionButtonAppearances button in this.buttons)
+				if (button != null && button.ShouldSerialize())
 					return true;
 			return false;
 		}
 
 		public void Reset()
 		{
-			this.appearances.Clear();
+			for (int i = 0; i < this.buttons.Length; i++)
+				if (this.buttons[i] != null)
+					this.buttons[i].SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+			Array.Clear(this.buttons, 0, this.buttons.Length);
 			this.NotifyPropChange(PropertyIds.CaptionButtonsAppearances);
 		}
 
@@ -394,9 +486,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			foreach (KeyValuePair<string, AppearanceBase> pair in this.appearances)
-				if (pair.Value.ShouldSerialize())
-					Utils.SerializeObjectProperty(info, pair.Key, pair.Value);
+			for (int i = 0; i < this.buttons.Length; i++)
+				if (this.buttons[i] != null && this.buttons[i].ShouldSerialize())
+					Utils.SerializeObjectProperty(info, ((SystemButtonId)i).ToString(), this.buttons[i]);
 		}
 	}
 

@@ -16,3 +16,9 @@ namespace Infragistics.Win
 	[System.Flags]
 	public enum GdiDrawStringFlags { None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4 }
 }
+
+namespace Infragistics.Win
+{
+	/// <summary>The phases in which an element's appearance is resolved, from the most specific state to the defaults.</summary>
+	public enum AppearanceResolutionPhase { Initial, Pressed, HotTrack, HotTracking, Selected, Active, EditMode, Tool, ToolOwner, Control, General, Final }
+}

@@ -33,7 +33,7 @@ namespace Tests
                 ribbon.DisplayMode = RibbonDisplayMode.TabsOnly;
                 ribbon.ApplicationMenu.ToolTipText = "File";
                 ribbon.ApplicationMenu.KeyTip = "m";
-                ribbon.CaptionButtonsAppearances.GetAppearance(SystemButtonId.Close, CaptionButtonAppearanceResolutionPhase.HotTrack).BackColor = Color.Red;
+                ribbon.CaptionButtonsAppearances.CloseButtonAppearances.HotTrackAppearance.BackColor = Color.Red;
 
                 Ribbon copy = RoundTrip(ribbon);
                 Assert.Equal("Mail", copy.Caption);
@@ -42,7 +42,7 @@ namespace Tests
                 Assert.Equal("File", copy.ApplicationMenu.ToolTipText);
                 Assert.Equal("M", copy.ApplicationMenu.KeyTip);
                 Assert.Same(copy, copy.ApplicationMenu.Ribbon);
-                Assert.True(copy.HasCaptionButtonsAppearances);
+                Assert.Equal(Color.Red, copy.CaptionButtonsAppearances.CloseButtonAppearances.HotTrackAppearance.BackColor);
 
                 Assert.Throws<ArgumentOutOfRangeException>(() => ribbon.AutoCollapseThresholdHorizontal = -2);
                 ribbon.Reset();
@@ -59,9 +59,9 @@ namespace Tests
             using (UltraToolbarsManager manager = new UltraToolbarsManager())
             {
                 Ribbon ribbon = manager.Ribbon;
-                ribbon.CaptionButtonsAppearances.GetAppearance(SystemButtonId.Close, CaptionButtonAppearanceResolutionPhase.HotTrack).BackColor = Color.Gold;
-                ribbon.DefaultCaptionButtonsAppearances.GetAppearance(SystemButtonId.None, CaptionButtonAppearanceResolutionPhase.Tool).BackColor = Color.Blue;
-                ribbon.DefaultCaptionButtonsAppearances.GetAppearance(SystemButtonId.None, CaptionButtonAppearanceResolutionPhase.Tool).ForeColor = Color.Green;
+                ribbon.CaptionButtonsAppearances.CloseButtonAppearances.HotTrackAppearance.BackColor = Color.Gold;
+                ribbon.DefaultCaptionButtonsAppearances.CloseButtonAppearances.Appearance.ForeColor = Color.Green;
+                ribbon.DefaultCaptionButtonsAppearances.MinimizeButtonAppearances.Appearance.BackColor = Color.Blue;
 
                 AppearanceData hot = new AppearanceData();
                 AppearancePropFlags flags = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor;
