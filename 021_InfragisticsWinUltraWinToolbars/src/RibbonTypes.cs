@@ -83,6 +83,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		bool ReuseParentKeyTips { get; }
 	}
 
+	/// <summary>A component that draws caption buttons with the toolbars' resolution of their looks: the toolbars manager and the form manager.</summary>
+	public interface IToolbarsManager
+	{
+		/// <summary>The styling role the looks are resolved against.</summary>
+		ComponentRole ComponentRole { get; }
+	}
+
 	/// <summary>Supplies a ribbon's customizations.</summary>
 	public interface IRibbonCustomizationProvider
 	{

@@ -384,7 +384,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// a tool, or its shortcut, raises ToolClick with the tool of its key.
 	/// </summary>
 	[DefaultEvent("ToolClick")]
-	public class UltraToolbarsManager : UltraComponentBase
+	public class UltraToolbarsManager : UltraComponentBase, IToolbarsManager
 	{
 		private readonly ToolsCollection tools;
 		private readonly UltraToolbarsCollection toolbars;
