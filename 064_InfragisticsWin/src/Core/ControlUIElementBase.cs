@@ -146,9 +146,12 @@ namespace Infragistics.Win
 		{
 			UIElement over = this.ElementFromPoint(new Point(e.X, e.Y));
 			UIElement target = this.captureElement != null ? this.captureElement : over;
-			this.captureElement = null;
-			if (this.control.Capture)
-				this.control.Capture = false;
+			if (this.TerminateCaptureOnMouseUp)
+			{
+				this.captureElement = null;
+				if (this.control.Capture)
+					this.control.Capture = false;
+			}
 			bool handled = target != null && target.InternalMouseUp(e);
 			UIElement down = this.mouseDownElement;
 			this.mouseDownElement = null;
@@ -179,6 +182,34 @@ namespace Infragistics.Win
 		{
 			if (this.lastElementEntered != null)
 				this.lastElementEntered.InternalMouseHover();
+		}
+
+		/// <summary>True when a button up ends an element's capture.</summary>
+		internal virtual bool TerminateCaptureOnMouseUp
+		{
+			get { return true; }
+		}
+
+		/// <summary>True when the control losing the focus ends an element's capture.</summary>
+		internal virtual bool TerminateCaptureOnLostFocus
+		{
+			get { return true; }
+		}
+
+		/// <summary>Ends an element's capture: it gets OnCaptureAborted.</summary>
+		public void TerminateCapture()
+		{
+			UIElement capture = this.captureElement;
+			this.captureElement = null;
+			if (this.control.Capture)
+				this.control.Capture = false;
+			if (capture != null)
+				capture.InternalCaptureAborted();
+		}
+
+		/// <summary>A key went down on the control; the base does nothing with it.</summary>
+		public virtual void ProcessKeyDown(KeyEventArgs e)
+		{
 		}
 
 		/// <summary>The control lost the capture while an element held it.</summary>

@@ -271,6 +271,24 @@ namespace Infragistics.Win
 			base.OnMouseHover(e);
 		}
 
+		/// <summary>Passes the key to the main element.</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element != null && !e.Handled)
+				element.ProcessKeyDown(e);
+		}
+
+		/// <summary>Ends an element's capture when the main element says so.</summary>
+		protected override void OnLostFocus(EventArgs e)
+		{
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element != null && element.TerminateCaptureOnLostFocus && element.ElementWithMouseCapture != null)
+				element.TerminateCapture();
+			base.OnLostFocus(e);
+		}
+
 		/// <summary>The control lost the capture.</summary>
 		protected override void OnMouseCaptureChanged(EventArgs e)
 		{
