@@ -115,7 +115,7 @@ namespace Infragistics.Win
 	public enum UIElementButtonStyle { Default, Button, Button3D, ButtonSoft, Borderless, Flat, FlatBorderless, PopupBorderless, Popup, PopupSoft, Office2000ToolbarButton, OfficeXPToolbarButton, Office2003ToolbarButton, Office2003Button, Office2007Button, VisualStudio2005Button, WindowsXPCommandButton, WindowsVistaButton, Office2007RibbonButton, ScenicRibbonButton, Windows8Button }
 
 	/// <summary>What a drop down does when it would span two monitors.</summary>
-	public enum SplitMonitorAction { HideDropDown, LeaveDropDown, ForceDropDownToPrimaryMonitor }
+	public enum SplitMonitorAction { None, HideDropDown, LeaveDropDown, ForceDropDownToPrimaryMonitor }
 
 	/// <summary>Where a resizable drop down shows its grab handle.</summary>
 	public enum GrabHandleLocation { None, Top, Bottom }
