@@ -54,8 +54,7 @@ namespace Infragistics.Win
 		public bool Applies(Keys keyCode, long currentState, SpecialKeys specialKeys)
 		{
 			return this.keyCode == keyCode
-				&& (currentState & this.stateRequired) == this.stateRequired
-				&& (currentState & this.stateDisallowed) == 0
+				&& KeyActionMappingsBase.StateFits(currentState, this.stateRequired, this.stateDisallowed)
 				&& (specialKeys & this.specialKeysRequired) == this.specialKeysRequired
 				&& (specialKeys & this.specialKeysDisallowed) == 0;
 		}
@@ -169,12 +168,16 @@ namespace Infragistics.Win
 				return this.actionStateMappings.IsActionAllowed(actionCode, currentState);
 			foreach (KeyActionMappingBase mapping in this.List)
 			{
-				if (Equals(mapping.ActionCode, actionCode)
-					&& (currentState & mapping.StateRequired) == mapping.StateRequired
-					&& (currentState & mapping.StateDisallowed) == 0)
+				if (Equals(mapping.ActionCode, actionCode) && StateFits(currentState, mapping.StateRequired, mapping.StateDisallowed))
 					return true;
 			}
 			return false;
+		}
+
+		/// <summary>True when <paramref name="currentState"/> has every required bit and no disallowed one.</summary>
+		internal static bool StateFits(long currentState, long stateRequired, long stateDisallowed)
+		{
+			return (currentState & stateRequired) == stateRequired && (currentState & stateDisallowed) == 0;
 		}
 
 		/// <summary>The states each action needs; null to judge by the key mappings.</summary>
@@ -220,9 +223,7 @@ namespace Infragistics.Win
 			{
 				foreach (ActionStateMapping mapping in this.mappings)
 				{
-					if (Equals(mapping.ActionCode, actionCode)
-						&& (currentState & mapping.StateRequired) == mapping.StateRequired
-						&& (currentState & mapping.StateDisallowed) == 0)
+					if (Equals(mapping.ActionCode, actionCode) && StateFits(currentState, mapping.StateRequired, mapping.StateDisallowed))
 						return true;
 				}
 				return false;
