@@ -101,6 +101,11 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>The adjustment was dropped (the capture was lost).</summary>
+		public virtual void OnElementAdjustmentAborted()
+		{
+		}
+
 		/// <summary>The adjustment ended with <paramref name="delta"/>.</summary>
 		public virtual void OnElementAdjusted(Point delta)
 		{
@@ -176,7 +181,11 @@ namespace Infragistics.Win
 		/// <summary>A lost capture drops the adjustment.</summary>
 		protected override void OnCaptureAborted()
 		{
-			this.adjusting = false;
+			if (this.adjusting)
+			{
+				this.adjusting = false;
+				this.OnElementAdjustmentAborted();
+			}
 		}
 
 		/// <summary>The resize cursor over the adjustable border.</summary>

@@ -496,6 +496,12 @@ namespace Infragistics.Win
 			get { return this.parentElement != null && this.parentElement.IsPrint; }
 		}
 
+		/// <summary>How the element renders color when printed; the parent's, in color at the root.</summary>
+		public virtual ColorRenderMode PrintColorMode
+		{
+			get { return this.parentElement == null ? ColorRenderMode.Color : this.parentElement.PrintColorMode; }
+		}
+
 		/// <summary>The shape of the element when it is not its rectangle; null for the rectangle.</summary>
 		public virtual Region Region
 		{
@@ -674,6 +680,15 @@ namespace Infragistics.Win
 			return this.parentElement != null && this.parentElement.OnMouseDown(e, adjustableArea, ref captureMouseForElement);
 		}
 
+		/// <summary>
+		/// Called for the element under a press and then each of its ancestors before OnMouseDown; an
+		/// element that returns true takes the press and OnMouseDown is not called.
+		/// </summary>
+		protected virtual bool OnPreMouseDown(ref MouseMessageInfo msgInfo)
+		{
+			return false;
+		}
+
 		/// <summary>The button went up over the element (or on the captured element). The base passes it to the parent.</summary>
 		protected virtual bool OnMouseUp(MouseEventArgs e)
 		{
@@ -718,7 +733,17 @@ namespace Infragistics.Win
 			}
 			this.OnMouseHover();
 		}
-		internal bool InternalMouseDown(MouseEventArgs e, ref UIElement capture) { return this.OnMouseDown(e, false, ref capture); }
+		internal bool InternalMouseDown(MouseEventArgs e, ref UIElement capture)
+		{
+			MouseMessageInfo msgInfo = new MouseMessageInfo(e.Button, MouseMessageType.Down, e.X, e.Y);
+			for (UIElement element = this; element != null; element = element.parentElement)
+			{
+				if (element.OnPreMouseDown(ref msgInfo))
+					return true;
+			}
+			AdjustableUIElement adjustable = this as AdjustableUIElement;
+			return this.OnMouseDown(e, adjustable != null && adjustable.PointInAdjustableArea(new Point(e.X, e.Y)), ref capture);
+		}
 		internal bool InternalMouseUp(MouseEventArgs e) { return this.OnMouseUp(e); }
 		internal void InternalMouseMove(MouseEventArgs e) { this.OnMouseMove(e); }
 		internal void InternalClick() { this.OnClick(); }
