@@ -389,7 +389,12 @@ namespace Infragistics.Win
 			{
 				// cleared first so that a layout that reads the children does not loop
 				this.childElementsDirty = false;
-				this.PositionChildElements();
+				UltraControlBase control = this.Control as UltraControlBase;
+				IUIElementCreationFilter filter = control == null ? null : control.CreationFilter;
+				if (filter == null || !filter.BeforeCreateChildElements(this))
+					this.PositionChildElements();
+				if (filter != null)
+					filter.AfterCreateChildElements(this);
 			}
 			if (recursive && this.childElementsCollection != null)
 			{
@@ -557,42 +562,68 @@ namespace Infragistics.Win
 				drawParams.Graphics.IntersectClip(this.rect);
 			}
 
-			if (this.IsElementDrawn)
-			{
-				if (!this.DrawTheme(ref drawParams))
-				{
-					this.DrawBackColor(ref drawParams);
-					this.DrawImageBackground(ref drawParams);
-					this.DrawBorders(ref drawParams);
-				}
-				this.DrawImage(ref drawParams);
-				this.DrawForeground(ref drawParams);
-			}
+			UltraControlBase filteredControl = this.Control as UltraControlBase;
+			IUIElementDrawFilter filter = filteredControl == null ? null : filteredControl.DrawFilter;
+			DrawPhase phases = filter == null ? DrawPhase.None : filter.GetPhasesToFilter(ref drawParams);
 
-			if (this.childElementsCollection != null && this.childElementsCollection.Count > 0)
+			if (!Filter(filter, phases, DrawPhase.BeforeDrawElement, ref drawParams))
 			{
-				GraphicsState state = null;
-				if (this.ClipChildren)
+				if (this.IsElementDrawn)
 				{
-					state = drawParams.Graphics.Save();
-					drawParams.Graphics.IntersectClip(this.RectInsideBorders);
+					if (!this.DrawTheme(ref drawParams))
+					{
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
+							this.DrawBackColor(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawBackColor, ref drawParams);
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
+							this.DrawImageBackground(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawImageBackground, ref drawParams);
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawBorders, ref drawParams))
+							this.DrawBorders(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawBorders, ref drawParams);
+					}
+					if (!Filter(filter, phases, DrawPhase.BeforeDrawImage, ref drawParams))
+						this.DrawImage(ref drawParams);
+					Filter(filter, phases, DrawPhase.AfterDrawImage, ref drawParams);
+					if (!Filter(filter, phases, DrawPhase.BeforeDrawForeground, ref drawParams))
+						this.DrawForeground(ref drawParams);
+					Filter(filter, phases, DrawPhase.AfterDrawForeground, ref drawParams);
 				}
-				try
+
+				if (this.childElementsCollection != null && this.childElementsCollection.Count > 0
+					&& !Filter(filter, phases, DrawPhase.BeforeDrawChildElements, ref drawParams))
 				{
-					foreach (UIElement child in this.childElementsCollection.ToArray())
-						child.DrawElement(ref drawParams);
+					GraphicsState state = null;
+					if (this.ClipChildren)
+					{
+						state = drawParams.Graphics.Save();
+						drawParams.Graphics.IntersectClip(this.RectInsideBorders);
+					}
+					try
+					{
+						foreach (UIElement child in this.childElementsCollection.ToArray())
+							child.DrawElement(ref drawParams);
+					}
+					finally
+					{
+						if (state != null)
+							drawParams.Graphics.Restore(state);
+					}
 				}
-				finally
-				{
-					if (state != null)
-						drawParams.Graphics.Restore(state);
-				}
+				Filter(filter, phases, DrawPhase.AfterDrawChildElements, ref drawParams);
 			}
+			Filter(filter, phases, DrawPhase.AfterDrawElement, ref drawParams);
 
 			this.OnAfterDraw(ref drawParams);
 			if (selfClip != null)
 				drawParams.Graphics.Restore(selfClip);
 			drawParams.Dispose();
+		}
+
+		// Calls the draw filter for a phase it asked for; true when it took the step over.
+		private static bool Filter(IUIElementDrawFilter filter, DrawPhase phases, DrawPhase phase, ref UIElementDrawParams drawParams)
+		{
+			return (phases & phase) != 0 && filter.DrawElement(phase, ref drawParams);
 		}
 
 		/// <summary>Draws the element with a theme; false when it has none, and the plain drawing follows.</summary>

@@ -219,7 +219,8 @@ namespace Infragistics.Win
 			if (over != null)
 			{
 				((IUltraControl)this).FireMouseEnterElement(new UIElementEventArgs(over));
-				this.Cursor = over.Cursor ?? Cursors.Default;
+				Cursor cursor = this.cursorFilter == null ? null : this.cursorFilter.BeforeGetCursor(over);
+				this.Cursor = cursor ?? over.Cursor ?? Cursors.Default;
 			}
 		}
 

@@ -1,0 +1,50 @@
+using System.Drawing;
+using Infragistics.Win;
+using Infragistics.Win.UltraColorPalette;
+using Xunit;
+
+namespace Tests
+{
+    public class FilterTests
+    {
+        private class GreenBack : IUIElementDrawFilter
+        {
+            public DrawPhase GetPhasesToFilter(ref UIElementDrawParams drawParams)
+            {
+                return drawParams.Element is ControlUIElementBase ? DrawPhase.BeforeDrawBackColor : DrawPhase.None;
+            }
+            public bool DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams)
+            {
+                drawParams.Graphics.FillRectangle(Brushes.Green, drawParams.Element.Rect);
+                return true;
+            }
+        }
+
+        private class AddText : IUIElementCreationFilter
+        {
+            public bool BeforeCreateChildElements(UIElement parent) { return false; }
+            public void AfterCreateChildElements(UIElement parent)
+            {
+                if (parent is ControlUIElementBase)
+                    parent.ChildElements.Add(new TextUIElement(parent, "x") { Rect = new Rectangle(60, 0, 20, 20) });
+            }
+        }
+
+        [Fact]
+        public void DrawFilterTakesOverAPhaseAndCreationFilterAddsAChild()
+        {
+            using (UltraColorPalette palette = new UltraColorPalette { Size = new Size(100, 20), BackColor = Color.White })
+            {
+                palette.PaletteInfo.InsertCustomColor(0, Color.Red);
+                palette.DrawFilter = new GreenBack();
+                palette.CreationFilter = new AddText();
+                using (Bitmap bitmap = palette.UIElement.DrawToBitmap())
+                {
+                    Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(50, 10).ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(8, 10).ToArgb());
+                }
+                Assert.IsType<TextUIElement>(palette.UIElement.ElementFromPoint(new Point(70, 10)));
+            }
+        }
+    }
+}
