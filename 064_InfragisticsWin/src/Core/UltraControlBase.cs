@@ -110,6 +110,32 @@ namespace Infragistics.Win
 
 		#endregion Styling
 
+		#region Property changes
+
+		/// <summary>Raised after a property of the control changes.</summary>
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		/// <summary>Raises PropertyChanged.</summary>
+		protected virtual void OnPropertyChanged(PropertyChangedEventArgs e)
+		{
+			if (this.PropertyChanged != null)
+				this.PropertyChanged(this, e);
+		}
+
+		/// <summary>Reports a change of the property <paramref name="propId"/>.</summary>
+		protected void NotifyPropChange(Enum propId)
+		{
+			this.NotifyPropChange(propId, null);
+		}
+
+		/// <summary>Reports a change of <paramref name="propId"/> that <paramref name="trigger"/> caused.</summary>
+		protected void NotifyPropChange(Enum propId, Infragistics.Shared.PropChangeInfo trigger)
+		{
+			this.OnPropertyChanged(new PropertyChangedEventArgs(new Infragistics.Shared.PropChangeInfo(this, propId, trigger)));
+		}
+
+		#endregion Property changes
+
 		#region Element events
 
 		/// <summary>The mouse entered an element of the control.</summary>
