@@ -110,6 +110,15 @@ namespace Infragistics.Win
 
 		#endregion Styling
 
+		/// <summary>The accessible object of a control drawn by elements.</summary>
+		public class UltraControlAccessibleObject : Control.ControlAccessibleObject
+		{
+			public UltraControlAccessibleObject(UltraControlBase owner)
+				: base(owner)
+			{
+			}
+		}
+
 		#region Property changes
 
 		/// <summary>Raised after a property of the control changes.</summary>
