@@ -14,6 +14,10 @@ namespace Infragistics.WebUI.UltraWebNavigator
         {
         }
 
+        public Style(bool trackViewState) : base(trackViewState)
+        {
+        }
+
         #endregion //Constructor
 
         #region Overrides

@@ -19,7 +19,7 @@ using Infragistics.WebUI.UltraWebNavigator;
 using Infragistics.WebUI.Util.Serialization;
 using System.Globalization;
 
-using SR = Infragistics.WebUI.UltraWebNavigator.StringResourceManager;
+
 
 [assembly:System.Security.AllowPartiallyTrustedCallers()]
 namespace Infragistics.WebUI.UltraWebNavigator
@@ -38,7 +38,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		ParseChildren(true) , 
 		Infragistics.WebUI.Design.IntellisenseTargetNamespace("http://schemas.webnavigator.example/ASPNET/WebControls/WebNavigator"),
 		UltraLicense("UltraWebNavigator"),
-		LicenseProvider(typeof(Infragistics.WebUI.Shared.UltraLicenseProvider)),
+		LicenseProvider(typeof(UltraLicenseProvider)),
 		DefaultProperty("Items"),
 		DefaultEvent("MenuItemClicked")
 
@@ -2227,7 +2227,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			// the RenderProps may have failed loading during the OnLoad event, 
 			// thus we need to recall CleanName
-			rp.Client					= new Infragistics.Shared.ClientMachine(this);
+			rp.Client = new Infragistics.WebUI.WebControls.ClientMachine(this);
 			rp.UniqueID					= this.UniqueID;
 			rp.CleanName();
 			rp.webMenu					= this;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
@@ -16,6 +17,7 @@ using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.Util;
 using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.UltraWebNavigator.Design;
 using Style = Infragistics.WebUI.Shared.Style;
 
 
@@ -2157,7 +2159,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		protected override void Render(HtmlTextWriter output)
 		{
-			rp.Client = new Infragistics.Shared.ClientMachine(this);
+			rp.Client = new Infragistics.WebUI.WebControls.ClientMachine(this);
 
 			if (this.Site != null && this.Site.DesignMode)
 				rp.DesignMode = true;
@@ -4161,7 +4163,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		private void WriteNodesToHtml(Node parentNode, string nodeId, int level, string displayChain, HtmlTextWriter writer)
 		{
-			rp.Client = new Infragistics.Shared.ClientMachine(this);
+			rp.Client = new Infragistics.WebUI.WebControls.ClientMachine(this);
 			rp.owner = this;
 
 			rp.UniqueID = this.UniqueID;
@@ -4225,7 +4227,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		#region IUltraLicensedComponent Members
 
-		private Infragistics.WebUI.Shared.UltraLicense license;
+		private UltraLicense license;
 
 		///<summary>
 		///</summary>

@@ -6,6 +6,11 @@ namespace Infragistics.WebUI.Shared
 	using System.Web.UI;
 
 	/// <summary>
+	/// The mouse cursors an element can show.
+	/// </summary>
+	public enum Cursors { normal, Default = normal, hand, pointer, crosshair, move, help, wait, text }
+
+	/// <summary>
 	/// The style of the classic web controls: a web style that can start tracking view state when
 	/// it is made and that tells the designer of its owner when it changes.
 	/// </summary>
@@ -13,6 +18,9 @@ namespace Infragistics.WebUI.Shared
 	{
 		private object designerOwner;
 		private string designerProperty;
+		private Margin margin;
+		private Padding padding;
+		private Cursors cursor = Cursors.normal;
 
 		/// <summary>
 		/// Creates a style.
@@ -31,11 +39,64 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		/// <summary>
+		/// The mouse cursor over the element.
+		/// </summary>
+		[DefaultValue( Cursors.normal ), NotifyParentProperty( true )]
+		public Cursors Cursor
+		{
+			get { return this.cursor; }
+			set { this.cursor = value; }
+		}
+
+		/// <summary>
+		/// The margin around the element.
+		/// </summary>
+		[NotifyParentProperty( true ), DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
+		public Margin Margin
+		{
+			get { return this.margin ?? (this.margin = new Margin()); }
+		}
+
+		/// <summary>
+		/// The padding inside the element.
+		/// </summary>
+		[NotifyParentProperty( true ), DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
+		public Padding Padding
+		{
+			get { return this.padding ?? (this.padding = new Padding()); }
+		}
+
+		/// <summary>
+		/// Whether the style sets nothing.
+		/// </summary>
+		public new bool IsEmpty()
+		{
+			return base.IsEmpty && this.cursor == Cursors.normal
+				&& (this.margin == null || this.margin.ToString().Length == 0)
+				&& (this.padding == null || this.padding.ToString().Length == 0);
+		}
+
+		/// <summary>
+		/// Adds the cursor, margin and padding to the css of the element.
+		/// </summary>
+		protected override void FillStyleAttributes( CssStyleCollection attributes, IUrlResolutionService urlResolver )
+		{
+			base.FillStyleAttributes( attributes, urlResolver );
+			if ( this.cursor != Cursors.normal )
+				attributes["cursor"] = this.cursor.ToString();
+			if ( this.margin != null )
+				this.margin.AddTo( attributes, "margin" );
+			if ( this.padding != null )
+				this.padding.AddTo( attributes, "padding" );
+		}
+
+		/// <summary>
 		/// Whether the style holds any value.
 		/// </summary>
 		public static bool HasData( System.Web.UI.WebControls.Style style )
 		{
-			return style != null && !style.IsEmpty;
+			Style own = style as Style;
+			return own != null ? !own.IsEmpty() : style != null && !style.IsEmpty;
 		}
 
 		/// <summary>

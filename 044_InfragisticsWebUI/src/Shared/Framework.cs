@@ -1,0 +1,241 @@
+namespace Infragistics.WebUI.Shared
+{
+	using System;
+	using System.ComponentModel;
+	using System.Web.UI;
+	using System.Web.UI.WebControls;
+
+	/// <summary>
+	/// The four sides of a box (margin or padding) of a style, written as css.
+	/// </summary>
+	[TypeConverter( typeof( ExpandableObjectConverter ) )]
+	public class BoxSides
+	{
+		private Unit left, top, right, bottom;
+
+		[NotifyParentProperty( true )] public Unit Left { get { return this.left; } set { this.left = value; } }
+		[NotifyParentProperty( true )] public Unit Top { get { return this.top; } set { this.top = value; } }
+		[NotifyParentProperty( true )] public Unit Right { get { return this.right; } set { this.right = value; } }
+		[NotifyParentProperty( true )] public Unit Bottom { get { return this.bottom; } set { this.bottom = value; } }
+
+		internal void AddTo( CssStyleCollection style, string name )
+		{
+			if ( !this.left.IsEmpty ) style[name + "-left"] = this.left.ToString();
+			if ( !this.top.IsEmpty ) style[name + "-top"] = this.top.ToString();
+			if ( !this.right.IsEmpty ) style[name + "-right"] = this.right.ToString();
+			if ( !this.bottom.IsEmpty ) style[name + "-bottom"] = this.bottom.ToString();
+		}
+
+		public override string ToString()
+		{
+			return this.left.IsEmpty && this.top.IsEmpty && this.right.IsEmpty && this.bottom.IsEmpty ? string.Empty
+				: string.Format( "{0} {1} {2} {3}", this.top, this.right, this.bottom, this.left );
+		}
+	}
+
+	/// <summary>The margin of a style.</summary>
+	public class Margin : BoxSides { }
+
+	/// <summary>The padding of a style.</summary>
+	public class Padding : BoxSides { }
+}
+
+namespace Infragistics.WebUI.Shared.Util
+{
+	using System;
+	using System.Web.UI;
+
+	/// <summary>
+	/// Registers the client scripts of the controls with their page.
+	/// </summary>
+	public sealed class ClientScript
+	{
+		/// <summary>The folder the client scripts are served from.</summary>
+		internal const string ScriptDirectory = "/ig_common/scripts/";
+
+		private ClientScript() { }
+
+		/// <summary>
+		/// Registers the script shared by all the controls.
+		/// </summary>
+		public static void RegisterCommonScriptResource( Control control, Page page, string fileName )
+		{
+			if ( page == null )
+				return;
+			string url = fileName == null || fileName.Length == 0 ? ScriptDirectory + "ig_shared.js" : fileName;
+			page.ClientScript.RegisterClientScriptInclude( typeof( ClientScript ), "ig_shared", control.ResolveUrl( url ) );
+		}
+
+		/// <summary>
+		/// Registers the control's script: the file it names, or, when it names none or the default
+		/// resource, the script of that name in the scripts folder.
+		/// </summary>
+		public static void ResolveAndRegisterClientScriptInclude( string defaultResourceName, string resourceName, string fileName, string scriptName, Control control, string key, Type type )
+		{
+			Page page = control.Page;
+			if ( page == null )
+				return;
+			string url = fileName == null || fileName.Length == 0 || fileName == defaultResourceName || fileName == resourceName
+				? ScriptDirectory + scriptName : fileName;
+			page.ClientScript.RegisterClientScriptInclude( type, key, control.ResolveUrl( url ) );
+		}
+
+		/// <summary>
+		/// Whether the control renders nothing: it has no page to render into.
+		/// </summary>
+		public static bool IsNullRendering( Control control, HtmlTextWriter output )
+		{
+			return control.Page == null || output == null;
+		}
+	}
+}
+
+namespace Infragistics.WebUI.Design
+{
+	/// <summary>
+	/// Implemented by the controls whose client-side events the designer's event editor lists.
+	/// </summary>
+	public interface IGetClientSideEvents
+	{
+		string GetClientSideControlName();
+		object GetClientSideEvents();
+	}
+}
+
+namespace Infragistics.WebUI.WebControls
+{
+	using System;
+	using System.ComponentModel;
+	using System.Web;
+	using System.Web.UI;
+
+	/// <summary>
+	/// The browser a control renders for.
+	/// </summary>
+	public class ClientMachine
+	{
+		private string browser = string.Empty;
+		private int majorVersion;
+
+		public ClientMachine( Control control )
+		{
+			HttpRequest request = control.Page == null || control.Page.Request == null ? null : RequestOf( control.Page );
+			if ( request != null && request.Browser != null )
+			{
+				this.browser = request.Browser.Browser;
+				this.majorVersion = request.Browser.MajorVersion;
+			}
+		}
+
+		private static HttpRequest RequestOf( Page page )
+		{
+			try { return page.Request; }
+			catch ( HttpException ) { return null; }
+		}
+
+		public string Browser { get { return this.browser; } }
+		public int MajorVersion { get { return this.majorVersion; } }
+
+		/// <summary>
+		/// Whether the request comes from a search engine's crawler.
+		/// </summary>
+		public static bool IsWebCrawler( Page page )
+		{
+			HttpRequest request = page == null ? null : RequestOf( page );
+			return request != null && request.Browser != null && request.Browser.Crawler;
+		}
+	}
+
+	/// <summary>
+	/// Implemented by whatever resolves image names against an image folder.
+	/// </summary>
+	public interface IProvideImageDirectoryResolution
+	{
+		string ResolveImageUrl( string url );
+	}
+
+	/// <summary>
+	/// An image url kept in view state and resolved against its owner's image folder.
+	/// </summary>
+	[TypeConverter( typeof( ExpandableObjectConverter ) )]
+	public class SimpleImage : IStateManager
+	{
+		private IProvideImageDirectoryResolution resolver;
+		private StateBag viewState = new StateBag();
+		private bool isTrackingViewState;
+
+		public SimpleImage()
+		{
+		}
+
+		internal SimpleImage( IProvideImageDirectoryResolution resolver )
+		{
+			this.resolver = resolver;
+		}
+
+		internal SimpleImage( IProvideImageDirectoryResolution resolver, bool isTrackingViewState ) : this( resolver )
+		{
+			if ( isTrackingViewState )
+				((IStateManager)this).TrackViewState();
+		}
+
+		protected StateBag ViewState
+		{
+			get { return this.viewState; }
+		}
+
+		[NotifyParentProperty( true ), DefaultValue( "" ), UrlProperty]
+		public string Url
+		{
+			get { return this.viewState["Url"] as string ?? string.Empty; }
+			set { this.viewState["Url"] = value; }
+		}
+
+		/// <summary>
+		/// The url as the page uses it.
+		/// </summary>
+		public string ResolvedUrl
+		{
+			get { return this.resolver == null ? this.Url : this.resolver.ResolveImageUrl( this.Url ); }
+		}
+
+		public virtual bool ShouldSerialize()
+		{
+			return this.Url.Length > 0;
+		}
+
+		public virtual bool IsEmpty()
+		{
+			return this.Url.Length == 0;
+		}
+
+		public virtual void Reset()
+		{
+			this.viewState.Remove( "Url" );
+		}
+
+		/// <summary>
+		/// Writes the image element.
+		/// </summary>
+		public void RenderImage( HtmlTextWriter writer )
+		{
+			writer.AddAttribute( HtmlTextWriterAttribute.Src, this.ResolvedUrl );
+			writer.AddAttribute( HtmlTextWriterAttribute.Alt, string.Empty );
+			this.OnRenderAdditionalProperties( writer );
+			writer.RenderBeginTag( HtmlTextWriterTag.Img );
+			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// Adds the attributes of a derived image to the element.
+		/// </summary>
+		protected virtual void OnRenderAdditionalProperties( HtmlTextWriter writer )
+		{
+		}
+
+		bool IStateManager.IsTrackingViewState { get { return this.isTrackingViewState; } }
+		void IStateManager.LoadViewState( object state ) { if ( state != null ) ((IStateManager)this.viewState).LoadViewState( state ); }
+		object IStateManager.SaveViewState() { return ((IStateManager)this.viewState).SaveViewState(); }
+		void IStateManager.TrackViewState() { this.isTrackingViewState = true; ((IStateManager)this.viewState).TrackViewState(); }
+	}
+}
