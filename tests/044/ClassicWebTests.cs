@@ -85,6 +85,7 @@ namespace Tests
             DropButton dropCopy = RoundTrip(drop, () => new DropButton());
             Assert.Equal("down.gif", dropCopy.ImageUrl1);
             Assert.Equal(System.Drawing.Color.Red, dropCopy.Style.BackColor);
+            Assert.Equal("(Set)", dropCopy.ToString());
 
             ClientSideEvents events = new ClientSideEvents();
             ((IStateManager)events).TrackViewState();
