@@ -31,22 +31,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	}
 
 	/// <summary>
-	/// How a sub-menu appears.
-	/// </summary>
-	[TypeConverter( typeof( ExpandableObjectConverter ) )]
-	public class ExpandEffects
-	{
-		private int duration = 0;
-		private int opacity = 100;
-
-		[DefaultValue( 0 ), NotifyParentProperty( true )]
-		public int Duration { get { return this.duration; } set { this.duration = value; } }
-
-		[DefaultValue( 100 ), NotifyParentProperty( true )]
-		public int Opacity { get { return this.opacity; } set { this.opacity = value; } }
-	}
-
-	/// <summary>
 	/// The project-wide settings of a navigator control: its kind and the browsers it targets.
 	/// </summary>
 	public class ProjectProps

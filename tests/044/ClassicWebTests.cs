@@ -40,6 +40,12 @@ namespace Tests
         static void Set(object o, string name, object value) { o.GetType().GetProperty(name).SetValue(o, value, null); }
 
         [Fact]
+        public void WebDateChooserIsRefusedALicence()
+        {
+            Assert.Throws<System.ComponentModel.LicenseException>(() => new Infragistics.WebUI.WebSchedule.WebDateChooser());
+        }
+
+        [Fact]
         public void WebDialogActivatorAndManagerRenderTheirCreationScript()
         {
             foreach (string name in new[] { "WebDialogActivator", "WebDialogManager" })

@@ -1,7 +1,6 @@
 namespace Infragistics.WebUI.WebSchedule
 {
-    using Infragistics.WebUI.WebCalendar;
-
+    
 	/// <summary>
 	/// Defines the common interface for the DropDown plugin implementation
 	/// </summary>

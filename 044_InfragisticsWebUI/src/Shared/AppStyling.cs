@@ -11,6 +11,7 @@ namespace Infragistics.WebUI.Shared
 	public enum DefaultableBoolean
 	{
 		NotSet,
+		Default = NotSet,
 		True,
 		False
 	}

@@ -33,6 +33,26 @@ namespace Infragistics.WebUI.Shared
 		}
 	}
 
+	/// <summary>
+	/// How a drop-down or sub-menu appears.
+	/// </summary>
+	[TypeConverter( typeof( ExpandableObjectConverter ) )]
+	public class ExpandEffects
+	{
+		private int duration = 0;
+		private int opacity = 100;
+
+		[DefaultValue( 0 ), NotifyParentProperty( true )]
+		public int Duration { get { return this.duration; } set { this.duration = value; } }
+
+		[DefaultValue( 100 ), NotifyParentProperty( true )]
+		public int Opacity { get { return this.opacity; } set { this.opacity = value; } }
+
+		public bool HasData() { return this.duration != 0 || this.opacity != 100; }
+
+		public void Reset() { this.duration = 0; this.opacity = 100; }
+	}
+
 	/// <summary>The margin of a style.</summary>
 	public class Margin : BoxSides { }
 
@@ -116,6 +136,7 @@ namespace Infragistics.WebUI.WebControls
 	{
 		private string browser = string.Empty;
 		private int majorVersion;
+		private bool upLevel = true;
 
 		public ClientMachine( Control control )
 		{
@@ -124,6 +145,7 @@ namespace Infragistics.WebUI.WebControls
 			{
 				this.browser = request.Browser.Browser;
 				this.majorVersion = request.Browser.MajorVersion;
+				this.upLevel = request.Browser.EcmaScriptVersion.Major >= 1 && !request.Browser.Crawler;
 			}
 		}
 
@@ -134,6 +156,9 @@ namespace Infragistics.WebUI.WebControls
 		}
 
 		public string Browser { get { return this.browser; } }
+
+		/// <summary>Whether the browser runs the client scripts: any but a crawler's or one without script.</summary>
+		public bool IsUpLevel { get { return this.upLevel; } }
 		public int MajorVersion { get { return this.majorVersion; } }
 
 		/// <summary>

@@ -291,3 +291,58 @@ namespace Infragistics.WebUI.Shared
 		}
 	}
 }
+
+namespace Infragistics.WebUI.Util.Serialization
+{
+	using System;
+
+	/// <summary>
+	/// What of a control a preset holds.
+	/// </summary>
+	public enum PresetSerializationFlags
+	{
+		Members
+	}
+
+	/// <summary>
+	/// Names what of the control a preset holds.
+	/// </summary>
+	[AttributeUsage( AttributeTargets.Class )]
+	public sealed class PresetSerializationFlagsAttribute : Attribute
+	{
+		private PresetSerializationFlags flags;
+
+		public PresetSerializationFlagsAttribute( PresetSerializationFlags flags )
+		{
+			this.flags = flags;
+		}
+
+		public PresetSerializationFlags Flags { get { return this.flags; } }
+	}
+}
+
+namespace Infragistics.WebUI.Shared
+{
+	using System;
+	using System.Text;
+
+	/// <summary>
+	/// Implemented by the controls that a grid can use to edit and show its cells' values.
+	/// </summary>
+	public interface IProvidesEmbeddableEditor
+	{
+		bool CanEditType( Type type );
+		bool CanRenderType( Type type );
+		string EditorID { get; }
+		string EditorClientID { get; }
+		string RenderValue( object value );
+	}
+
+	/// <summary>
+	/// Implemented by the controls whose css goes into the page's one style block.
+	/// </summary>
+	public interface IGlobalCssRegistration
+	{
+		void GlobalCssAppend( StringBuilder cssItems );
+	}
+}

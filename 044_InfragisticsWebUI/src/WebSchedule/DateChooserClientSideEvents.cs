@@ -7,10 +7,8 @@ using System.Resources;
 using System.Drawing.Design;
 using System.Web.UI.Design;
 
-using Infragistics.WebUI.WebDataInput;
 using Infragistics.WebUI.WebDropDown;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.WebCalendar;
 using Infragistics.WebUI.Design;
 
 #endregion

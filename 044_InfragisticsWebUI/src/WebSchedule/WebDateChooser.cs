@@ -7,21 +7,23 @@ using System.Drawing.Design;
 using System.Text;
 using System.Xml;
 
+using Infragistics.Shared;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.WebDropDown;
 using Infragistics.WebUI.WebSchedule.Util;
+using Infragistics.WebUI.Util.Serialization;
 using Infragistics.WebUI.WebSchedule;
 
 using Style = Infragistics.WebUI.Shared.Style;
-using BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget;
+using BrowserTarget = Infragistics.WebUI.WebSchedule.BrowserTarget;
 
 namespace Infragistics.WebUI.WebSchedule
 {
 	#region WebDateChooser
 	[ToolboxItem(false)]
 	[Infragistics.WebUI.Design.IntellisenseTargetNamespace("http://schemas.infragistics.com/ASPNET/WebControls/WebSchedule")]
-	[Infragistics.WebUI.Shared.UltraLicense("WebDateChooser")]
+	[UltraLicense("WebDateChooser")]
 	[DefaultProperty("Value")]
 	[ValidationProperty("Text")]
 	[Infragistics.WebUI.Util.Serialization.PresetSerializationFlagsAttribute( Infragistics.WebUI.Util.Serialization.PresetSerializationFlags.Members )]
@@ -229,7 +231,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[DesignOnly(true)]
 		[ParenthesizePropertyName(true)]
 		[DesignerSerializationVisibilityAttribute( DesignerSerializationVisibility.Hidden)]
-		[Editor("Infragistics.WebUI.Shared.AboutDialogEditor, Fensarix.WebUI.Design.v" + AssemblyVersion.Version + ", Version=" + AssemblyVersion.FullVersion + ", Culture=neutral, PublicKeyToken=" + AssemblyVersion.PublicKey, typeof(UITypeEditor)), EditorBrowsableAttribute(EditorBrowsableState.Never)]
+		[Editor("Infragistics.WebUI.Shared.AboutDialogEditor, " + Infragistics.Shared.AssemblyRef.Fensarix_WebUI_Design, typeof(UITypeEditor)), EditorBrowsableAttribute(EditorBrowsableState.Never)]
 		[LocalizedCategory("LC_Design")]
 		[LocalizedDescription("LD_WebDateChooserEventArgs_P_About")]
 		public object About
@@ -464,7 +466,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetExpandEffects() 
 		{					
 			this.ExpandEffects.Reset(); 
-			Style.UpdateDesigner( this, "ExpandEffects" );
+			Infragistics.WebUI.Shared.Style.UpdateDesigner( this, "ExpandEffects" );
 		}
 
 		/// <summary>
@@ -492,7 +494,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetDropButton() 
 		{					
 			this.DropButton.Reset(); 
-			Style.UpdateDesigner( this, "DropButton" );
+			Infragistics.WebUI.Shared.Style.UpdateDesigner( this, "DropButton" );
 		}
 
 		
@@ -1337,7 +1339,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetClientSideEvents() 
 		{					
 			this.ClientSideEvents.Reset(); 
-			Style.UpdateDesigner( this, "ClientSideEvents" );
+			Infragistics.WebUI.Shared.Style.UpdateDesigner( this, "ClientSideEvents" );
 		}
 
 		/// <summary>
@@ -1395,7 +1397,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetCalendarLayout() 
 		{					
 			this.CalendarLayout.Reset(); 
-			Style.UpdateDesigner( this, "CalendarLayout" );
+			Infragistics.WebUI.Shared.Style.UpdateDesigner( this, "CalendarLayout" );
 		}
 
 		/// <summary>
@@ -1419,12 +1421,12 @@ namespace Infragistics.WebUI.WebSchedule
 
 		// ShouldSerialize/Reset methods required for "ExpandableObject"
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeDropDownStyle() { return Style.HasData( this.DropDownStyle ); }
+		protected bool ShouldSerializeDropDownStyle() { return Infragistics.WebUI.Shared.Style.HasData( this.DropDownStyle ); }
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetDropDownStyle() 
 		{					
 			this.DropDownStyle.Reset(); 
-			Style.UpdateDesigner( this, "DropDownStyle" );
+			Infragistics.WebUI.Shared.Style.UpdateDesigner( this, "DropDownStyle" );
 		}
 
 
@@ -1501,12 +1503,12 @@ namespace Infragistics.WebUI.WebSchedule
 
 		// ShouldSerialize/Reset methods required for "ExpandableObject"
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeEditStyle() { return Style.HasData( this.EditStyle ); }
+		protected bool ShouldSerializeEditStyle() { return Infragistics.WebUI.Shared.Style.HasData( this.EditStyle ); }
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetEditStyle() 
 		{					
 			this.EditStyle.Reset(); 
-			Style.UpdateDesigner( this, "EditStyle" );
+			Infragistics.WebUI.Shared.Style.UpdateDesigner( this, "EditStyle" );
 		}
 
 
@@ -1541,7 +1543,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{					
 			this.AutoPostBack.CalendarMonthChanged = false;
 			this.AutoPostBack.ValueChanged = false;
-			Style.UpdateDesigner( this, "AutoPostBack" );
+			Infragistics.WebUI.Shared.Style.UpdateDesigner( this, "AutoPostBack" );
 		}
 
 		/// <summary>
@@ -2371,7 +2373,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// </remarks>
 		[LocalizedCategory("LC_AppStyling")]
 		[ LocalizedDescription("LD_Calendar_StyleSetName")]
-		[ Editor("Infragistics.WebUI.Design.StyleSetNameEditor, Fensarix.WebUI.Design.v" + AssemblyVersion.Version + ", Version=" + AssemblyVersion.FullVersion + ", Culture=neutral, PublicKeyToken=" + AssemblyVersion.PublicKey, typeof(UITypeEditor))]
+		[ Editor("Infragistics.WebUI.Design.StyleSetNameEditor, " + Infragistics.Shared.AssemblyRef.Fensarix_WebUI_Design, typeof(UITypeEditor))]
 		[DefaultValue("")]
 		public string StyleSetName
 		{
