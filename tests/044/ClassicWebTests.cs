@@ -40,9 +40,21 @@ namespace Tests
         static void Set(object o, string name, object value) { o.GetType().GetProperty(name).SetValue(o, value, null); }
 
         [Fact]
-        public void WebDateChooserIsRefusedALicence()
+        public void WebDateChooserAndWebDayViewAreRefusedALicence()
         {
             Assert.Throws<System.ComponentModel.LicenseException>(() => new Infragistics.WebUI.WebSchedule.WebDateChooser());
+            Assert.Throws<System.ComponentModel.LicenseException>(() => new Infragistics.WebUI.WebSchedule.WebDayView());
+        }
+
+        [Fact]
+        public void WebScheduleInfoPostsActivityAddingBackOnlyWithAnActiveDayHandler()
+        {
+            Infragistics.WebUI.WebSchedule.WebScheduleInfo info = new Infragistics.WebUI.WebSchedule.WebScheduleInfo { ID = "info" };
+            info.ClientEvents.ActivityAdding = "onAdd";
+            Assert.Contains("[\"ActivityAdding\",\"onAdd\",0]", Render(info));
+
+            info.ActiveDayChanged += delegate { };
+            Assert.Contains("[\"ActivityAdding\",\"onAdd\",1]", Render(info));
         }
 
         [Fact]

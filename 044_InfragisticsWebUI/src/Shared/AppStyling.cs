@@ -149,6 +149,15 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		/// <summary>
+		/// Gives the style the role when no style set is used.
+		/// </summary>
+		public void InitializeStyle( System.Web.UI.WebControls.Style style, int role )
+		{
+			if ( !this.EnableAppStylingResolved )
+				this.InitializeStyleRole( style, role );
+		}
+
+		/// <summary>
 		/// The class of a role: the style info's prefix and the role's number.
 		/// </summary>
 		public string GetStyleClassString( int role )
@@ -253,6 +262,7 @@ namespace Infragistics.WebUI.Shared.AppStyling
 		public static readonly StyleInfo NavBar = new StyleInfo( "ig_webtree.css", "igtree_" );
 		public static readonly StyleInfo UltraWebMenu = new StyleInfo( "ig_webmenu.css", "igmnu_" );
 		public static readonly StyleInfo WebDateChooser = new StyleInfo( "ig_webdropdown.css", "igdc_" );
+		public static readonly StyleInfo WebDayView = new StyleInfo( "ig_webdayview.css", "igdv_" );
 	}
 
 	/// <summary>

@@ -275,6 +275,25 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		/// <summary>
+		/// The css classes of a control's styles, as a script array of [property, class] pairs.
+		/// </summary>
+		public static StringWriter GetStylesArray( Control control, WebAgent webAgent )
+		{
+			StringWriter writer = new StringWriter();
+			writer.Write( "[" );
+			bool first = true;
+			foreach ( System.ComponentModel.PropertyDescriptor prop in System.ComponentModel.TypeDescriptor.GetProperties( control ) )
+			{
+				if ( !typeof( System.Web.UI.WebControls.Style ).IsAssignableFrom( prop.PropertyType ) )
+					continue;
+				writer.Write( (first ? "" : ",") + "[\"" + prop.Name + "\",\"" + webAgent.GetStyleClassString( (System.Web.UI.WebControls.Style)prop.GetValue( control ) ) + "\"]" );
+				first = false;
+			}
+			writer.Write( "]" );
+			return writer;
+		}
+
+		/// <summary>
 		/// The response: each control's client id and rendered HTML.
 		/// </summary>
 		public string EmitResponse()

@@ -80,10 +80,21 @@ namespace Infragistics.WebUI.WebControls
 		}
 
 		/// <summary>
-		/// Writes the script that creates the control on the client:
-		/// ig_create&lt;type&gt;("id", [properties], [client events...]).
+		/// Writes the script that creates the control on the client, in a script element.
 		/// </summary>
 		public void RenderControlCreate( HtmlTextWriter writer, string controlType )
+		{
+			writer.AddAttribute( HtmlTextWriterAttribute.Type, "text/javascript" );
+			writer.RenderBeginTag( HtmlTextWriterTag.Script );
+			writer.Write( this.RenderControlScript( controlType ).ToString() );
+			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// The script that creates the control on the client:
+		/// ig_create&lt;type&gt;("id", [properties], [client events...]).
+		/// </summary>
+		public StringBuilder RenderControlScript( string controlType )
 		{
 			StringBuilder buffer = new StringBuilder();
 			buffer.Append( "ig_create" ).Append( controlType ).Append( "(" );
@@ -104,11 +115,7 @@ namespace Infragistics.WebUI.WebControls
 				events.Render( buffer );
 				first = false;
 			}
-			buffer.Append( "]);" );
-			writer.AddAttribute( HtmlTextWriterAttribute.Type, "text/javascript" );
-			writer.RenderBeginTag( HtmlTextWriterTag.Script );
-			writer.Write( buffer.ToString() );
-			writer.RenderEndTag();
+			return buffer.Append( "]);" );
 		}
 
 		/// <summary>

@@ -22,12 +22,12 @@ namespace Infragistics.WebUI.WebSchedule
     /// </summary>
 
     #endregion // WebDayView Editor Help Documentation Comment  
-    [Shared.UltraLicense("WebDayView")]
+    [Infragistics.Shared.UltraLicense("WebDayView")]
     [Designer("Infragistics.WebUI.WebSchedule.Design.WebDayViewDesigner,Fensarix.WebUI.WebSchedule.v11.2.Design, Version=11.2.20112.2086, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
     [ParseChildren(true)]
     [DefaultProperty("WebScheduleInfoID")]
     [ToolboxData("<{0}:WebDayView runat=server></{0}:WebDayView>")]
-    [LicenseProvider(typeof(UltraLicenseProvider))]
+    [LicenseProvider(typeof(Infragistics.Shared.UltraLicenseProvider))]
     [DefaultEvent("")]
     public class WebDayView : WebScheduleViewBase, ISmartCallbackRender
     {
@@ -736,7 +736,7 @@ namespace Infragistics.WebUI.WebSchedule
             Style style = this.GetSubObject(CaptionHeaderStyleId) as Style;
             // A style that was never created is passed in as null. The result decides whether the
             // style is written to markup.
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the CaptionHeaderStyle Property.
@@ -792,7 +792,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeDayHeaderStyle()
         {
             Style style = this.GetSubObject(DayHeaderStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the DayHeaderStyle Property.
@@ -843,7 +843,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeWorkingTimeSlotStyle()
         {
             Style style = this.GetSubObject(WorkingTimeSlotStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the WorkingTimeSlotStyle Property.
@@ -894,7 +894,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeNonWorkingTimeSlotStyle()
         {
             Style style = this.GetSubObject(NonWorkingTimeSlotStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the NonWorkingTimeSlotStyle Property.
@@ -946,7 +946,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeTodayHeaderStyle()
         {
             Style style = this.GetSubObject(TodayHeaderStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the TodayHeaderStyle Property.
@@ -997,7 +997,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeTimeSlotLabelStyle()
         {
             Style style = this.GetSubObject(TimeSlotLabelStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the TimeSlotLabelStyle Property.
@@ -1048,7 +1048,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeTimeSlotLabelMinutesStyle()
         {
             Style style = this.GetSubObject(TimeSlotLabelMinutesStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the TimeSlotLabelMinutesStyle Property.
@@ -1097,7 +1097,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeAllDayEventAreaStyle()
         {
             Style style = this.GetSubObject(AllDayEventAreaStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the AllDayEventAreaStyle Property.
@@ -1146,7 +1146,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeAllDayEventAreaSelectedStyle()
         {
             Style style = this.GetSubObject(AllDayEventAreaSelectedStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the AllDayEventAreaSelectedStyle Property.
@@ -1194,7 +1194,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeAllDayEventStyle()
         {
             Style style = this.GetSubObject(AllDayEventStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the AllDayEventStyle Property.
@@ -1242,7 +1242,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeAllDayEventSelectedStyle()
         {
             Style style = this.GetSubObject(AllDayEventSelectedStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the AllDayEventSelectedStyle Property.
@@ -1296,7 +1296,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeActivityEdgeStyle()
         {
             Style style = this.GetSubObject(ActivityEdgeStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the ActivityEdgeStyle Property.
@@ -1349,7 +1349,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeActivityEdgeLeftStyle()
         {
             Style style = this.GetSubObject(ActivityEdgeLeftStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the ActivityEdgeLeftStyle Property.
@@ -1401,7 +1401,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeActivityHoverStyle()
         {
             Style style = this.GetSubObject(ActivityHoverStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the ActivityHoverStyle Property.
@@ -1452,7 +1452,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeActivityEdgeBusyStyle()
         {
             Style style = this.GetSubObject(ActivityEdgeBusyStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the ActivityEdgeBusyStyle Property.
@@ -1503,7 +1503,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeActivityEdgeTentativeStyle()
         {
             Style style = this.GetSubObject(ActivityEdgeTentativeStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the ActivityEdgeTentativeStyle Property.
@@ -1555,7 +1555,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeActivityEdgeOutofOfficeStyle()
         {
             Style style = this.GetSubObject(ActivityEdgeOutofOfficeStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the ActivityEdgeOutofOfficeStyle Property.
@@ -1606,7 +1606,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeActivityEdgeFreeStyle()
         {
             Style style = this.GetSubObject(ActivityEdgeFreeStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the ActivityEdgeFreeStyle Property.
@@ -1655,7 +1655,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeMultiDayEventArrowLeftStyle()
         {
             Style style = this.GetSubObject(MultiDayEventArrowLeftStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the MultiDayEventArrowLeftStyle Property.
@@ -1703,7 +1703,7 @@ namespace Infragistics.WebUI.WebSchedule
         protected bool ShouldSerializeMultiDayEventArrowRightStyle()
         {
             Style style = this.GetSubObject(MultiDayEventArrowRightStyleId) as Style;
-            return Style.HasData(style);
+            return Infragistics.WebUI.Shared.Style.HasData(style);
         }
         /// <summary>
         /// Resets the MultiDayEventArrowRightStyle Property.
