@@ -60,6 +60,44 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			this.o.RenderEndTag();
 		}
 
+		/// <summary>The action a click on a node or item posts back.</summary>
+		protected virtual string ClickAction { get { return null; } }
+
+		/// <summary>Writes what comes before the text of a listed node; true when its children follow.</summary>
+		protected virtual bool RenderListItemStart( Leaf leaf, string id ) { return false; }
+
+		/// <summary>Writes the nodes or items as nested lists in a div, for browsers without script.</summary>
+		protected void RenderLists( HtmlTextWriter output, LeafCollection leaves )
+		{
+			this.o = output;
+			this.o.AddAttribute( HtmlTextWriterAttribute.Id, this.rp.Name );
+			this.rp.Style.AddAttributesToRender( this.o );
+			this.o.RenderBeginTag( HtmlTextWriterTag.Div );
+			this._level = -1;
+			this.RenderList( leaves );
+			this.o.RenderEndTag();
+		}
+
+		private void RenderList( LeafCollection leaves )
+		{
+			this._level++;
+			this.levelCounters[this._level] = 0;
+			this.o.RenderBeginTag( HtmlTextWriterTag.Ul );
+			foreach ( Leaf leaf in leaves )
+			{
+				this.levelCounters[this._level]++;
+				string id = this.CurrentId();
+				this.o.RenderBeginTag( HtmlTextWriterTag.Li );
+				bool children = this.RenderListItemStart( leaf, id );
+				this.RenderText( leaf, id, this.ClickAction );
+				if ( children )
+					this.RenderList( leaf.Children );
+				this.o.RenderEndTag();
+			}
+			this.o.RenderEndTag();
+			this._level--;
+		}
+
 		/// <summary>Writes the text of a node or item, as a link when it has a target.</summary>
 		protected void RenderText( Leaf leaf, string id, string action )
 		{
@@ -180,40 +218,23 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		internal override void Render( HtmlTextWriter output )
 		{
-			this.o = output;
-			this.o.AddAttribute( HtmlTextWriterAttribute.Id, this.rp.Name );
-			this.rp.Style.AddAttributesToRender( this.o );
-			this.o.RenderBeginTag( HtmlTextWriterTag.Div );
-			this._level = -1;
-			this.RenderNodes( this.rp.Nodes );
-			this.o.RenderEndTag();
+			this.RenderLists( output, this.rp.Nodes );
 		}
 
-		private void RenderNodes( Nodes nodes )
+		protected override string ClickAction { get { return "Clicked"; } }
+
+		protected override bool RenderListItemStart( Leaf leaf, string id )
 		{
-			this._level++;
-			this.levelCounters[this._level] = 0;
-			this.o.RenderBeginTag( HtmlTextWriterTag.Ul );
-			foreach ( Node node in nodes )
+			Node node = (Node)leaf;
+			if ( node.HasNodes && this.rp.Expandable )
 			{
-				this.levelCounters[this._level]++;
-				string id = this.CurrentId();
-				this.o.RenderBeginTag( HtmlTextWriterTag.Li );
-				if ( node.HasNodes && this.rp.Expandable )
-				{
-					this.o.AddAttribute( HtmlTextWriterAttribute.Href, this.PostBackHref( id, node.Expanded ? "Collapse" : "Expand" ) );
-					this.o.RenderBeginTag( HtmlTextWriterTag.A );
-					this.o.Write( node.Expanded ? "-" : "+" );
-					this.o.RenderEndTag();
-					this.o.Write( " " );
-				}
-				this.RenderText( node, id, "Clicked" );
-				if ( node.HasNodes && node.Expanded )
-					this.RenderNodes( node.Nodes );
+				this.o.AddAttribute( HtmlTextWriterAttribute.Href, this.PostBackHref( id, node.Expanded ? "Collapse" : "Expand" ) );
+				this.o.RenderBeginTag( HtmlTextWriterTag.A );
+				this.o.Write( node.Expanded ? "-" : "+" );
 				this.o.RenderEndTag();
+				this.o.Write( " " );
 			}
-			this.o.RenderEndTag();
-			this._level--;
+			return node.HasNodes && node.Expanded;
 		}
 	}
 
@@ -311,31 +332,14 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		internal override void Render( HtmlTextWriter output )
 		{
-			this.o = output;
-			this.o.AddAttribute( HtmlTextWriterAttribute.Id, this.rp.Name );
-			this.rp.Style.AddAttributesToRender( this.o );
-			this.o.RenderBeginTag( HtmlTextWriterTag.Div );
-			this._level = -1;
-			this.RenderItems( this.rp.Items );
-			this.o.RenderEndTag();
+			this.RenderLists( output, this.rp.Items );
 		}
 
-		private void RenderItems( Items items )
+		protected override string ClickAction { get { return "MenuClick"; } }
+
+		protected override bool RenderListItemStart( Leaf leaf, string id )
 		{
-			this._level++;
-			this.levelCounters[this._level] = 0;
-			this.o.RenderBeginTag( HtmlTextWriterTag.Ul );
-			foreach ( Item item in items )
-			{
-				this.levelCounters[this._level]++;
-				this.o.RenderBeginTag( HtmlTextWriterTag.Li );
-				this.RenderText( item, this.CurrentId(), "MenuClick" );
-				if ( item.HasItems )
-					this.RenderItems( item.Items );
-				this.o.RenderEndTag();
-			}
-			this.o.RenderEndTag();
-			this._level--;
+			return ((Item)leaf).HasItems;
 		}
 	}
 }
