@@ -60,9 +60,23 @@ namespace Infragistics.WebUI.Shared
 	public class Padding : BoxSides { }
 }
 
+namespace Infragistics.WebUI.Shared
+{
+	/// <summary>
+	/// Where a control's script block goes on the page.
+	/// </summary>
+	public enum ScriptFragmentLocation
+	{
+		/// <summary>With the page's start-up scripts.</summary>
+		None
+	}
+}
+
 namespace Infragistics.WebUI.Shared.Util
 {
 	using System;
+	using System.Text;
+	using System.Web;
 	using System.Web.UI;
 
 	/// <summary>
@@ -98,6 +112,34 @@ namespace Infragistics.WebUI.Shared.Util
 			string url = fileName == null || fileName.Length == 0 || fileName == defaultResourceName || fileName == resourceName
 				? ScriptDirectory + scriptName : fileName;
 			page.ClientScript.RegisterClientScriptInclude( type, key, control.ResolveUrl( url ) );
+		}
+
+		/// <summary>
+		/// Whether the control's page is answering a client callback.
+		/// </summary>
+		public static bool IsInsideOfCallBack( Control control )
+		{
+			return control.Page != null && control.Page.IsCallback;
+		}
+
+		/// <summary>
+		/// Resolves a url against the control, or, without one, an application-relative url
+		/// ("~/...") against the application.
+		/// </summary>
+		public static string ResolveUrl( string url, Control control )
+		{
+			if ( control != null )
+				return control.ResolveUrl( url );
+			return url != null && url.StartsWith( "~" ) && HttpRuntime.AppDomainAppVirtualPath != null ? VirtualPathUtility.ToAbsolute( url ) : url;
+		}
+
+		/// <summary>
+		/// Registers a script block of the control with its page's start-up scripts.
+		/// </summary>
+		public static void RegisterScriptBlock( Control control, Type type, string key, StringBuilder script, bool addScriptTags, ScriptFragmentLocation location )
+		{
+			if ( control.Page != null )
+				control.Page.ClientScript.RegisterStartupScript( type, key, script.ToString(), addScriptTags );
 		}
 
 		/// <summary>
