@@ -95,6 +95,7 @@ namespace Tests
             Assert.Equal("", buttonsCopy.RightButton.Image);
             Assert.Equal("more.gif", buttonsCopy.MoreTabs.ImageOnLeft);
             Assert.Equal("hover", buttonsCopy.HoverStyle.CssClass);
+            Assert.Equal("(Set)", buttonsCopy.LeftButton.ToString());
 
             DropButton drop = new DropButton();
             ((IStateManager)drop).TrackViewState();
