@@ -76,6 +76,28 @@ namespace Tests
             }
         }
 
+        static object CallControl(Control control, string method, params object[] args)
+        {
+            return typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, args);
+        }
+
+        [Fact]
+        public void ASmartControlsPropertiesAndClientEventsComeBackFromItsViewState()
+        {
+            Infragistics.WebUI.WebDialog.WebDialogActivator activator = new Infragistics.WebUI.WebDialog.WebDialogActivator();
+            CallControl(activator, "TrackViewState");
+            activator.Caption = "Edit";
+            activator.ClientEvents.DialogClosed = "onClosed";
+            object state = CallControl(activator, "SaveViewState");
+
+            Infragistics.WebUI.WebDialog.WebDialogActivator copy = new Infragistics.WebUI.WebDialog.WebDialogActivator();
+            CallControl(copy, "LoadViewState", state);
+
+            Assert.Equal("Edit", copy.Caption);
+            Assert.Equal("onClosed", copy.ClientEvents.DialogClosed);
+            Assert.Equal("", copy.ClientEvents.DialogLoaded);
+        }
+
         [Fact]
         public void ScrollButtonsDropButtonAndClientEventsKeepTheirViewState()
         {
