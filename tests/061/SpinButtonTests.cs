@@ -30,10 +30,11 @@ namespace Tests
                 SpinHost host = new SpinHost(control);
                 host.Button.Appearance.BackColor = Color.Green;
                 host.Button.HotTrackAppearance.BackColor = Color.Orange;
-                host.Button.ButtonStyle = UIElementButtonStyle.Flat;
 
                 using (Bitmap bitmap = host.DrawToBitmap())
                 {
+                    // a raised edge around a face of the button's back color
+                    Assert.Equal(SystemColors.ControlLightLight.ToArgb(), bitmap.GetPixel(0, 5).ToArgb());
                     Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(3, 3).ToArgb());
                     Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(3, 36).ToArgb());
                 }
@@ -48,7 +49,7 @@ namespace Tests
 
                 EditorButtonSpinScrollButtonUIElement down = (EditorButtonSpinScrollButtonUIElement)host.ElementFromPoint(new Point(10, 30));
                 Assert.Equal(ScrollButton.Down, down.ScrollButtonType);
-                Assert.Equal(UIElementBorderStyle.Solid, down.BorderStyle);
+                Assert.Equal(UIElementBorderStyle.Raised, down.BorderStyle);
             }
         }
     }

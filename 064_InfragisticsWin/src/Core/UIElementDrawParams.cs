@@ -274,16 +274,25 @@ namespace Infragistics.Win
 				case UIElementBorderStyle.None:
 					return;
 				case UIElementBorderStyle.Inset:
+					this.Draw3DEdge(rect, sides, SystemColors.ControlDark, SystemColors.ControlLightLight);
+					rect.Inflate(-1, -1);
+					this.Draw3DEdge(rect, sides, SystemColors.ControlDarkDark, SystemColors.ControlLight);
+					return;
 				case UIElementBorderStyle.Raised:
+					this.Draw3DEdge(rect, sides, SystemColors.ControlLightLight, SystemColors.ControlDarkDark);
+					rect.Inflate(-1, -1);
+					this.Draw3DEdge(rect, sides, SystemColors.ControlLight, SystemColors.ControlDark);
+					return;
 				case UIElementBorderStyle.InsetSoft:
+					this.Draw3DEdge(rect, sides, SystemColors.ControlDark, SystemColors.ControlLightLight);
+					return;
 				case UIElementBorderStyle.RaisedSoft:
+					this.Draw3DEdge(rect, sides, SystemColors.ControlLightLight, SystemColors.ControlDark);
+					return;
 				case UIElementBorderStyle.Etched:
-					Border3DStyle style3D = borderStyle == UIElementBorderStyle.Inset ? Border3DStyle.Sunken
-						: borderStyle == UIElementBorderStyle.Raised ? Border3DStyle.Raised
-						: borderStyle == UIElementBorderStyle.InsetSoft ? Border3DStyle.SunkenOuter
-						: borderStyle == UIElementBorderStyle.RaisedSoft ? Border3DStyle.RaisedInner
-						: Border3DStyle.Etched;
-					ControlPaint.DrawBorder3D(this.graphics, rect, style3D, sides);
+					this.Draw3DEdge(rect, sides, SystemColors.ControlDark, SystemColors.ControlLightLight);
+					rect.Inflate(-1, -1);
+					this.Draw3DEdge(rect, sides, SystemColors.ControlLightLight, SystemColors.ControlDark);
 					return;
 			}
 			Pen pen = this.GetPen(DrawCache.PenType.Border, borderColor);
@@ -296,6 +305,19 @@ namespace Infragistics.Win
 			if ((sides & Border3DSide.Top) != 0) this.graphics.DrawLine(pen, rect.X, rect.Y, right, rect.Y);
 			if ((sides & Border3DSide.Right) != 0) this.graphics.DrawLine(pen, right, rect.Y, right, bottom);
 			if ((sides & Border3DSide.Bottom) != 0) this.graphics.DrawLine(pen, rect.X, bottom, right, bottom);
+		}
+
+		// One pixel of a 3D edge: the top and left sides in one color, the bottom and right in the other.
+		private void Draw3DEdge(Rectangle rect, Border3DSide sides, Color topLeft, Color bottomRight)
+		{
+			if (rect.Width <= 0 || rect.Height <= 0)
+				return;
+			int right = rect.Right - 1, bottom = rect.Bottom - 1;
+			Pen light = this.GetPen(DrawCache.PenType.Border, topLeft), dark = this.GetPen(DrawCache.PenType.Border, bottomRight);
+			if ((sides & Border3DSide.Left) != 0) this.graphics.DrawLine(light, rect.X, rect.Y, rect.X, bottom);
+			if ((sides & Border3DSide.Top) != 0) this.graphics.DrawLine(light, rect.X, rect.Y, right, rect.Y);
+			if ((sides & Border3DSide.Right) != 0) this.graphics.DrawLine(dark, right, rect.Y, right, bottom);
+			if ((sides & Border3DSide.Bottom) != 0) this.graphics.DrawLine(dark, rect.X, bottom, right, bottom);
 		}
 
 		/// <summary>Draws text in <paramref name="rect"/> with the appearance's font, color and alignment.</summary>
