@@ -47,6 +47,14 @@ namespace Tests
                     Assert.Equal(Color.Orange.ToArgb(), bitmap.GetPixel(3, 36).ToArgb());
                 }
 
+                // pressed, it takes the pressed look over the hot one and sinks its edge
+                host.Button.PressedAppearance.BackColor = Color.Red;
+                host.ProcessMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 10, 30, 0));
+                using (Bitmap bitmap = host.DrawToBitmap())
+                    Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(3, 36).ToArgb());
+                Assert.Equal(UIElementBorderStyle.Inset, ((EditorButtonSpinScrollButtonUIElement)host.ElementFromPoint(new Point(10, 30))).BorderStyle);
+                host.ProcessMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 10, 30, 0));
+
                 EditorButtonSpinScrollButtonUIElement down = (EditorButtonSpinScrollButtonUIElement)host.ElementFromPoint(new Point(10, 30));
                 Assert.Equal(ScrollButton.Down, down.ScrollButtonType);
                 Assert.Equal(UIElementBorderStyle.Raised, down.BorderStyle);
