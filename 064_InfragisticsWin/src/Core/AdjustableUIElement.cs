@@ -52,12 +52,6 @@ namespace Infragistics.Win
 			get { return true; }
 		}
 
-		/// <summary>True while an adjustment runs.</summary>
-		public bool IsInAdjustment
-		{
-			get { return this.adjusting; }
-		}
-
 		/// <summary>True when a press at <paramref name="point"/> drags the bottom border.</summary>
 		public virtual bool SupportsUpDownAdjustmentsFromPoint(Point point)
 		{

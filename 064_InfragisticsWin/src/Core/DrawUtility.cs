@@ -27,13 +27,5 @@ namespace Infragistics.Win
 			}
 			return format;
 		}
-
-		/// <summary>Places a box of <paramref name="size"/> in <paramref name="rect"/> by the alignments.</summary>
-		public static Rectangle AlignRectangle(Rectangle rect, Size size, HAlign hAlign, VAlign vAlign)
-		{
-			int x = hAlign == HAlign.Center ? rect.X + (rect.Width - size.Width) / 2 : hAlign == HAlign.Right ? rect.Right - size.Width : rect.X;
-			int y = vAlign == VAlign.Middle ? rect.Y + (rect.Height - size.Height) / 2 : vAlign == VAlign.Bottom ? rect.Bottom - size.Height : rect.Y;
-			return new Rectangle(x, y, size.Width, size.Height);
-		}
 	}
 }

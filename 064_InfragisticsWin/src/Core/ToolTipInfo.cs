@@ -22,9 +22,6 @@ namespace Infragistics.Win
 		/// <summary>The text; null or empty for no tool tip.</summary>
 		public string ToolTipText { get; set; }
 
-		/// <summary>The title above the text.</summary>
-		public string Title { get; set; }
-
 		/// <summary>How the tool tip is drawn.</summary>
 		public ToolTipDisplayStyle DisplayStyle { get; set; }
 

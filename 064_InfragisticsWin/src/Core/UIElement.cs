@@ -58,12 +58,6 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>True when the element has at least one child.</summary>
-		public bool HasChildElements
-		{
-			get { return this.childElementsCollection != null && this.childElementsCollection.Count > 0; }
-		}
-
 		/// <summary>The main element of the control this element is on.</summary>
 		public virtual ControlUIElementBase ControlElement
 		{
@@ -368,12 +362,6 @@ namespace Infragistics.Win
 			this.childElementsDirty = true;
 			if (invalidate)
 				this.Invalidate();
-		}
-
-		/// <summary>True when the children wait for a new layout.</summary>
-		protected bool ChildElementsDirty
-		{
-			get { return this.childElementsDirty; }
 		}
 
 		/// <summary>Lays the children out if they are dirty.</summary>
