@@ -1,6 +1,7 @@
 // Stand-in for the chart core that renders the web UltraChart (019): its appearance objects, layers,
 // primitives, renderers, events and styles, and the few pieces of the classic web framework the chart
-// names that no part holds yet (ClientScript, the design-time interfaces, the preset interface). The
+// names that no part holds yet (the design-time html interface, the assembly names; 044 holds ClientScript,
+// the client events and preset interfaces and the preset Serializer). The
 // chart core is a renderer and is not rebuilt: these types hold the values the chart sets and reads,
 // their methods take any arguments and return the default, and nothing is drawn. Only the members the
 // chart calls.
@@ -542,11 +543,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
         public Infragistics.UltraChart.Resources.Appearance.Section508MiscAppearance ChartMisc { get; set; }
         public object Reset(params object[] args) { return default(object); }
     }
-    public class Serializer
-    {
-        public static object LoadPreset(params object[] args) { return default(object); }
-        public static object SavePreset(params object[] args) { return default(object); }
-    }
     public class SkinAppearance : ChartAppearance
     {
     }
@@ -716,7 +712,6 @@ namespace Infragistics.UltraChart.Shared.Styles
         public int RotationAngle { get; set; }
     }
     public enum RenderingType { Svg, Flash, Image }
-    public enum ScriptFragmentLocation { None }
     public enum TextOrientation { Custom, Horizontal, VerticalLeftFacing, VerticalRightFacing }
     public enum TitleLocation { Top, Left, Right, Bottom }
     public enum TitlePosition { Bottom, Left, Right, Top }
@@ -730,9 +725,6 @@ namespace Infragistics.UltraChart.Shared.Styles
 
 namespace Infragistics.WebUI.Design
 {
-    public interface IGetClientSideEvents
-    {
-    }
     public interface IProvideDesignTimeHtml
     {
     }
@@ -743,17 +735,6 @@ namespace Infragistics.WebUI.Shared
     public class PublicAssemblyInfo
     {
         public const string InfragisticsAssemblyWebChartDesign = "Fensarix.WebUI.UltraChart.Design";
-    }
-}
-
-namespace Infragistics.WebUI.Shared.Util
-{
-    public class ClientScript
-    {
-        public static bool IsInsideOfCallBack(params object[] args) { return default(bool); }
-        public static object RegisterScriptBlock(params object[] args) { return default(object); }
-        public static object ResolveAndRegisterClientScriptInclude(params object[] args) { return default(object); }
-        public static string ResolveUrl(params object[] args) { return default(string); }
     }
 }
 
@@ -774,11 +755,3 @@ namespace Infragistics.WebUI.UltraWebChart.WebChartHelper
     }
 }
 
-namespace Infragistics.WebUI.Util.Serialization
-{
-    public interface ISupportPresetSerialization
-    {
-        System.Xml.XmlDocument FilterDocument { get; }
-    }
-    public enum PresetType { None }
-}

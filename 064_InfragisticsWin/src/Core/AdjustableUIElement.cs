@@ -52,12 +52,6 @@ namespace Infragistics.Win
 			get { return true; }
 		}
 
-		/// <summary>True while an adjustment runs.</summary>
-		public bool IsInAdjustment
-		{
-			get { return this.adjusting; }
-		}
-
 		/// <summary>True when a press at <paramref name="point"/> drags the bottom border.</summary>
 		public virtual bool SupportsUpDownAdjustmentsFromPoint(Point point)
 		{
@@ -98,6 +92,11 @@ namespace Infragistics.Win
 
 		/// <summary>The vertical delta changed during the adjustment.</summary>
 		protected virtual void OnNewDeltaY(int newDeltaY)
+		{
+		}
+
+		/// <summary>The adjustment was dropped (the capture was lost).</summary>
+		public virtual void OnElementAdjustmentAborted()
 		{
 		}
 
@@ -176,7 +175,11 @@ namespace Infragistics.Win
 		/// <summary>A lost capture drops the adjustment.</summary>
 		protected override void OnCaptureAborted()
 		{
-			this.adjusting = false;
+			if (this.adjusting)
+			{
+				this.adjusting = false;
+				this.OnElementAdjustmentAborted();
+			}
 		}
 
 		/// <summary>The resize cursor over the adjustable border.</summary>
