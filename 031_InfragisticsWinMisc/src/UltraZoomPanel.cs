@@ -75,7 +75,7 @@ namespace Infragistics.Win.Misc
                     this.zoomProperties = new ZoomProperties( );
                     // Every property change on the object comes back through
                     // OnSubObjectPropChange. Dispose must remove this same handler.
-                    this.zoomProperties.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+                    this.zoomProperties.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
                 }
                 return this.zoomProperties;
             }
@@ -354,7 +354,7 @@ namespace Infragistics.Win.Misc
                 {
                     // The handler is removed before disposal, so that notifications raised during
                     // Dispose do not come back into a control that is going away.
-                    this.zoomProperties.SubObjectPropChanged -= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.zoomProperties.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     this.zoomProperties.Dispose();
                     this.zoomProperties = null;
                 }

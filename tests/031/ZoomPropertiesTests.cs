@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using Infragistics.Win.Misc;
 using Xunit;
 
@@ -23,6 +24,14 @@ namespace Tests
             Assert.Equal(4f, zoom.ZoomFactor);
             zoom.MaxZoomFactor = 5f;
             Assert.Equal(4, changes);
+        }
+
+        [Fact]
+        public void TheLicenceProviderRefusesTheZoomPanelButNotThePanel()
+        {
+            Assert.Throws<LicenseException>(() => new UltraZoomPanel());
+            using (UltraPanel panel = new UltraPanel())
+                Assert.NotNull(panel.ClientArea);
         }
 
         [Fact]

@@ -1,0 +1,54 @@
+// Stand-in: the touch gesture layer (namespace Infragistics.Win.Touch, which no part declares) whose
+// gesture descriptions 031's panels hand back. No gesture source exists on this platform, so nothing
+// raises gestures; the types carry what the panels read and write.
+using System;
+using System.Drawing;
+using Infragistics.Win.UltraWinScrollBar;
+
+namespace Infragistics.Win.Touch
+{
+	[Flags]
+	public enum GestureModes { None = 0 }
+
+	public enum SupportedPanningActions { None, PanningEnabled }
+
+	public enum Gesture { None, ZoomMotion, Pan, Rotate, TwoFingerTap, PressAndTap }
+
+	/// <summary>The gestures a control takes at a point: its scroll bars to pan and the element the gesture is on.</summary>
+	public class GestureInfo
+	{
+		public GestureInfo(ScrollBarInfo horizontalScrollBar, ScrollBarInfo verticalScrollBar, GestureModes modes, UIElement element)
+		{
+			this.HorizontalScrollBar = horizontalScrollBar;
+			this.VerticalScrollBar = verticalScrollBar;
+			this.Modes = modes;
+			this.Element = element;
+		}
+
+		public ScrollBarInfo HorizontalScrollBar { get; private set; }
+		public ScrollBarInfo VerticalScrollBar { get; private set; }
+		public GestureModes Modes { get; private set; }
+		public UIElement Element { get; private set; }
+	}
+
+	public class GestureEventArgs : EventArgs
+	{
+		public GestureEventArgs(Gesture gesture) { this.Gesture = gesture; }
+		public Gesture Gesture { get; private set; }
+	}
+
+	/// <summary>A pinch: the distance between the fingers, where it started and its center now.</summary>
+	public class ZoomGestureEventArgs : GestureEventArgs
+	{
+		public ZoomGestureEventArgs(int distance, Point origin, Point center) : base(Gesture.ZoomMotion)
+		{
+			this.Distance = distance;
+			this.Origin = origin;
+			this.Center = center;
+		}
+
+		public int Distance { get; private set; }
+		public Point Origin { get; private set; }
+		public Point Center { get; private set; }
+	}
+}
