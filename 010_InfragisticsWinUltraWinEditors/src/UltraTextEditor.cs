@@ -205,6 +205,13 @@ namespace Infragistics.Win.UltraWinEditors
 	{
 		private Color borderShadowColor = Color.Empty;
 
+		/// <summary>The image shown; designer code sets it as an object.</summary>
+		public new object Image
+		{
+			get { return base.Image; }
+			set { base.Image = value as Image; }
+		}
+
 		/// <summary>The color of the shadow at the right and bottom edges; empty draws none.</summary>
 		public Color BorderShadowColor
 		{

@@ -118,6 +118,13 @@ namespace Infragistics.Win.Misc
 			}
 		}
 
+		/// <summary>The space between the button's edge and its content, across and down.</summary>
+		public new Size Padding
+		{
+			get { return new Size(base.Padding.Left, base.Padding.Top); }
+			set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); }
+		}
+
 		/// <summary>Whether a click gives the button the focus.</summary>
 		[DefaultValue(true)]
 		public bool AcceptsFocus

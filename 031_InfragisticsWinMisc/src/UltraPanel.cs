@@ -97,7 +97,7 @@ namespace Infragistics.Win.Misc
 			}
 		}
 
-		/// <summary>The look of the client area's scroll bars; null until set or asked for.</summary>
+		/// <summary>The look of the client area's scroll bars, created on first use.</summary>
 		public ScrollBarLook ScrollBarLook
 		{
 			get
@@ -106,6 +106,7 @@ namespace Infragistics.Win.Misc
 					this.scrollBarLook = new ScrollBarLook();
 				return this.scrollBarLook;
 			}
+			set { this.scrollBarLook = value; }
 		}
 
 		/// <summary>True when a scroll bar look has been created.</summary>
@@ -217,28 +218,29 @@ namespace Infragistics.Win.Misc
 			this.Invalidate();
 		}
 
-		/// <summary>A mouse press in the client area.</summary>
+		/// <summary>A mouse press in the client area, for a derived panel to act on.</summary>
 		protected internal virtual void OnMouseDownClient(MouseEventArgs e)
 		{
-			this.OnMouseDown(e);
 		}
 
-		/// <summary>A mouse release in the client area.</summary>
+		/// <summary>A mouse release in the client area, for a derived panel to act on.</summary>
 		protected internal virtual void OnMouseUpClient(MouseEventArgs e)
 		{
-			this.OnMouseUp(e);
 		}
 
-		/// <summary>A mouse move in the client area.</summary>
+		/// <summary>Raised when the mouse moves over the client area.</summary>
+		public event MouseEventHandler MouseMoveClient;
+
+		/// <summary>A mouse move in the client area: raises MouseMoveClient.</summary>
 		protected internal virtual void OnMouseMoveClient(MouseEventArgs e)
 		{
-			this.OnMouseMove(e);
+			if (this.MouseMoveClient != null)
+				this.MouseMoveClient(this, e);
 		}
 
-		/// <summary>A mouse wheel turn in the client area.</summary>
+		/// <summary>A wheel turn in the client area, for a derived panel to act on.</summary>
 		protected internal virtual void OnMouseWheelClient(MouseEventArgs e)
 		{
-			this.OnMouseWheel(e);
 		}
 	}
 

@@ -22,3 +22,9 @@ namespace Infragistics.Win
 	/// <summary>The phases in which an element's appearance is resolved, from the most specific state to the defaults.</summary>
 	public enum AppearanceResolutionPhase { Initial, Pressed, HotTrack, HotTracking, Selected, Active, EditMode, Tool, ToolOwner, Control, General, Final }
 }
+
+namespace Infragistics.Win
+{
+	/// <summary>The icon a tool tip shows beside its title.</summary>
+	public enum ToolTipImage { Default, None, Error, Info, Warning, Custom }
+}

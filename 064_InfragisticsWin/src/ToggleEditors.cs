@@ -64,6 +64,42 @@ namespace Infragistics.Win
 		}
 	}
 
+	/// <summary>
+	/// A check box glyph drawn from an image: a strip of square cells, one for each check state
+	/// (unchecked, checked, indeterminate); a state past the strip's end takes its last cell.
+	/// </summary>
+	[Serializable]
+	public class CheckBoxImageGlyphInfo : CheckBoxGlyphInfo
+	{
+		private readonly Image image;
+		private readonly string description;
+
+		public CheckBoxImageGlyphInfo(Image image, string description)
+		{
+			this.image = image;
+			this.description = description;
+			if (image != null)
+				this.GlyphSize = new Size(image.Height, image.Height);
+		}
+
+		public Image Image { get { return this.image; } }
+		public string Description { get { return this.description; } }
+
+		/// <inheritdoc/>
+		public override void DrawGlyph(Graphics graphics, Rectangle rect, CheckState checkState, bool enabled, bool flat)
+		{
+			if (this.image == null)
+			{
+				base.DrawGlyph(graphics, rect, checkState, enabled, flat);
+				return;
+			}
+			int side = this.image.Height;
+			int cells = Math.Max(1, this.image.Width / Math.Max(1, side));
+			int index = Math.Min((int)checkState, cells - 1);
+			graphics.DrawImage(this.image, rect, new Rectangle(index * side, 0, side, side), GraphicsUnit.Pixel);
+		}
+	}
+
 	public partial struct UIElementDrawParams
 	{
 		private static readonly CheckBoxGlyphInfo standardCheckBoxGlyphInfo = new CheckBoxGlyphInfo();

@@ -12,6 +12,10 @@ namespace Infragistics.Win.UltraWinScrollBar
 	{
 		public ScrollBarViewStyle ViewStyle { get; set; }
 		public DefaultableBoolean ShowMinMaxButtons { get; set; }
+		public AppearanceBase Appearance { get; set; }
+		public AppearanceBase ButtonAppearance { get; set; }
+		public AppearanceBase TrackAppearance { get; set; }
+		public AppearanceBase ThumbAppearanceVertical { get; set; }
 
 		/// <summary>The width of a vertical scroll bar: the system's.</summary>
 		public int GetVerticalScrollBarWidthResolved(Control control)
