@@ -69,7 +69,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// when created.
 	/// </summary>
 	[DefaultEvent("CheckedChanged")]
-	public abstract class UltraToggleEditorBase : UltraControlBase, IProvidesEmbeddableEditor
+	public abstract class UltraToggleEditorBase : UltraControlBase, IProvidesEmbeddableEditor, ISupportInitialize
 	{
 		internal UltraToggleControlUIElementBase mainElement;
 		private readonly UltraLicense license;

@@ -11,7 +11,7 @@ namespace Infragistics.Win.Misc
 	/// orientation) a column, wrapping to a new row or column when <see cref="WrapItems"/> lets it, and
 	/// aligning the lines to the near, center or far side.
 	/// </summary>
-	public class UltraFlowLayoutManager : Component
+	public class UltraFlowLayoutManager : Component, ISupportInitialize
 	{
 		private Control containerControl;
 		private Orientation orientation = Orientation.Horizontal;
@@ -60,6 +60,17 @@ namespace Infragistics.Win.Misc
 		public bool WrapItems { get { return this.wrapItems; } set { this.wrapItems = value; this.PerformLayout(); } }
 		public int HorizontalGap { get { return this.horizontalGap; } set { this.horizontalGap = value; this.PerformLayout(); } }
 		public int VerticalGap { get { return this.verticalGap; } set { this.verticalGap = value; this.PerformLayout(); } }
+
+		/// <summary>Designer code starts setting properties.</summary>
+		public void BeginInit()
+		{
+		}
+
+		/// <summary>Designer code has set the properties: the container's controls are laid out.</summary>
+		public void EndInit()
+		{
+			this.PerformLayout();
+		}
 
 		private void OnContainerLayout(object sender, LayoutEventArgs e)
 		{

@@ -69,6 +69,8 @@ namespace VsHost
 			Console.WriteLine("Initialized " + packageType.FullName);
 			foreach (IVsShellPropertyEvents sink in shellEvents.ToArray())
 				sink.OnShellPropertyChange((int)__VSSPROPID.VSSPROPID_Zombie, false);
+			// The IDE runs on while the package's first, scheduled update check works in the background.
+			Idle(3);
 
 			// The command set and ids of the package's menu (its .vsct): five commands, then the installers.
 			Guid commandSet = (Guid)vsix.GetType("Infragistics.VSExtension.GuidList").GetField("guidInfragistics_VSExtensionCmdSet").GetValue(null);
@@ -93,16 +95,21 @@ namespace VsHost
 			}
 
 			// Lets the update check's window run, and the usage reports arrive.
-			for (int i = 0; i < 100; i++)
-			{
-				Application.DoEvents();
-				Thread.Sleep(100);
-			}
+			Idle(10);
 			solution.Close();
 			Console.WriteLine("Closed the solution");
 			Thread.Sleep(2000);
 			server.Stop();
 			return 0;
+		}
+
+		static void Idle(int seconds)
+		{
+			for (int i = 0; i < seconds * 10; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(100);
+			}
 		}
 
 		static void WriteDefaultValue(RegistryKey root, string key, string value)

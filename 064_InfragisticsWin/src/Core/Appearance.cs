@@ -49,7 +49,7 @@ namespace Infragistics.Win
 					case "BackColor2": this.data.BackColor2 = (Color)Utils.DeserializeProperty(entry, typeof(Color), Color.Empty); break;
 					case "BackGradientStyle": this.data.BackGradientStyle = (GradientStyle)Utils.DeserializeProperty(entry, typeof(GradientStyle), GradientStyle.Default); break;
 					case "BackGradientAlignment": this.data.BackGradientAlignment = (GradientAlignment)Utils.DeserializeProperty(entry, typeof(GradientAlignment), GradientAlignment.Default); break;
-					case "BackHatchStyle": this.data.BackHatchStyle = (HatchStyle)Utils.DeserializeProperty(entry, typeof(HatchStyle), (HatchStyle)0); break;
+					case "BackHatchStyle": this.data.BackHatchStyle = (BackHatchStyle)Utils.DeserializeProperty(entry, typeof(BackHatchStyle), BackHatchStyle.Default); break;
 					case "BackColorDisabled": this.data.BackColorDisabled = (Color)Utils.DeserializeProperty(entry, typeof(Color), Color.Empty); break;
 					case "BackColorDisabled2": this.data.BackColorDisabled2 = (Color)Utils.DeserializeProperty(entry, typeof(Color), Color.Empty); break;
 					case "BorderColor": this.data.BorderColor = (Color)Utils.DeserializeProperty(entry, typeof(Color), Color.Empty); break;
@@ -212,7 +212,7 @@ namespace Infragistics.Win
 		public Color BackColor2 { get { return this.data.BackColor2; } set { this.Set(ref this.data.BackColor2, value, AppearancePropFlags.BackColor2); } }
 		public GradientStyle BackGradientStyle { get { return this.data.BackGradientStyle; } set { this.Set(ref this.data.BackGradientStyle, value, AppearancePropFlags.BackGradientStyle); } }
 		public GradientAlignment BackGradientAlignment { get { return this.data.BackGradientAlignment; } set { this.Set(ref this.data.BackGradientAlignment, value, AppearancePropFlags.BackGradientAlignment); } }
-		public HatchStyle BackHatchStyle { get { return this.data.BackHatchStyle; } set { this.Set(ref this.data.BackHatchStyle, value, AppearancePropFlags.BackHatchStyle); } }
+		public BackHatchStyle BackHatchStyle { get { return this.data.BackHatchStyle; } set { this.Set(ref this.data.BackHatchStyle, value, AppearancePropFlags.BackHatchStyle); } }
 		public Color BackColorDisabled { get { return this.data.BackColorDisabled; } set { this.Set(ref this.data.BackColorDisabled, value, AppearancePropFlags.BackColorDisabled); } }
 		public Color BackColorDisabled2 { get { return this.data.BackColorDisabled2; } set { this.Set(ref this.data.BackColorDisabled2, value, AppearancePropFlags.BackColorDisabled2); } }
 		public Color BorderColor { get { return this.data.BorderColor; } set { this.Set(ref this.data.BorderColor, value, AppearancePropFlags.BorderColor); } }

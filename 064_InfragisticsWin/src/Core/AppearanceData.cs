@@ -15,7 +15,7 @@ namespace Infragistics.Win
 		public Color BackColor2;
 		public GradientStyle BackGradientStyle;
 		public GradientAlignment BackGradientAlignment;
-		public HatchStyle BackHatchStyle;
+		public BackHatchStyle BackHatchStyle;
 		public Color BackColorDisabled;
 		public Color BackColorDisabled2;
 		public Color BorderColor;
