@@ -35,7 +35,7 @@ namespace VsHost
 			Type packageType = vsix.GetTypes().FirstOrDefault(t => typeof(Package).IsAssignableFrom(t) && t.IsDefined(typeof(PackageRegistrationAttribute), false));
 			if (packageType == null)
 			{
-				Console.WriteLine("This build of Infragistics.VSExtension.dll holds no package class (README: its forms wait for their controls).");
+				Console.WriteLine("Infragistics.VSExtension.dll holds no package class.");
 				return 1;
 			}
 
