@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// associated with an temporal <see cref="Owner"/>.
 	/// </summary>
 	public abstract class ActivityBase :
-        Shared.SubObjectBase, System.IComparable<ActivityBase>
+        Shared.SubObjectBase, System.IComparable<ActivityBase>, IActivity
 	{
 		#region Constants
 

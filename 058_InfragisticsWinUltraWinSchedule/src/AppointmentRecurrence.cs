@@ -1619,7 +1619,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                 if ((daysOfWeek & day) != 0)
 				{
-					days[occurrenceCount] = UltraCalendarInfo.GetDayOfWeekName(calendarInfo, (DayOfWeek)i, PropertyIds.LongDescription);
+					days[occurrenceCount] = UltraCalendarInfo.GetDayOfWeekName(calendarInfo, (System.DayOfWeek)i, PropertyIds.LongDescription);
 					occurrenceCount++;
 				}
 			}

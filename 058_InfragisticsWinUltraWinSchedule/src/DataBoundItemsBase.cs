@@ -16,39 +16,65 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// and checking its Index property against the underlying data source's item at that index and dirtying the item if it doesn't.</param>
 		public abstract void DirtyList( bool dirtyEveryItem );
 
-		public abstract bool IsReadOnly
+		public virtual bool IsReadOnly
+		{
+			get { return false; }
+		}
+
+		// The adapters hand out their items by index; items are replaced only through Clear and Add.
+		public abstract object this[int index]
 		{
 			get;
 		}
 
-		public abstract object this[int index]
+		object IList.this[int index]
 		{
-			get;
-			set;
+			get { return this[index]; }
+			set { throw new NotSupportedException( ); }
 		}
 
 		public abstract void RemoveAt( int index );
 
-		public abstract void Insert( int index, object value );
+		public virtual void Insert( int index, object value )
+		{
+			throw new NotSupportedException( );
+		}
 
-		public abstract void Remove( object value );
+		public virtual void Remove( object value )
+		{
+			int index = this.IndexOf( value );
+			if ( index >= 0 )
+				this.RemoveAt( index );
+		}
 
-		public abstract bool Contains( object value );
+		public virtual bool Contains( object value )
+		{
+			return this.IndexOf( value ) >= 0;
+		}
 
 		public abstract void Clear( );
 
-		public abstract int IndexOf( object value );
+		public virtual int IndexOf( object value )
+		{
+			for ( int i = 0, count = this.Count; i < count; i++ )
+			{
+				if ( this[i] == value )
+					return i;
+			}
+
+			return -1;
+		}
 
 		public abstract int Add( object value );
 
-		public abstract bool IsFixedSize
+		public virtual bool IsFixedSize
 		{
-			get;
+			get { return false; }
 		}
 
-		public abstract bool IsSynchronized
+		public virtual bool IsSynchronized
 		{
-			get;
+			get { return false; }
 		}
 
 		public abstract int Count
@@ -56,11 +82,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			get;
 		}
 
-		public abstract void CopyTo( Array array, int index );
-
-		public abstract object SyncRoot
+		public virtual void CopyTo( Array array, int index )
 		{
-			get;
+			for ( int i = 0, count = this.Count; i < count; i++ )
+				array.SetValue( this[i], index + i );
+		}
+
+		public virtual object SyncRoot
+		{
+			get { return this; }
 		}
 
 		public abstract IEnumerator GetEnumerator( );

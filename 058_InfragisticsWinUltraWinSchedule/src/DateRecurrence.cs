@@ -1171,7 +1171,7 @@ namespace Infragistics.Win.UltraWinSchedule
                         // Weekday-only daily patterns step over Saturday and Sunday without
                         // counting them as occurrences.
                         if ( ( RecurrencePatternDaysOfWeek.AllWeekdays == this.PatternDaysOfWeek ) &&
-                            ( ( DayOfWeek.Saturday == occurrenceDate.DayOfWeek || DayOfWeek.Sunday == occurrenceDate.DayOfWeek ) ) )
+                            ( ( System.DayOfWeek.Saturday == occurrenceDate.DayOfWeek || System.DayOfWeek.Sunday == occurrenceDate.DayOfWeek ) ) )
                         {
                             occurrenceDate = occurrenceDate.Add( intervalIncrement );
                             continue;
@@ -1294,7 +1294,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // To be exact, move to the beginning of the week based on the calendar's
                     // first day of the week.
                     //
-                    DayOfWeek currentWeekStart = null != calInfo ? (DayOfWeek)calInfo.FirstDayOfWeekResolved : DayOfWeek.Sunday;
+                    System.DayOfWeek currentWeekStart = null != calInfo ? (System.DayOfWeek)calInfo.FirstDayOfWeekResolved : System.DayOfWeek.Sunday;
                     RecurrencePatternDaysOfWeek patternDaysOfWeekStart = GetRecurrencePatternDaysOfWeekFromDayOfWeek( currentWeekStart );
 
                     while ( occurrenceDate.DayOfWeek != currentWeekStart )
@@ -1747,7 +1747,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // do a remainder modulus operation on the actual weeks and not the days.
                     //
                     UltraCalendarInfo calInfo = CalendarInfoForAppointments;
-                    DayOfWeek weekStartDay = null != calInfo ? (DayOfWeek)calInfo.FirstDayOfWeekResolved : DayOfWeek.Sunday;
+                    System.DayOfWeek weekStartDay = null != calInfo ? (System.DayOfWeek)calInfo.FirstDayOfWeekResolved : System.DayOfWeek.Sunday;
                     // Aligns the series start to the start of its week so that every day in a week
                     // shares the same week number. Without this, a Wednesday start with interval 2
                     // would split weeks in the middle.
@@ -1769,7 +1769,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
         }
 
-        internal static RecurrencePatternDaysOfWeek GetRecurrencePatternDaysOfWeekFromDayOfWeek(DayOfWeek dayOfWeek)
+        internal static RecurrencePatternDaysOfWeek GetRecurrencePatternDaysOfWeekFromDayOfWeek(System.DayOfWeek dayOfWeek)
         {
             // calls to Enum.ToObject slow performance (significantly), use the calls below instead
             int db = (int)dayOfWeek;
@@ -1780,7 +1780,7 @@ namespace Infragistics.Win.UltraWinSchedule
             return (RecurrencePatternDaysOfWeek)b;
         }
 
-        internal static DayOfWeek GetDayOfWeekFromRecurrencePatternDaysOfWeek(RecurrencePatternDaysOfWeek daysOfWeek)
+        internal static System.DayOfWeek GetDayOfWeekFromRecurrencePatternDaysOfWeek(RecurrencePatternDaysOfWeek daysOfWeek)
         {
             switch (daysOfWeek)
             {
@@ -1794,7 +1794,7 @@ namespace Infragistics.Win.UltraWinSchedule
             }
 
             Debug.Assert( false, "Unknown value passed to AppointmentRecurrence.GetDayOfWeekRecurrencePatternDaysOfWeek");
-            return DayOfWeek.Sunday;
+            return System.DayOfWeek.Sunday;
         }
 
         /// <summary>
@@ -1954,10 +1954,10 @@ namespace Infragistics.Win.UltraWinSchedule
                         {
                             bool shouldSkipOccurrence = false;
 
-                            if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekdays && (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday))
+                            if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekdays && (date.DayOfWeek == System.DayOfWeek.Saturday || date.DayOfWeek == System.DayOfWeek.Sunday))
                                 shouldSkipOccurrence = true;
 
-                            if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekendDays && date.DayOfWeek != DayOfWeek.Saturday && date.DayOfWeek != DayOfWeek.Sunday)
+                            if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekendDays && date.DayOfWeek != System.DayOfWeek.Saturday && date.DayOfWeek != System.DayOfWeek.Sunday)
                                 shouldSkipOccurrence = true;
 
                             if (!shouldSkipOccurrence)
@@ -1974,7 +1974,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 }
                 else
                 {
-                    DayOfWeek dayOfWeek = GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
+                    System.DayOfWeek dayOfWeek = GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
                     // The loop stops before the last day of the month, but First through Fourth of
                     // any weekday always fall by day 28, so no match is lost.
                     for (int i = 1; i < totalDays; i++)
@@ -1999,12 +1999,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
                         if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekendDays)
                         {
-                            if (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday)
+                            if (date.DayOfWeek == System.DayOfWeek.Saturday || date.DayOfWeek == System.DayOfWeek.Sunday)
                                 return date;
                         }
                         else // all week days
                         {
-                            if (date.DayOfWeek != DayOfWeek.Saturday && date.DayOfWeek != DayOfWeek.Sunday)
+                            if (date.DayOfWeek != System.DayOfWeek.Saturday && date.DayOfWeek != System.DayOfWeek.Sunday)
                                 return date;
                         }
                     }
@@ -2014,7 +2014,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     for (int i = totalDays; i >= 1; i--)
                     {
                         date = new DateTime(initialDate.Year, initialDate.Month, i);
-                        DayOfWeek dayOfWeek = GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
+                        System.DayOfWeek dayOfWeek = GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
 
                         if (date.DayOfWeek == dayOfWeek)
                         {

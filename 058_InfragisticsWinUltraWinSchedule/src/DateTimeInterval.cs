@@ -1705,7 +1705,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.appearanceHolders[index] = new AppearanceHolder();
 				// The handler is attached once, when the holder is created, so that changes inside
 				// the appearance are reported as this interval's property changes.
-				this.appearanceHolders[index].SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.appearanceHolders[index].SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			}
 
 			// The holder is bound to the control's appearance collection on every access. A holder
@@ -1734,10 +1734,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (this.appearanceHolders[index] == null)
 			{
 				this.appearanceHolders[index] = new AppearanceHolder();
-				this.appearanceHolders[index].SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.appearanceHolders[index].SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 			else
-				this.appearanceHolders[index].SubObjectPropChanged -= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.appearanceHolders[index].SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 			this.SetCollection( this.appearanceHolders[index] );
 
@@ -1843,7 +1843,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				// The handler is detached before disposal, so disposing the appearance does not
 				// report changes back through this interval.
-				appearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				appearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 				if (appearanceHolder.HasAppearance)
 					appearanceHolder.Appearance.Dispose();

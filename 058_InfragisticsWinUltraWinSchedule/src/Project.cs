@@ -152,7 +152,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 }
 
 				string key = base.Key;
-				return ! UltraCalendarInfo.IsNullOrEmpty( key ) ? key : this.Id.ToString( );
+				return ! string.IsNullOrEmpty( key ) ? key : this.Id.ToString( );
             }
             set
             {
@@ -173,7 +173,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public override bool ShouldSerializeKey()
         {
             string key = base.Key;
-            return ! UltraCalendarInfo.IsNullOrEmpty( key );
+            return ! string.IsNullOrEmpty( key );
         }
 
 		#endregion Key
@@ -206,7 +206,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     }
                 }
 
-                return ! UltraCalendarInfo.IsNullOrEmpty( this.name ) ? 
+                return ! string.IsNullOrEmpty( this.name ) ? 
                     this.name : 
                     this.IsUnassigned ? SR.GetString( "UnassignedProject_DefaultName" ) : SR.GetString( "Project_DefaultName" );
             }
@@ -231,7 +231,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// <returns>Returns true if the name is non-null and not empty</returns>
         protected internal bool ShouldSerializeName()
         {
-            return null != this.name && !UltraCalendarInfo.IsNullOrEmpty( this.name );
+            return null != this.name && !string.IsNullOrEmpty( this.name );
         }
 		#endregion //ShouldSerializeName
 
@@ -451,7 +451,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <returns></returns>
 		public override string ToString()
 		{
-			if ( ! UltraCalendarInfo.IsNullOrEmpty( this.name ) )
+			if ( ! string.IsNullOrEmpty( this.name ) )
 				return string.Format( "'{0}' - {1}", this.name, this.startDate.ToShortDateString( ) );
 
 			return base.ToString( );
@@ -532,7 +532,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// if one couldn't be found.</returns>
 		public Task TaskFromName( string name, StringComparison comparisonType )
 		{
-			if ( UltraCalendarInfo.IsNullOrEmpty( name ) )
+			if ( string.IsNullOrEmpty( name ) )
 				return null;
 
 			List<Task> tasks = null;

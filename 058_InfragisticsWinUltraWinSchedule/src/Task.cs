@@ -2424,7 +2424,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 if (destination.OwningTask != null && !destination.OwningTask.Expanded)
                     destination.OwningTask.Expanded = true;
 
-                TasksCollectionChangeType changeType = indent ? TasksCollectionChangeType.TaskIndented : TasksCollectionChangeType.TaskOutdented;
+                TasksCollectionChangeType changeType = indent ? TasksCollectionChangeType.Indent : TasksCollectionChangeType.Outdent;
                 calendarInfo.Tasks.FireCollectionChanged(this, Project, changeType, RowNumber, Level);
                 NotifyPropChange(TaskPropertyIds.Level);
             }
@@ -2840,11 +2840,11 @@ namespace Infragistics.Win.UltraWinSchedule
             TaskUIActions actions = TaskUIActions.None;
             if ((barDragActions & BarDragActions.Deadline) == BarDragActions.Deadline)
                 actions |= TaskUIActions.DragDeadline;
-            if ((barDragActions & BarDragActions.EndDateTime) == BarDragActions.EndDateTime)
+            if ((barDragActions & BarDragActions.ResizeEnd) == BarDragActions.ResizeEnd)
                 actions |= TaskUIActions.DragDuration;
-            if ((barDragActions & BarDragActions.PercentComplete) == BarDragActions.PercentComplete)
+            if ((barDragActions & BarDragActions.Progress) == BarDragActions.Progress)
                 actions |= TaskUIActions.DragProgress;
-            if ((barDragActions & BarDragActions.StartDateTime) == BarDragActions.StartDateTime)
+            if ((barDragActions & BarDragActions.Move) == BarDragActions.Move)
                 actions |= TaskUIActions.DragMove;
             return actions;
         }
@@ -2855,16 +2855,16 @@ namespace Infragistics.Win.UltraWinSchedule
             if ((uiActions & TaskUIActions.DragDeadline) == TaskUIActions.DragDeadline)
                 actions |= BarDragActions.Deadline;
             if ((uiActions & TaskUIActions.DragDuration) == TaskUIActions.DragDuration)
-                actions |= BarDragActions.EndDateTime;
+                actions |= BarDragActions.ResizeEnd;
             if ((uiActions & TaskUIActions.DragMove) == TaskUIActions.DragMove)
-                actions |= BarDragActions.StartDateTime;
+                actions |= BarDragActions.Move;
             if ((uiActions & TaskUIActions.DragProgress) == TaskUIActions.DragProgress)
-                actions |= BarDragActions.PercentComplete;
+                actions |= BarDragActions.Progress;
 
             if ((actions & BarDragActions.Deadline) == BarDragActions.Deadline
-                && (actions & BarDragActions.EndDateTime) == BarDragActions.EndDateTime
-                && (actions & BarDragActions.PercentComplete) == BarDragActions.PercentComplete
-                && (actions & BarDragActions.StartDateTime) == BarDragActions.StartDateTime)
+                && (actions & BarDragActions.ResizeEnd) == BarDragActions.ResizeEnd
+                && (actions & BarDragActions.Progress) == BarDragActions.Progress
+                && (actions & BarDragActions.Move) == BarDragActions.Move)
                 actions = BarDragActions.All;
             return actions;
         }

@@ -698,7 +698,7 @@ namespace Infragistics.Win.UltraWinSchedule
 							// Assign the dependency type in the token. The type may have 
 							// changed.
 							//
-							existingDependency.DependencyType = dependencyType.HasValue ? dependencyType.Value : TaskDependencyType.FinishEarliestStart;
+							existingDependency.DependencyType = dependencyType.HasValue ? dependencyType.Value : TaskDependencyType.FinishToStart;
 
 							list.Add(existingDependency);
 						}
@@ -707,7 +707,7 @@ namespace Infragistics.Win.UltraWinSchedule
 							// Create a new dependency.
 							//
 							TaskDependency taskDependency = new TaskDependency(this, predecessor,
-								dependencyType.HasValue ? dependencyType.Value : TaskDependencyType.FinishEarliestStart);
+								dependencyType.HasValue ? dependencyType.Value : TaskDependencyType.FinishToStart);
 							list.Add(taskDependency);
 						}
 					}

@@ -58,7 +58,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// When working hours do not apply, the duration is the raw span between the child
 			// extremes.
-			if (workingHourMode == TaskWorkingHourMode.Off || calendarInfo == null || calendarInfo.TaskWorkingHourMode == TaskWorkingHourMode.Manual)
+			if (workingHourMode == TaskWorkingHourMode.Manual || calendarInfo == null || calendarInfo.TaskWorkingHourMode == TaskWorkingHourMode.Manual)
 			{
 				duration = times.Duration;
 				return times;
@@ -883,7 +883,7 @@ namespace Infragistics.Win.UltraWinSchedule
             if (calendarInfo != null &&  calendarInfo.TaskWorkingHourMode == TaskWorkingHourMode.AutoAdjust)
             {
                 DateTime newConstrainedTaskStart = constrainedTaskStart;
-                if (Task.GetClosestWorkTime(calendarInfo, DateNavigationDirection.Forward, constrainedTaskStart, out newConstrainedTaskStart) != Task.WorkTimeHitTest.OnWorkTime)
+                if (Task.GetClosestWorkTime(calendarInfo, DateNavigationDirection.Forward, constrainedTaskStart, out newConstrainedTaskStart) != Task.WorkTimeHitTest.InRange)
                 {
                     constrainedTaskStart = newConstrainedTaskStart;
                 }
@@ -1146,7 +1146,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				var result = UltraMessageBox.UltraMessageBoxManager.Show( args.MessageBoxText, args.MessageBoxTitle,
 				                                                 MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
 
-				args.Action = result == DialogResult.Cancel ? TaskWorkingHourViolationAction.Ignore : TaskWorkingHourViolationAction.Adjust;
+				args.Action = result == DialogResult.Cancel ? TaskWorkingHourViolationAction.Cancel : TaskWorkingHourViolationAction.Adjust;
 			}
 
 			return args.Action;

@@ -179,8 +179,8 @@ namespace Infragistics.Win.UltraWinSchedule
             // The format is picked from the size. Under an hour gives minutes, under a day gives
             // hours, and anything else gives days. For example, 90 minutes gives Hour and 30 hours
             // gives Day.
-            TimeSpanFormat durationFormat = duration.Ticks < TimeSpan.TicksPerHour ? TimeSpanFormat.Minute
-                : duration.Ticks < TimeSpan.TicksPerDay ? TimeSpanFormat.Hour : TimeSpanFormat.Day;
+            TimeSpanFormat durationFormat = duration.Ticks < TimeSpan.TicksPerHour ? TimeSpanFormat.Minutes
+                : duration.Ticks < TimeSpan.TicksPerDay ? TimeSpanFormat.Hours : TimeSpanFormat.Days;
             return this.InsertHelper( index, startDateTime, duration, name, projectKey, notify, adjustConstraint, durationFormat );
         }
         
@@ -274,7 +274,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// add a PropChange notifier to pass notifications back up to our owner
 			//
-			task.SubObjectPropChanged += new PropChangedEventHandler(this.SubObjectPropChangeHandler);
+			task.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 			// An index of -1, or one at or past Count, appends to the end.
 			if ( index > -1 && index < this.Count )
@@ -454,7 +454,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // unregister from the tasks PropChange event
             //
-            task.SubObjectPropChanged -= new PropChangedEventHandler(this.SubObjectPropChangeHandler);
+            task.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
             list.Remove(task);
 
@@ -772,7 +772,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null == calendarInfo )
 				calendarInfo = task.CalendarInfo;
 
-			if ( null == calendarInfo || default( WorkingHourMode ) == Task.GetWorkingHourMode( calendarInfo ) )
+			if ( null == calendarInfo || default( TaskWorkingHourMode ) == Task.GetWorkingHourMode( calendarInfo ) )
 				return true;
 
 			// This is similar to code in VerifyDependenciesSatisfied about firing working hour rule.
@@ -783,7 +783,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			DateTime adjustedStartDateTime = startDateTime;
 			Task.WorkTimeHitTest hitTest = Task.GetClosestWorkTime( 
 				calendarInfo, forwardDir, task.StartDateTimeUnresolved, out adjustedStartDateTime );
-			if ( Task.WorkTimeHitTest.Inside != hitTest )
+			if ( Task.WorkTimeHitTest.InRange != hitTest )
 			{
 				// With fireEvent false, the start is always adjusted and never refused.
 				TaskWorkingHourViolationAction action = fireEvent
@@ -812,7 +812,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						continue;
 					hitTest = Task.GetClosestWorkTime( 
 						calendarInfo, forwardDir, taskQ.StartDateTimeUnresolved, out adjustedStartDateTime );
-					if ( hitTest != Task.WorkTimeHitTest.Inside )
+					if ( hitTest != Task.WorkTimeHitTest.InRange )
 						taskQ.SetStartDateTime( adjustedStartDateTime, Task.StartDateTimeVerification.None );
 				}
 			}

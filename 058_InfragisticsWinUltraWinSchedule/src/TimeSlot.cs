@@ -139,13 +139,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			if ( this.HasNonWorkingHourAppearance )
 			{
-				this.nonWorkingHourAppearanceHolder.Appearance.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.nonWorkingHourAppearanceHolder.Appearance.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.nonWorkingHourAppearanceHolder = null;
 			}
 
 			if ( this.HasWorkingHourAppearance )
 			{
-				this.workingHourAppearanceHolder.Appearance.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.workingHourAppearanceHolder.Appearance.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.workingHourAppearanceHolder = null;
 			}
 		}
@@ -250,7 +250,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.nonWorkingHourAppearanceHolder == null )
 				{
 					this.nonWorkingHourAppearanceHolder = new AppearanceHolder();
-					this.nonWorkingHourAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.nonWorkingHourAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				// Re-bound to the day view's Appearances on every access because a deserialized
 				// slot may get its day view only later through InitControl.
@@ -268,7 +268,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.nonWorkingHourAppearanceHolder == null )
 				{
 					this.nonWorkingHourAppearanceHolder = new AppearanceHolder();
-					this.nonWorkingHourAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.nonWorkingHourAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				if(this.DayView != null)
 					this.nonWorkingHourAppearanceHolder.Collection = this.DayView.Appearances;
@@ -329,7 +329,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.selectedAppearanceHolder == null )
 				{
 					this.selectedAppearanceHolder = new AppearanceHolder();
-					this.selectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.selectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				if(this.DayView != null)
 					this.selectedAppearanceHolder.Collection = this.DayView.Appearances;
@@ -344,7 +344,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.selectedAppearanceHolder == null )
 				{
 					this.selectedAppearanceHolder = new AppearanceHolder();
-					this.selectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.selectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				if(this.DayView != null)
 					this.selectedAppearanceHolder.Collection = this.DayView.Appearances;
@@ -418,7 +418,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.workingHourAppearanceHolder == null )
 				{
 					this.workingHourAppearanceHolder = new AppearanceHolder();
-					this.workingHourAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.workingHourAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				if(this.DayView != null)
 					this.workingHourAppearanceHolder.Collection = this.DayView.Appearances;
@@ -433,7 +433,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.workingHourAppearanceHolder == null )
 				{
 					this.workingHourAppearanceHolder = new AppearanceHolder();
-					this.workingHourAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.workingHourAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				if(this.DayView != null)
 					this.workingHourAppearanceHolder.Collection = this.DayView.Appearances;

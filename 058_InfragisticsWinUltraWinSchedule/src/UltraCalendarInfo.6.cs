@@ -1587,7 +1587,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						return false;
 
 					// Any dialog result other than Occurrence deletes the whole series.
-					recurrenceDelType = ( res == RecurrenceEditTypeDialogResult.Occurrence ) ? RecurrenceEditType.Occurrence : RecurrenceEditType.Recurrence;
+					recurrenceDelType = ( res == RecurrenceEditTypeDialogResult.Occurrence ) ? RecurrenceEditType.Occurrence : RecurrenceEditType.Series;
 				}
 
 				Appointment deletedAppointment = appointment;

@@ -776,7 +776,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void CheckAppointmentReminders()
 		{
 			// Seconds are removed so the reminder check works on whole minutes.
-			this.TimerServer.CheckAppointmentReminders(RemoveSeconds(DateTime.Now));
+			TimerServer.CheckAppointmentReminders(RemoveSeconds(DateTime.Now));
 		}
         #endregion CheckAppointmentReminders
         #region IsPopulatingCollectionFromDataSource

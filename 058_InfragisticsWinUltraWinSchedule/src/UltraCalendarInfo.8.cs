@@ -36,8 +36,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// A zero duration with the direction taken from later moves value to the nearest work
 			// boundary; when no work days are set the helper leaves value unchanged.
-			Task.CalculateTaskEndpointHelper( this, value, later ? DateNavigationDirection.Next : DateNavigationDirection.Previous, true,
-				TimeSpan.Zero, TimeSpanFormat.OmitDays, out result, out timeSpanRemainder, out hitTest );
+			Task.CalculateTaskEndpointHelper( this, value, later ? DateNavigationDirection.Forward : DateNavigationDirection.Backward, true,
+				TimeSpan.Zero, TimeSpanFormat.Hours, out result, out timeSpanRemainder, out hitTest );
 
 			// Only a NonWorkDay hit counts; a date in non-working hours of a work day leaves
 			// isNonWorkDay false.
@@ -272,7 +272,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// Only ShortDescription and LongDescription are supported; any other id fails an assert in
         /// debug builds and returns an empty string.
         /// </summary>
-        internal static string GetDayOfWeekName(UltraCalendarInfo calendarInfo, DayOfWeek dayOfWeek, PropertyIds propertyId)
+        internal static string GetDayOfWeekName(UltraCalendarInfo calendarInfo, System.DayOfWeek dayOfWeek, PropertyIds propertyId)
         {
             string tmp = String.Empty;
             switch (propertyId)

@@ -296,10 +296,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		public event EventHandler BeforeDisplayAppointmentDialogEnded;
 
-		/// <summary>
-		/// Occurs when an appointment is validated.
-		/// </summary>
-		public event ValidateAppointmentEventHandler ValidateAppointment;
 
 		/// <summary>
 		/// Occurs after the appointment dialog is closed.
@@ -445,35 +441,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		[LocalizedDescription("LD_UltraCalendarInfo_E_BeforeSelectedDateRangeChange")]
 		public event BeforeSelectedDateRangeChangeEventHandler BeforeSelectedDateRangeChange;
 
-		/// <summary>
-		/// Occurs after the selected date ranges have changed.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_AfterSelectedDateRangeChange")]
-		public event EventHandler AfterSelectedDateRangeChange;
 
-		/// <summary>
-		/// Occurs when appointment data has been initialized.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_AppointmentDataInitialized")]
-		public event AppointmentDataInitializedEventHandler AppointmentDataInitialized;
 
-		/// <summary>
-		/// Occurs when owner data has been initialized.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_OwnerDataInitialized")]
-		public event OwnerDataInitializedEventHandler OwnerDataInitialized;
 
-		/// <summary>
-		/// Occurs when an error occurs with appointment data.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_AppointmentDataError")]
-		public event AppointmentDataErrorEventHandler AppointmentDataError;
 
-		/// <summary>
-		/// Occurs when an error occurs with owner data.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_OwnerDataError")]
-		public event OwnerDataErrorEventHandler OwnerDataError;
 
 		/// <summary>
 		/// Occurs before the appointment recurrence dialog is displayed.
@@ -487,17 +458,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[LocalizedDescription("LD_UltraCalendarInfo_E_AfterCloseAppointmentRecurrenceDialog")]
 		public event AppointmentEventHandler AfterCloseAppointmentRecurrenceDialog;
 
-		/// <summary>
-		/// Occurs before a recurring appointment is deleted.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_BeforeRecurringAppointmentDeleted")]
-		public event BeforeRecurringAppointmentDeletedEventHandler BeforeRecurringAppointmentDeleted;
 
-		/// <summary>
-		/// Occurs after a recurring appointment has been deleted.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_AfterRecurringAppointmentDeleted")]
-		public event AfterRecurringAppointmentDeletedEventHandler AfterRecurringAppointmentDeleted;
 
 		/// <summary>
 		/// Occurs when note data has been initialized.
@@ -511,23 +472,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		[LocalizedDescription("LD_UltraCalendarInfo_E_NoteDataError")]
 		public event NoteDataErrorEventHandler NoteDataError;
 
-		/// <summary>
-		/// Occurs before the alternate selected date ranges change.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_BeforeAlternateSelectedDateRangeChange")]
-		public event BeforeSelectedDateRangeChangeEventHandler BeforeAlternateSelectedDateRangeChange;
 
-		/// <summary>
-		/// Occurs after the alternate selected date ranges have changed.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_AfterAlternateSelectedDateRangeChange")]
-		public event EventHandler AfterAlternateSelectedDateRangeChange;
 
-		/// <summary>
-		/// Occurs when an appointment recurrence is validated.
-		/// </summary>
-		[LocalizedDescription("LD_UltraCalendarInfo_E_ValidateAppointmentRecurrence")]
-		public event ValidateAppointmentRecurrenceEventHandler ValidateAppointmentRecurrence;
 
 		/// <summary>
 		/// Occurs when task data has been initialized.

@@ -396,7 +396,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// the same date back and treat it as having nowhere to move.
 			DateTime result = date;
 
-			ClosestDayToReturn dayToReturn = directionForward ? ClosestDayToReturn.FindDayForward : ClosestDayToReturn.FindDayBackwards;
+			ClosestDayToReturn dayToReturn = directionForward ? ClosestDayToReturn.After : ClosestDayToReturn.Before;
 			this.CalendarInfo.GetClosestSelectableDate( date, dayToReturn, ref result );
 
 			return result;

@@ -247,56 +247,56 @@ namespace Infragistics.Win.UltraWinSchedule
                     // Every appearance holder is unhooked from SubObjectPropChangeHandler before
                     // Reset, so the reset does not raise change notifications into a control that
                     // is being disposed.
-                    this.appearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.appearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                     this.appearanceHolder.Reset();
                     this.appearanceHolder = null;
                 }
 
                 if (null != this.allDayEventAreaAppearanceHolder)
                 {
-                    this.allDayEventAreaAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.allDayEventAreaAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     this.allDayEventAreaAppearanceHolder.Reset();
                     this.allDayEventAreaAppearanceHolder = null;
                 }
 
                 if (null != this.editAppearanceHolder)
                 {
-                    this.editAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.editAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                     this.editAppearanceHolder.Reset();
                     this.editAppearanceHolder = null;
                 }
 
                 if (null != this.nonWorkingHourTimeSlotAppearanceHolder)
                 {
-                    this.nonWorkingHourTimeSlotAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.nonWorkingHourTimeSlotAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                     this.nonWorkingHourTimeSlotAppearanceHolder.Reset();
                     this.nonWorkingHourTimeSlotAppearanceHolder = null;
                 }
 
                 if (null != this.selectedTimeSlotAppearanceHolder)
                 {
-                    this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                     this.selectedTimeSlotAppearanceHolder.Reset();
                     this.selectedTimeSlotAppearanceHolder = null;
                 }
 
                 if (null != this.selectedVisibleDayAppearanceHolder)
                 {
-                    this.selectedVisibleDayAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.selectedVisibleDayAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                     this.selectedVisibleDayAppearanceHolder.Reset();
                     this.selectedVisibleDayAppearanceHolder = null;
                 }
 
                 if (null != this.workingHourTimeSlotAppearanceHolder)
                 {
-                    this.workingHourTimeSlotAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.workingHourTimeSlotAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                     this.workingHourTimeSlotAppearanceHolder.Reset();
                     this.workingHourTimeSlotAppearanceHolder = null;
                 }
 
                 if (null != this.timeSlotDescriptorAppearanceHolder)
                 {
-                    this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                     this.timeSlotDescriptorAppearanceHolder.Reset();
                     this.timeSlotDescriptorAppearanceHolder = null;
                 }
@@ -1005,7 +1005,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// The holder is created lazily and hooked to change notifications so edits to
 					// the returned appearance flow into OnSubObjectPropChanged.
 					this.allDayEventAreaAppearanceHolder = new AppearanceHolder();
-                    this.allDayEventAreaAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.allDayEventAreaAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// need to set the appropriate collection when returning the appearance
@@ -1025,7 +1025,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (null == this.allDayEventAreaAppearanceHolder)
 				{
 					this.allDayEventAreaAppearanceHolder = new AppearanceHolder();
-                    this.allDayEventAreaAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.allDayEventAreaAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// need to set the appropriate collection when returning the appearance
@@ -1168,7 +1168,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (null == this.appearanceHolder)
 				{
 					this.appearanceHolder = new AppearanceHolder();
-                    this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// need to set the appropriate collection when returning the appearance
@@ -1186,7 +1186,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (null == this.appearanceHolder)
 				{
 					this.appearanceHolder = new AppearanceHolder();
-                    this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);					
+                    this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);					
 				}
 
 				// need to set the appropriate collection when returning the appearance

@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // The handler is attached only when the holder is created, so it is hooked
                     // exactly once for the life of the holder; the getter and setter both create
                     // holders this way.
-                    this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 this.selectedTimeSlotAppearanceHolder.Collection = this.Appearances;
@@ -77,7 +77,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     if (null == this.selectedTimeSlotAppearanceHolder)
                     {
                         this.selectedTimeSlotAppearanceHolder = new AppearanceHolder();
-                        this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                        this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     }
 
                     // The holder's collection is reassigned on every access so the appearance
@@ -271,7 +271,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 if (null == this.timeSlotDescriptorAppearanceHolder)
                 {
                     this.timeSlotDescriptorAppearanceHolder = new AppearanceHolder();
-                    this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
                 this.timeSlotDescriptorAppearanceHolder.Collection = this.Appearances;
                 return this.timeSlotDescriptorAppearanceHolder.Appearance;
@@ -287,7 +287,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     if (null == this.timeSlotDescriptorAppearanceHolder)
                     {
                         this.timeSlotDescriptorAppearanceHolder = new AppearanceHolder();
-                        this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                        this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     }
 
                     this.timeSlotDescriptorAppearanceHolder.Collection = this.Appearances;
@@ -414,7 +414,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					// Hook up the prop change handler when the time slot collection is created.
 					// 
-					this.timeSlots.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.timeSlots.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
                 }
                 return this.timeSlots; 
             }
@@ -460,7 +460,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 if (null == this.visibleDays)
                 {
                     this.visibleDays = new VisibleDaysCollection(this);
-                    this.visibleDays.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.visibleDays.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
                     UltraCalendarInfo calendarInfo = this.CalendarInfo;
 
@@ -497,7 +497,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 if (null == this.workingHourTimeSlotAppearanceHolder)
                 {
                     this.workingHourTimeSlotAppearanceHolder = new AppearanceHolder();
-                    this.workingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.workingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
                 this.workingHourTimeSlotAppearanceHolder.Collection = this.Appearances;
                 return this.workingHourTimeSlotAppearanceHolder.Appearance;
@@ -513,7 +513,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     if (null == this.workingHourTimeSlotAppearanceHolder)
                     {
                         this.workingHourTimeSlotAppearanceHolder = new AppearanceHolder();
-                        this.workingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                        this.workingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     }
 
                     this.workingHourTimeSlotAppearanceHolder.Collection = this.Appearances;

@@ -977,7 +977,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( null == this.appearance )
 				{
 					this.appearance = new AppearanceHolder( );
-					this.appearance.SubObjectPropChanged +=  new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearance.SubObjectPropChanged +=  new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 				// The appearances collection is linked on every access so the holder resolves
 				// against the current collection.
@@ -993,7 +993,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( null == this.appearance )
 					{
 						this.appearance = new AppearanceHolder( );
-						this.appearance.SubObjectPropChanged +=  new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearance.SubObjectPropChanged +=  new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 					this.appearance.Collection = this.Appearances;
 					this.appearance.Appearance = value;

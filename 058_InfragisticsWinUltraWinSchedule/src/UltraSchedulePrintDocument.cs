@@ -4664,7 +4664,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				// OnSubObjectPropChanged.
 				appearanceHolder = deserializedHolder;
 				if (null != appearanceHolder)
-					appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( SubObjectPropChangeHandler );
+					appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( SubObjectPropChangeHandler );
 			}
 		}
 			#endregion DeserializeProperty

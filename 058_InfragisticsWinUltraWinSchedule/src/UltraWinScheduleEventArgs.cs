@@ -24,10 +24,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region Constructor
 
 		/// <summary>
-		/// Base capacity 54 is the number of event slots. Every CalendarInfoEventIds value cast to
-		/// int must be below it.
+		/// The base capacity is the number of event slots, one for each CalendarInfoEventIds value.
 		/// </summary>
-		internal CalendarInfoEventManager(UltraCalendarInfo calendarInfo) : base( 54 )
+		internal CalendarInfoEventManager(UltraCalendarInfo calendarInfo) : base( Enum.GetNames( typeof( CalendarInfoEventIds ) ).Length )
 		{
 			this.calendarInfo = calendarInfo;
 		}
