@@ -1524,6 +1524,17 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Sets the times of an occurrence generated from its series.
 		/// </summary>
+		internal void SetDateProperties( DateTime start, DateTime end, bool setOriginalStartDateTime, bool updateDataSource )
+		{
+			this.SetDateProperties( start, end, setOriginalStartDateTime );
+
+			if ( updateDataSource )
+			{
+				this.BoundPropertySet( AppointmentsDataBindingPropertyId.StartDateTimeMember, start, AppointmentPropIds.StartDateTime );
+				this.BoundPropertySet( AppointmentsDataBindingPropertyId.EndDateTimeMember, end, AppointmentPropIds.EndDateTime );
+			}
+		}
+
 		internal void SetDateProperties( DateTime start, DateTime end, bool setOriginalStartDateTime )
 		{
 			this.startDateTime = start;
@@ -1627,7 +1638,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.recurrence != null )
 			{
 				DateTime rangeEnd = this.recurrence.RangeEndDateResolved;
-				if ( rangeEnd > end )
+				if ( rangeEnd.Date >= DateTime.MaxValue.Date.AddDays( -1 ) )
+					end = DateTime.MaxValue;
+				else if ( rangeEnd > end )
 					end = rangeEnd.Date.AddDays( 1 ).Add( this.recurrence.OccurrenceDuration );
 
 				for ( int i = 0; i < this.recurrence.Variances.Count; i++ )
@@ -1669,12 +1682,47 @@ namespace Infragistics.Win.UltraWinSchedule
 				ArrayList occurrences = new ArrayList( );
 				this.recurrence.AddAppointmentsForDateRange( occurrences, rangeStart, rangeEnd );
 
+				// the series' appointments go to the list in order of their start
+				List<Appointment> found = new List<Appointment>( );
 				for ( int i = 0; i < occurrences.Count; i++ )
 				{
 					Appointment occurrence = occurrences[i] as Appointment;
 					if ( occurrence != null && ! occurrence.IsRemoved && occurrence.IntersectsRange( rangeStart, rangeEnd, adjustAllDayEvents ) )
-						list.Add( occurrence );
+						found.Add( occurrence );
 				}
+
+				// the engine leaves out the dates that have a variance; the variances that the
+				// calendar's collection does not hold itself are added here
+				UltraCalendarInfo calendarInfo = this.CalendarInfo;
+				for ( int i = 0; i < this.recurrence.Variances.Count; i++ )
+				{
+					Appointment variance = this.recurrence.Variances[i];
+					if ( variance.IsRemoved || ( calendarInfo != null && calendarInfo.Appointments.ContainsInstance( variance ) ) )
+						continue;
+
+					if ( owners != null && ! variance.IsAssociatedWithOwners( owners ) )
+						continue;
+
+					if ( variance.IntersectsRange( rangeStart, rangeEnd, adjustAllDayEvents ) && ! found.Contains( variance ) )
+						found.Add( variance );
+				}
+
+				for ( int i = 0; i < found.Count; i++ )
+				{
+					int index = i;
+					while ( index > 0 && found[ index - 1 ].StartDateTime > found[i].StartDateTime )
+						index--;
+
+					if ( index != i )
+					{
+						Appointment moved = found[i];
+						found.RemoveAt( i );
+						found.Insert( index, moved );
+					}
+				}
+
+				for ( int i = 0; i < found.Count; i++ )
+					list.Add( found[i] );
 
 				return;
 			}

@@ -1381,9 +1381,9 @@ namespace Infragistics.Win.UltraWinSchedule
 									0;
 
 			return ( realConflictCount > 0 ) ?
-				AppointmentDialog.WarningType.HasRealConflict :
+				AppointmentDialog.WarningType.RecurrenceConflict :
 				( adjacentCount > 0 ) ?
-					AppointmentDialog.WarningType.HasAdjacentConflict :
+					AppointmentDialog.WarningType.AdjacentRecurrence :
 					AppointmentDialog.WarningType.None;
 		}
 		#endregion //GetConflictStatus

@@ -52,6 +52,15 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	public interface IActivity
 	{
+		/// <summary>
+		/// The start of the activity.
+		/// </summary>
+		DateTime Start { get; }
+
+		/// <summary>
+		/// The end of the activity.
+		/// </summary>
+		DateTime End { get; }
 	}
 
 	#endregion // IActivity
@@ -70,4 +79,44 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	#endregion // IProvideCustomColumns
+
+	#region ITaskPropertyOverride
+
+	/// <summary>
+	/// Supplies values that a task shows in place of its own, in the grid or the chart of a Gantt view.
+	/// </summary>
+	internal interface ITaskPropertyOverride
+	{
+		/// <summary>
+		/// The deadline shown for the task, or null for the task's own.
+		/// </summary>
+		DateTime? Deadline { get; }
+
+		/// <summary>
+		/// The start shown for the task in the area, or null for the task's own.
+		/// </summary>
+		DateTime? GetStartDateTime( Task.DisplayArea displayArea );
+
+		/// <summary>
+		/// The end shown for the task in the area, or null for the task's own.
+		/// </summary>
+		DateTime? GetEndDateTime( Task.DisplayArea displayArea );
+
+		/// <summary>
+		/// The time up to which the task is complete in the area, or null for the task's own.
+		/// </summary>
+		DateTime? GetCompleteThrough( Task.DisplayArea displayArea );
+
+		/// <summary>
+		/// The percentage complete shown for the task in the area, or null for the task's own.
+		/// </summary>
+		float? GetPercentComplete( Task.DisplayArea displayArea );
+
+		/// <summary>
+		/// The duration of the task from the start, in working time or not, or null for the task's own.
+		/// </summary>
+		TimeSpan? GetDuration( DateTime start, bool workingTime, Task.DisplayArea displayArea );
+	}
+
+	#endregion // ITaskPropertyOverride
 }

@@ -44,6 +44,28 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return (DayOfYear)this.GetItem( index, true ); }
 		}
 
+		/// <summary>
+		/// Returns the DayOfYear of the month and day; each date has its own day number, counted as in
+		/// a leap year, so February 29 does not shift the days after it.
+		/// </summary>
+		public DayOfYear this[int month, int day]
+		{
+			get { return this[ GetDayNumber( month, day ) ]; }
+		}
+
+		/// <summary>
+		/// Returns whether the DayOfYear of the month and day has been created.
+		/// </summary>
+		internal bool Exists( int month, int day )
+		{
+			return this.Exists( GetDayNumber( month, day ) );
+		}
+
+		private static int GetDayNumber( int month, int day )
+		{
+			return new DateTime( 2000, month, day ).DayOfYear;
+		}
+
 		#endregion // PROPERTIES
 
 		#region CreateSubItem

@@ -44,6 +44,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return (MonthOfYear)this.GetItem( index, true ); }
 		}
 
+		/// <summary>
+		/// Returns the MonthOfYear of the specified month.
+		/// </summary>
+		public MonthOfYear this[YearMonthEnum month]
+		{
+			get { return this[(int)month]; }
+		}
+
 		#endregion // PROPERTIES
 
 		#region CreateSubItem

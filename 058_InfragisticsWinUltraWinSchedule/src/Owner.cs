@@ -32,6 +32,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool locked = lockedDefault;
 		private bool isUnassigned = false;
 		private AppearanceHolder headerAppearance = null;
+		private Outlook2007ColorScheme outlook2007ColorScheme = null;
 
 		private OwnerDateSettingsCollection dateSettings = null;
 		private DayOfWeekSettingsCollection dayOfWeekSettings = null;
@@ -427,6 +428,38 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool HasHeaderAppearance
 		{
 			get { return this.headerAppearance != null && this.headerAppearance.HasAppearance; }
+		}
+
+		/// <summary>
+		/// Returns or sets the Office 2007 color scheme of the owner; null lets the calendar assign one.
+		/// </summary>
+		[ Browsable( false ) ]
+		[ DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden ) ]
+		public Outlook2007ColorScheme Outlook2007ColorScheme
+		{
+			get { return this.outlook2007ColorScheme; }
+			set
+			{
+				if ( value == this.outlook2007ColorScheme )
+					return;
+
+				this.outlook2007ColorScheme = value;
+				this.NotifyPropChange( PropertyIds.Outlook2007ColorSchemes );
+			}
+		}
+
+		/// <summary>
+		/// Returns the owner's color scheme, or the one of the schemes that the calendar assigns to it.
+		/// </summary>
+		internal Outlook2007ColorScheme GetResolvedOutlook2007ColorScheme( Outlook2007ColorSchemeCollection colorSchemes )
+		{
+			if ( this.outlook2007ColorScheme != null )
+				return this.outlook2007ColorScheme;
+
+			if ( this.owningCalendarInfo == null || colorSchemes == null )
+				return null;
+
+			return this.owningCalendarInfo.Outlook2007ColorSchemeManager.GetColorScheme( this, colorSchemes );
 		}
 
 		#endregion // Public Properties

@@ -500,7 +500,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Returns the highest week number that still belongs to this year. Days at the end of
 			// December that are numbered 1 (the first week of the next year) are skipped.
 			CalendarWeekRule weekRule = this.weekRule;
-			DayOfWeek firstDayOfWeek = (DayOfWeek)this.FirstDayOfWeekResolved;
+			System.DayOfWeek firstDayOfWeek = (System.DayOfWeek)this.FirstDayOfWeekResolved;
 			Calendar calendar = CultureInfo.CurrentCulture.Calendar;
 
 			DateTime lastDayOfYear = new DateTime( year, 12, 31);
@@ -527,7 +527,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// The current WeekRule decides whether the first week starts on or before January 1 or
 			// is pushed into January.
 			CalendarWeekRule weekRule = this.weekRule;
-			DayOfWeek firstDayOfWeek = (DayOfWeek)this.FirstDayOfWeekResolved;
+			System.DayOfWeek firstDayOfWeek = (System.DayOfWeek)this.FirstDayOfWeekResolved;
 			Calendar calendar = CultureInfo.CurrentCulture.Calendar;
 
 			DateTime dt = new DateTime( year, 1, 1 );
@@ -650,7 +650,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// Week numbers come from Calendar.GetWeekOfYear with this component's rule and first
 			// day, not the culture's own defaults. The date here may already have been clamped.
-			int week = calendar.GetWeekOfYear(date, this.WeekRule, (DayOfWeek)this.FirstDayOfWeekResolved);
+			int week = calendar.GetWeekOfYear(date, this.WeekRule, (System.DayOfWeek)this.FirstDayOfWeekResolved);
 
 			int yearVal = date.Year;
 

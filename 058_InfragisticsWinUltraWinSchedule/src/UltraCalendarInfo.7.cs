@@ -384,7 +384,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		protected bool ShouldSerializeLogicalDayDuration()
 		{
-			return this.logicalDayDuration != this.defaultLogicalDayDuration;
+			return this.logicalDayDuration != UltraCalendarInfo.defaultLogicalDayDuration;
 		}
 
 		/// <summary>
@@ -393,7 +393,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetLogicalDayDuration()
 		{
-			this.LogicalDayDuration = this.defaultLogicalDayDuration;
+			this.LogicalDayDuration = UltraCalendarInfo.defaultLogicalDayDuration;
 		}
         #endregion LogicalDayDuration
         #region Internal methods
@@ -444,7 +444,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// If either the logical day duration or the logical day offset are different than
 			// the default values, then we will need to use the logical day calculations.
-			return this.logicalDayDuration != this.defaultLogicalDayDuration || this.logicalDayOffset != TimeSpan.Zero;
+			return this.logicalDayDuration != UltraCalendarInfo.defaultLogicalDayDuration || this.logicalDayOffset != TimeSpan.Zero;
 		}
 
         #endregion GetLogicalDayExtent
@@ -647,7 +647,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			TimeSpan duration = effectiveLogicalDayEnd.Subtract(effectiveLogicalDayStart);
 			// A duration equal to the default covers a full day, so every date intersects some
 			// logical day.
-			if (duration == this.defaultLogicalDayDuration)
+			if (duration == UltraCalendarInfo.defaultLogicalDayDuration)
 				return true;
 
 			// Inside one given logical day
@@ -678,7 +678,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			TimeSpan effectiveLogicalDayDuration = this.LogicalDayDuration;
 
 			// If either of these conditions are true, then everything in the range can intersect.
-			if (effectiveLogicalDayDuration == this.defaultLogicalDayDuration)
+			if (effectiveLogicalDayDuration == UltraCalendarInfo.defaultLogicalDayDuration)
 				return true;
 
 			// Duration() takes the absolute value, so the argument order does not matter. A range
@@ -693,8 +693,8 @@ namespace Infragistics.Win.UltraWinSchedule
         internal void GetResolvedWorkDayTimes(System.DayOfWeek dayOfTheWeek, Owner owner, bool adjustEndTime, out DateTime startTime, out DateTime endTime)
 		{
 			// Use the defaults to begin with, then work toward resolving them
-			startTime = this.workDayStartTimeDefault;
-			endTime = this.workDayEndTimeDefault;
+			startTime = UltraCalendarInfo.workDayStartTimeDefault;
+			endTime = UltraCalendarInfo.workDayEndTimeDefault;
 
 			bool resolvedStartTime = false;
 			bool resolvedEndTime = false;

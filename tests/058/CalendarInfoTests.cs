@@ -1,0 +1,221 @@
+#if SCHEDULE058_MODEL
+using System;
+using System.IO;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Tests
+{
+	public class CalendarInfoTests
+	{
+		[Fact]
+		public void HoldsActivitiesAndAnswersRanges()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Owner owner = info.Owners.Add( "ann", "Ann" );
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Standup" );
+			a.Owner = owner;
+			info.Appointments.Add( new DateTime( 2024, 3, 6, 9, 0, 0 ), new DateTime( 2024, 3, 6, 10, 0, 0 ), "Review" );
+			info.Holidays.Add( new DateTime( 2024, 3, 5 ), "Feast" );
+			info.Notes.Add( new DateTime( 2024, 3, 4 ), "Bring slides", owner );
+
+			AppointmentsSubsetCollection day = info.GetAppointmentsInRange( new DateTime( 2024, 3, 4 ), new DateTime( 2024, 3, 4, 23, 59, 59 ) );
+			Assert.Equal( 1, day.Count );
+			Assert.Same( a, day[0] );
+			Assert.Same( owner, day[0].Owner );
+			Assert.Equal( 1, info.GetHolidaysInRange( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 3, 31 ) ).Count );
+			Assert.Equal( 1, info.GetNotesInRange( new DateTime( 2024, 3, 4 ), new DateTime( 2024, 3, 4 ) ).Count );
+			Assert.Equal( 2, info.GetAppointmentsInRange( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 3, 31 ) ).Count );
+		}
+
+		[Fact]
+		public void BeforeAppointmentAddedCancels()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.BeforeAppointmentAdded += ( s, e ) => e.Cancel = true;
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "x" );
+			Assert.Equal( 0, info.Appointments.Count );
+		}
+
+		[Fact]
+		public void WeeklyRecurrenceWithCount()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Weekly" );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Weekly;
+			r.PatternDaysOfWeek = RecurrencePatternDaysOfWeek.Monday | RecurrencePatternDaysOfWeek.Wednesday;
+			r.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			r.RangeMaxOccurrences = 4;
+			a.Recurrence = r;
+			var occ = info.GetAppointmentsInRange( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 4, 30 ) );
+			Assert.Equal( 4, occ.Count );
+			Assert.Equal( new DateTime( 2024, 3, 6, 9, 0, 0 ), occ[1].StartDateTime );
+			Assert.Equal( new DateTime( 2024, 3, 13, 9, 0, 0 ), occ[3].StartDateTime );
+			Console.WriteLine( r.Description );
+		}
+
+		[Fact]
+		public void SaveLoadRoundTrip()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.Owners.Add( "ann", "Ann" );
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Standup" );
+			a.Location = "Room 1";
+			info.Notes.Add( new DateTime( 2024, 3, 4 ), "Bring slides" );
+			MemoryStream ms = new MemoryStream( );
+			CalendarInfoCategories cats = CalendarInfoCategories.Appointments | CalendarInfoCategories.Owners | CalendarInfoCategories.Notes;
+			info.Save( ms, cats );
+			ms.Position = 0;
+			UltraCalendarInfo other = new UltraCalendarInfo( );
+			other.Load( ms, cats );
+			Assert.Equal( 1, other.Appointments.Count );
+			Assert.Equal( "Standup", other.Appointments[0].Subject );
+			Assert.Equal( "Room 1", other.Appointments[0].Location );
+			Assert.Equal( 1, other.Notes.Count );
+			Assert.Equal( 1, other.Owners.Count );
+
+			MemoryStream xml = new MemoryStream( );
+			info.SaveAsXml( xml, cats );
+			xml.Position = 0;
+			UltraCalendarInfo third = new UltraCalendarInfo( );
+			third.LoadFromXml( xml, cats );
+			Assert.Equal( "Standup", third.Appointments[0].Subject );
+
+			string ics = UltraCalendarInfo.ExportICalendar( a );
+			Assert.Contains( "SUMMARY:Standup", ics );
+		}
+
+		private static Appointment Recurring( UltraCalendarInfo info, DateTime start, AppointmentRecurrence r )
+		{
+			Appointment a = info.Appointments.Add( start, start.AddHours( 1 ), "R" );
+			a.Recurrence = r;
+			return a;
+		}
+
+		[Fact]
+		public void DailyRecurrenceEndsOnItsDate()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Daily;
+			r.PatternInterval = 2;
+			r.RangeLimit = RecurrenceRangeLimit.LimitByDate;
+			r.RangeEndDate = new DateTime( 2024, 3, 10 );
+			Recurring( info, new DateTime( 2024, 3, 1, 8, 0, 0 ), r );
+			var occ = info.GetAppointmentsInRange( new DateTime( 2024, 2, 1 ), new DateTime( 2024, 4, 1 ) );
+			Assert.Equal( 5, occ.Count );
+			Assert.Equal( new DateTime( 2024, 3, 9, 8, 0, 0 ), occ[4].StartDateTime );
+			Assert.StartsWith( "Occurs every 2 days", r.Description );
+		}
+
+		[Fact]
+		public void MonthlyRecurrenceOnTheLastFriday()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Monthly;
+			r.PatternType = RecurrencePatternType.Calculated;
+			r.PatternOccurrenceOfDayInMonth = RecurrencePatternOccurrenceOfDayInMonth.Last;
+			r.PatternDaysOfWeek = RecurrencePatternDaysOfWeek.Friday;
+			r.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			r.RangeMaxOccurrences = 3;
+			Recurring( info, new DateTime( 2024, 1, 26, 8, 0, 0 ), r );
+			var occ = info.GetAppointmentsInRange( new DateTime( 2024, 1, 1 ), new DateTime( 2024, 12, 31 ) );
+			Assert.Equal( 3, occ.Count );
+			Assert.Equal( new DateTime( 2024, 2, 23, 8, 0, 0 ), occ[1].StartDateTime );
+			Assert.Equal( new DateTime( 2024, 3, 29, 8, 0, 0 ), occ[2].StartDateTime );
+		}
+
+		[Fact]
+		public void YearlyRecurrenceOnItsDate()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Yearly;
+			r.PatternMonthOfYear = 7;
+			r.PatternDayOfMonth = 4;
+			Recurring( info, new DateTime( 2020, 7, 4, 12, 0, 0 ), r );
+			var occ = info.GetAppointmentsInRange( new DateTime( 2020, 1, 1 ), new DateTime( 2023, 12, 31 ) );
+			Assert.Equal( 4, occ.Count );
+			Assert.Equal( new DateTime( 2023, 7, 4, 12, 0, 0 ), occ[3].StartDateTime );
+		}
+
+		[Fact]
+		public void ChangedOccurrenceBecomesVariance()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Daily;
+			r.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			r.RangeMaxOccurrences = 3;
+			Appointment root = Recurring( info, new DateTime( 2024, 3, 1, 8, 0, 0 ), r );
+			Appointment second = info.GetAppointmentsInRange( new DateTime( 2024, 3, 2 ), new DateTime( 2024, 3, 2, 23, 0, 0 ) )[0];
+			second.Subject = "Moved";
+			second.StartDateTime = new DateTime( 2024, 3, 2, 15, 0, 0 );
+			Assert.True( second.IsVariance );
+			Assert.Equal( 1, r.Variances.Count );
+			var occ = info.GetAppointmentsInRange( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 3, 4 ) );
+			Assert.Equal( 3, occ.Count );
+			Assert.Equal( "Moved", occ[1].Subject );
+			Assert.Equal( new DateTime( 2024, 3, 2, 15, 0, 0 ), occ[1].StartDateTime );
+			Assert.Equal( "R", occ[2].Subject );
+			occ[2].IsRemoved = true;
+			Assert.Equal( 2, info.GetAppointmentsInRange( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 3, 4 ) ).Count );
+		}
+
+		[Fact]
+		public void ReminderComesDueAndSnoozes()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			DateTime start = UltraCalendarInfo.RemoveSeconds( DateTime.Now ).AddMinutes( 15 );
+			Appointment a = info.Appointments.Add( start, start.AddHours( 1 ), "Call" );
+			Appointment shown = null;
+			info.BeforeDisplayReminderDialog += ( s, e ) => { shown = e.Appointment; e.Cancel = true; };
+			a.Reminder.DisplayInterval = 15;
+			a.Reminder.DisplayIntervalUnits = DisplayIntervalUnits.Minutes;
+			a.Reminder.Enabled = true;
+			info.CheckAppointmentReminders( );
+			Assert.Same( a, shown );
+			shown = null;
+			a.Reminder.Snooze( SnoozeIntervalUnits.Minutes, 5 );
+			info.CheckAppointmentReminders( );
+			Assert.Null( shown );
+			Assert.True( a.Reminder.Snoozed );
+		}
+
+		[Fact]
+		public void AppointmentsBindToADataTable()
+		{
+			System.Data.DataTable table = new System.Data.DataTable( );
+			table.Columns.Add( "Start", typeof( DateTime ) );
+			table.Columns.Add( "End", typeof( DateTime ) );
+			table.Columns.Add( "Subject", typeof( string ) );
+			table.Rows.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Bound" );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.DataBindingsForAppointments.BindingContext = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForAppointments.StartDateTimeMember = "Start";
+			info.DataBindingsForAppointments.EndDateTimeMember = "End";
+			info.DataBindingsForAppointments.SubjectMember = "Subject";
+			info.DataBindingsForAppointments.SetDataBinding( table, null );
+			Assert.Equal( 1, info.Appointments.Count );
+			Assert.Equal( "Bound", info.Appointments[0].Subject );
+			info.Appointments[0].Subject = "Edited";
+			Assert.Equal( "Edited", table.Rows[0]["Subject"] );
+			info.Appointments.Add( new DateTime( 2024, 3, 5, 9, 0, 0 ), new DateTime( 2024, 3, 5, 10, 0, 0 ), "Added" );
+			Assert.Equal( 2, table.Rows.Count );
+		}
+
+		[Fact]
+		public void TaskFollowsItsPredecessor()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Project p = info.Projects.Add( "P", new DateTime( 2024, 3, 4 ) );
+			Task t1 = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 2 ), "One", p.Key );
+			Task t2 = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "Two", p.Key );
+			t2.Dependencies.Add( t1, TaskDependencyType.FinishToStart );
+			Assert.True( t2.StartDateTime >= t1.EndDateTime );
+		}
+	}
+}
+#endif
