@@ -342,6 +342,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		OwnerDataInitialized,
 		ProjectDataError,
 		ProjectDataInitialized,
+		TaskBarTextNeeded,
 		TaskConstraintViolation,
 		TaskDataError,
 		TaskDataInitialized,

@@ -289,20 +289,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
-		/// Removes, without events, the notes of the owner; with null, those of every assigned owner.
+		/// Removes, without events, the notes whose owner is the one specified.
 		/// </summary>
 		internal void RemoveAllNotesForOwnerInternal( Owner owner )
 		{
 			for ( int i = this.Count - 1; i >= 0; i-- )
 			{
 				Note note = (Note)this.GetItem( i );
-				string key = note.OwnerKey;
-
-				bool remove = owner == null
-					? ! string.IsNullOrEmpty( key )
-					: ! owner.IsUnassigned && key == owner.Key;
-
-				if ( remove )
+				if ( note.Owner == owner )
 					this.RemoveHelper( note );
 			}
 		}

@@ -2589,6 +2589,17 @@ namespace Infragistics.Win.UltraWinSchedule
                     text = task.ShouldSerializeResources() ? task.Resources.ToString() : string.Empty;
                     break;
             }
+
+            // the calendar's handlers may supply the text of the bar
+            UltraCalendarInfo calendarInfo = task.CalendarInfo;
+            if (calendarInfo != null)
+            {
+                TaskBarTextNeededEventArgs e = new TaskBarTextNeededEventArgs(task);
+                e.Text = text;
+                calendarInfo.OnTaskBarTextNeeded(e);
+                text = e.Text ?? string.Empty;
+            }
+
             return text;
         }
 

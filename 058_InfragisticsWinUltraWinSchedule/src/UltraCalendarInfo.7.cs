@@ -1234,6 +1234,34 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.TaskWorkingHourViolation(this, args);
 		}
 
+		/// <summary>
+		/// Occurs when the text of a task's bar is asked for; a handler may replace it.
+		/// </summary>
+		[LocalizedDescription("LD_UltraCalendarInfo_E_TaskBarTextNeeded")]
+		public event TaskBarTextNeededEventHandler TaskBarTextNeeded;
+
+		/// <summary>
+		/// Invokes the <see cref="TaskBarTextNeeded"/> event.
+		/// </summary>
+		protected internal virtual void OnTaskBarTextNeeded( TaskBarTextNeededEventArgs e )
+		{
+			if ( null == this.TaskBarTextNeeded )
+				return;
+
+			if (!this.EventManager.CanFireEvent(CalendarInfoEventIds.TaskBarTextNeeded))
+				return;
+
+			this.EventManager.IncrementInProgress(CalendarInfoEventIds.TaskBarTextNeeded);
+			try
+			{
+				this.TaskBarTextNeeded( this, e );
+			}
+			finally
+			{
+				this.EventManager.DecrementInProgress(CalendarInfoEventIds.TaskBarTextNeeded);
+			}
+		}
+
 		internal ValueList TaskContraintValueList
 		{
 			get

@@ -216,6 +216,84 @@ namespace Tests
 			t2.Dependencies.Add( t1, TaskDependencyType.FinishToStart );
 			Assert.True( t2.StartDateTime >= t1.EndDateTime );
 		}
+
+		[Fact]
+		public void ActiveDayAndSelectionFollowTheirEvents()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.ActiveDay = info.GetDay( new DateTime( 2024, 3, 4 ), true );
+			info.SelectedDateRanges.Add( new DateTime( 2024, 3, 4 ), new DateTime( 2024, 3, 6 ) );
+			Assert.Equal( 3, info.SelectedDateRanges.SelectedDaysCount );
+			info.BeforeActiveDayChanged += ( s, e ) => e.Cancel = true;
+			info.ActiveDay = info.GetDay( new DateTime( 2024, 3, 8 ), true );
+			Assert.Equal( new DateTime( 2024, 3, 4 ), info.ActiveDay.Date );
+			info.DaysOfWeek[ System.DayOfWeek.Saturday ].Enabled = false;
+			Assert.False( info.IsDateSelectable( new DateTime( 2024, 3, 9 ) ) );
+		}
+
+		[Fact]
+		public void RefusesBadArguments()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "x" );
+			Assert.Throws<ArgumentOutOfRangeException>( ( ) => a.EndDateTime = new DateTime( 2024, 3, 4, 8, 0, 0 ) );
+			Assert.Throws<ArgumentOutOfRangeException>( ( ) => info.Holidays.Add( new DateTime( 2024, 3, 5 ), 0, "None" ) );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			Assert.Throws<ArgumentOutOfRangeException>( ( ) => r.RangeMaxOccurrences = 0 );
+			Assert.Throws<ArgumentException>( ( ) => info.Owners.Add( "", "Nobody" ) );
+		}
+
+		[Fact]
+		public void NotesAndOwnersBindToDataTables()
+		{
+			System.Data.DataTable owners = new System.Data.DataTable( );
+			owners.Columns.Add( "Key", typeof( string ) );
+			owners.Columns.Add( "Name", typeof( string ) );
+			owners.Rows.Add( "ann", "Ann" );
+			System.Data.DataTable notes = new System.Data.DataTable( );
+			notes.Columns.Add( "Date", typeof( DateTime ) );
+			notes.Columns.Add( "Text", typeof( string ) );
+			notes.Columns.Add( "Owner", typeof( string ) );
+			notes.Rows.Add( new DateTime( 2024, 3, 4 ), "Bound note", "ann" );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			System.Windows.Forms.BindingContext context = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForOwners.BindingContext = context;
+			info.DataBindingsForOwners.KeyMember = "Key";
+			info.DataBindingsForOwners.NameMember = "Name";
+			info.DataBindingsForOwners.SetDataBinding( owners, null );
+			info.DataBindingsForNotes.BindingContext = context;
+			info.DataBindingsForNotes.DateMember = "Date";
+			info.DataBindingsForNotes.DescriptionMember = "Text";
+			info.DataBindingsForNotes.OwnerKeyMember = "Owner";
+			info.DataBindingsForNotes.SetDataBinding( notes, null );
+			Assert.Equal( "Ann", info.Owners[ "ann" ].Name );
+			Assert.Equal( 1, info.Notes.Count );
+			Assert.Same( info.Owners[ "ann" ], info.Notes[0].Owner );
+			info.Notes[0].Description = "Changed";
+			Assert.Equal( "Changed", notes.Rows[0]["Text"] );
+		}
+
+		[Fact]
+		public void TaskBarTextComesFromTheHandler()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Task t = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "Build", null );
+			info.TaskBarTextNeeded += ( s, e ) => e.Text = e.Task.Name + "!";
+			Assert.Equal( "Build!", t.GetBarTextFieldText( BarTextField.Name, "d" ) );
+		}
+
+		[Fact]
+		public void SummaryTaskSpansItsSubtasks()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Project p = info.Projects.Add( "P", new DateTime( 2024, 3, 4 ) );
+			Task parent = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "Parent", p.Key );
+			Task a = parent.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 2 ), "A" );
+			Task b = parent.Tasks.Add( new DateTime( 2024, 3, 8 ), TimeSpan.FromDays( 3 ), "B" );
+			Assert.True( parent.IsSummary );
+			Assert.Equal( a.StartDateTime, parent.StartDateTime );
+			Assert.Equal( b.EndDateTime, parent.EndDateTime );
+		}
 	}
 }
 #endif
