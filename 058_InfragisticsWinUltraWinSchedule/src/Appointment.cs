@@ -1189,6 +1189,22 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.appearance != null && this.appearance.HasAppearance; }
 		}
 
+		/// <summary>
+		/// Merges the appointment's own appearance into the appearance being resolved.
+		/// </summary>
+		internal void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			Appointment source = this.GetValueSource( AppointmentPropIds.Appearance );
+			if ( source != this )
+			{
+				source.ResolveAppearance( ref appearance, ref requestedProps );
+				return;
+			}
+
+			if ( this.HasAppearance )
+				this.Appearance.MergeData( ref appearance, ref requestedProps );
+		}
+
 		private AppearancesCollection AppearancesResolved
 		{
 			get

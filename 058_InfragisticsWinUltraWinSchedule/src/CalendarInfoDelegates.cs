@@ -361,4 +361,5 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// Handles the TaskDataInitialized events.
 	/// </summary>
 	public delegate void TaskDataInitializedHandler( object sender, TaskDataInitializedEventArgs e );
+
 }

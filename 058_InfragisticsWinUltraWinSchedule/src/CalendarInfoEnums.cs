@@ -1020,4 +1020,70 @@ namespace Infragistics.Win.UltraWinSchedule
 		AllPropertiesMember,
 	}
 
+	/// <summary>
+	/// The application styling roles of the parts of the schedule controls.
+	/// </summary>
+	public enum ScheduleControlBaseApplicationStylingRole
+	{
+		ActivityArea = 0,
+		AllDayActivityArea,
+		AppointmentElement,
+		CalendarDay,
+		CalendarDay_Today,
+		DayCurrent,
+		DayHeader,
+		DayHeaderLabel,
+		DayWeek,
+		DesignatedBackArea,
+		EmptyAllDayEventArea,
+		EmptyAppointmentArea,
+		HolidayElement,
+		MonthMultiDay,
+		MonthMultiDayPart,
+		ScheduleAllDayEvent,
+		ScheduleAppointment,
+		ScheduleAppointmentAllDay,
+		ScheduleClickToAddAllDayEvent,
+		ScheduleClickToAddAppointment,
+		ScheduleCurrentDay,
+		ScheduleCurrentDayHeader,
+		ScheduleDay,
+		ScheduleDayHeader,
+		ScheduleDayNumber,
+		ScheduleDayOfWeekHeader,
+		ScheduleDayToday,
+		ScheduleHoliday,
+		ScheduleMonth,
+		ScheduleMonthHeader,
+		ScheduleMoreActivityIndicatorDown,
+		ScheduleNonWorkingDay,
+		ScheduleNote,
+		ScheduleOwner,
+		ScheduleOwnerHeader,
+		ScheduleToday,
+		ScheduleTrailingCurrentDay,
+		ScheduleTrailingDay,
+		ScheduleWeek,
+		ScheduleWeekHeader,
+		ScheduleWorkingDay,
+		ScrollDownButton,
+		ScrollUpButton,
+		TodayDayHeader,
+		TodayDayHeaderLabel,
+		TodayHeaderArea,
+		TrailingDay,
+		TrailingDayToday,
+	}
+
+	/// <summary>
+	/// The looks of dates that ResetDateLooks resets.
+	/// </summary>
+	[Flags]
+	public enum LookObjects
+	{
+		YearLooks = 0x1,
+		MonthLooks = 0x2,
+		WeekLooks = 0x4,
+	}
+
 }

@@ -148,6 +148,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		private AppearanceHolder headerAppearance = null;
 		private DayOfWeekEnum dayOfWeek = DayOfWeekEnum.Sunday;
 
+		/// <summary>
+		/// The day of the week of the look; its position in the DaysOfWeekLookCollection.
+		/// </summary>
+		internal DayOfWeekEnum DayOfTheWeek
+		{
+			get { return this.dayOfWeek; }
+		}
+
 		#endregion Private/Internal Members
 
 		#region Constructors/Destructor

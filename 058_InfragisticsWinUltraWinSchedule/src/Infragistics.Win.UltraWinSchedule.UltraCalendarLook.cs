@@ -1010,7 +1010,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			switch (this.saveSettingsFormat)
 			{
 
-				case SaveSettingsFormat.BinaryData:
+				case SaveSettingsFormat.Binary:
 				{
 					attemptedBinaryLoad = true;
 					byte[] buffer = this.Settings.BinaryData;
@@ -1036,11 +1036,11 @@ namespace Infragistics.Win.UltraWinSchedule
 					// through to XML and the reverse, and when both fail nothing is loaded and no
 					// exception escapes.
 					if (!successfulLoad && !attemptedXmlLoad)
-						goto case SaveSettingsFormat.XmlData;
+						goto case SaveSettingsFormat.Xml;
 					break;
 				}
 
-				case SaveSettingsFormat.XmlData:
+				case SaveSettingsFormat.Xml:
 				{
 					attemptedXmlLoad = true;
 					string settingsXml = this.Settings.XmlData;
@@ -1066,7 +1066,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// Reached either directly or through the fallback from the binary case; the
 					// flag stops a second jump back to binary.
 					if (!successfulLoad && !attemptedBinaryLoad)
-						goto case SaveSettingsFormat.BinaryData;
+						goto case SaveSettingsFormat.Binary;
 					break;
 				}
 			}
@@ -1093,7 +1093,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				switch (this.saveSettingsFormat)
 				{
-					case SaveSettingsFormat.BinaryData:
+					case SaveSettingsFormat.Binary:
 					{
 						// Save the component's properties to a new MemoryStream.
 						//
@@ -1115,7 +1115,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						this.Settings.Save();
 						break;
 					}
-					case SaveSettingsFormat.XmlData:
+					case SaveSettingsFormat.Xml:
 					{
 						// Save the component's properties to a new MemoryStream.
 						//

@@ -28,11 +28,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	public delegate void AppointmentToolTipDisplayingHandler( object sender, AppointmentToolTipDisplayingEventArgs e );
 
 	/// <summary>
-	/// Handles the CalendarLookChanged events.
-	/// </summary>
-	public delegate void CalendarLookChangedEventHandler( object sender, CalendarLookChangedEventArgs e );
-
-	/// <summary>
 	/// Handles the ColumnHeaderInitializing events.
 	/// </summary>
 	public delegate void ColumnHeaderInitializingHandler( object sender, ColumnHeaderInitializingEventArgs e );
@@ -76,4 +71,8 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// Handles the SelectedDateTimeRangeChanging events.
 	/// </summary>
 	public delegate void SelectedDateTimeRangeChangingHandler( object sender, SelectedDateTimeRangeChangingEventArgs e );
+	/// <summary>
+	/// Handles the CalendarLookChanged events.
+	/// </summary>
+	public delegate void CalendarLookChangedEventHandler( object sender, CalendarLookChangedEventArgs e );
 }
