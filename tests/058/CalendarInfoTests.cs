@@ -75,15 +75,24 @@ namespace Tests
 			Assert.Equal( 1, other.Notes.Count );
 			Assert.Equal( 1, other.Owners.Count );
 
-			MemoryStream xml = new MemoryStream( );
-			info.SaveAsXml( xml, cats );
-			xml.Position = 0;
-			UltraCalendarInfo third = new UltraCalendarInfo( );
-			third.LoadFromXml( xml, cats );
-			Assert.Equal( "Standup", third.Appointments[0].Subject );
-
 			string ics = UltraCalendarInfo.ExportICalendar( a );
+			Assert.Contains( "BEGIN:VEVENT", ics );
 			Assert.Contains( "SUMMARY:Standup", ics );
+			Assert.Contains( "LOCATION:Room 1", ics );
+		}
+
+		[Fact]
+		public void SaveAsXmlLoadFromXmlRoundTrip()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Standup" );
+			MemoryStream xml = new MemoryStream( );
+			info.SaveAsXml( xml, CalendarInfoCategories.Appointments );
+			xml.Position = 0;
+			UltraCalendarInfo other = new UltraCalendarInfo( );
+			other.LoadFromXml( xml, CalendarInfoCategories.Appointments );
+			Assert.Equal( "Standup", other.Appointments[0].Subject );
+			Assert.Equal( new DateTime( 2024, 3, 4, 9, 0, 0 ), other.Appointments[0].StartDateTime );
 		}
 
 		private static Appointment Recurring( UltraCalendarInfo info, DateTime start, AppointmentRecurrence r )
@@ -293,6 +302,22 @@ namespace Tests
 			Assert.True( parent.IsSummary );
 			Assert.Equal( a.StartDateTime, parent.StartDateTime );
 			Assert.Equal( b.EndDateTime, parent.EndDateTime );
+		}
+
+		[Fact]
+		public void ConstraintAgainstADependencyIsCancelledByTheHandler()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Project p = info.Projects.Add( "P", new DateTime( 2024, 3, 4 ) );
+			Task t1 = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 3 ), "One", p.Key );
+			Task t2 = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "Two", p.Key );
+			t2.Dependencies.Add( t1, TaskDependencyType.FinishToStart );
+			TaskConstraintViolationReason reason = TaskConstraintViolationReason.None;
+			info.TaskConstraintViolation += ( s, e ) => { reason = e.Reason; e.PromptUser = false; e.Action = TaskConstraintViolationAction.Cancel; };
+			t2.ConstraintDateTime = new DateTime( 2024, 3, 4 );
+			t2.Constraint = TaskConstraint.MustStartOn;
+			Assert.Equal( TaskConstraintViolationReason.DependencyConflict, reason );
+			Assert.NotEqual( TaskConstraint.MustStartOn, t2.Constraint );
 		}
 	}
 }
