@@ -52,7 +52,7 @@ namespace Tests
 			Assert.Equal( 4, occ.Count );
 			Assert.Equal( new DateTime( 2024, 3, 6, 9, 0, 0 ), occ[1].StartDateTime );
 			Assert.Equal( new DateTime( 2024, 3, 13, 9, 0, 0 ), occ[3].StartDateTime );
-			Console.WriteLine( r.Description );
+			Assert.StartsWith( "Occurs every Monday and Wednesday", r.Description );
 		}
 
 		[Fact]
