@@ -319,6 +319,46 @@ namespace Tests
 			Assert.Equal( TaskConstraintViolationReason.DependencyConflict, reason );
 			Assert.NotEqual( TaskConstraint.MustStartOn, t2.Constraint );
 		}
+
+		[Fact]
+		public void TasksAndProjectsBindToDataTables()
+		{
+			System.Data.DataTable projects = new System.Data.DataTable( );
+			projects.Columns.Add( "Id", typeof( Guid ) );
+			projects.Columns.Add( "Key", typeof( string ) );
+			projects.Columns.Add( "Name", typeof( string ) );
+			projects.Columns.Add( "Start", typeof( DateTime ) );
+			projects.Rows.Add( Guid.NewGuid( ), "p1", "Project one", new DateTime( 2024, 3, 4 ) );
+			System.Data.DataTable tasks = new System.Data.DataTable( );
+			tasks.Columns.Add( "Id", typeof( Guid ) );
+			tasks.Columns.Add( "Name", typeof( string ) );
+			tasks.Columns.Add( "Start", typeof( DateTime ) );
+			tasks.Columns.Add( "Duration", typeof( TimeSpan ) );
+			tasks.Columns.Add( "Project", typeof( string ) );
+			tasks.Rows.Add( Guid.NewGuid( ), "Build", new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 2 ), "p1" );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			System.Windows.Forms.BindingContext context = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForProjects.BindingContext = context;
+			info.DataBindingsForProjects.IdMember = "Id";
+			info.DataBindingsForProjects.KeyMember = "Key";
+			info.DataBindingsForProjects.NameMember = "Name";
+			info.DataBindingsForProjects.StartDateMember = "Start";
+			info.DataBindingsForProjects.SetDataBinding( projects, null );
+			info.DataBindingsForTasks.BindingContext = context;
+			info.DataBindingsForTasks.IdMember = "Id";
+			info.DataBindingsForTasks.NameMember = "Name";
+			info.DataBindingsForTasks.StartDateTimeMember = "Start";
+			info.DataBindingsForTasks.DurationMember = "Duration";
+			info.DataBindingsForTasks.ProjectKeyMember = "Project";
+			info.DataBindingsForTasks.SetDataBinding( tasks, null );
+			Assert.Equal( "Project one", info.Projects[ "p1" ].Name );
+			Assert.Equal( 1, info.Tasks.Count );
+			Task t = info.Tasks[0];
+			Assert.Equal( "Build", t.Name );
+			Assert.Same( info.Projects[ "p1" ], t.Project );
+			t.Name = "Built";
+			Assert.Equal( "Built", tasks.Rows[0]["Name"] );
+		}
 	}
 }
 #endif
