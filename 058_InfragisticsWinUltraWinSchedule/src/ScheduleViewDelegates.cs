@@ -75,4 +75,13 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// Handles the CalendarLookChanged events.
 	/// </summary>
 	public delegate void CalendarLookChangedEventHandler( object sender, CalendarLookChangedEventArgs e );
+	/// <summary>
+	/// Handles the OwnerWidthChanged event of the day view.
+	/// </summary>
+	public delegate void OwnerWidthChangedHandler( object sender, EventArgs e );
+
+	/// <summary>
+	/// Returns the background color of the time slots of an owner (by its key) at a time of day.
+	/// </summary>
+	public delegate System.Drawing.Color SetupBackgroundColorHandler( object sender, string modalityKey, DateTime timeOfDay );
 }
