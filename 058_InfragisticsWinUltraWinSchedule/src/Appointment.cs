@@ -1639,7 +1639,112 @@ namespace Infragistics.Win.UltraWinSchedule
 			root.recurrence.BumpVariancesVersion( );
 		}
 
+		/// <summary>
+		/// Returns this changed occurrence to the occurrence its series generates for its date.
+		/// </summary>
+		internal void UndoVariance( )
+		{
+			Appointment root = this.recurringAppointmentRoot;
+			if ( ! this.isVariance || root == null || root.recurrence == null )
+				return;
+
+			root.recurrence.Variances.Remove( this );
+
+			this.isVariance = false;
+			this.dirtyProps = AppointmentPropIds.None;
+			this.recurrenceId = Guid.Empty;
+			this.startDateTime = root.recurrence.GetExactOccurrenceStartDateTime( this.originalStartDateTime.Date );
+			this.endDateTime = root.recurrence.GetExactOccurrenceEndDateTime( this.originalStartDateTime.Date );
+
+			root.NotifyRecurrenceChange( );
+		}
+
 		#endregion // Variances
+
+		#region Logical Day
+
+		/// <summary>
+		/// Returns the times an all-day appointment covers: from the start of the logical day of its
+		/// start to the end of the logical day of its last day; the appointment's own times otherwise.
+		/// </summary>
+		internal void GetAllDayEventTimes( out DateTime start, out DateTime end )
+		{
+			start = this.StartDateTime;
+			end = this.EndDateTime;
+
+			if ( ! this.AllDayEvent )
+				return;
+
+			DateTime lastDay = end > start ? end.Subtract( ActivityBase.OneSecond ) : end;
+			UltraCalendarInfo calendarInfo = this.CalendarInfo;
+			if ( calendarInfo == null )
+			{
+				start = start.Date;
+				end = lastDay.Date.AddDays( 1 ).Subtract( ActivityBase.OneSecond );
+				return;
+			}
+
+			DateTime ignored;
+			calendarInfo.GetLogicalDayExtent( start, out start, out ignored );
+			calendarInfo.GetLogicalDayExtent( lastDay, out ignored, out end );
+		}
+
+		/// <summary>
+		/// Moves an all-day appointment so that it starts at the start of the logical day of its own calendar.
+		/// </summary>
+		internal void MoveIntoToLogicalDay( )
+		{
+			this.MoveIntoToLogicalDay( this.CalendarInfo );
+		}
+
+		/// <summary>
+		/// Moves an all-day appointment so that it starts at the start of the logical day of the
+		/// calendar, keeping its length.
+		/// </summary>
+		internal void MoveIntoToLogicalDay( UltraCalendarInfo calendarInfo )
+		{
+			if ( calendarInfo == null || ! this.AllDayEvent )
+				return;
+
+			DateTime logicalStart, logicalEnd;
+			calendarInfo.GetLogicalDayExtent( this.StartDateTime, out logicalStart, out logicalEnd );
+
+			if ( logicalStart != this.StartDateTime )
+				this.StartDateTime = logicalStart;
+		}
+
+		/// <summary>
+		/// Returns whether the appointment has an enabled reminder; for an occurrence, the one it
+		/// takes from its series when resolveOccurrence is set.
+		/// </summary>
+		internal bool GetHasReminder( bool resolveOccurrence )
+		{
+			if ( resolveOccurrence )
+				return this.HasReminder;
+
+			return this.reminder != null && this.reminder.Enabled;
+		}
+
+		/// <summary>
+		/// Returns a copy of the appointment, with its recurrence, that belongs to no calendar and no
+		/// data source.
+		/// </summary>
+		internal Appointment InternalClone( )
+		{
+			return this.Clone( true, false );
+		}
+
+		/// <summary>
+		/// Sets the owner without making an occurrence a variance and without writing to the data source.
+		/// </summary>
+		internal void InternalSetOwner( Owner owner )
+		{
+			this.ownerKey = owner == null || owner.IsUnassigned ? null : owner.Key;
+			this.owner = this.CalendarInfo == null ? owner : null;
+			this.NotifyPropChange( PropertyIds.Owner );
+		}
+
+		#endregion // Logical Day
 
 		#region Date Range Queries
 
