@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Infragistics.Win
 {
 	/// <summary>Drawing helpers over System.Drawing.</summary>
-	public static class DrawUtility
+	public static partial class DrawUtility
 	{
 		/// <summary>A string format for the given alignments (Default is left and top).</summary>
 		public static StringFormat CreateStringFormat(HAlign hAlign, VAlign vAlign, TextTrimming trimming, bool wrap, bool rightToLeft)
@@ -26,14 +26,6 @@ namespace Infragistics.Win
 				default: format.Trimming = StringTrimming.Character; break;
 			}
 			return format;
-		}
-
-		/// <summary>Places a box of <paramref name="size"/> in <paramref name="rect"/> by the alignments.</summary>
-		public static Rectangle AlignRectangle(Rectangle rect, Size size, HAlign hAlign, VAlign vAlign)
-		{
-			int x = hAlign == HAlign.Center ? rect.X + (rect.Width - size.Width) / 2 : hAlign == HAlign.Right ? rect.Right - size.Width : rect.X;
-			int y = vAlign == VAlign.Middle ? rect.Y + (rect.Height - size.Height) / 2 : vAlign == VAlign.Bottom ? rect.Bottom - size.Height : rect.Y;
-			return new Rectangle(x, y, size.Width, size.Height);
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Infragistics.Win
 	/// each positions its children in PositionChildElements, draws itself with its resolved appearance
 	/// and then its children, and takes the mouse messages for the points it covers.
 	/// </summary>
-	public abstract class UIElement : IDisposable
+	public abstract partial class UIElement : IDisposable
 	{
 		#region Member Variables
 
@@ -56,12 +56,6 @@ namespace Infragistics.Win
 					this.childElementsCollection = new UIElementsCollection();
 				return this.childElementsCollection;
 			}
-		}
-
-		/// <summary>True when the element has at least one child.</summary>
-		public bool HasChildElements
-		{
-			get { return this.childElementsCollection != null && this.childElementsCollection.Count > 0; }
 		}
 
 		/// <summary>The main element of the control this element is on.</summary>
@@ -370,12 +364,6 @@ namespace Infragistics.Win
 				this.Invalidate();
 		}
 
-		/// <summary>True when the children wait for a new layout.</summary>
-		protected bool ChildElementsDirty
-		{
-			get { return this.childElementsDirty; }
-		}
-
 		/// <summary>Lays the children out if they are dirty.</summary>
 		public void VerifyChildElements()
 		{
@@ -389,7 +377,12 @@ namespace Infragistics.Win
 			{
 				// cleared first so that a layout that reads the children does not loop
 				this.childElementsDirty = false;
-				this.PositionChildElements();
+				UltraControlBase control = this.Control as UltraControlBase;
+				IUIElementCreationFilter filter = control == null ? null : control.CreationFilter;
+				if (filter == null || !filter.BeforeCreateChildElements(this))
+					this.PositionChildElements();
+				if (filter != null)
+					filter.AfterCreateChildElements(this);
 			}
 			if (recursive && this.childElementsCollection != null)
 			{
@@ -478,6 +471,48 @@ namespace Infragistics.Win
 			get { return false; }
 		}
 
+		/// <summary>True when the element wants OnMouseHover.</summary>
+		protected virtual bool WantsMouseHoverNotification
+		{
+			get { return false; }
+		}
+
+		/// <summary>True when the element's own drawing is clipped to its rectangle.</summary>
+		protected virtual bool ClipSelf
+		{
+			get { return false; }
+		}
+
+		/// <summary>True when the element is drawn for printing.</summary>
+		public virtual bool IsPrint
+		{
+			get { return this.parentElement != null && this.parentElement.IsPrint; }
+		}
+
+		/// <summary>How the element renders color when printed; the parent's, in color at the root.</summary>
+		public virtual ColorRenderMode PrintColorMode
+		{
+			get { return this.parentElement == null ? ColorRenderMode.Color : this.parentElement.PrintColorMode; }
+		}
+
+		/// <summary>The shape of the element when it is not its rectangle; null for the rectangle.</summary>
+		public virtual Region Region
+		{
+			get { return null; }
+		}
+
+		/// <summary>The item a click on the element selects; null for none.</summary>
+		public virtual Infragistics.Shared.ISelectableItem SelectableItem
+		{
+			get { return null; }
+		}
+
+		/// <summary>The element's accessible object; null for none (accessibility is inert here).</summary>
+		public virtual AccessibleObject AccessibilityInstance
+		{
+			get { return null; }
+		}
+
 		/// <summary>The cursor shown over the element; null for the control's.</summary>
 		public virtual Cursor Cursor
 		{
@@ -508,40 +543,75 @@ namespace Infragistics.Win
 
 			UIElementDrawParams drawParams = new UIElementDrawParams(this, parentParams, appearance);
 
-			if (this.IsElementDrawn)
+			GraphicsState selfClip = null;
+			if (this.ClipSelf)
 			{
-				if (!this.DrawTheme(ref drawParams))
-				{
-					this.DrawBackColor(ref drawParams);
-					this.DrawImageBackground(ref drawParams);
-					this.DrawBorders(ref drawParams);
-				}
-				this.DrawImage(ref drawParams);
-				this.DrawForeground(ref drawParams);
+				selfClip = drawParams.Graphics.Save();
+				drawParams.Graphics.IntersectClip(this.rect);
 			}
 
-			if (this.childElementsCollection != null && this.childElementsCollection.Count > 0)
+			UltraControlBase filteredControl = this.Control as UltraControlBase;
+			IUIElementDrawFilter filter = filteredControl == null ? null : filteredControl.DrawFilter;
+			DrawPhase phases = filter == null ? DrawPhase.None : filter.GetPhasesToFilter(ref drawParams);
+
+			if (!Filter(filter, phases, DrawPhase.BeforeDrawElement, ref drawParams))
 			{
-				GraphicsState state = null;
-				if (this.ClipChildren)
+				if (this.IsElementDrawn)
 				{
-					state = drawParams.Graphics.Save();
-					drawParams.Graphics.IntersectClip(this.RectInsideBorders);
+					if (!this.DrawTheme(ref drawParams))
+					{
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
+							this.DrawBackColor(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawBackColor, ref drawParams);
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
+							this.DrawImageBackground(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawImageBackground, ref drawParams);
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawBorders, ref drawParams))
+							this.DrawBorders(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawBorders, ref drawParams);
+					}
+					if (!Filter(filter, phases, DrawPhase.BeforeDrawImage, ref drawParams))
+						this.DrawImage(ref drawParams);
+					Filter(filter, phases, DrawPhase.AfterDrawImage, ref drawParams);
+					if (!Filter(filter, phases, DrawPhase.BeforeDrawForeground, ref drawParams))
+						this.DrawForeground(ref drawParams);
+					Filter(filter, phases, DrawPhase.AfterDrawForeground, ref drawParams);
 				}
-				try
+
+				if (this.childElementsCollection != null && this.childElementsCollection.Count > 0
+					&& !Filter(filter, phases, DrawPhase.BeforeDrawChildElements, ref drawParams))
 				{
-					foreach (UIElement child in this.childElementsCollection.ToArray())
-						child.DrawElement(ref drawParams);
+					GraphicsState state = null;
+					if (this.ClipChildren)
+					{
+						state = drawParams.Graphics.Save();
+						drawParams.Graphics.IntersectClip(this.RectInsideBorders);
+					}
+					try
+					{
+						foreach (UIElement child in this.childElementsCollection.ToArray())
+							child.DrawElement(ref drawParams);
+					}
+					finally
+					{
+						if (state != null)
+							drawParams.Graphics.Restore(state);
+					}
 				}
-				finally
-				{
-					if (state != null)
-						drawParams.Graphics.Restore(state);
-				}
+				Filter(filter, phases, DrawPhase.AfterDrawChildElements, ref drawParams);
 			}
+			Filter(filter, phases, DrawPhase.AfterDrawElement, ref drawParams);
 
 			this.OnAfterDraw(ref drawParams);
+			if (selfClip != null)
+				drawParams.Graphics.Restore(selfClip);
 			drawParams.Dispose();
+		}
+
+		// Calls the draw filter for a phase it asked for; true when it took the step over.
+		private static bool Filter(IUIElementDrawFilter filter, DrawPhase phases, DrawPhase phase, ref UIElementDrawParams drawParams)
+		{
+			return (phases & phase) != 0 && filter.DrawElement(phase, ref drawParams);
 		}
 
 		/// <summary>Draws the element with a theme; false when it has none, and the plain drawing follows.</summary>
@@ -629,6 +699,15 @@ namespace Infragistics.Win
 			return this.parentElement != null && this.parentElement.OnMouseDown(e, adjustableArea, ref captureMouseForElement);
 		}
 
+		/// <summary>
+		/// Called for the element under a press and then each of its ancestors before OnMouseDown; an
+		/// element that returns true takes the press and OnMouseDown is not called.
+		/// </summary>
+		protected virtual bool OnPreMouseDown(ref MouseMessageInfo msgInfo)
+		{
+			return false;
+		}
+
 		/// <summary>The button went up over the element (or on the captured element). The base passes it to the parent.</summary>
 		protected virtual bool OnMouseUp(MouseEventArgs e)
 		{
@@ -661,8 +740,29 @@ namespace Infragistics.Win
 
 		internal void InternalMouseEnter() { this.OnMouseEnter(); }
 		internal void InternalMouseLeave() { this.OnMouseLeave(); }
-		internal void InternalMouseHover() { this.OnMouseHover(); }
-		internal bool InternalMouseDown(MouseEventArgs e, ref UIElement capture) { return this.OnMouseDown(e, false, ref capture); }
+		internal void InternalMouseHover()
+		{
+			for (UIElement element = this; element != null; element = element.parentElement)
+			{
+				if (element.WantsMouseHoverNotification)
+				{
+					element.OnMouseHover();
+					return;
+				}
+			}
+			this.OnMouseHover();
+		}
+		internal bool InternalMouseDown(MouseEventArgs e, ref UIElement capture)
+		{
+			MouseMessageInfo msgInfo = new MouseMessageInfo(e.Button, MouseMessageType.Down, e.X, e.Y);
+			for (UIElement element = this; element != null; element = element.parentElement)
+			{
+				if (element.OnPreMouseDown(ref msgInfo))
+					return true;
+			}
+			AdjustableUIElement adjustable = this as AdjustableUIElement;
+			return this.OnMouseDown(e, adjustable != null && adjustable.PointInAdjustableArea(new Point(e.X, e.Y)), ref capture);
+		}
 		internal bool InternalMouseUp(MouseEventArgs e) { return this.OnMouseUp(e); }
 		internal void InternalMouseMove(MouseEventArgs e) { this.OnMouseMove(e); }
 		internal void InternalClick() { this.OnClick(); }
