@@ -730,6 +730,28 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
+		/// Returns the color the views draw the appointment's bar in. An explicit
+		/// <see cref="BarColor"/> wins; otherwise the border color of the appointment's own
+		/// appearance is used in the <see cref="ViewStyle.Office2007"/> style, and no bar at all
+		/// (transparent) otherwise.
+		/// </summary>
+		internal Color GetResolvedBarColor( ViewStyle viewStyle )
+		{
+			Color color = this.BarColor;
+			if ( ! color.IsEmpty )
+				return color;
+
+			if ( viewStyle == ViewStyle.Office2007 && this.HasAppearance )
+			{
+				color = this.Appearance.BorderColor;
+				if ( ! color.IsEmpty )
+					return color;
+			}
+
+			return Color.Transparent;
+		}
+
+		/// <summary>
 		/// Clears the bar color.
 		/// </summary>
 		public void ResetBarColor( )

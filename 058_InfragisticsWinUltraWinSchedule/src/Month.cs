@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// A month of a <see cref="Year"/>, with its days and the activities that fall in it.
 	/// </summary>
 	[Serializable]
-	public class Month : SubObjectBase, ISerializable
+	public class Month : SubObjectBase, ISerializable, ISelectableItem
 	{
 		#region Private Members
 
@@ -30,6 +30,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private AppointmentsSubsetCollection appointments = null;
 		private HolidaysSubsetCollection holidays = null;
 		private NotesSubsetCollection notes = null;
+		private MonthSelectableItemProxy selectableItemProxy = null;
 
 		#endregion // Private Members
 
@@ -232,17 +233,107 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		private DateTime FirstDate
+		internal DateTime FirstDate
 		{
 			get { return new DateTime( this.owningYear.YearNumber, this.monthNumber, 1 ); }
 		}
 
-		private DateTime LastDate
+		internal DateTime LastDate
 		{
 			get { return UltraCalendarInfo.ForceLatestTimeOfDay( this.FirstDate.AddDays( this.DaysInMonth - 1 ) ); }
 		}
 
+
 		#endregion // Properties
+
+		#region Selected
+
+		/// <summary>
+		/// Returns or sets whether all of the enabled days of the month are selected in the
+		/// calendar's SelectedDateRanges.
+		/// </summary>
+		[Browsable( false )]
+		public bool Selected
+		{
+			get { return DateRangeSelection.IsSelected( this.CalendarInfo, this.FirstDate, this.LastDate, false ); }
+			set { this.SetSelected( this.CalendarInfo.SelectedDateRanges, value ); }
+		}
+
+		/// <summary>
+		/// Returns or sets whether all of the enabled days of the month are selected in the
+		/// calendar's AlternateSelectedDateRanges.
+		/// </summary>
+		[Browsable( false )]
+		public bool SelectedInAlternateDateRanges
+		{
+			get { return DateRangeSelection.IsSelected( this.CalendarInfo, this.FirstDate, this.LastDate, true ); }
+			set { this.SetSelected( this.CalendarInfo.AlternateSelectedDateRanges, value ); }
+		}
+
+		private void SetSelected( SelectedDateRanges ranges, bool select )
+		{
+			if ( select )
+			{
+				ranges.Add( this.FirstDate.Date, this.LastDate.Date );
+				return;
+			}
+
+			for ( DateTime date = this.FirstDate; date <= this.LastDate; date = date.AddDays( 1 ) )
+			{
+				if ( ranges.Exists( date ) )
+					ranges.Remove( date );
+			}
+		}
+
+		#endregion // Selected
+
+		#region AlternateSelectableItem
+
+		/// <summary>
+		/// Returns the alternate <see cref="ISelectableItem"/> for this <see cref="Month"/>, which
+		/// selects its days in the AlternateSelectedDateRanges.
+		/// </summary>
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		[Browsable( false )]
+		public ISelectableItem AlternateSelectableItem
+		{
+			get
+			{
+				if ( null == this.selectableItemProxy )
+					this.selectableItemProxy = new MonthSelectableItemProxy( this );
+
+				return this.selectableItemProxy;
+			}
+		}
+
+		#endregion // AlternateSelectableItem
+
+		#region ISelectableItem Implementation
+
+		internal static readonly bool supportsTabStop = false;
+		internal static readonly bool supportsDragging = false;
+
+		bool ISelectableItem.IsSelectable
+		{
+			get { return DateRangeSelection.IsSelectable( this.CalendarInfo, this.Enabled, this.FirstDate, this.LastDate, false ); }
+		}
+
+		bool ISelectableItem.IsTabStop
+		{
+			get { return Month.supportsTabStop; }
+		}
+
+		bool ISelectableItem.IsDraggable
+		{
+			get { return Month.supportsDragging; }
+		}
+
+		bool ISelectableItem.IsSelected
+		{
+			get { return this.Selected; }
+		}
+
+		#endregion // ISelectableItem Implementation
 
 		#region Methods
 

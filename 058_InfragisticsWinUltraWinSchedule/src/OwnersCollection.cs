@@ -143,10 +143,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Returns an enumerator of the owners.
 		/// </summary>
-		public new IEnumerator<Owner> GetEnumerator( )
+		public new OwnerEnumerator GetEnumerator( )
 		{
-			for ( int i = 0; i < this.Count; i++ )
-				yield return this[i];
+			return new OwnerEnumerator( this.List );
 		}
 
 		IEnumerator<Owner> IEnumerable<Owner>.GetEnumerator( )
@@ -376,6 +375,70 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion // Internal Methods
+
+		#region OwnerEnumerator
+
+		/// <summary>
+		/// Enumerates a list of <see cref="Owner"/> objects, either the whole collection or the
+		/// visible owners.
+		/// </summary>
+		public class OwnerEnumerator : IEnumerator<Owner>
+		{
+			private readonly IList list;
+			private int index = -1;
+
+			internal OwnerEnumerator( IList list )
+			{
+				this.list = list;
+			}
+
+			/// <summary>
+			/// Returns the owner at the current position.
+			/// </summary>
+			public Owner Current
+			{
+				get
+				{
+					if ( this.index < 0 || this.index >= this.list.Count )
+						throw new InvalidOperationException( );
+
+					return (Owner)this.list[ this.index ];
+				}
+			}
+
+			object IEnumerator.Current
+			{
+				get { return this.Current; }
+			}
+
+			/// <summary>
+			/// Moves to the next owner; returns false past the last one.
+			/// </summary>
+			public bool MoveNext( )
+			{
+				if ( this.index < this.list.Count )
+					this.index++;
+
+				return this.index < this.list.Count;
+			}
+
+			/// <summary>
+			/// Moves back before the first owner.
+			/// </summary>
+			public void Reset( )
+			{
+				this.index = -1;
+			}
+
+			/// <summary>
+			/// Releases the enumerator.
+			/// </summary>
+			public void Dispose( )
+			{
+			}
+		}
+
+		#endregion // OwnerEnumerator
 	}
 
 	#endregion // OwnersCollection
@@ -470,9 +533,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Returns an enumerator of the visible owners.
 		/// </summary>
-		public IEnumerator<Owner> GetEnumerator( )
+		public OwnersCollection.OwnerEnumerator GetEnumerator( )
 		{
-			return ( (IEnumerable<Owner>)this.Owners ).GetEnumerator( );
+			return new OwnersCollection.OwnerEnumerator( this.Owners );
+		}
+
+		IEnumerator<Owner> IEnumerable<Owner>.GetEnumerator( )
+		{
+			return this.GetEnumerator( );
 		}
 
 		IEnumerator IEnumerable.GetEnumerator( )

@@ -76,6 +76,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal const int maxSelectedDaysDefault = 500; 
 
 		/// <summary>
+		/// The number of seconds in a day (24 * 60 * 60).
+		/// </summary>
+		internal const int SECONDS_IN_DAY = 86400;
+
+		/// <summary>
 		/// Default value for WeekRule Property
 		/// </summary>
 		internal const CalendarWeekRule weekRuleDefault = CalendarWeekRule.FirstFourDayWeek;

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// A week of a <see cref="Year"/>, numbered by the calendar's week rule and first day of the week.
 	/// </summary>
 	[Serializable]
-	public class Week : SubObjectBase, ISerializable
+	public class Week : SubObjectBase, ISerializable, ISelectableItem
 	{
 		#region Private Members
 
@@ -29,6 +29,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private AppointmentsSubsetCollection appointments = null;
 		private HolidaysSubsetCollection holidays = null;
 		private NotesSubsetCollection notes = null;
+		private WeekSelectableItemProxy selectableItemProxy = null;
 
 		#endregion // Private Members
 
@@ -189,7 +190,105 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+
+		/// <summary>
+		/// Returns the calendar the week belongs to.
+		/// </summary>
+		public UltraCalendarInfo CalendarInfo
+		{
+			get { return this.owningCalendarInfo; }
+		}
+
 		#endregion // Properties
+
+		#region Selected
+
+		/// <summary>
+		/// Returns or sets whether all of the enabled days of the week are selected in the
+		/// calendar's SelectedDateRanges.
+		/// </summary>
+		[Browsable( false )]
+		public bool Selected
+		{
+			get { return DateRangeSelection.IsSelected( this.CalendarInfo, this.FirstDate, this.LastDate, false ); }
+			set { this.SetSelected( this.CalendarInfo.SelectedDateRanges, value ); }
+		}
+
+		/// <summary>
+		/// Returns or sets whether all of the enabled days of the week are selected in the
+		/// calendar's AlternateSelectedDateRanges.
+		/// </summary>
+		[Browsable( false )]
+		public bool SelectedInAlternateDateRanges
+		{
+			get { return DateRangeSelection.IsSelected( this.CalendarInfo, this.FirstDate, this.LastDate, true ); }
+			set { this.SetSelected( this.CalendarInfo.AlternateSelectedDateRanges, value ); }
+		}
+
+		private void SetSelected( SelectedDateRanges ranges, bool select )
+		{
+			if ( select )
+			{
+				ranges.Add( this.FirstDate.Date, this.LastDate.Date );
+				return;
+			}
+
+			for ( DateTime date = this.FirstDate; date <= this.LastDate; date = date.AddDays( 1 ) )
+			{
+				if ( ranges.Exists( date ) )
+					ranges.Remove( date );
+			}
+		}
+
+		#endregion // Selected
+
+		#region AlternateSelectableItem
+
+		/// <summary>
+		/// Returns the alternate <see cref="ISelectableItem"/> for this <see cref="Week"/>, which
+		/// selects its days in the AlternateSelectedDateRanges.
+		/// </summary>
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		[Browsable( false )]
+		public ISelectableItem AlternateSelectableItem
+		{
+			get
+			{
+				if ( null == this.selectableItemProxy )
+					this.selectableItemProxy = new WeekSelectableItemProxy( this );
+
+				return this.selectableItemProxy;
+			}
+		}
+
+		#endregion // AlternateSelectableItem
+
+		#region ISelectableItem Implementation
+
+		internal static readonly bool supportsTabStop = false;
+		internal static readonly bool supportsDragging = false;
+
+		bool ISelectableItem.IsSelectable
+		{
+			get { return DateRangeSelection.IsSelectable( this.CalendarInfo, this.Enabled, this.FirstDate, this.LastDate, false ); }
+		}
+
+		bool ISelectableItem.IsTabStop
+		{
+			get { return Week.supportsTabStop; }
+		}
+
+		bool ISelectableItem.IsDraggable
+		{
+			get { return Week.supportsDragging; }
+		}
+
+		bool ISelectableItem.IsSelected
+		{
+			get { return this.Selected; }
+		}
+
+		#endregion // ISelectableItem Implementation
 
 		#region Methods
 

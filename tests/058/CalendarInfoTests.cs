@@ -359,6 +359,56 @@ namespace Tests
 			t.Name = "Built";
 			Assert.Equal( "Built", tasks.Rows[0]["Name"] );
 		}
+
+		[Fact]
+		public void WeekAndMonthSelectTheirDays()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.FirstDayOfWeek = FirstDayOfWeek.Monday;
+			Week week = info.GetWeek( new DateTime( 2024, 3, 6 ) );
+			Infragistics.Shared.ISelectableItem item = week;
+			Assert.True( item.IsSelectable );
+			Assert.False( item.IsSelected );
+
+			week.Selected = true;
+			Assert.True( item.IsSelected );
+			Assert.Equal( 7, info.SelectedDateRanges.SelectedDaysCount );
+			Assert.True( info.SelectedDateRanges.Exists( week.FirstDate ) );
+			Assert.False( ( (Infragistics.Shared.ISelectableItem)week.AlternateSelectableItem ).IsSelected );
+
+			week.Selected = false;
+			Assert.Equal( 0, info.SelectedDateRanges.SelectedDaysCount );
+
+			Month march = info.GetMonth( 3, 2024 );
+			march.SelectedInAlternateDateRanges = true;
+			Assert.True( ( (Infragistics.Shared.ISelectableItem)march.AlternateSelectableItem ).IsSelected );
+			Assert.False( march.Selected );
+			Assert.Equal( 31, info.AlternateSelectedDateRanges.SelectedDaysCount );
+		}
+
+		[Fact]
+		public void OwnerEnumeratorsAndBarColor()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.Owners.Add( "ann", "Ann" );
+			info.Owners.Add( "bob", "Bob" ).Visible = false;
+
+			int count = 0;
+			OwnersCollection.OwnerEnumerator e = info.Owners.GetEnumerator( );
+			while ( e.MoveNext( ) )
+				count++;
+			Assert.Equal( 2, count );
+
+			e = info.VisibleOwners.GetEnumerator( );
+			Assert.True( e.MoveNext( ) );
+			Assert.Equal( "ann", e.Current.Key );
+			Assert.False( e.MoveNext( ) );
+
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "x" );
+			Assert.Equal( System.Drawing.Color.Transparent, a.GetResolvedBarColor( ViewStyle.Office2007 ) );
+			a.BarColor = System.Drawing.Color.Red;
+			Assert.Equal( System.Drawing.Color.Red, a.GetResolvedBarColor( ViewStyle.Standard ) );
+		}
 	}
 }
 #endif
