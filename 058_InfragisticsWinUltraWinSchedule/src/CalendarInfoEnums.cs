@@ -170,6 +170,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		Owner,
 		OwnerHeaderAppearance,
 		OwnerRecurringDateSettingsCollection,
+		OwnerSeperatorStyle,
 		Owners,
 		PatternDayOfMonth,
 		PatternDaysOfWeek,

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
@@ -32,6 +34,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool locked = lockedDefault;
 		private bool isUnassigned = false;
 		private AppearanceHolder headerAppearance = null;
+		private AppearanceHolder dayAppearance = null;
+		private AppearanceHolder alternateMonthDayAppearance = null;
+		private AppearanceHolder selectedTimeSlotAppearance = null;
+		private OwnerSeperatorStyle ownerSeperatorStyle = OwnerSeperatorStyle.None;
+
+		// the day view's cache of the background color of each time slot, by slot index
+		private List<Color> listOfColorsByTimeSlot = null;
 		private Outlook2007ColorScheme outlook2007ColorScheme = null;
 
 		private OwnerDateSettingsCollection dateSettings = null;
@@ -52,6 +61,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		private const string serializeVisible = "Visible";
 		private const string serializeLocked = "Locked";
 		private const string serializeHeaderAppearance = "HeaderAppearance";
+		private const string serializeDayAppearance = "DayAppearance";
+		private const string serializeAlternateMonthDayAppearance = "AlternateMonthDayAppearance";
+		private const string serializeSelectedTimeSlotAppearance = "SelectedTimeSlotAppearance";
+		private const string serializeOwnerSeperatorStyle = "OwnerSeperatorStyle";
 		private const string serializeTimeSlotSettings = "TimeSlotSettings";
 		private const string serializeTag = "Tag";
 
@@ -127,6 +140,18 @@ namespace Infragistics.Win.UltraWinSchedule
 						if ( this.headerAppearance != null )
 							this.headerAppearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 						break;
+					case serializeDayAppearance:
+						this.dayAppearance = this.DeserializeAppearance( entry, this.dayAppearance );
+						break;
+					case serializeAlternateMonthDayAppearance:
+						this.alternateMonthDayAppearance = this.DeserializeAppearance( entry, this.alternateMonthDayAppearance );
+						break;
+					case serializeSelectedTimeSlotAppearance:
+						this.selectedTimeSlotAppearance = this.DeserializeAppearance( entry, this.selectedTimeSlotAppearance );
+						break;
+					case serializeOwnerSeperatorStyle:
+						this.ownerSeperatorStyle = (OwnerSeperatorStyle)Utils.DeserializeProperty( entry, typeof( OwnerSeperatorStyle ), this.ownerSeperatorStyle );
+						break;
 					case serializeTimeSlotSettings:
 						OwnerTimeSlotSettingsSerializer settings = (OwnerTimeSlotSettingsSerializer)Utils.DeserializeProperty( entry, typeof( OwnerTimeSlotSettingsSerializer ), null );
 						if ( settings != null )
@@ -174,6 +199,18 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.HasHeaderAppearance )
 				Utils.SerializeProperty( info, serializeHeaderAppearance, this.headerAppearance );
 
+			if ( this.HasDayAppearance )
+				Utils.SerializeProperty( info, serializeDayAppearance, this.dayAppearance );
+
+			if ( this.HasAlternateMonthDayAppearance )
+				Utils.SerializeProperty( info, serializeAlternateMonthDayAppearance, this.alternateMonthDayAppearance );
+
+			if ( this.HasSelectedTimeSlotAppearance )
+				Utils.SerializeProperty( info, serializeSelectedTimeSlotAppearance, this.selectedTimeSlotAppearance );
+
+			if ( this.ownerSeperatorStyle != OwnerSeperatorStyle.None )
+				Utils.SerializeProperty( info, serializeOwnerSeperatorStyle, this.ownerSeperatorStyle );
+
 			if ( this.ShouldSerializeDateSettings( ) || this.ShouldSerializeDayOfWeekSettings( ) || this.ShouldSerializeRecurringDateSettings( ) )
 				Utils.SerializeProperty( info, serializeTimeSlotSettings, new OwnerTimeSlotSettingsSerializer( this ) );
 
@@ -198,8 +235,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			this.owningCalendarInfo = calendarInfo;
 
-			if ( this.headerAppearance != null && calendarInfo != null )
-				this.headerAppearance.Collection = calendarInfo.Appearances;
+			if ( calendarInfo != null )
+			{
+				foreach ( AppearanceHolder holder in new AppearanceHolder[] { this.headerAppearance, this.dayAppearance, this.alternateMonthDayAppearance, this.selectedTimeSlotAppearance } )
+				{
+					if ( holder != null )
+						holder.Collection = calendarInfo.Appearances;
+				}
+			}
 		}
 
 		#endregion // CalendarInfo
@@ -754,6 +797,279 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#endregion // Save/Load
 
+
+		#region Appearance helpers
+
+		private AppearanceHolder DeserializeAppearance( SerializationEntry entry, AppearanceHolder current )
+		{
+			AppearanceHolder holder = (AppearanceHolder)Utils.DeserializeProperty( entry, typeof( AppearanceHolder ), current );
+			if ( holder != null )
+				holder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+
+			return holder;
+		}
+
+		private AppearanceBase GetAppearance( ref AppearanceHolder holder )
+		{
+			if ( holder == null )
+			{
+				holder = new AppearanceHolder( );
+				holder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			}
+
+			if ( this.owningCalendarInfo != null )
+				holder.Collection = this.owningCalendarInfo.Appearances;
+
+			return holder.Appearance;
+		}
+
+		private void SetAppearance( ref AppearanceHolder holder, AppearanceBase value, PropertyIds propId )
+		{
+			bool hasAppearance = holder != null && holder.HasAppearance;
+			if ( hasAppearance && value == holder.Appearance )
+				return;
+
+			this.GetAppearance( ref holder );
+			holder.Appearance = value;
+			this.NotifyPropChange( propId );
+		}
+
+		private void ResetAppearance( ref AppearanceHolder holder, PropertyIds propId )
+		{
+			if ( holder == null )
+				return;
+
+			holder.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+			holder.Reset( );
+			holder = null;
+			this.NotifyPropChange( propId );
+		}
+
+		#endregion // Appearance helpers
+
+		#region DayAppearance
+
+		/// <summary>
+		/// Returns or sets the appearance of the days in the month views for this owner.
+		/// </summary>
+		public AppearanceBase DayAppearance
+		{
+			get { return this.GetAppearance( ref this.dayAppearance ); }
+			set { this.SetAppearance( ref this.dayAppearance, value, PropertyIds.DayAppearance ); }
+		}
+
+		/// <summary>
+		/// Returns whether a day appearance has been set, without creating one.
+		/// </summary>
+		[ Browsable( false ) ]
+		public bool HasDayAppearance
+		{
+			get { return this.dayAppearance != null && this.dayAppearance.HasAppearance; }
+		}
+
+		/// <summary>
+		/// Clears the day appearance.
+		/// </summary>
+		public void ResetDayAppearance( )
+		{
+			this.ResetAppearance( ref this.dayAppearance, PropertyIds.DayAppearance );
+		}
+
+		#endregion // DayAppearance
+
+		#region AlternateMonthDayAppearance
+
+		/// <summary>
+		/// Returns or sets the appearance of this owner's days in the months flagged as alternate.
+		/// It takes priority over the <see cref="DayAppearance"/>.
+		/// </summary>
+		public AppearanceBase AlternateMonthDayAppearance
+		{
+			get { return this.GetAppearance( ref this.alternateMonthDayAppearance ); }
+			set { this.SetAppearance( ref this.alternateMonthDayAppearance, value, PropertyIds.AlternateMonthDayAppearance ); }
+		}
+
+		/// <summary>
+		/// Returns whether an alternate month day appearance has been set, without creating one.
+		/// </summary>
+		[ Browsable( false ) ]
+		public bool HasAlternateMonthDayAppearance
+		{
+			get { return this.alternateMonthDayAppearance != null && this.alternateMonthDayAppearance.HasAppearance; }
+		}
+
+		/// <summary>
+		/// Clears the alternate month day appearance.
+		/// </summary>
+		public void ResetAlternateMonthDayAppearance( )
+		{
+			this.ResetAppearance( ref this.alternateMonthDayAppearance, PropertyIds.AlternateMonthDayAppearance );
+		}
+
+		#endregion // AlternateMonthDayAppearance
+
+		#region SelectedTimeSlotAppearance
+
+		/// <summary>
+		/// Returns or sets the appearance of this owner's selected time slots in the day view.
+		/// </summary>
+		public AppearanceBase SelectedTimeSlotAppearance
+		{
+			get { return this.GetAppearance( ref this.selectedTimeSlotAppearance ); }
+			set { this.SetAppearance( ref this.selectedTimeSlotAppearance, value, PropertyIds.SelectedTimeSlotAppearance ); }
+		}
+
+		/// <summary>
+		/// Returns whether a selected time slot appearance has been set, without creating one.
+		/// </summary>
+		[ Browsable( false ) ]
+		public bool HasSelectedTimeSlotAppearance
+		{
+			get { return this.selectedTimeSlotAppearance != null && this.selectedTimeSlotAppearance.HasAppearance; }
+		}
+
+		/// <summary>
+		/// Clears the selected time slot appearance.
+		/// </summary>
+		public void ResetSelectedTimeSlotAppearance( )
+		{
+			this.ResetAppearance( ref this.selectedTimeSlotAppearance, PropertyIds.SelectedTimeSlotAppearance );
+		}
+
+		#endregion // SelectedTimeSlotAppearance
+
+		#region OwnerSeperatorStyle
+
+		/// <summary>
+		/// Returns or sets on which edge of the owner's column the day view draws a separating strip.
+		/// </summary>
+		public OwnerSeperatorStyle OwnerSeperatorStyle
+		{
+			get { return this.ownerSeperatorStyle; }
+			set
+			{
+				if ( ! Enum.IsDefined( typeof( OwnerSeperatorStyle ), value ) )
+					throw new InvalidEnumArgumentException( "OwnerSeperatorStyle", (int)value, typeof( OwnerSeperatorStyle ) );
+
+				if ( value != this.ownerSeperatorStyle )
+				{
+					this.ownerSeperatorStyle = value;
+					this.NotifyPropChange( PropertyIds.OwnerSeperatorStyle );
+				}
+			}
+		}
+
+		#endregion // OwnerSeperatorStyle
+
+		#region ListOfColorsByTimeSlot
+
+		/// <summary>
+		/// The background color of each of the owner's time slots, by slot index, as the day view
+		/// obtained them; Color.Transparent marks a slot whose color is not known yet.
+		/// </summary>
+		internal List<Color> ListOfColorsByTimeSlot
+		{
+			get
+			{
+				if ( this.listOfColorsByTimeSlot == null )
+					this.listOfColorsByTimeSlot = new List<Color>( );
+
+				return this.listOfColorsByTimeSlot;
+			}
+		}
+
+		#endregion // ListOfColorsByTimeSlot
+
+		#region IsInWorkingHours
+
+		/// <summary>
+		/// Returns whether the time slot on the date lies in the owner's working hours, with the
+		/// owner's settings taking precedence over the calendar's.
+		/// </summary>
+		internal bool IsInWorkingHours( TimeSlot timeSlot, DateTime date )
+		{
+			if ( timeSlot == null || this.owningCalendarInfo == null )
+				return false;
+
+			return this.owningCalendarInfo.IsInWorkingHours( date.Date, timeSlot.StartTime.TimeOfDay, timeSlot.EndTime.TimeOfDay, this );
+		}
+
+		#endregion // IsInWorkingHours
+
+		#region ResolveTimeSlotAppearance
+
+		/// <summary>
+		/// Merges the owner's appearances for a time slot of the day view on the date.
+		/// </summary>
+		internal void ResolveTimeSlotAppearance( TimeSlot timeSlot, DateTime date, bool workingHour, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( timeSlot == null )
+				return;
+
+			this.ResolveTimeSlotAppearance( timeSlot.StartTime.TimeOfDay, timeSlot.EndTime.TimeOfDay, date, timeSlot, workingHour, ref appearance, ref requestedProps, true );
+		}
+
+		/// <summary>
+		/// Merges the owner's appearances for the time span of the date.
+		/// </summary>
+		internal void ResolveTimeSlotAppearance( TimeSpan timeSlotStart, TimeSpan timeSlotEnd, DateTime date, TimeSlot timeSlot, bool workingHour, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			this.ResolveTimeSlotAppearance( timeSlotStart, timeSlotEnd, date, timeSlot, workingHour, ref appearance, ref requestedProps, true );
+		}
+
+		/// <summary>
+		/// Merges the owner's appearances for the time span of the date: the time range
+		/// appearances of the owner's settings for that date first, then those of its recurring
+		/// date settings, then those of its settings for the day of the week; the first to set a
+		/// property wins. With <paramref name="resolveTimeRanges"/> false (a whole day) nothing is
+		/// merged. Whether the span is a working one (<paramref name="workingHour"/>) does not
+		/// change which ranges apply; the caller merges its own working and non-working
+		/// appearances after these.
+		/// </summary>
+		internal void ResolveTimeSlotAppearance( TimeSpan timeSlotStart, TimeSpan timeSlotEnd, DateTime date, TimeSlot timeSlot, bool workingHour, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool resolveTimeRanges )
+		{
+			if ( requestedProps == AppearancePropFlags.Empty )
+				return;
+
+			// The time range appearances belong to times of the day; a whole day takes none of them.
+			if ( ! resolveTimeRanges )
+				return;
+
+			// a slot that ends at midnight ends at the end of the day
+			if ( timeSlotEnd <= timeSlotStart && timeSlotEnd == TimeSpan.Zero )
+				timeSlotEnd = TimeSpan.FromDays( 1 );
+
+			DateTime day = date.Date;
+
+			if ( this.ShouldSerializeDateSettings( ) )
+			{
+				OwnerDateSettings dateSettings = this.DateSettings[ day ];
+				if ( dateSettings != null )
+				{
+					TimeSpan start = timeSlotStart, end = timeSlotEnd;
+					dateSettings.ResolveTimeSlotAppearance( ref start, ref end, ref appearance, ref requestedProps );
+				}
+			}
+
+			if ( this.ShouldSerializeRecurringDateSettings( ) )
+			{
+				TimeSpan start = timeSlotStart, end = timeSlotEnd;
+				OwnerRecurringDateSettingsCollection.ResolveTimeSlotAppearance( this.RecurringDateSettings.GetDateSettings( day ), ref start, ref end, ref appearance, ref requestedProps );
+			}
+
+			if ( this.ShouldSerializeDayOfWeekSettings( ) )
+			{
+				DayOfWeekSettings dayOfWeekSettings = this.DayOfWeekSettings[ day.DayOfWeek ];
+				if ( dayOfWeekSettings != null )
+				{
+					TimeSpan start = timeSlotStart, end = timeSlotEnd;
+					dayOfWeekSettings.ResolveTimeSlotAppearance( ref start, ref end, ref appearance, ref requestedProps );
+				}
+			}
+		}
+
+		#endregion // ResolveTimeSlotAppearance
+
 		#region OnSubObjectPropChanged
 
 		/// <summary>
@@ -763,6 +1079,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			if ( propChange.Source == this.headerAppearance )
 				this.NotifyPropChange( PropertyIds.HeaderAppearance, propChange );
+			else if ( propChange.Source == this.dayAppearance )
+				this.NotifyPropChange( PropertyIds.DayAppearance, propChange );
+			else if ( propChange.Source == this.alternateMonthDayAppearance )
+				this.NotifyPropChange( PropertyIds.AlternateMonthDayAppearance, propChange );
+			else if ( propChange.Source == this.selectedTimeSlotAppearance )
+				this.NotifyPropChange( PropertyIds.SelectedTimeSlotAppearance, propChange );
 			else if ( propChange.Source == this.dayOfWeekSettings )
 				this.NotifyPropChange( PropertyIds.DaysOfWeek, propChange );
 			else

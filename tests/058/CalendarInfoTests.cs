@@ -409,6 +409,41 @@ namespace Tests
 			a.BarColor = System.Drawing.Color.Red;
 			Assert.Equal( System.Drawing.Color.Red, a.GetResolvedBarColor( ViewStyle.Standard ) );
 		}
+
+		[Fact]
+		public void OwnerTimeRangeAppearanceAndDayAppearances()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Owner owner = info.Owners.Add( "ann", "Ann" );
+			Infragistics.Win.Appearance lunch = new Infragistics.Win.Appearance( );
+			lunch.BackColor = System.Drawing.Color.Khaki;
+			owner.DayOfWeekSettings[ System.DayOfWeek.Monday ].TimeRangeAppearances.Add( new TimeRange( new TimeSpan( 12, 0, 0 ), new TimeSpan( 13, 0, 0 ) ), lunch );
+
+			Infragistics.Win.AppearanceData data = new Infragistics.Win.AppearanceData( );
+			Infragistics.Win.AppearancePropFlags flags = Infragistics.Win.AppearancePropFlags.BackColor;
+			owner.ResolveTimeSlotAppearance( new TimeSpan( 12, 0, 0 ), new TimeSpan( 12, 30, 0 ), new DateTime( 2024, 3, 4 ), null, true, ref data, ref flags );
+			Assert.Equal( System.Drawing.Color.Khaki, data.BackColor );
+
+			data = new Infragistics.Win.AppearanceData( );
+			flags = Infragistics.Win.AppearancePropFlags.BackColor;
+			owner.ResolveTimeSlotAppearance( new TimeSpan( 9, 0, 0 ), new TimeSpan( 9, 30, 0 ), new DateTime( 2024, 3, 4 ), null, true, ref data, ref flags );
+			Assert.NotEqual( System.Drawing.Color.Khaki, data.BackColor );
+
+			Assert.False( owner.HasDayAppearance );
+			owner.DayAppearance.BackColor = System.Drawing.Color.Azure;
+			Assert.True( owner.HasDayAppearance );
+			owner.OwnerSeperatorStyle = OwnerSeperatorStyle.Right;
+
+			MemoryStream stream = new MemoryStream( );
+			info.Save( stream, CalendarInfoCategories.Owners );
+			stream.Position = 0;
+			UltraCalendarInfo loaded = new UltraCalendarInfo( );
+			loaded.Load( stream, CalendarInfoCategories.Owners );
+			Owner again = loaded.Owners[ "ann" ];
+			Assert.Equal( OwnerSeperatorStyle.Right, again.OwnerSeperatorStyle );
+			Assert.True( again.HasDayAppearance );
+			Assert.Equal( System.Drawing.Color.Azure, again.DayAppearance.BackColor );
+		}
 	}
 }
 #endif
