@@ -89,6 +89,23 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		internal List<decimal> StudyKeys;
 
+		/// <summary>
+		/// The host's background color of the appointment in the day view; the day view leaves a
+		/// narrower gap beside an appointment whose background matches its bar, and draws the bar's
+		/// edge only when they differ.
+		/// </summary>
+		internal Color BGColor;
+
+		/// <summary>
+		/// The host's modality (the key its time slot colors are asked for) of the appointment.
+		/// </summary>
+		internal string modality;
+
+		/// <summary>
+		/// The host's error level of the appointment, carried along when appointments are moved.
+		/// </summary>
+		internal int ErrorLevel;
+
 		// serialization support
 		private const string serializeStartDateTime = "StartDateTime";
 		private const string serializeEndDateTime = "EndDateTime";
@@ -429,6 +446,22 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion // StartDateTime
+
+		#region OffsetStartTime
+
+		/// <summary>
+		/// Moves the appointment by the time span, keeping its duration (the day view moves an
+		/// appointment dragged to another day by the difference between the days).
+		/// </summary>
+		internal void OffsetStartTime( TimeSpan offset )
+		{
+			if ( offset == TimeSpan.Zero )
+				return;
+
+			this.StartDateTime = this.StartDateTime.Add( offset );
+		}
+
+		#endregion // OffsetStartTime
 
 		#region EndDateTime
 
@@ -2332,6 +2365,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			clone.tagValue = this.tagValue;
 			clone.SPS_ID = this.SPS_ID;
 			clone.StudyKeys = this.StudyKeys == null ? null : new List<decimal>( this.StudyKeys );
+			clone.BGColor = this.BGColor;
+			clone.modality = this.modality;
+			clone.ErrorLevel = this.ErrorLevel;
 
 			if ( this.HasAppearance )
 			{

@@ -217,6 +217,23 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
+		/// Returns the <see cref="Day"/> of the note's date, or null when the note belongs to no
+		/// calendar.
+		/// </summary>
+		[ Browsable( false ) ]
+		[ DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden ) ]
+		public Day Day
+		{
+			get
+			{
+				if ( this.owningCalendarInfo == null )
+					return null;
+
+				return this.owningCalendarInfo.GetDay( this.Date, true );
+			}
+		}
+
+		/// <summary>
 		/// Returns or sets the text of the note.
 		/// </summary>
 		public new string Description

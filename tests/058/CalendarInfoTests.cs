@@ -444,6 +444,20 @@ namespace Tests
 			Assert.True( again.HasDayAppearance );
 			Assert.Equal( System.Drawing.Color.Azure, again.DayAppearance.BackColor );
 		}
+
+		[Fact]
+		public void AppointmentMovesByAnOffsetAndNoteKnowsItsDay()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 30, 0 ), "x" );
+			a.OffsetStartTime( TimeSpan.FromDays( 2 ) );
+			Assert.Equal( new DateTime( 2024, 3, 6, 9, 0, 0 ), a.StartDateTime );
+			Assert.Equal( new DateTime( 2024, 3, 6, 10, 30, 0 ), a.EndDateTime );
+
+			Note n = info.Notes.Add( new DateTime( 2024, 3, 5 ), "Bring slides" );
+			Assert.Equal( new DateTime( 2024, 3, 5 ), n.Day.Date );
+			Assert.Same( info.GetDay( new DateTime( 2024, 3, 5 ), true ), n.Day );
+		}
 	}
 }
 #endif
