@@ -238,6 +238,11 @@ namespace Infragistics.Win.UltraWinSchedule
 	public delegate void CalendarInfoChangedEventHandler( object sender, CalendarInfoChangedEventArgs e );
 
 	/// <summary>
+	/// Handles the CalendarLookChanged events.
+	/// </summary>
+	public delegate void CalendarLookChangedEventHandler( object sender, CalendarLookChangedEventArgs e );
+
+	/// <summary>
 	/// Handles the CancelableAppointment events.
 	/// </summary>
 	public delegate void CancelableAppointmentEventHandler( object sender, CancelableAppointmentEventArgs e );

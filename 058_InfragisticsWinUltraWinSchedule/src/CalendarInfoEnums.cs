@@ -1022,6 +1022,23 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	/// <summary>
+	/// The states of the schedule controls' styling roles beyond the common ones; each has the
+	/// value of the RoleState bit it stands for, so it is cast to RoleState.
+	/// </summary>
+	public enum ScheduleControlBaseApplicationStylingRoleState
+	{
+		/// <summary>
+		/// A day that has activity (appointments, holidays or notes).
+		/// </summary>
+		WithActivity = (int)Infragistics.Win.AppStyling.RoleState.WithActivity,
+
+		/// <summary>
+		/// A time slot in the working hours.
+		/// </summary>
+		WorkTime = (int)Infragistics.Win.AppStyling.RoleState.WorkTime,
+	}
+
+	/// <summary>
 	/// The application styling roles of the parts of the schedule controls.
 	/// </summary>
 	public enum ScheduleControlBaseApplicationStylingRole

@@ -30,6 +30,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
+		/// Returns the DayLook of the day of the month (of a leap year), creating it when it does not exist yet.
+		/// </summary>
+		public DayLook this[int month, int day]
+		{
+			get { return this[ new DateTime( 2000, month, day ).DayOfYear ]; }
+		}
+
+		/// <summary>
 		/// Returns the DayLook of the day number; null when it does not exist yet and createIfNull is false.
 		/// </summary>
 		public DayLook GetDayLook( int dayNumber, bool createIfNull )

@@ -458,6 +458,34 @@ namespace Tests
 			Assert.Equal( new DateTime( 2024, 3, 5 ), n.Day.Date );
 			Assert.Same( info.GetDay( new DateTime( 2024, 3, 5 ), true ), n.Day );
 		}
+
+		[Fact]
+		public void CalendarLookSaveLoadRoundTrip()
+		{
+			UltraCalendarLook look = new UltraCalendarLook( );
+			look.DayAppearance.BackColor = System.Drawing.Color.Honeydew;
+			look.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor = System.Drawing.Color.Maroon;
+			look.DaysOfYearLook[ 7, 4 ].Appearance.BackColor = System.Drawing.Color.Red;
+
+			MemoryStream ms = new MemoryStream( );
+			look.Save( ms, CalendarLookCategories.All );
+			ms.Position = 0;
+			UltraCalendarLook other = new UltraCalendarLook( );
+			other.Load( ms, CalendarLookCategories.All );
+
+			Assert.Equal( System.Drawing.Color.Honeydew, other.DayAppearance.BackColor );
+			Assert.Equal( System.Drawing.Color.Maroon, other.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor );
+			Assert.True( other.DaysOfYearLook.Exists( 7, 4 ) );
+			Assert.Equal( System.Drawing.Color.Red, other.DaysOfYearLook[ 7, 4 ].Appearance.BackColor );
+
+			MemoryStream xml = new MemoryStream( );
+			look.SaveAsXml( xml, CalendarLookCategories.All );
+			xml.Position = 0;
+			UltraCalendarLook fromXml = new UltraCalendarLook( );
+			fromXml.LoadFromXml( xml, CalendarLookCategories.All );
+			Assert.Equal( System.Drawing.Color.Honeydew, fromXml.DayAppearance.BackColor );
+			Assert.Equal( System.Drawing.Color.Maroon, fromXml.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor );
+		}
 	}
 }
 #endif
