@@ -506,3 +506,73 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 	}
 }
 
+
+namespace Infragistics.Win.UltraWinSchedule.Timeline
+{
+	/// <summary>
+	/// What a time slot of the timeline stands for when its appearance is resolved: a time of a
+	/// day (working or not), a whole day (a work day or not), or a week, month or year.
+	/// </summary>
+	public enum TimeSlotAppearanceResolutionContext
+	{
+		/// <summary>
+		/// None of the others.
+		/// </summary>
+		None = 0,
+
+		/// <summary>
+		/// A time slot in the working hours.
+		/// </summary>
+		TimeSlotWorkingHour,
+
+		/// <summary>
+		/// A time slot outside the working hours.
+		/// </summary>
+		TimeSlotNonWorkingHour,
+
+		/// <summary>
+		/// A whole day that is a work day.
+		/// </summary>
+		WorkDay,
+
+		/// <summary>
+		/// A whole day that is not a work day.
+		/// </summary>
+		NonWorkDay,
+
+		/// <summary>
+		/// A week.
+		/// </summary>
+		Week,
+
+		/// <summary>
+		/// A month.
+		/// </summary>
+		Month,
+
+		/// <summary>
+		/// A year.
+		/// </summary>
+		Year,
+
+		/// <summary>
+		/// The time intervals' name for <see cref="TimeSlotWorkingHour"/>.
+		/// </summary>
+		WorkingTime = TimeSlotWorkingHour,
+
+		/// <summary>
+		/// The time intervals' name for <see cref="TimeSlotNonWorkingHour"/>.
+		/// </summary>
+		NonWorkingTime = TimeSlotNonWorkingHour,
+
+		/// <summary>
+		/// The date intervals' name for <see cref="WorkDay"/>.
+		/// </summary>
+		Work = WorkDay,
+
+		/// <summary>
+		/// The date intervals' name for <see cref="NonWorkDay"/>.
+		/// </summary>
+		Nonwork = NonWorkDay,
+	}
+}
