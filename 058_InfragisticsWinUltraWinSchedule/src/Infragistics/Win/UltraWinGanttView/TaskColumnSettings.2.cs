@@ -16,10 +16,7 @@ using Infragistics.Win.Design;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraMessageBox;
-using Infragistics.Win.Licensing;
-using Infragistics.Win.UltraWinEditors.DateTime.Utilities;
 using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraMonthViewCommon;
 
 #endregion
 
@@ -98,6 +95,15 @@ namespace Infragistics.Win.UltraWinGanttView
 						break;
 					case "Width":
 						this.width = (int)Utils.DeserializeProperty( entry, typeof( int ), this.width );
+						break;
+					case "Level":
+						this.level = (int)Utils.DeserializeProperty( entry, typeof( int ), this.level );
+						break;
+					case "Order":
+						this.order = (int)Utils.DeserializeProperty( entry, typeof( int ), this.order );
+						break;
+					case "Family":
+						this.family = (string)Utils.DeserializeProperty( entry, typeof( string ), this.family );
 						break;
 				}
 			}
@@ -788,6 +794,143 @@ namespace Infragistics.Win.UltraWinGanttView
 
 			#endregion Width
 
+			#region Family
+
+		/// <summary>
+		/// Gets or sets a string that identifies a family of columns into which this column belongs.
+		/// </summary>
+		[LocalizedCategory("LC_Behavior")]
+		[LocalizedDescription("LD_TaskColumnSettings_P_Family")]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public string Family
+		{
+			get
+			{
+				return this.family;
+			}
+			set
+			{
+				// Assigning an equal string, including null to null, raises no notification.
+				if ( this.family == value )
+					return;
+
+				this.family = value;
+				this.NotifyPropChange((Enum)TaskColumnSettingsPropertyIds.Family);
+			}
+		}
+
+		/// <summary>
+		/// Returns true if <see cref="Family"/> is set.
+		/// </summary>
+		protected internal bool ShouldSerializeFamily()
+		{
+			return ! string.IsNullOrEmpty( this.family );
+		}
+
+		/// <summary>
+		/// Resets <see cref="Family"/> to null.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public void ResetFamily()
+		{
+			this.Family = null;
+		}
+
+			#endregion Family
+
+			#region Level
+
+		/// <summary>
+		/// Returns or sets the level within a family of columns at which this column is nested; level 0
+		/// is the top level, which spans the columns of its descendants. When no family is used, the
+		/// level tells which columns are headers for the column.
+		/// </summary>
+		[LocalizedCategory("LC_Behavior")]
+		[LocalizedDescription("LD_TaskColumnSettings_P_Level")]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public int Level
+		{
+			get
+			{
+				return this.level;
+			}
+			set
+			{
+				// No range check is made; any int, including negative values, is stored.
+				if ( this.level == value )
+					return;
+
+				this.level = value;
+				this.NotifyPropChange((Enum)TaskColumnSettingsPropertyIds.Level);
+			}
+		}
+
+		/// <summary>
+		/// Returns true if <see cref="Level"/> is set to a non-default value.
+		/// </summary>
+		protected internal bool ShouldSerializeLevel()
+		{
+			return this.level != DEFAULT_LEVEL;
+		}
+
+		/// <summary>
+		/// Resets <see cref="Level"/> to its default value.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public void ResetLevel()
+		{
+			this.Level = DEFAULT_LEVEL;
+		}
+
+			#endregion Level
+
+			#region Order
+
+		/// <summary>
+		/// Returns or sets the order of the column, independent of the order in which the fields were registered.
+		/// </summary>
+		[Browsable(false)]
+		[LocalizedCategory("LC_Behavior")]
+		[LocalizedDescription("LD_TaskColumnSettings_Property_Order")]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[DefaultValue(DEFAULT_ORDER)]
+		public int Order
+		{
+			get
+			{
+				return this.order;
+			}
+			set
+			{
+				// No range check is made; the value is a sort position.
+				if ( this.order == value )
+					return;
+
+				this.order = value;
+				this.NotifyPropChange((Enum)TaskColumnSettingsPropertyIds.Order);
+			}
+		}
+
+		/// <summary>
+		/// Returns true if <see cref="Order"/> is set to a non-default value.
+		/// </summary>
+		protected internal bool ShouldSerializeOrder()
+		{
+			// DEFAULT_ORDER is also named in the DefaultValue attribute, so both must change together.
+			return this.order != DEFAULT_ORDER;
+		}
+
+		/// <summary>
+		/// Resets <see cref="Order"/> to its default value.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public void ResetOrder()
+		{
+			this.Order = DEFAULT_ORDER;
+		}
+
+			#endregion Order
+
 		#endregion // Properties
 
 		#region Private Properties
@@ -856,6 +999,9 @@ namespace Infragistics.Win.UltraWinGanttView
 			this.ResetVisiblePosition();
 			this.ResetWidth();
 			this.ResetCellMultiLine();
+			this.ResetOrder();
+			this.ResetLevel();
+			this.ResetFamily();
 		}
 
 		#endregion //Reset
@@ -876,7 +1022,10 @@ namespace Infragistics.Win.UltraWinGanttView
 					|| this.ShouldSerializeVisible()
 					|| this.ShouldSerializeVisiblePosition()
 					|| this.ShouldSerializeWidth()
-					|| this.ShouldSerializeCellMultiLine();
+					|| this.ShouldSerializeCellMultiLine()
+					|| this.ShouldSerializeOrder()
+					|| this.ShouldSerializeLevel()
+					|| this.ShouldSerializeFamily();
 		}
 
 		#endregion // ShouldSerialize
@@ -985,6 +1134,12 @@ namespace Infragistics.Win.UltraWinGanttView
 				Utils.SerializeProperty( info, "VisiblePosition", this.visiblePosition );
 			if ( this.ShouldSerializeWidth( ) )
 				Utils.SerializeProperty( info, "Width", this.width );
+			if ( this.ShouldSerializeOrder( ) )
+				Utils.SerializeProperty( info, "Order", this.order );
+			if ( this.ShouldSerializeLevel( ) )
+				Utils.SerializeProperty( info, "Level", this.level );
+			if ( this.ShouldSerializeFamily( ) )
+				Utils.SerializeProperty( info, "Family", this.family );
 		}
 
 		#endregion // GetObjectData
@@ -1041,12 +1196,19 @@ namespace Infragistics.Win.UltraWinGanttView
 		private String text = null;
 		private DefaultableBoolean cellMultiLine = DefaultableBoolean.Default;
 
+		// the column layout within a family of columns (merged from TaskColumnSettings.cs)
+		private string family = null;
+		private int level = DEFAULT_LEVEL;
+		private int order = DEFAULT_ORDER;
+
 		/// <summary>
 		/// -1 is the "no requested position" value that ShouldSerializeVisiblePosition and
 		/// ResetVisiblePosition compare against. Width uses 0 the same way.
 		/// </summary>
 		internal const int DEFAULT_VISIBLEPOSITION = -1;
 		internal const int DEFAULT_WIDTH = 0;
+		internal const int DEFAULT_LEVEL = 0;
+		internal const int DEFAULT_ORDER = 0;
 
 		#endregion Fields
 	}
