@@ -35,6 +35,10 @@ namespace Infragistics.Win.UltraWinEditors
 			set { this.alwaysInEditMode = value; }
 		}
 
+		/// <summary>The spell checker the editor's text is checked with.</summary>
+		[DefaultValue(null)]
+		public Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker SpellChecker { get; set; }
+
 		/// <summary>The scroll bars of a multi-line editor.</summary>
 		[DefaultValue(ScrollBars.None)]
 		public ScrollBars Scrollbars

@@ -40,6 +40,10 @@ namespace Infragistics.Win.Misc
 			set { this.appearance.Appearance = value; }
 		}
 
+		/// <summary>The style set the group box looks up in the style library.</summary>
+		[DefaultValue("")]
+		public string StyleSetName { get; set; } = string.Empty;
+
 		/// <summary>The look of the group box.</summary>
 		[DefaultValue(GroupBoxViewStyle.Default)]
 		public GroupBoxViewStyle ViewStyle
