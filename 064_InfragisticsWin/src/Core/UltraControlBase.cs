@@ -110,6 +110,41 @@ namespace Infragistics.Win
 
 		#endregion Styling
 
+		/// <summary>The accessible object of a control drawn by elements.</summary>
+		public class UltraControlAccessibleObject : Control.ControlAccessibleObject
+		{
+			public UltraControlAccessibleObject(UltraControlBase owner)
+				: base(owner)
+			{
+			}
+		}
+
+		#region Property changes
+
+		/// <summary>Raised after a property of the control changes.</summary>
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		/// <summary>Raises PropertyChanged.</summary>
+		protected virtual void OnPropertyChanged(PropertyChangedEventArgs e)
+		{
+			if (this.PropertyChanged != null)
+				this.PropertyChanged(this, e);
+		}
+
+		/// <summary>Reports a change of the property <paramref name="propId"/>.</summary>
+		protected void NotifyPropChange(Enum propId)
+		{
+			this.NotifyPropChange(propId, null);
+		}
+
+		/// <summary>Reports a change of <paramref name="propId"/> that <paramref name="trigger"/> caused.</summary>
+		protected void NotifyPropChange(Enum propId, Infragistics.Shared.PropChangeInfo trigger)
+		{
+			this.OnPropertyChanged(new PropertyChangedEventArgs(new Infragistics.Shared.PropChangeInfo(this, propId, trigger)));
+		}
+
+		#endregion Property changes
+
 		#region Element events
 
 		/// <summary>The mouse entered an element of the control.</summary>
@@ -219,7 +254,8 @@ namespace Infragistics.Win
 			if (over != null)
 			{
 				((IUltraControl)this).FireMouseEnterElement(new UIElementEventArgs(over));
-				this.Cursor = over.Cursor ?? Cursors.Default;
+				Cursor cursor = this.cursorFilter == null ? null : this.cursorFilter.BeforeGetCursor(over);
+				this.Cursor = cursor ?? over.Cursor ?? Cursors.Default;
 			}
 		}
 
@@ -269,6 +305,24 @@ namespace Infragistics.Win
 			if (element != null)
 				element.ProcessMouseHover();
 			base.OnMouseHover(e);
+		}
+
+		/// <summary>Passes the key to the main element.</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element != null && !e.Handled)
+				element.ProcessKeyDown(e);
+		}
+
+		/// <summary>Ends an element's capture when the main element says so.</summary>
+		protected override void OnLostFocus(EventArgs e)
+		{
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element != null && element.TerminateCaptureOnLostFocus && element.ElementWithMouseCapture != null)
+				element.TerminateCapture();
+			base.OnLostFocus(e);
 		}
 
 		/// <summary>The control lost the capture.</summary>
