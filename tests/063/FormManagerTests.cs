@@ -40,7 +40,8 @@ namespace Tests
                 Assert.Equal(Color.Purple, mdi.ForeColor);
 
                 AppearanceData pressedMinimize = Resolve(manager, SystemButtonId.Minimize, false, true, false);
-                Assert.Equal(SystemColors.ActiveCaption, pressedMinimize.BackColor);
+                Assert.Equal(SystemColors.ActiveCaptionText, pressedMinimize.ForeColor);
+                Assert.True(pressedMinimize.BackColor.IsEmpty);
                 AppearanceData pressedClose = Resolve(new UltraFormManager(), SystemButtonId.Close, false, true, false);
                 Assert.Equal(Color.White, pressedClose.ForeColor);
             }

@@ -332,6 +332,8 @@ namespace Infragistics.Win.UltraWinForm
 			Form form = this.dockArea.Form;
 			if (this.dockArea.FormManager != null)
 				this.dockArea.FormManager.ResolveCaptionButtonAppearance(ref appearance, ref requestedProps, this.buttonType, this.IsMouseOver, this.IsPressed, form != null && form.IsMdiChild && form.WindowState == FormWindowState.Maximized);
+			// what the button's looks leave, the caption it stands on gives
+			this.Parent.ResolveAppearance(ref appearance, ref requestedProps);
 			base.InitAppearance(ref appearance, ref requestedProps);
 		}
 

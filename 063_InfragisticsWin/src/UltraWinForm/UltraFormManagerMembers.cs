@@ -189,7 +189,7 @@ namespace Infragistics.Win.UltraWinForm
 
 		/// <summary>
 		/// The built-in looks, given in the last phase: the caption's text color, and a close button that
-		/// is hot tracked or pressed turns red with white text.
+		/// is hot tracked or pressed turns red with white text (other buttons take the caption's back color).
 		/// </summary>
 		private void ResolveCaptionButtonAppearancePhaseDefaults(ref ResolveAppearancePhaseInfo phaseInfo, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
@@ -197,7 +197,6 @@ namespace Infragistics.Win.UltraWinForm
 				return;
 			AppearanceData defaults = new AppearanceData();
 			defaults.ForeColor = SystemColors.ActiveCaptionText;
-			defaults.BackColor = SystemColors.ActiveCaption;
 			if (phaseInfo.MenuId == SystemButtonId.Close && (phaseInfo.DrawAsActive || phaseInfo.DrawAsPressed))
 			{
 				defaults.BackColor = phaseInfo.DrawAsPressed ? Color.FromArgb(241, 112, 122) : Color.FromArgb(232, 17, 35);
