@@ -384,16 +384,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		internal void ResolveCaptionButtonAppearancePhaseDefaults(ref ResolveCaptionButtonAppearancePhaseInfo phaseInfo, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
-			if (phaseInfo.Phase != CaptionButtonAppearanceResolutionPhase.Final)
-				return;
-			AppearanceData defaults = new AppearanceData();
-			defaults.ForeColor = SystemColors.ControlText;
-			if (phaseInfo.MenuId == SystemButtonId.Close && (phaseInfo.DrawAsActive || phaseInfo.DrawAsPressed))
-			{
-				defaults.BackColor = phaseInfo.DrawAsPressed ? Color.FromArgb(241, 112, 122) : Color.FromArgb(232, 17, 35);
-				defaults.ForeColor = Color.White;
-			}
-			AppearanceData.Merge(ref appearance, ref defaults, ref requestedProps);
+			if (phaseInfo.Phase == CaptionButtonAppearanceResolutionPhase.Final)
+				CaptionButtonsAppearances.ResolveDefaults(phaseInfo.MenuId, phaseInfo.DrawAsActive, phaseInfo.DrawAsPressed, SystemColors.ControlText, ref appearance, ref requestedProps);
 		}
 
 		/// <summary>Puts every setting back to its default.</summary>

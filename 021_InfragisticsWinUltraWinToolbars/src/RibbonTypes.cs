@@ -469,6 +469,22 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.ResolveCaptionButtonAppearance(button, same, ref appearance, ref requestedProps);
 		}
 
+		/// <summary>
+		/// The built-in look of a caption button: text in <paramref name="foreColor"/>, and a close button
+		/// that is hot tracked or pressed turns red with white text.
+		/// </summary>
+		internal static void ResolveDefaults(SystemButtonId button, bool drawAsActive, bool drawAsPressed, Color foreColor, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			AppearanceData defaults = new AppearanceData();
+			defaults.ForeColor = foreColor;
+			if (button == SystemButtonId.Close && (drawAsActive || drawAsPressed))
+			{
+				defaults.BackColor = drawAsPressed ? Color.FromArgb(241, 112, 122) : Color.FromArgb(232, 17, 35);
+				defaults.ForeColor = Color.White;
+			}
+			AppearanceData.Merge(ref appearance, ref defaults, ref requestedProps);
+		}
+
 		public bool ShouldSerialize()
 		{
 			foreach (CaptionButtonAppearances button in this.buttons)

@@ -163,29 +163,31 @@ namespace Infragistics.Win.UltraWinForm
 		}
 	}
 
-	/// <summary>The strip along the form's edge that resizes the form when dragged.</summary>
-	public class UltraFormDockAreaResizeUIElement : UIElement
+	/// <summary>An element that changes the form's bounds while it is dragged with the left button.</summary>
+	public abstract class FormDragUIElementBase : UIElement
 	{
-		private readonly DockedPosition edge;
 		private Point dragStart;
 		private Rectangle boundsAtStart;
 		private bool dragging;
 
-		public UltraFormDockAreaResizeUIElement(UIElement parent, DockedPosition edge)
+		protected FormDragUIElementBase(UIElement parent)
 			: base(parent)
 		{
-			this.edge = edge;
 		}
 
-		public override Cursor Cursor
+		/// <summary>Whether a drag may start on the form.</summary>
+		protected virtual bool CanDrag(Form form)
 		{
-			get { return this.edge == DockedPosition.Left || this.edge == DockedPosition.Right ? Cursors.SizeWE : Cursors.SizeNS; }
+			return true;
 		}
+
+		/// <summary>The form's bounds after a drag of <paramref name="dx"/>, <paramref name="dy"/> from <paramref name="boundsAtStart"/>.</summary>
+		protected abstract Rectangle GetDraggedBounds(Rectangle boundsAtStart, int dx, int dy);
 
 		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
 			Form form = this.Control.FindForm();
-			if (e.Button != MouseButtons.Left || form == null)
+			if (e.Button != MouseButtons.Left || form == null || !this.CanDrag(form))
 				return false;
 			this.dragging = true;
 			this.dragStart = Control.MousePosition;
@@ -200,15 +202,7 @@ namespace Infragistics.Win.UltraWinForm
 			if (!this.dragging || form == null)
 				return;
 			Point now = Control.MousePosition;
-			int dx = now.X - this.dragStart.X, dy = now.Y - this.dragStart.Y;
-			Rectangle bounds = this.boundsAtStart;
-			switch (this.edge)
-			{
-				case DockedPosition.Left: bounds.X += dx; bounds.Width -= dx; break;
-				case DockedPosition.Right: bounds.Width += dx; break;
-				case DockedPosition.Top: bounds.Y += dy; bounds.Height -= dy; break;
-				case DockedPosition.Bottom: bounds.Height += dy; break;
-			}
+			Rectangle bounds = this.GetDraggedBounds(this.boundsAtStart, now.X - this.dragStart.X, now.Y - this.dragStart.Y);
 			if (bounds.Width >= form.MinimumSize.Width && bounds.Height >= form.MinimumSize.Height)
 				form.Bounds = bounds;
 		}
@@ -226,13 +220,39 @@ namespace Infragistics.Win.UltraWinForm
 		}
 	}
 
+	/// <summary>The strip along the form's edge that resizes the form when dragged.</summary>
+	public class UltraFormDockAreaResizeUIElement : FormDragUIElementBase
+	{
+		private readonly DockedPosition edge;
+
+		public UltraFormDockAreaResizeUIElement(UIElement parent, DockedPosition edge)
+			: base(parent)
+		{
+			this.edge = edge;
+		}
+
+		public override Cursor Cursor
+		{
+			get { return this.edge == DockedPosition.Left || this.edge == DockedPosition.Right ? Cursors.SizeWE : Cursors.SizeNS; }
+		}
+
+		protected override Rectangle GetDraggedBounds(Rectangle bounds, int dx, int dy)
+		{
+			switch (this.edge)
+			{
+				case DockedPosition.Left: bounds.X += dx; bounds.Width -= dx; break;
+				case DockedPosition.Right: bounds.Width += dx; break;
+				case DockedPosition.Top: bounds.Y += dy; bounds.Height -= dy; break;
+				case DockedPosition.Bottom: bounds.Height += dy; break;
+			}
+			return bounds;
+		}
+	}
+
 	/// <summary>The form's caption: its text; dragging it moves the form, a double click maximizes or restores it.</summary>
-	public class FormCaptionAreaUIElement : UIElement
+	public class FormCaptionAreaUIElement : FormDragUIElementBase
 	{
 		private readonly UltraFormDockArea dockArea;
-		private Point dragStart;
-		private Point locationAtStart;
-		private bool dragging;
 
 		public FormCaptionAreaUIElement(UIElement parent, UltraFormDockArea dockArea)
 			: base(parent)
@@ -261,38 +281,16 @@ namespace Infragistics.Win.UltraWinForm
 			TextRenderer.DrawText(drawParams.Graphics, form == null ? string.Empty : form.Text, drawParams.Font, rect, drawParams.TextColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
 		}
 
-		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		/// <summary>A maximized form stays where it is.</summary>
+		protected override bool CanDrag(Form form)
 		{
-			Form form = this.dockArea.Form;
-			if (e.Button != MouseButtons.Left || form == null || form.WindowState == FormWindowState.Maximized)
-				return false;
-			this.dragging = true;
-			this.dragStart = Control.MousePosition;
-			this.locationAtStart = form.Location;
-			captureMouseForElement = this;
-			return true;
+			return form.WindowState != FormWindowState.Maximized;
 		}
 
-		protected override void OnMouseMove(MouseEventArgs e)
+		protected override Rectangle GetDraggedBounds(Rectangle bounds, int dx, int dy)
 		{
-			Form form = this.dockArea.Form;
-			if (this.dragging && form != null)
-			{
-				Point now = Control.MousePosition;
-				form.Location = new Point(this.locationAtStart.X + now.X - this.dragStart.X, this.locationAtStart.Y + now.Y - this.dragStart.Y);
-			}
-		}
-
-		protected override bool OnMouseUp(MouseEventArgs e)
-		{
-			bool was = this.dragging;
-			this.dragging = false;
-			return was;
-		}
-
-		protected override void OnCaptureAborted()
-		{
-			this.dragging = false;
+			bounds.Offset(dx, dy);
+			return bounds;
 		}
 
 		protected override void OnDoubleClick(bool adjustableArea)

@@ -193,16 +193,8 @@ namespace Infragistics.Win.UltraWinForm
 		/// </summary>
 		private void ResolveCaptionButtonAppearancePhaseDefaults(ref ResolveAppearancePhaseInfo phaseInfo, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
-			if (phaseInfo.Phase != AppearanceResolutionPhase.Final)
-				return;
-			AppearanceData defaults = new AppearanceData();
-			defaults.ForeColor = SystemColors.ActiveCaptionText;
-			if (phaseInfo.MenuId == SystemButtonId.Close && (phaseInfo.DrawAsActive || phaseInfo.DrawAsPressed))
-			{
-				defaults.BackColor = phaseInfo.DrawAsPressed ? Color.FromArgb(241, 112, 122) : Color.FromArgb(232, 17, 35);
-				defaults.ForeColor = Color.White;
-			}
-			AppearanceData.Merge(ref appearance, ref defaults, ref requestedProps);
+			if (phaseInfo.Phase == AppearanceResolutionPhase.Final)
+				CaptionButtonsAppearances.ResolveDefaults(phaseInfo.MenuId, phaseInfo.DrawAsActive, phaseInfo.DrawAsPressed, SystemColors.ActiveCaptionText, ref appearance, ref requestedProps);
 		}
 
 		/// <summary>Resolves the caption's look: the active or inactive caption appearance over the defaults.</summary>
