@@ -8,8 +8,13 @@ namespace Infragistics.Win.UltraWinEditors
 {
 	/// <summary>A text editor: an edit box whose colors and font come from its <see cref="Appearance"/>.</summary>
 	[DefaultEvent("ValueChanged")]
-	public class UltraTextEditor : TextBox
+	public class UltraTextEditor : TextBox, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private readonly ControlAppearance appearance;
 		private bool alwaysInEditMode;
 
@@ -72,8 +77,13 @@ namespace Infragistics.Win.UltraWinEditors
 	/// selected item carries its data value, and <see cref="SelectionChanged"/> reports a new selection.
 	/// </summary>
 	[DefaultEvent("ValueChanged")]
-	public class UltraComboEditor : ComboBox
+	public class UltraComboEditor : ComboBox, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private readonly ControlAppearance appearance;
 		private readonly ValueList valueList = new ValueList();
 		private Infragistics.Win.DropDownStyle dropDownStyle = Infragistics.Win.DropDownStyle.Default;

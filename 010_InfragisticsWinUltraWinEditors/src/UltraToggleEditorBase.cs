@@ -69,8 +69,13 @@ namespace Infragistics.Win.UltraWinEditors
 	/// when created.
 	/// </summary>
 	[DefaultEvent("CheckedChanged")]
-	public abstract class UltraToggleEditorBase : UltraControlBase, IProvidesEmbeddableEditor
+	public abstract class UltraToggleEditorBase : UltraControlBase, IProvidesEmbeddableEditor, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		internal UltraToggleControlUIElementBase mainElement;
 		private readonly UltraLicense license;
 		private readonly ToggleEditorBase toggleEditor;

@@ -384,8 +384,13 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// a tool, or its shortcut, raises ToolClick with the tool of its key.
 	/// </summary>
 	[DefaultEvent("ToolClick")]
-	public class UltraToolbarsManager : UltraComponentBase, IToolbarsManager
+	public class UltraToolbarsManager : UltraComponentBase, IToolbarsManager, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private readonly ToolsCollection tools;
 		private readonly UltraToolbarsCollection toolbars;
 		private readonly ToolbarSettings toolbarSettings = new ToolbarSettings();

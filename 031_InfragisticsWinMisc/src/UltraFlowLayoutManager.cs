@@ -11,8 +11,13 @@ namespace Infragistics.Win.Misc
 	/// orientation) a column, wrapping to a new row or column when <see cref="WrapItems"/> lets it, and
 	/// aligning the lines to the near, center or far side.
 	/// </summary>
-	public class UltraFlowLayoutManager : Component
+	public class UltraFlowLayoutManager : Component, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private Control containerControl;
 		private Orientation orientation = Orientation.Horizontal;
 		private DefaultableFlowLayoutAlignment horizontalAlignment = DefaultableFlowLayoutAlignment.Default;

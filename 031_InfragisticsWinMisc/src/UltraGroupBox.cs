@@ -18,8 +18,13 @@ namespace Infragistics.Win.Misc
 	/// A group box whose header text and frame follow its border style and header position: with no
 	/// border and no header border it draws only the header text.
 	/// </summary>
-	public class UltraGroupBox : GroupBox
+	public class UltraGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private readonly ControlAppearance appearance;
 		private GroupBoxViewStyle viewStyle = GroupBoxViewStyle.Default;
 		private GroupBoxHeaderPosition headerPosition = GroupBoxHeaderPosition.Default;

@@ -234,8 +234,13 @@ namespace Infragistics.Win.UltraWinTabControl
 	/// </summary>
 	[DefaultEvent("SelectedTabChanged")]
 	[Designer("System.Windows.Forms.Design.ParentControlDesigner, System.Design")]
-	public class UltraTabControl : Control
+	public class UltraTabControl : Control, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private const int TabHeight = 22;
 		private readonly UltraTabsCollection tabs;
 		private readonly TabPageMargins tabPageMargins;

@@ -134,6 +134,37 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFolderPropertyPageShowsAFoldersRuleAndRemovesItWhenAutoArchivingIsTurnedOff()
+        {
+            AddinModule module = Connect(true);
+            Directory.CreateDirectory(Path.Combine(root, "DATA", "ABLAGE_MAIL_HM"));
+            MAPIFolder filed = new MAPIFolder("Ablage", mailbox);
+            DsMailOrdner.MailOrdner1Row rule = (DsMailOrdner.MailOrdner1Row)module.dsMailOrdner.MailOrdner1.NewRow();
+            rule.USERKUERZEL = "HM";
+            rule.MAILORDNER = "Postfach:Ablage";
+            rule.ARO = "ABLAGE:MAIL:HM";
+            module.dsMailOrdner.MailOrdner1.AddMailOrdner1Row(rule);
+            outlook.ActiveExplorer().SelectFolder(filed);
+
+            OrdnerProperty page = Assert.IsType<OrdnerProperty>(Assert.Single(outlook.ShowFolderProperties(filed)));
+            using (Form dialog = new Form())
+            {
+                dialog.Controls.Add(page);
+                dialog.Show();
+                System.Windows.Forms.Application.DoEvents();
+                CheckBox auto = (CheckBox)page.Controls.Find("chkAutoArchivieren", true).Single();
+                Assert.True(auto.Checked);
+                Assert.Equal("ABLAGE:MAIL:HM", ((Infragistics.Win.UltraWinEditors.UltraComboEditor)page.Controls.Find("cmbOrdner", true).Single()).SelectedItem.DataValue);
+
+                auto.Checked = false;
+                page.DoApply();
+            }
+
+            Assert.Empty(module.dsMailOrdner.MailOrdner1.Select("MAILORDNER = 'Postfach:Ablage'"));
+            Assert.DoesNotContain("Postfach:Ablage", File.ReadAllText(common_cs.CHelpers.GetCurrentOfficeFolderConfig()));
+        }
+
+        [Fact]
         public void LoginReadsTheCryptIniAndStopsAtTheRefusedModuleLicence()
         {
             AddinModule module = Connect(false);
