@@ -486,6 +486,34 @@ namespace Tests
 			Assert.Equal( System.Drawing.Color.Honeydew, fromXml.DayAppearance.BackColor );
 			Assert.Equal( System.Drawing.Color.Maroon, fromXml.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor );
 		}
+
+		[Fact]
+		public void TaskColumnSettingsKeepFamilyLevelAndOrder()
+		{
+			Infragistics.Win.UltraWinGanttView.TaskColumnSettings column = new Infragistics.Win.UltraWinGanttView.TaskColumnSettings( TaskField.Name, null );
+			Assert.False( column.ShouldSerialize( ) );
+			column.Family = "dates";
+			column.Level = 2;
+			column.Order = 3;
+			column.Width = 40;
+			Assert.True( column.ShouldSerialize( ) );
+
+			MemoryStream ms = new MemoryStream( );
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter( );
+			formatter.Serialize( ms, column );
+			ms.Position = 0;
+			Infragistics.Win.UltraWinGanttView.TaskColumnSettings back = (Infragistics.Win.UltraWinGanttView.TaskColumnSettings)formatter.Deserialize( ms );
+			Assert.Equal( "dates", back.Family );
+			Assert.Equal( 2, back.Level );
+			Assert.Equal( 3, back.Order );
+			Assert.Equal( 40, back.Width );
+
+			column.Reset( );
+			Assert.Null( column.Family );
+			Assert.Equal( 0, column.Level );
+			Assert.Equal( 0, column.Order );
+			Assert.False( column.ShouldSerialize( ) );
+		}
 	}
 }
 #endif

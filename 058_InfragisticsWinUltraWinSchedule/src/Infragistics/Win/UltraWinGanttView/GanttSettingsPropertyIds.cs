@@ -52,6 +52,19 @@ namespace Infragistics.Win.UltraWinGanttView
 
 	#endregion // TaskGridSettingsPropertyIds
 
+	#region TaskGridSettingsAppearanceIndex
+
+	/// <summary>
+	/// The slots of the appearance manager of the <see cref="TaskGridSettings"/>, in the order of
+	/// its AppearanceManagerPropIds.
+	/// </summary>
+	internal enum TaskGridSettingsAppearanceIndex
+	{
+		RowAppearance = 0,
+	}
+
+	#endregion // TaskGridSettingsAppearanceIndex
+
 	#region TaskFieldSettingsBasePropertyIds
 
 	/// <summary>

@@ -22,6 +22,16 @@ namespace Infragistics.Win.UltraWinGanttView
 	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName, SubFeatureName = FeatureInfo.SubFeatureName_TaskSettings)]
 	public abstract class TaskFieldSettingsBase : SubObjectBaseWithAppearanceManager
 	{
+        /// <summary>
+        /// The slots of the appearance manager of the column and cell settings, in the order of
+        /// their AppearanceManagerPropIds: the cells' appearance first, then the header's.
+        /// </summary>
+        internal enum AppearanceIndex
+        {
+            Cell = 0,
+            Header = 1,
+        }
+
         private TaskField taskField;
         private const DefaultableBoolean DEFAULT_ENABLED = DefaultableBoolean.False;
         private const DefaultableBoolean DEFAULT_READONLY = DefaultableBoolean.False;
