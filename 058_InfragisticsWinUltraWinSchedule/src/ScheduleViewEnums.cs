@@ -415,6 +415,215 @@ namespace Infragistics.Win.UltraWinSchedule
 	public enum CalendarComboValueType
 	{
 	}
+
+	/// <summary>
+	/// Which kinds of activity the month views show in their days.
+	/// </summary>
+	[Flags]
+	public enum ActivityDisplayStyleEnum
+	{
+		None = 0,
+		Appointments = 0x1,
+		Holidays = 0x2,
+		Notes = 0x4,
+		All = Appointments | Holidays | Notes,
+	}
+
+	/// <summary>
+	/// The kinds of item of the day view that can hold the focus.
+	/// </summary>
+	internal enum DayViewFocusableItem
+	{
+		SelectableTimeSlot = 0,
+		Appointment,
+		Holiday,
+		VisibleDay,
+	}
+
+	/// <summary>
+	/// The cached metrics of the day view that can be dirtied.
+	/// </summary>
+	[Flags]
+	internal enum DayViewMetric
+	{
+		None = 0,
+		HeaderHeight = 0x1,
+		DayHeaderHeight = 0x2,
+		AllDayEventAreaHeight = 0x4,
+		TimeSlotHeight = 0x8,
+		TimeSlotDescriptorWidth = 0x10,
+		ListTimeSlotHeight = 0x20,
+		ListCachedHeights = 0x40,
+		ScrollbarAreaInfo = 0x80,
+		SelectedDayArea = 0x100,
+		All = HeaderHeight | DayHeaderHeight | AllDayEventAreaHeight | TimeSlotHeight | TimeSlotDescriptorWidth | ListTimeSlotHeight | ListCachedHeights | ScrollbarAreaInfo | SelectedDayArea,
+	}
+
+	/// <summary>
+	/// What a change dirties in the timeline's metrics.
+	/// </summary>
+	internal enum DirtyMetricsContext
+	{
+		None = 0,
+		All,
+		Activity,
+		AllOwnerMetrics,
+		ColumnHeader,
+		LogicalDay,
+		OwnerHeader,
+		OwnerScrollBar,
+	}
+
+	/// <summary>
+	/// How the views group the activities of the owners.
+	/// </summary>
+	public enum GroupingStyle
+	{
+		Default = 0,
+		None,
+		Merged,
+		Separate,
+	}
+
+	/// <summary>
+	/// In which directions a header of the timeline can be adjusted (resized) by the user.
+	/// </summary>
+	internal enum HeaderAdjustmentSupport
+	{
+		None = 0,
+		LeftRight,
+		UpDown,
+	}
+
+	/// <summary>
+	/// The order in which the multi-month view lays out its months.
+	/// </summary>
+	public enum MonthOrientation
+	{
+		AcrossThenDown = 0,
+		DownThenAcross,
+	}
+
+	/// <summary>
+	/// Whether the views show the owners in columns of their own or merged into one.
+	/// </summary>
+	public enum OwnerDisplayStyle
+	{
+		Separate = 0,
+		Merged,
+	}
+
+	/// <summary>
+	/// How the user moves among the owners that do not fit in a view.
+	/// </summary>
+	public enum OwnerNavigationStyle
+	{
+		None = 0,
+		ScrollButtons,
+		DropDown,
+		DropDownAndScrollbar,
+	}
+
+	/// <summary>
+	/// How the multi-month view sizes itself.
+	/// </summary>
+	public enum ResizeMode
+	{
+		BaseOnControlSize = 0,
+		SizeToCalendar,
+		UseMonthDimensions,
+	}
+
+	/// <summary>
+	/// The appearances of the timeline control that its appearance manager merges.
+	/// </summary>
+	public enum TimelineAppearance
+	{
+		Main = 0,
+		DateTimeIntervalColumnHeader,
+		TimeSlotWorkingHour,
+		TimeSlotNonWorkingHour,
+	}
+
+	/// <summary>
+	/// The slots of the timeline view's own appearance holders.
+	/// </summary>
+	internal enum TimelineAppearanceIndex
+	{
+		Appearance = 0,
+		ColumnHeader,
+		OwnerHeader,
+		ActiveOwnerHeader,
+		WorkingHour,
+		NonWorkingHour,
+		SelectedDateTimeRange,
+		Count,
+	}
+
+	/// <summary>
+	/// The appearances of the timeline view that it gets and sets by slot.
+	/// </summary>
+	internal enum TimelineViewAppearanceIndex
+	{
+		ColumnHeader = 0,
+		OwnerHeader,
+	}
+
+	/// <summary>
+	/// The user actions of the timeline view that it notifies about.
+	/// </summary>
+	internal enum TimelineViewUINotification
+	{
+		Scroll = 0,
+		ColumnResizing,
+		ColumnResized,
+		ColumnAutoSizing,
+		ColumnAutoSized,
+		RowResizing,
+		RowResized,
+		KeyActionPerforming,
+		KeyActionPerformed,
+	}
+
+	/// <summary>
+	/// How the multi-month view captions the days of the week.
+	/// </summary>
+	public enum DayOfWeekCaptionStyle
+	{
+		ShortDescription = 0,
+		LongDescription,
+		FirstLetter,
+	}
+
+	/// <summary>
+	/// What the days of the multi-month view show.
+	/// </summary>
+	public enum DayDisplayStyle
+	{
+		DayNumber = 0,
+		Image,
+	}
+
+	/// <summary>
+	/// Where the Tab key moves the focus from a view.
+	/// </summary>
+	public enum TabNavigation
+	{
+		Default = 0,
+		NextControl,
+		NextActivity,
+		NextControlOnLastActivity,
+	}
+
+	/// <summary>
+	/// The events of the calendar combo.
+	/// </summary>
+	public enum CalendarComboEventIds
+	{
+		ValueChanged = 0,
+		BeforeDropDown,
+		AfterDropDown,
+	}
 }
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView.Section508
