@@ -11,8 +11,13 @@ namespace Infragistics.Win.Misc
 	/// orientation) a column, wrapping to a new row or column when <see cref="WrapItems"/> lets it, and
 	/// aligning the lines to the near, center or far side.
 	/// </summary>
-	public class UltraFlowLayoutManager : Component, ISupportInitialize
+	public class UltraFlowLayoutManager : Component, System.ComponentModel.ISupportInitialize
 	{
+		/// <summary>The designer's initialization brackets; nothing waits for them.</summary>
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private Control containerControl;
 		private Orientation orientation = Orientation.Horizontal;
 		private DefaultableFlowLayoutAlignment horizontalAlignment = DefaultableFlowLayoutAlignment.Default;
@@ -60,17 +65,6 @@ namespace Infragistics.Win.Misc
 		public bool WrapItems { get { return this.wrapItems; } set { this.wrapItems = value; this.PerformLayout(); } }
 		public int HorizontalGap { get { return this.horizontalGap; } set { this.horizontalGap = value; this.PerformLayout(); } }
 		public int VerticalGap { get { return this.verticalGap; } set { this.verticalGap = value; this.PerformLayout(); } }
-
-		/// <summary>Designer code starts setting properties.</summary>
-		public void BeginInit()
-		{
-		}
-
-		/// <summary>Designer code has set the properties: the container's controls are laid out.</summary>
-		public void EndInit()
-		{
-			this.PerformLayout();
-		}
 
 		private void OnContainerLayout(object sender, LayoutEventArgs e)
 		{

@@ -1381,9 +1381,9 @@ namespace Infragistics.Win.UltraWinSchedule
 									0;
 
 			return ( realConflictCount > 0 ) ?
-				AppointmentDialog.WarningType.HasRealConflict :
+				AppointmentDialog.WarningType.RecurrenceConflict :
 				( adjacentCount > 0 ) ?
-					AppointmentDialog.WarningType.HasAdjacentConflict :
+					AppointmentDialog.WarningType.AdjacentRecurrence :
 					AppointmentDialog.WarningType.None;
 		}
 		#endregion //GetConflictStatus
@@ -1619,7 +1619,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                 if ((daysOfWeek & day) != 0)
 				{
-					days[occurrenceCount] = UltraCalendarInfo.GetDayOfWeekName(calendarInfo, (DayOfWeek)i, PropertyIds.LongDescription);
+					days[occurrenceCount] = UltraCalendarInfo.GetDayOfWeekName(calendarInfo, (System.DayOfWeek)i, PropertyIds.LongDescription);
 					occurrenceCount++;
 				}
 			}
