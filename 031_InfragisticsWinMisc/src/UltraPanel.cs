@@ -256,6 +256,13 @@ namespace Infragistics.Win.Misc
 			this.BackColor = Color.Transparent;
 		}
 
+		/// <summary>Created at the size it had (none, when designer code sized the panel with its layout suspended): the panel lays it out again.</summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			this.panel.PerformLayout();
+		}
+
 		/// <summary>The panel that owns this area.</summary>
 		public UltraPanel Panel
 		{
