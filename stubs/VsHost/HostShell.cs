@@ -1,6 +1,6 @@
 // Stand-in for the Visual Studio shell as a package's site: the service provider that the IDE hands to
 // IVsPackage.SetSite. It answers the services the VS SDK's package framework asks for while it sites a
-// package and makes its options pages (the activity log, printed; the task scheduler with the IDE's
+// package and makes its options pages (the activity log, kept in Log; the task scheduler with the IDE's
 // JoinableTaskContext; the async service provider; the profile manager's lazy imports, none pending) and
 // the services the host adds (the shell, the DTE, ...); for others it answers "no such interface".
 // Create it on the host's UI thread after the WPF application stand-in, as the IDE does.
@@ -79,17 +79,18 @@ namespace VsHost
 			return context;
 		}
 
-		public object GetTaskScheduler(uint context)
-		{
-			throw new NotSupportedException("The host stand-in runs no VS tasks.");
-		}
+		public object GetTaskScheduler(uint context) { throw NoTasks(); }
+		IVsTask IVsTaskSchedulerService.CreateTask(uint context, IVsTaskBody pTaskBody) { throw NoTasks(); }
+		IVsTask IVsTaskSchedulerService.CreateTaskEx(uint context, uint options, IVsTaskBody pTaskBody, object pAsyncState) { throw NoTasks(); }
+		IVsTask IVsTaskSchedulerService.ContinueWhenAllCompleted(uint context, uint dwTasks, IVsTask[] pDependentTasks, IVsTaskBody pTaskBody) { throw NoTasks(); }
+		IVsTask IVsTaskSchedulerService.ContinueWhenAllCompletedEx(uint context, uint dwTasks, IVsTask[] pDependentTasks, uint options, IVsTaskBody pTaskBody, object pAsyncState) { throw NoTasks(); }
+		IVsTaskCompletionSource IVsTaskSchedulerService.CreateTaskCompletionSource() { throw NoTasks(); }
+		IVsTaskCompletionSource IVsTaskSchedulerService.CreateTaskCompletionSourceEx(uint options, object asyncState) { throw NoTasks(); }
 
-		IVsTask IVsTaskSchedulerService.CreateTask(uint context, IVsTaskBody pTaskBody) { return GetTaskScheduler(context) as IVsTask; }
-		IVsTask IVsTaskSchedulerService.CreateTaskEx(uint context, uint options, IVsTaskBody pTaskBody, object pAsyncState) { return GetTaskScheduler(context) as IVsTask; }
-		IVsTask IVsTaskSchedulerService.ContinueWhenAllCompleted(uint context, uint dwTasks, IVsTask[] pDependentTasks, IVsTaskBody pTaskBody) { return GetTaskScheduler(context) as IVsTask; }
-		IVsTask IVsTaskSchedulerService.ContinueWhenAllCompletedEx(uint context, uint dwTasks, IVsTask[] pDependentTasks, uint options, IVsTaskBody pTaskBody, object pAsyncState) { return GetTaskScheduler(context) as IVsTask; }
-		IVsTaskCompletionSource IVsTaskSchedulerService.CreateTaskCompletionSource() { return GetTaskScheduler(0) as IVsTaskCompletionSource; }
-		IVsTaskCompletionSource IVsTaskSchedulerService.CreateTaskCompletionSourceEx(uint options, object asyncState) { return GetTaskScheduler(0) as IVsTaskCompletionSource; }
+		static Exception NoTasks()
+		{
+			return new NotSupportedException("The host stand-in runs no VS tasks; the package's work runs on the JoinableTaskContext.");
+		}
 
 		public int LogEntry(uint actType, string pszSource, string pszDescription)
 		{
