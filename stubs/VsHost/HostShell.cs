@@ -3,7 +3,7 @@
 // package and makes its options pages (the activity log, kept in Log; the task scheduler with the IDE's
 // JoinableTaskContext; the async service provider; the profile manager's lazy imports, none pending) and
 // the services the host adds (the shell, the DTE, ...); for others it answers "no such interface".
-// Create it on the host's UI thread after the WPF application stand-in, as the IDE does.
+// Create it on the host's UI thread: it makes the WPF application stand-in there, as the IDE has its own.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
