@@ -116,7 +116,7 @@ namespace Infragistics.Win.Layout
 	/// widens the columns it spans evenly), rows likewise; space left over goes to the columns and rows
 	/// by the largest weight of the items in them.
 	/// </summary>
-	public class GridBagLayoutManager : LayoutManagerBase
+	public partial class GridBagLayoutManager : LayoutManagerBase
 	{
 		public override void LayoutContainer(ILayoutContainer container, object containerContext)
 		{

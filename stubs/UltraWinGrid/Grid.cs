@@ -19,18 +19,78 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public UltraGridLayout DisplayLayout { get { return this.displayLayout; } }
+
+		/// <summary>True while the grid changes itself, so that no designer hears of the change.</summary>
+		internal bool DesignerChangeNotificationsDisabled { get; set; }
+
+		internal AccessibleObject CreateAccessibilityInstance( AccessibleObject accessibleObject )
+		{
+			return accessibleObject;
+		}
 	}
+
+	/// <summary>The ids of the grid's events.</summary>
+	public enum GridEventIds { BeforeRowLayoutItemResized, AfterRowLayoutItemResized }
+
+	/// <summary>The ids of the grid's properties that change notifications name.</summary>
+	public enum PropertyIds { SpecialRowPromptField }
 
 	/// <summary>The grid.</summary>
 	public class UltraGrid : UltraGridBase
 	{
+		/// <summary>Raised before a row-layout item is resized; cancelling keeps its size.</summary>
+		public event BeforeRowLayoutItemResizedEventHandler BeforeRowLayoutItemResized;
+
+		/// <summary>Raised after a row-layout item was resized.</summary>
+		public event AfterRowLayoutItemResizedEventHandler AfterRowLayoutItemResized;
+
+		internal void FireEvent( GridEventIds id, EventArgs e )
+		{
+			switch ( id )
+			{
+				case GridEventIds.BeforeRowLayoutItemResized:
+					if ( null != this.BeforeRowLayoutItemResized )
+						this.BeforeRowLayoutItemResized( this, (BeforeRowLayoutItemResizedEventArgs)e );
+					break;
+				case GridEventIds.AfterRowLayoutItemResized:
+					if ( null != this.AfterRowLayoutItemResized )
+						this.AfterRowLayoutItemResized( this, (AfterRowLayoutItemResizedEventArgs)e );
+					break;
+			}
+		}
+	}
+
+	public delegate void BeforeRowLayoutItemResizedEventHandler( object sender, BeforeRowLayoutItemResizedEventArgs e );
+	public delegate void AfterRowLayoutItemResizedEventHandler( object sender, AfterRowLayoutItemResizedEventArgs e );
+
+	/// <summary>The item about to be resized, its size and the size asked for.</summary>
+	public class BeforeRowLayoutItemResizedEventArgs : System.ComponentModel.CancelEventArgs
+	{
+		public BeforeRowLayoutItemResizedEventArgs( Infragistics.Win.Layout.ILayoutItem item, System.Drawing.Size originalSize, System.Drawing.Size newSize )
+		{
+			this.Item = item;
+			this.OriginalSize = originalSize;
+			this.NewSize = newSize;
+		}
+
+		public Infragistics.Win.Layout.ILayoutItem Item { get; private set; }
+		public System.Drawing.Size OriginalSize { get; private set; }
+		public System.Drawing.Size NewSize { get; private set; }
+	}
+
+	/// <summary>The item that was resized.</summary>
+	public class AfterRowLayoutItemResizedEventArgs : EventArgs
+	{
+		public AfterRowLayoutItemResizedEventArgs( Infragistics.Win.Layout.ILayoutItem item ) { this.Item = item; }
+
+		public Infragistics.Win.Layout.ILayoutItem Item { get; private set; }
 	}
 
 	/// <summary>The layout of a grid: its bands, rows and scroll regions.</summary>
 	public class UltraGridLayout
 	{
 		private readonly List<RowScrollRegion> rowScrollRegions = new List<RowScrollRegion>( );
-		private readonly List<UltraGridBand> bands = new List<UltraGridBand>( );
+		private readonly BandsCollection bands = new BandsCollection( );
 		private RowsCollection rows;
 
 		public UltraGridLayout( UltraGridBase grid )
@@ -41,7 +101,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridBase Grid { get; private set; }
 		public IList<RowScrollRegion> RowScrollRegions { get { return this.rowScrollRegions; } }
-		public IList<UltraGridBand> Bands { get { return this.bands; } }
+		public BandsCollection Bands { get { return this.bands; } }
 
 		/// <summary>The rows of the first band.</summary>
 		public RowsCollection Rows
@@ -64,47 +124,97 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>True when summaries are calculated only for the rows on screen.</summary>
 		public bool SummaryCalculationsDeferred { get; set; }
+
+		/// <summary>True when the columns are sized to fill the grid's width.</summary>
+		public bool AutoFitAllColumns { get; set; }
+
+		public BandsCollection SortedBands { get { return this.bands; } }
+		public bool Disposed { get; private set; }
+		internal FormulaRowIndexSource FormulaRowIndexSourceDefault { get { return FormulaRowIndexSource.RowIndex; } }
+
+		private UltraGridOverride overrideObj;
+		public bool HasOverride { get { return null != this.overrideObj; } }
+
+		public UltraGridOverride Override
+		{
+			get
+			{
+				if ( null == this.overrideObj )
+					this.overrideObj = new UltraGridOverride( );
+				return this.overrideObj;
+			}
+		}
+
+		/// <summary>The cell being edited or last clicked.</summary>
+		public UltraGridCell ActiveCell { get; set; }
+
+		public RowScrollRegion ActiveRowScrollRegion { get { return this.rowScrollRegions[0]; } }
+		public ColScrollRegion ActiveColScrollRegion { get { return this.colScrollRegions[0]; } }
+		internal ColScrollRegionsCollection ColScrollRegions { get { return this.colScrollRegions; } }
+		private readonly ColScrollRegionsCollection colScrollRegions = new ColScrollRegionsCollection( );
+
+		private UIElement uiElement;
+
+		/// <summary>The main element of the grid's elements.</summary>
+		internal UIElement UIElementInternal
+		{
+			get
+			{
+				if ( null == this.uiElement )
+					this.uiElement = new UltraGridUIElement( this.Grid );
+				return this.uiElement;
+			}
+		}
+
+		/// <summary>The version that tells cached element state to verify itself again.</summary>
+		internal int GrandVerifyVersion { get; private set; }
+		internal int CellChildElementsCacheVersion { get; private set; }
+		internal void BumpGrandVerifyVersion( ) { this.GrandVerifyVersion++; }
+		internal void BumpCellChildElementsCacheVersion( ) { this.CellChildElementsCacheVersion++; }
+
+		/// <summary>Makes the grid's main element position its children again, and repaint.</summary>
+		internal void DirtyGridElement( bool invalidate )
+		{
+			this.UIElementInternal.DirtyChildElements( invalidate );
+		}
+
+		/// <summary>True when two adjacent borders of this style can be drawn as one line.</summary>
+		internal bool CanMergeAdjacentBorders( UIElementBorderStyle borderStyle )
+		{
+			switch ( borderStyle )
+			{
+				case UIElementBorderStyle.Solid:
+				case UIElementBorderStyle.Dashed:
+				case UIElementBorderStyle.Dotted:
+					return true;
+				default:
+					return false;
+			}
+		}
 	}
 
-	public partial class UltraGridBand : Infragistics.Shared.KeyedSubObjectBase
+	/// <summary>The bands of a layout.</summary>
+	public class BandsCollection : List<UltraGridBand>
 	{
-		private UltraGridLayout layout;
-		private readonly List<SummarySettings> summaries = new List<SummarySettings>( );
-		private readonly List<UltraGridColumn> columns = new List<UltraGridColumn>( );
-
-		internal UltraGridBand( string key, UltraGridLayout layout ) : base( key )
-		{
-			this.layout = layout;
-		}
-
-		public UltraGridLayout Layout { get { return this.layout; } }
-		public IList<SummarySettings> Summaries { get { return this.summaries; } }
-
-		public SummarySettings AddSummary( string key )
-		{
-			SummarySettings summary = new SummarySettings( this, key );
-			this.summaries.Add( summary );
-			return summary;
-		}
-
-		public UltraGridColumn AddColumn( string key, Type dataType )
-		{
-			UltraGridColumn column = new UltraGridColumn( key, this ) { DataType = dataType };
-			this.columns.Add( column );
-			return column;
-		}
+		public bool Exists( string key ) { return this.Exists( b => b.Key == key ); }
 	}
 
-	/// <summary>A column of a band.</summary>
-	public partial class UltraGridColumn : Infragistics.Shared.KeyedSubObjectBase
+	/// <summary>A vertical scroll region.</summary>
+	public class ColScrollRegion
 	{
-		internal UltraGridColumn( string key, UltraGridBand band ) : base( key )
-		{
-			this.Band = band;
-		}
+		/// <summary>True when the column positions must be measured again.</summary>
+		internal bool MetricsDirty { get; set; }
+	}
 
-		public UltraGridBand Band { get; private set; }
-		public Type DataType { get; set; }
+	internal class ColScrollRegionsCollection : List<ColScrollRegion>
+	{
+		internal ColScrollRegionsCollection( ) { this.Add( new ColScrollRegion( ) ); }
+
+		internal void DirtyMetrics( )
+		{
+			foreach ( ColScrollRegion region in this )
+				region.MetricsDirty = true;
+		}
 	}
 
 	/// <summary>A condition that the column filter tests each value against.</summary>

@@ -23,6 +23,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridRow ParentRow { get; private set; }
 		public int Count { get { return this.rows.Count; } }
 		public UltraGridRow this[int index] { get { return this.rows[index]; } }
+		public int IndexOf( UltraGridRow row ) { return this.rows.IndexOf( row ); }
 
 		/// <summary>Adds a row to the collection and returns it.</summary>
 		public UltraGridRow Add( )
@@ -56,6 +57,19 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		private RowsCollection childRows;
+		private CellsCollection cells;
+
+		public CellsCollection Cells
+		{
+			get
+			{
+				if ( null == this.cells )
+					this.cells = new CellsCollection( this );
+				return this.cells;
+			}
+		}
+
+		public int Index { get { return this.ParentCollection.IndexOf( this ); } }
 
 		public RowsCollection ParentCollection { get; private set; }
 		public UltraGridBand Band { get { return this.ParentCollection.Band; } }
