@@ -11,7 +11,7 @@ namespace Tests
         {
             var layout = new UltraGrid().DisplayLayout;
             UltraGridColumn column = layout.AddBand("Orders").AddColumn("Qty", typeof(int));
-            object lastValue = new object[] { 3, 5 };
+            object lastValue = 5;
             var condition = new FilterCondition(column, lastValue);
             var cache = new InOperatorCache(condition, lastValue, new object[] { 3, 5 }, false);
 
@@ -22,7 +22,7 @@ namespace Tests
             Assert.False(cache.IsValid(lastValue, true, typeof(int)));
             // The value is compared by reference: an equal value in a new box is not the cached one,
             // so the grid builds a new cache rather than matching against a stale one.
-            Assert.False(cache.IsValid(new object[] { 3, 5 }, false, typeof(int)));
+            Assert.False(cache.IsValid(5, false, typeof(int)));
 
             column.DataType = typeof(string);
             Assert.False(cache.IsValid(lastValue, false, typeof(int)));
