@@ -17,16 +17,12 @@ namespace Infragistics.Win.Layout
 		internal GridBagLayoutItemDimensions( GridBagConstraint constraint, Rectangle bounds )
 		{
 			this.OriginX = constraint.OriginX;
-			this.OriginY = constraint.OriginY;
 			this.SpanX = constraint.SpanX;
-			this.SpanY = constraint.SpanY;
 			this.Bounds = bounds;
 		}
 
 		public int OriginX { get; private set; }
-		public int OriginY { get; private set; }
 		public int SpanX { get; private set; }
-		public int SpanY { get; private set; }
 		public Rectangle Bounds { get; private set; }
 	}
 

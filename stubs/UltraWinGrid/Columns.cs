@@ -182,13 +182,12 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridRow Row { get; private set; }
 		public UltraGridColumn Column { get; private set; }
 		public object Value { get; set; }
-		public bool IsInEditMode { get; private set; }
+		public bool IsInEditMode { get; internal set; }
 		public bool IsSelected { get; set; }
 		public bool IsSelectable { get { return true; } }
 		public bool IsDraggable { get { return false; } }
 		public bool IsTabStop { get { return true; } }
 
-		public void EnterEditMode( ) { this.IsInEditMode = true; }
 		public void ExitEditMode( ) { this.IsInEditMode = false; }
 	}
 
@@ -210,8 +209,6 @@ namespace Infragistics.Win.UltraWinGrid
 				return cell;
 			}
 		}
-
-		public UltraGridCell this[string key] { get { return this[this.row.Band.Columns[key]]; } }
 	}
 
 	/// <summary>How a band shows its rows as cards.</summary>

@@ -211,11 +211,5 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>Measures the size the row layout takes.</summary>
 	internal class LayoutContainerCalcSize : LayoutContainerBase
 	{
-		internal Size Size { get; private set; }
-
-		public override void PositionItem( ILayoutItem item, Rectangle itemRect, object containerContext )
-		{
-			this.Size = new Size( Math.Max( this.Size.Width, itemRect.Right ), Math.Max( this.Size.Height, itemRect.Bottom ) );
-		}
 	}
 }
