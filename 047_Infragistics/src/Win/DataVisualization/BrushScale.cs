@@ -1,3 +1,4 @@
+using Infragistics.Shared;
 using System.ComponentModel;
 using System.Drawing.Design;
 using Infragistics.Controls.Charts;
@@ -172,13 +173,13 @@ namespace Infragistics.Win.DataVisualization
 		}
         #endregion //PropertyChanging
         #region PropertyChanged
-        private PropertyChangedEventHandler _brushScalePropertyChanged;
+        private System.ComponentModel.PropertyChangedEventHandler _brushScalePropertyChanged;
 
         /// <summary>
         /// Occurs when an property value is chagned.
         /// </summary>
         [LocalizedDescription("PropertyChanged_Event")]
-        public event PropertyChangedEventHandler PropertyChanged
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
 		{
 			add
 			{
