@@ -40,7 +40,7 @@ namespace Infragistics.Win
 	/// A control drawn by a tree of elements: it paints its main element, lays it out on resize, and
 	/// passes its mouse messages to the element under the point.
 	/// </summary>
-	public abstract class UltraControlBase : Control, IUltraControl
+	public abstract partial class UltraControlBase : Control, IUltraControl
 	{
 		private ComponentRole componentRole;
 		private bool useAppStyling = true;
@@ -269,6 +269,24 @@ namespace Infragistics.Win
 			if (element != null)
 				element.ProcessMouseHover();
 			base.OnMouseHover(e);
+		}
+
+		/// <summary>Passes the key to the main element.</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element != null && !e.Handled)
+				element.ProcessKeyDown(e);
+		}
+
+		/// <summary>Ends an element's capture when the main element says so.</summary>
+		protected override void OnLostFocus(EventArgs e)
+		{
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element != null && element.TerminateCaptureOnLostFocus && element.ElementWithMouseCapture != null)
+				element.TerminateCapture();
+			base.OnLostFocus(e);
 		}
 
 		/// <summary>The control lost the capture.</summary>
