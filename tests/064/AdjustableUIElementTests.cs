@@ -10,7 +10,7 @@ namespace Tests
         private class Column : AdjustableUIElement
         {
             public Point Adjusted;
-            public Column(UIElement parent) : base(parent, false, true) { }
+            public Column(UIElement parent) : base(parent, true, false) { }
             public override void GetAdjustmentRange(Point cursorPos, out UIElementAdjustmentRangeParams range)
             {
                 range = new UIElementAdjustmentRangeParams { maxDeltaLeft = -40, maxDeltaRight = 20 };

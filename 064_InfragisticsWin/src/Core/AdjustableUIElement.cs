@@ -39,7 +39,7 @@ namespace Infragistics.Win
 		private Point delta;
 		private UIElementAdjustmentRangeParams range;
 
-		protected AdjustableUIElement(UIElement parent, bool supportsUpDownAdjustments, bool supportsLeftRightAdjustments)
+		protected AdjustableUIElement(UIElement parent, bool supportsLeftRightAdjustments, bool supportsUpDownAdjustments)
 			: base(parent)
 		{
 			this.supportsUpDown = supportsUpDownAdjustments;
