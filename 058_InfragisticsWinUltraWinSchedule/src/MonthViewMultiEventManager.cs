@@ -126,7 +126,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// Every After event that should follow the AfterEvents group switch must be
 					// listed here.
 					MonthViewMultiEventManager.afterEventIndexes = new int[] { (int) MonthViewMultiEventIds.AfterCloseMonthPopup, 
-						(int) MonthViewMultiEventIds.AfterMonthScroll, (int) MonthViewMultiEventIds.AfterMonthViewMultiPerformAction, 
+						(int) MonthViewMultiEventIds.AfterMonthScroll, (int) MonthViewMultiEventIds.AfterPerformAction, 
 						(int) MonthViewMultiEventIds.AfterRenderElementDraw, (int) MonthViewMultiEventIds.AfterOpenMonthPopup
 					};
 				}
@@ -147,7 +147,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// Every Before event that should follow the BeforeEvents group switch must be
 					// listed here.
 					MonthViewMultiEventManager.beforeEventIndexes = new int[] { (int) MonthViewMultiEventIds.BeforeCloseMonthPopup, 
-						(int)  MonthViewMultiEventIds.BeforeMonthScroll, (int) MonthViewMultiEventIds.BeforeMonthViewMultiPerformAction, 
+						(int)  MonthViewMultiEventIds.BeforeMonthScroll, (int) MonthViewMultiEventIds.BeforePerformAction, 
 						(int) MonthViewMultiEventIds.BeforeRenderElementDraw, (int) MonthViewMultiEventIds.BeforeOpenMonthPopup
 					};
 				}

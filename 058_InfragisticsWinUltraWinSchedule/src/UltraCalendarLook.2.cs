@@ -52,7 +52,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[LocalizedCategory("LC_Appearance")]
 		[LocalizedDescription("LD_UltraCalendarLook_P_Appearances")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public Infragistics.Win.UltraWinSchedule.AppearancesCollection Appearances
+		public Infragistics.Win.AppearancesCollection Appearances
 		{
 			// Created on first read. Any caller of this getter, the designer included, leaves a
 			// collection allocated afterwards. Code that only needs to know whether one exists
@@ -64,7 +64,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// The collection is built with null as its constructor argument. Its change
 					// notices reach this component only through the handler attached on the next
 					// line.
-					this.appearances = new Infragistics.Win.UltraWinSchedule.AppearancesCollection( null );
+					this.appearances = new Infragistics.Win.AppearancesCollection( null );
 					// The handler is attached only here, right after the collection is made. The
 					// field is never replaced while it holds a collection, so one collection never
 					// carries the handler twice.

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using Infragistics.Shared;
 using System.ComponentModel;
 using System.ComponentModel.Design;				// for IComponentChangeService interface
-using Infragistics.Shared.License;
 using System.ComponentModel.Design.Serialization;
 using System.Windows.Forms;
 

@@ -553,7 +553,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				originalDateTime = isRightEdge ? appointmentResizeData.OriginalAppointmentEndTime : appointmentResizeData.OriginalAppointmentStartTime;
 			}
 
-			AppointmentResizeType resizeType = isRightEdge ? AppointmentResizeType.BottomRight : AppointmentResizeType.TopLeft;
+			AppointmentResizeType resizeType = isRightEdge ? AppointmentResizeType.AdjustEndDateTime : AppointmentResizeType.AdjustStartDateTime;
 
 			AppointmentResizingEventArgs e = new AppointmentResizingEventArgs(
 				phase,

@@ -246,7 +246,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// The owner's color scheme is only used when the view is grouped. Without
 				// grouping, and for holidays, the default scheme is used.
-				Owner owner = apt != null && this.GroupingStyle != DayViewGroupingStyle.None ? apt.Owner : null;
+				Owner owner = apt != null && this.GroupingStyle != DayViewGroupingStyle.NoGrouping ? apt.Owner : null;
 
 				Outlook2007ColorSchemeCollection col = look.Outlook2007ColorSchemes;
 				Outlook2007ColorScheme colorScheme = owner != null ? owner.GetResolvedOutlook2007ColorScheme(col) : col.DefaultScheme;

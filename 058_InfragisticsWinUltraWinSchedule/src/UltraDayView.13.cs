@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class UltraDayView
 				: ControlWithActivityBase,
 				IUltraLicensedComponent,
-				Infragistics.Win.UltraWinSchedule.ISelectionManager,
+				Infragistics.Win.ISelectionManager,
 				ISilentTextBoxOwner,
 				IEmbeddableEditorOwner,
 				IValidatorClient,

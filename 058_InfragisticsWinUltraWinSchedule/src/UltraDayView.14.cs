@@ -14,13 +14,13 @@ namespace Infragistics.Win.UltraWinSchedule
     /// <summary>
     /// Displays events in a calendar and allows you to edit, drag, or resize the events.
     /// </summary>
-	public partial class UltraDayView : ControlWithActivityBase, IUltraLicensedComponent, Infragistics.Win.UltraWinSchedule.ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner, Infragistics.Win.IValidatorClient, IGestureConsumer
+	public partial class UltraDayView : ControlWithActivityBase, IUltraLicensedComponent, Infragistics.Win.ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner, Infragistics.Win.IValidatorClient, IGestureConsumer
 	{
         #region ISelectionManager Members
 
         #region ActivateItem
 
-        bool Infragistics.Win.UltraWinSchedule.ISelectionManager.ActivateItem(Infragistics.Shared.ISelectableItem item)
+        bool Infragistics.Win.ISelectionManager.ActivateItem(Infragistics.Shared.ISelectableItem item)
         {
             Appointment appt = item as Appointment;
             bool apptInEditMode = appt != null && EditorInfoProvider.IsActivityInEditMode( appt );
@@ -343,10 +343,10 @@ namespace Infragistics.Win.UltraWinSchedule
                 {
                     Appointment appt = resizeData.Appointment;
                     AppointmentResizeType resizeType = resizeData.ResizingFromBottom
-                                                           ? AppointmentResizeType.End
-                                                           : AppointmentResizeType.Start;
+                                                           ? AppointmentResizeType.AdjustEndDateTime
+                                                           : AppointmentResizeType.AdjustStartDateTime;
 
-                    DateTime changingDateTime = resizeType == AppointmentResizeType.Start
+                    DateTime changingDateTime = resizeType == AppointmentResizeType.AdjustStartDateTime
                                                     ? appt.StartDateTime
                                                     : appt.EndDateTime;
 

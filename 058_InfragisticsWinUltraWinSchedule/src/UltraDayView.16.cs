@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// A DayView control that provides the user interface for viewing and
 	/// managing appointments for one or more days.
 	/// </summary>
-	public partial class UltraDayView : ControlWithActivityBase, Infragistics.Shared.IUltraLicensedComponent, Infragistics.Win.UltraWinSchedule.ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner, IValidatorClient
+	public partial class UltraDayView : ControlWithActivityBase, Infragistics.Shared.IUltraLicensedComponent, Infragistics.Win.ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner, IValidatorClient
 		, IGestureConsumer
 	{
 		#region DayViewAccessibleObject

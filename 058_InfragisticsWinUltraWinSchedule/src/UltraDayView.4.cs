@@ -238,10 +238,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (autoAppointmentCreate)
 					state |= UltraDayViewState.AutoAppointmentCreate;
 
-				// Only the AllDayEventManager is touched when all-day area scrolling is not Never.
-				// Setting it to Never keeps both scroll flags clear without asking the scroll
+				// Only the AllDayEventManager is touched when all-day area scrolling is not None.
+				// Setting it to None keeps both scroll flags clear without asking the scroll
 				// manager.
-				if (allDayEventAreaScrolling != AllDayEventAreaScrolling.Never )
+				if (allDayEventAreaScrolling != AllDayEventAreaScrolling.None )
 				{
 					AllDayEventManager manager = this.AllDayEventManager;
 					if (manager.ScrollManager.CanScrollUp()) 

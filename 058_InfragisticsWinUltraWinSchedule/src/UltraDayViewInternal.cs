@@ -631,7 +631,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// SSP 8/6/04 - Office 2003 Support
 				//
-				return DayViewGroupingStyle.None != this.GroupingStyle;
+				return DayViewGroupingStyle.NoGrouping != this.GroupingStyle;
 			}
 		}
 

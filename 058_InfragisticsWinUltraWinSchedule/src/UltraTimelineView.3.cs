@@ -17,7 +17,7 @@ using Infragistics.Win.Touch;
 using Infragistics.Win.UIActionNotification;
 
 using PropIDAttribute = Infragistics.Shared.PropertyIDAttribute;
-using PropertyIds = Infragistics.Win.UltraWinSchedule.TimelineView.TimelineViewPropertyIds;
+using PropertyIds = Infragistics.Win.UltraWinSchedule.TimelineViewPropertyIds;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

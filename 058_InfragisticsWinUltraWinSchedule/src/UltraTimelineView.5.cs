@@ -21,10 +21,10 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
     public partial class UltraTimelineView : Infragistics.Win.UltraWinSchedule.ControlWithActivityBase, Infragistics.Win.UltraWinSchedule.Timeline.ITimelineControl
     ,Infragistics.Shared.IUltraLicensedComponent
-    ,Infragistics.Win.UltraWinSchedule.ISelectionManager
+    ,Infragistics.Win.ISelectionManager
     ,System.ComponentModel.ISupportInitialize
 	,Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification.IUIActionNotifier
-	,Infragistics.Win.IEmbeddableEditorOwner
+	,Infragistics.Win.UltraWinSchedule.IEmbeddableEditorOwner
 	,Infragistics.Win.Touch.IGestureConsumer
 	{
 		#region Private methods

@@ -117,24 +117,24 @@ namespace Infragistics.Win.UltraWinSchedule
 				UltraWeekViewState state = 0;
 
 				if ( this.CalendarInfo.ActiveDay != null )
-					state |= UltraWeekViewState.ActiveDay;
-
-				if ( this.EditorInfoProvider.IsInEditMode )
-					state |= UltraWeekViewState.IsInEditMode;
-
-				if ( this.pivotItem is Day )
 					state |= UltraWeekViewState.Day;
 
+				if ( this.EditorInfoProvider.IsInEditMode )
+					state |= UltraWeekViewState.ActivityInEditMode;
+
+				if ( this.pivotItem is Day )
+					state |= UltraWeekViewState.PivotItemIsDay;
+
 				if ( !( this.pivotItem is Day ) && this.pivotItem != null )
-					state |= UltraWeekViewState.Activity;
+					state |= UltraWeekViewState.PivotItemIsActivity;
 
 				// FirstDayInWeek and LastDayInWeek compare dates only, so the time part of the
 				// active day does not matter.
 				if ( this.RemoveTime( this.GetFirstVisibleDayAsDateTime() ) == this.RemoveTime( this.CalendarInfo.ActiveDay.Date ) )
-					state |= UltraWeekViewState.FirstDayInWeek;
+					state |= UltraWeekViewState.DayFirst;
 
 				if ( this.RemoveTime( this.GetLastVisibleDayAsDateTime() ) == this.RemoveTime( this.CalendarInfo.ActiveDay.Date ) )
-					state |= UltraWeekViewState.LastDayInWeek;
+					state |= UltraWeekViewState.DayLast;
 
 				if ( this.pivotItem is Day )
 				{
@@ -154,33 +154,33 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 
 				if ( this.CalendarInfo.SelectedAppointments.Count > 0 )
-					state |= UltraWeekViewState.AppointmentsSelected;
+					state |= UltraWeekViewState.SelectedAppointments;
 
 				if ( this.CalendarInfo.SelectedAppointments.Count == 0 &&
 					this.CalendarInfo.SelectedHolidays.Count == 0 &&
 					this.CalendarInfo.SelectedNotes.Count == 0 )
-					state |= UltraWeekViewState.NoActivitiesSelected;
+					state |= UltraWeekViewState.NoSelectedActivities;
 
 				if ( this.AutoAppointmentDialog )
-					state |= UltraWeekViewState.AutoAppointmentDialog;
+					state |= UltraWeekViewState.AutoAppointmentDialogEnabled;
 
 				if ( this.pivotItem is Appointment )
 				{
 					if ( ((Appointment)this.pivotItem).LockedResolved )
-						state |= UltraWeekViewState.ActivityLocked;
+						state |= UltraWeekViewState.ActivityIsLocked;
 				}
 
 				if ( this.pivotItem is Note )
 				{
 					if ( ((Note)this.pivotItem).LockedResolved )
-						state |= UltraWeekViewState.ActivityLocked;
+						state |= UltraWeekViewState.ActivityIsLocked;
 				}
 
 				if ( this.CalendarInfo.NextDayIsInMinMaxRange )
-					state |= UltraWeekViewState.NextDayInMinMaxRange;
+					state |= UltraWeekViewState.NextDayIsInMinMaxRange;
 
 				if ( this.CalendarInfo.PreviousDayIsInMinMaxRange )
-					state |= UltraWeekViewState.PreviousDayInMinMaxRange;
+					state |= UltraWeekViewState.PreviousDayIsInMinMaxRange;
 
 				if ( this.EditorInfoProvider.IsInEditMode )
 				{

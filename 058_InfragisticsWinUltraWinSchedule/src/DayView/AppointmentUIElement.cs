@@ -1169,10 +1169,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			if (operationIsResize && dayView != null)
 			{
 				// fire the beginning AppointmentResizing event so the Appointment can be marked selected
-				AppointmentResizeType resizeType = this.resizingFromBottom ? AppointmentResizeType.FromEnd : AppointmentResizeType.FromStart;
+				AppointmentResizeType resizeType = this.resizingFromBottom ? AppointmentResizeType.AdjustEndDateTime : AppointmentResizeType.AdjustStartDateTime;
 				SelectedAppointmentsCollection selectedAppointments = dayView.CalendarInfo.SelectedAppointments;
 
-				DateTime begin = resizeType == AppointmentResizeType.FromStart ? appt.StartDateTime : appt.EndDateTime;
+				DateTime begin = resizeType == AppointmentResizeType.AdjustStartDateTime ? appt.StartDateTime : appt.EndDateTime;
 
 				AppointmentResizingEventArgs resizeArgs = new AppointmentResizingEventArgs(
 					AppointmentResizePhase.Beginning, appt, resizeType, begin, begin);

@@ -446,7 +446,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
                 dayView.FireEvent( DayViewEventIds.BeforeAppointmentResized, beforeResizedEventArgs );
 
                 DateTime resizeTime					= this.IsRightResize ? clonedAppointmentEndDateTime : clonedAppointentStartDateTime;
-                AppointmentResizeType resizeType	= this.IsRightResize ? AppointmentResizeType.Right : AppointmentResizeType.Left;
+                AppointmentResizeType resizeType	= this.IsRightResize ? AppointmentResizeType.AdjustEndDateTime : AppointmentResizeType.AdjustStartDateTime;
     
                 // The name reads opposite to its use: it is true when either
                 // BeforeAppointmentResized was cancelled or the Moving phase was vetoed, and the
@@ -510,7 +510,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
                 if ( dayView.allDayEventResizeInfo != null && dayView.allDayEventResizeInfo.wasMoved )
                 {
                     DateTime resizeTime					= this.IsRightResize ? appt.EndDateTime : appt.StartDateTime;
-                    AppointmentResizeType resizeType	= this.IsRightResize ? AppointmentResizeType.Right : AppointmentResizeType.Left;
+                    AppointmentResizeType resizeType	= this.IsRightResize ? AppointmentResizeType.AdjustEndDateTime : AppointmentResizeType.AdjustStartDateTime;
     
                     bool shouldContinue	= dayView.FireAppointmentResizingHelper( resizeTime, AppointmentResizePhase.Ending, true );
 

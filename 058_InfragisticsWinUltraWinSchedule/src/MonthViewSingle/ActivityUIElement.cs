@@ -166,8 +166,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                     AppointmentResizePhase.Beginning, 
                     appointment, 
                     this.IsLeftResize ? 
-                        AppointmentResizeType.LeftSide : 
-                        AppointmentResizeType.RightSide, 
+                        AppointmentResizeType.AdjustStartDateTime : 
+                        AppointmentResizeType.AdjustEndDateTime, 
                     dragDateTime, 
                     dragDateTime);
 
@@ -243,8 +243,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                         AppointmentResizePhase.Moving,
                         appointment,
                         this.IsLeftResize ?
-                            AppointmentResizeType.LeftSide :
-                            AppointmentResizeType.RightSide,
+                            AppointmentResizeType.AdjustStartDateTime :
+                            AppointmentResizeType.AdjustEndDateTime,
                         dragDateTimeResizing,
                         moveToDateTimeResizing);
 
@@ -325,8 +325,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                             AppointmentResizePhase.Ending, 
                             appointment, 
                             this.IsLeftResize ? 
-                                AppointmentResizeType.LeftSide : 
-                                AppointmentResizeType.RightSide, 
+                                AppointmentResizeType.AdjustStartDateTime : 
+                                AppointmentResizeType.AdjustEndDateTime, 
                             dragDateTime, 
                             moveToDateTime);
 
@@ -343,8 +343,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                         else
                         {
                             AppointmentResizeType resizeType = this.IsLeftResize ? 
-                                AppointmentResizeType.LeftSide : 
-                                AppointmentResizeType.RightSide;
+                                AppointmentResizeType.AdjustStartDateTime : 
+                                AppointmentResizeType.AdjustEndDateTime;
                             AppointmentResizedEventArgs postResizeEventArgs = new AppointmentResizedEventArgs(appointment, resizeType);
                             control.FireEvent(ControlWithActivityBaseEventIds.AppointmentResized, postResizeEventArgs);
 

@@ -298,10 +298,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             // the appearance context always agree.
             if ( type == typeof( AppointmentHitTestArea ) )
                 return this.start && this.end 
-                    ? AppointmentHitTestArea.StartAndEndTime
+                    ? AppointmentHitTestArea.StartAndEnd
                     : this.start
-                    ? AppointmentHitTestArea.StartTime
-                    : AppointmentHitTestArea.EndTime;
+                    ? AppointmentHitTestArea.Start
+                    : AppointmentHitTestArea.End;
 
             return base.GetContext( type, checkParentElementContexts );
         } 
@@ -428,9 +428,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             if ( type == typeof(bool) )
                 return this.from;
             else if ( type == typeof( AppointmentHitTestArea ) )
-                return this.from ? AppointmentHitTestArea.ContinuationFrom : AppointmentHitTestArea.ContinuationTo;
+                return this.from ? AppointmentHitTestArea.DateTimeContinuationIndicatorFrom : AppointmentHitTestArea.DateTimeContinuationIndicatorTo;
             else if ( type == typeof( HolidayHitTestArea ) )
-                return this.from ? HolidayHitTestArea.ContinuationFrom : HolidayHitTestArea.ContinuationTo;
+                return this.from ? HolidayHitTestArea.DateTimeContinuationIndicatorFrom : HolidayHitTestArea.DateTimeContinuationIndicatorTo;
 
             return base.GetContext( type, checkParentElementContexts );
         } 
