@@ -389,7 +389,12 @@ namespace Infragistics.Win
 			{
 				// cleared first so that a layout that reads the children does not loop
 				this.childElementsDirty = false;
-				this.PositionChildElements();
+				UltraControlBase control = this.Control as UltraControlBase;
+				IUIElementCreationFilter filter = control == null ? null : control.CreationFilter;
+				if (filter == null || !filter.BeforeCreateChildElements(this))
+					this.PositionChildElements();
+				if (filter != null)
+					filter.AfterCreateChildElements(this);
 			}
 			if (recursive && this.childElementsCollection != null)
 			{
@@ -496,6 +501,12 @@ namespace Infragistics.Win
 			get { return this.parentElement != null && this.parentElement.IsPrint; }
 		}
 
+		/// <summary>How the element renders color when printed; the parent's, in color at the root.</summary>
+		public virtual ColorRenderMode PrintColorMode
+		{
+			get { return this.parentElement == null ? ColorRenderMode.Color : this.parentElement.PrintColorMode; }
+		}
+
 		/// <summary>The shape of the element when it is not its rectangle; null for the rectangle.</summary>
 		public virtual Region Region
 		{
@@ -551,42 +562,68 @@ namespace Infragistics.Win
 				drawParams.Graphics.IntersectClip(this.rect);
 			}
 
-			if (this.IsElementDrawn)
-			{
-				if (!this.DrawTheme(ref drawParams))
-				{
-					this.DrawBackColor(ref drawParams);
-					this.DrawImageBackground(ref drawParams);
-					this.DrawBorders(ref drawParams);
-				}
-				this.DrawImage(ref drawParams);
-				this.DrawForeground(ref drawParams);
-			}
+			UltraControlBase filteredControl = this.Control as UltraControlBase;
+			IUIElementDrawFilter filter = filteredControl == null ? null : filteredControl.DrawFilter;
+			DrawPhase phases = filter == null ? DrawPhase.None : filter.GetPhasesToFilter(ref drawParams);
 
-			if (this.childElementsCollection != null && this.childElementsCollection.Count > 0)
+			if (!Filter(filter, phases, DrawPhase.BeforeDrawElement, ref drawParams))
 			{
-				GraphicsState state = null;
-				if (this.ClipChildren)
+				if (this.IsElementDrawn)
 				{
-					state = drawParams.Graphics.Save();
-					drawParams.Graphics.IntersectClip(this.RectInsideBorders);
+					if (!this.DrawTheme(ref drawParams))
+					{
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
+							this.DrawBackColor(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawBackColor, ref drawParams);
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
+							this.DrawImageBackground(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawImageBackground, ref drawParams);
+						if (!Filter(filter, phases, DrawPhase.BeforeDrawBorders, ref drawParams))
+							this.DrawBorders(ref drawParams);
+						Filter(filter, phases, DrawPhase.AfterDrawBorders, ref drawParams);
+					}
+					if (!Filter(filter, phases, DrawPhase.BeforeDrawImage, ref drawParams))
+						this.DrawImage(ref drawParams);
+					Filter(filter, phases, DrawPhase.AfterDrawImage, ref drawParams);
+					if (!Filter(filter, phases, DrawPhase.BeforeDrawForeground, ref drawParams))
+						this.DrawForeground(ref drawParams);
+					Filter(filter, phases, DrawPhase.AfterDrawForeground, ref drawParams);
 				}
-				try
+
+				if (this.childElementsCollection != null && this.childElementsCollection.Count > 0
+					&& !Filter(filter, phases, DrawPhase.BeforeDrawChildElements, ref drawParams))
 				{
-					foreach (UIElement child in this.childElementsCollection.ToArray())
-						child.DrawElement(ref drawParams);
+					GraphicsState state = null;
+					if (this.ClipChildren)
+					{
+						state = drawParams.Graphics.Save();
+						drawParams.Graphics.IntersectClip(this.RectInsideBorders);
+					}
+					try
+					{
+						foreach (UIElement child in this.childElementsCollection.ToArray())
+							child.DrawElement(ref drawParams);
+					}
+					finally
+					{
+						if (state != null)
+							drawParams.Graphics.Restore(state);
+					}
 				}
-				finally
-				{
-					if (state != null)
-						drawParams.Graphics.Restore(state);
-				}
+				Filter(filter, phases, DrawPhase.AfterDrawChildElements, ref drawParams);
 			}
+			Filter(filter, phases, DrawPhase.AfterDrawElement, ref drawParams);
 
 			this.OnAfterDraw(ref drawParams);
 			if (selfClip != null)
 				drawParams.Graphics.Restore(selfClip);
 			drawParams.Dispose();
+		}
+
+		// Calls the draw filter for a phase it asked for; true when it took the step over.
+		private static bool Filter(IUIElementDrawFilter filter, DrawPhase phases, DrawPhase phase, ref UIElementDrawParams drawParams)
+		{
+			return (phases & phase) != 0 && filter.DrawElement(phase, ref drawParams);
 		}
 
 		/// <summary>Draws the element with a theme; false when it has none, and the plain drawing follows.</summary>
@@ -674,6 +711,15 @@ namespace Infragistics.Win
 			return this.parentElement != null && this.parentElement.OnMouseDown(e, adjustableArea, ref captureMouseForElement);
 		}
 
+		/// <summary>
+		/// Called for the element under a press and then each of its ancestors before OnMouseDown; an
+		/// element that returns true takes the press and OnMouseDown is not called.
+		/// </summary>
+		protected virtual bool OnPreMouseDown(ref MouseMessageInfo msgInfo)
+		{
+			return false;
+		}
+
 		/// <summary>The button went up over the element (or on the captured element). The base passes it to the parent.</summary>
 		protected virtual bool OnMouseUp(MouseEventArgs e)
 		{
@@ -718,7 +764,17 @@ namespace Infragistics.Win
 			}
 			this.OnMouseHover();
 		}
-		internal bool InternalMouseDown(MouseEventArgs e, ref UIElement capture) { return this.OnMouseDown(e, false, ref capture); }
+		internal bool InternalMouseDown(MouseEventArgs e, ref UIElement capture)
+		{
+			MouseMessageInfo msgInfo = new MouseMessageInfo(e.Button, MouseMessageType.Down, e.X, e.Y);
+			for (UIElement element = this; element != null; element = element.parentElement)
+			{
+				if (element.OnPreMouseDown(ref msgInfo))
+					return true;
+			}
+			AdjustableUIElement adjustable = this as AdjustableUIElement;
+			return this.OnMouseDown(e, adjustable != null && adjustable.PointInAdjustableArea(new Point(e.X, e.Y)), ref capture);
+		}
 		internal bool InternalMouseUp(MouseEventArgs e) { return this.OnMouseUp(e); }
 		internal void InternalMouseMove(MouseEventArgs e) { this.OnMouseMove(e); }
 		internal void InternalClick() { this.OnClick(); }
