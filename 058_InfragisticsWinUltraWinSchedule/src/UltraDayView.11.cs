@@ -396,7 +396,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// the same date back and treat it as having nowhere to move.
 			DateTime result = date;
 
-			ClosestDayToReturn dayToReturn = directionForward ? ClosestDayToReturn.FindDayForward : ClosestDayToReturn.FindDayBackwards;
+			ClosestDayToReturn dayToReturn = directionForward ? ClosestDayToReturn.After : ClosestDayToReturn.Before;
 			this.CalendarInfo.GetClosestSelectableDate( date, dayToReturn, ref result );
 
 			return result;
@@ -553,7 +553,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				originalDateTime = isRightEdge ? appointmentResizeData.OriginalAppointmentEndTime : appointmentResizeData.OriginalAppointmentStartTime;
 			}
 
-			AppointmentResizeType resizeType = isRightEdge ? AppointmentResizeType.BottomRight : AppointmentResizeType.TopLeft;
+			AppointmentResizeType resizeType = isRightEdge ? AppointmentResizeType.AdjustEndDateTime : AppointmentResizeType.AdjustStartDateTime;
 
 			AppointmentResizingEventArgs e = new AppointmentResizingEventArgs(
 				phase,
