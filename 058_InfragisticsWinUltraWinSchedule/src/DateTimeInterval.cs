@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-using Infragistics.Win.UltraWinSchedule.Design;
 using Infragistics.Win.UltraWinSchedule.TimelineView.Design;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 

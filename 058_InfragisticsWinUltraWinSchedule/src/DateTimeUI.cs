@@ -1,15 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
-using Infragistics.Win.UltraWinSchedule.Excel;
-using Infragistics.Win.UltraWinSchedule.Internals;
-using Infragistics.Win.UltraWinSchedule.MonthView;
-using Infragistics.Win.UltraWinSchedule.Printing;
-using Infragistics.Win.UltraWinSchedule.Resource;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinSchedule.WeekView;
-using Infragistics.Win.UltraWinSchedule.WorkWeekView;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

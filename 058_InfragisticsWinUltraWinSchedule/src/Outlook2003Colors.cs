@@ -2,7 +2,6 @@ using System;
 using Infragistics.Win;
 using Infragistics.Win.Office2003;
 using Infragistics.Win.UltraWinSchedule;
-using Infragistics.Win.UltraWinSchedule.ControlUI;
 
 using System.Drawing;
 using System.Drawing.Drawing2D;

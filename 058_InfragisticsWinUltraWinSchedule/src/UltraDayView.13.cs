@@ -9,8 +9,6 @@ using Infragistics.Win;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Infragistics.Win.UltraWinSchedule.MonthView;
-using Infragistics.Win.UltraWinSchedule.ViewInfo;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinEditors;
 

@@ -19,7 +19,6 @@ using Infragistics.Win.AppStyling.Definitions;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 using Infragistics.Win.UltraWinSchedule.MonthViewSingle;
-using Infragistics.Win.UltraWinSchedule.YearView;
 using Infragistics.Win.UltraWinToolTip;
 
 namespace Infragistics.Win.UltraWinSchedule

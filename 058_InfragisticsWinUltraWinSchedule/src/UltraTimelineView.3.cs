@@ -952,7 +952,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region ControlWithActivityBase
 
 
-		internal override Infragistics.Win.UltraWinSchedule.KeyActionMappingsBase GetKeyActionMappings()
+		internal override Infragistics.Win.KeyActionMappingsBase GetKeyActionMappings()
 		{
 			return this.KeyActionMappings;
 		}

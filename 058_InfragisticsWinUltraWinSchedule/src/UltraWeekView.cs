@@ -225,7 +225,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Returns the main element of the control.
 		/// </summary>
-		protected override Infragistics.Win.UltraWinSchedule.ControlUIElementBase ControlUIElement
+		protected override Infragistics.Win.ControlUIElementBase ControlUIElement
 		{
 			get { return (UltraWeekViewUIElement)this.mainElement; }
 		}

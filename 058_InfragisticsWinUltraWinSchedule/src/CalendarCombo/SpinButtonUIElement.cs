@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 		/// UltraCalendarCombo nor under a CalendarComboEditor element. Spin methods then fall back
 		/// or do nothing.
 		/// </summary>
-		private Infragistics.Win.UltraWinSchedule.CalendarCombo.UltraCalendarCombo calendarCombo;
+		private Infragistics.Win.UltraWinSchedule.UltraCalendarCombo calendarCombo;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="SpinButtonUIElement"/> class.

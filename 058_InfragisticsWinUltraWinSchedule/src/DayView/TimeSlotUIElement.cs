@@ -698,11 +698,11 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		/// <summary>
 		/// Returns the associated DayView.
 		/// </summary>
-		internal DayView.UltraDayView DayView
+		internal UltraDayView DayView
 		{
 			get
 			{
-				return (DayView.UltraDayView)this.Control;
+				return (UltraDayView)this.Control;
 			}
 		}
 

@@ -1604,7 +1604,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                 // Need the calendar for the selection operations.
                 //
-                MonthViewMulti.UltraMonthViewMultiBase calendar = this.DayUIElement.monthViewMulti;
+                UltraMonthViewMultiBase calendar = this.DayUIElement.monthViewMulti;
 
                 // Get the Selectable object for this day.
                 //

@@ -12,8 +12,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinSchedule.WeekView;
-using Infragistics.Win.UltraWinSchedule.MonthView;
-using Infragistics.Win.UltraWinSchedule.Resource;
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle

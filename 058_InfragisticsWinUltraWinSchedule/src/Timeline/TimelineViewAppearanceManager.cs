@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinSchedule;
-using UltraTimelineView = Infragistics.Win.UltraWinSchedule.TimelineView.UltraTimelineView;
+using UltraTimelineView = Infragistics.Win.UltraWinSchedule.UltraTimelineView;
 using Infragistics.Win.UltraWinSchedule.TimelineView;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Win.UltraWinSchedule.DayView;

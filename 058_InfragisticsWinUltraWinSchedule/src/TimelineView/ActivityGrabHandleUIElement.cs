@@ -7,7 +7,6 @@ using Infragistics.Win.UIActionNotification;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinSchedule.TimelineView;
-using Infragistics.Win.UltraWinSchedule.Timeline.Drawing;
 #endregion // Using directives
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView

@@ -277,7 +277,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		{
 			get
 			{
-				UltraWinSchedule.TimelineView.UltraTimelineView timelineView = this.TimelineView;
+				UltraWinSchedule.UltraTimelineView timelineView = this.TimelineView;
 				UltraWinSchedule.ViewStyle viewStyle = timelineView.ViewStyleResolved;
 				bool isSelected = this.IsSelected;
 

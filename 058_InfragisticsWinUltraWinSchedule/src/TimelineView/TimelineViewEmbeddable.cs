@@ -20,7 +20,6 @@ using Infragistics.Win.UltraWinSchedule.Timeline;
 using DrawUtility = Infragistics.Win.DrawUtility;
 using Infragistics.Win.UIActionNotification;
 using Infragistics.Win.UIActionNotification.MenuSystem;
-using Infragistics.Win.UltraWinSchedule.CalendarCore;
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
 {

@@ -13,7 +13,6 @@ using Infragistics.Win;
 using Infragistics.Win.UIElementDrawFilters;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinSchedule.Timeline;
-using Infragistics.Win.UltraWinSchedule.CalendarCore;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UIActionNotification;
 using Infragistics.Win.UIActionNotification.MenuSystem;
