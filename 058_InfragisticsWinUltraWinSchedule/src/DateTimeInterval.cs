@@ -1243,8 +1243,8 @@ namespace Infragistics.Win.UltraWinSchedule
                         this.control.CalendarInfo.IsInWorkingHoursHelper(startTime.Date, null, null, owner, out inWorkDay, out inWorkingHours);
 
 					return inWorkDay 
-						? TimeSlotAppearanceResolutionContext.Work 
-						: TimeSlotAppearanceResolutionContext.Nonwork;
+						? TimeSlotAppearanceResolutionContext.WorkDay
+						: TimeSlotAppearanceResolutionContext.NonWorkDay;
 				case TimeScaleResolution.Week:
 					return TimeSlotAppearanceResolutionContext.Week;
 				case TimeScaleResolution.Month:

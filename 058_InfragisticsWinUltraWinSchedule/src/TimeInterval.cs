@@ -205,7 +205,7 @@ namespace Infragistics.Win.UltraWinSchedule
 								match = calendarInfo.IsInWorkingHours(startTime.Date, startTime.TimeOfDay, endTime.TimeOfDay, owner);
 							}
 
-							return match ? TimeSlotAppearanceResolutionContext.WorkingTime : TimeSlotAppearanceResolutionContext.NonWorkingTime;
+							return match ? TimeSlotAppearanceResolutionContext.TimeSlotWorkingHour : TimeSlotAppearanceResolutionContext.TimeSlotNonWorkingHour;
 						}
 					}
 					break;

@@ -29,10 +29,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// UltraDayView is a lightweight control that displays a graphical, structured representation of year, month, and day views for Microsoft&reg; Outlook&reg; calendar information.        
 	/// </summary>
 	[Designer("Infragistics.Win.UltraWinSchedule.UltraDayViewDesigner, Infragistics4.Win.v17.1.Design, Version=17.1.20171.2108, Culture=neutral")]
-	[ToolboxBitmap(typeof(UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraDayView.png")]
-    [DefaultProperty("TimeSlotInterval")]
-    [DefaultEvent("BeforeTimeSlotSelectionChanged")]	
-	[LocalizedDescription("LD_UltraDayView")]	
 	public partial class UltraDayView : ControlWithActivityBase, Infragistics.Shared.IUltraLicensedComponent, ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner, IValidatorClient, IGestureConsumer   
 	{       
         #region ISelectionManager Members

@@ -25,9 +25,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// stay stable, because get, set, has, serialize and reset all address the appearance by
 		/// this number.
 		/// </summary>
-		private const int NonWorkingHourAppearanceIndex			= 3;
-		private const int SelectedDateTimeRangeAppearanceIndex	= 4;
-		private const int WorkingHourAppearanceIndex			= 5;
 
 		#endregion Constants
 

@@ -284,6 +284,79 @@ namespace Infragistics.Win.UltraWinSchedule
 		VisibleDay,
 	}
 
+
+	/// <summary>
+	/// How days and activities are selected with the mouse.
+	/// </summary>
+	public enum SelectType
+	{
+		/// <summary>Nothing can be selected.</summary>
+		None,
+		/// <summary>One item at a time.</summary>
+		Single,
+		/// <summary>One item at a time; dragging a selected activity moves it.</summary>
+		SingleAutoDrag,
+		/// <summary>Several items, with the Shift and Ctrl keys.</summary>
+		Extended,
+		/// <summary>Several items; dragging selected activities moves them.</summary>
+		ExtendedAutoDrag,
+	}
+
+	/// <summary>
+	/// Which value of the <see cref="UltraCalendarCombo"/> a date validation concerns.
+	/// </summary>
+	public enum CalendarComboValueType
+	{
+		/// <summary>The combo's value.</summary>
+		Value,
+		/// <summary>The earliest date the combo accepts.</summary>
+		MinDate,
+		/// <summary>The latest date the combo accepts.</summary>
+		MaxDate,
+	}
+
+	/// <summary>
+	/// Which part of an appointment an appearance is resolved for.
+	/// </summary>
+	public enum AppointmentAppearanceResolutionContext
+	{
+		Appointment,
+		Subject,
+		Location,
+		StartTime,
+		EndTime,
+		StartAndEndTime,
+	}
+
+	/// <summary>
+	/// Which part of a holiday an appearance is resolved for.
+	/// </summary>
+	public enum HolidayAppearanceResolutionContext
+	{
+		Holiday,
+		Name,
+		StartDate,
+		EndDate,
+	}
+}
+
+namespace Infragistics.Win.UltraWinSchedule.Timeline
+{
+	/// <summary>
+	/// What a time slot of a timeline stands for when its appearance is resolved: working or
+	/// non-working hours, a working or non-working day, or a week, month or year.
+	/// </summary>
+	public enum TimeSlotAppearanceResolutionContext
+	{
+		None,
+		TimeSlotWorkingHour,
+		TimeSlotNonWorkingHour,
+		WorkDay,
+		NonWorkDay,
+		Week,
+		Month,
+		Year,
+	}
 }
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView

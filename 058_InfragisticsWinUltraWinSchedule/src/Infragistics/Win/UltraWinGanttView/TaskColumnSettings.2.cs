@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinGanttView
 	[Serializable]
 	[DesignerSerializer("Infragistics.Win.Design.GanttView.TaskColumnSettingsSerializer, Fensarix.Win.v17.1.Design, Version=17.1.20171.2108, Culture=neutral", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	[Infragistics.InfragisticsFeatureAttribute(Version = "10.1", FeatureName = "UltraGanttView", SubFeatureName = "TaskSettings")]
-	public class TaskColumnSettings : TaskFieldSettingsBase, ISerializable
+	public partial class TaskColumnSettings : TaskFieldSettingsBase, ISerializable
 	{
 		#region Constructor
 
@@ -98,6 +98,15 @@ namespace Infragistics.Win.UltraWinGanttView
 						break;
 					case "Width":
 						this.width = (int)Utils.DeserializeProperty( entry, typeof( int ), this.width );
+						break;
+					case "Level":
+						this.level = (int)Utils.DeserializeProperty( entry, typeof( int ), this.level );
+						break;
+					case "Order":
+						this.order = (int)Utils.DeserializeProperty( entry, typeof( int ), this.order );
+						break;
+					case "Family":
+						this.family = (string)Utils.DeserializeProperty( entry, typeof( string ), this.family );
 						break;
 				}
 			}
@@ -856,6 +865,9 @@ namespace Infragistics.Win.UltraWinGanttView
 			this.ResetVisiblePosition();
 			this.ResetWidth();
 			this.ResetCellMultiLine();
+			this.ResetOrder();
+			this.ResetLevel();
+			this.ResetFamily();
 		}
 
 		#endregion //Reset
@@ -876,7 +888,10 @@ namespace Infragistics.Win.UltraWinGanttView
 					|| this.ShouldSerializeVisible()
 					|| this.ShouldSerializeVisiblePosition()
 					|| this.ShouldSerializeWidth()
-					|| this.ShouldSerializeCellMultiLine();
+					|| this.ShouldSerializeCellMultiLine()
+					|| this.ShouldSerializeOrder()
+					|| this.ShouldSerializeLevel()
+					|| this.ShouldSerializeFamily();
 		}
 
 		#endregion // ShouldSerialize
@@ -985,6 +1000,15 @@ namespace Infragistics.Win.UltraWinGanttView
 				Utils.SerializeProperty( info, "VisiblePosition", this.visiblePosition );
 			if ( this.ShouldSerializeWidth( ) )
 				Utils.SerializeProperty( info, "Width", this.width );
+
+			if ( this.ShouldSerializeOrder() )
+				Utils.SerializeProperty( info, "Order", this.order );
+
+			if ( this.ShouldSerializeLevel() )
+				Utils.SerializeProperty( info, "Level", this.level );
+
+			if ( this.ShouldSerializeFamily() )
+				Utils.SerializeProperty( info, "Family", this.family );
 		}
 
 		#endregion // GetObjectData

@@ -27,8 +27,6 @@ namespace Infragistics.Win.UltraWinGanttView
     /// <seealso cref="TaskFieldSettingsBase"/>
     /// <seealso cref="TaskColumnSettings"/>
     /// <seealso cref="TaskCellSettings"/>
-	[Serializable()]
-	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName, SubFeatureName = FeatureInfo.SubFeatureName_TaskSettings)]
 	public partial class TaskColumnSettings : TaskFieldSettingsBase
 	{
 		#region Private Vars
@@ -41,67 +39,9 @@ namespace Infragistics.Win.UltraWinGanttView
 		private int level;
         private int order;
         private const int DEFAULT_ORDER = 0;
-        private const int DEFAULT_WIDTH = 0;
-        private int width;
 
 		#endregion //Private Vars
 
-		#region Constructors
-
-        internal TaskColumnSettings(TaskField taskField, AppearancesCollection appearances)
-            : base(taskField, appearances)
-		{
-		}
-
-        internal TaskColumnSettings(string key, AppearancesCollection appearances)
-            : base(key, appearances)
-		{
-		}
-
-		#region Protected Constructor
-
-		/// <summary>
-		/// Initializes a new <see cref="TaskColumnSettings"/> This constructor
-		/// is used to create <see cref="TaskCellSettings"/> and <see cref="TaskColumnSettings"/> objects.
-		/// </summary>
-		/// <param name="info">The SerializationInfo.</param>
-		/// <param name="context">The StreamingContext.</param>
-		protected TaskColumnSettings(SerializationInfo info, StreamingContext context)
-			: base(info, context)
-		{
-			// The base constructor has already read Enabled, ReadOnly, TaskField and Key from the
-			// same info; this pass picks up only the column layout entries and ignores the rest.
-			SerializationInfoEnumerator en = info.GetEnumerator();
-
-			while (en.MoveNext())
-			{
-				SerializationEntry entry = en.Current;
-				switch (entry.Name)
-				{
-					case "Level":
-						this.level = (int)Utils.DeserializeProperty(entry, typeof(int), this.level);
-						break;
-                    case "Width":
-
-                        this.width = (int)Utils.DeserializeProperty(entry, typeof(int), this.width);
-                        break;
-                    case "Order":
-
-                        this.order = (int)Utils.DeserializeProperty(entry, typeof(int), this.order);
-                        break;
-                    case "Family":
-
-                        this.family = (string)Utils.DeserializeProperty(entry, typeof(string), this.family);
-                        break;
-
-
-				}
-			}
-
-		}
-
-		#endregion // Protected Constructor
-		#endregion // Constructors
 
         #region Public Properties
 
@@ -258,130 +198,8 @@ namespace Infragistics.Win.UltraWinGanttView
 
 		#endregion Order
 
-		#region Width
-
-        /// <summary>
-        /// Возвращает или устанавливает ширину ячеек колонки TaskGrid.
-        /// </summary>
-		[Browsable(false)]
-		[LocalizedCategory("LC_Behavior")]
-		[LocalizedDescription("LD_TaskColumnSettings_P_Width")]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		[DefaultValue(DEFAULT_WIDTH)]
-        public int Width
-        {
-            get
-            {
-                return this.width;
-            }
-            set
-            {
-                // No range check is made; 0 is the default and is not saved.
-                if ( this.width != value ) 
-                {
-                    this.width = value;
-
-                    this.NotifyPropChange(TaskColumnSettingsPropertyIds.Width);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Returns true if <see cref="Width"/> is set to a non-default value.
-        /// </summary>
-        protected internal bool ShouldSerializeWidth()
-        {
-            // Must agree with the DefaultValue attribute on Width, which uses the same constant.
-            return DEFAULT_WIDTH != this.width;
-        }
-
-		/// <summary>
-		/// Resets <see cref="Width"/> to its default value.
-		/// </summary>
-		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		public void ResetWidth()
-		{
-			this.Width = DEFAULT_WIDTH;
-		}
-
-
-        #endregion Width
-
         #endregion //Public Properties
 
-        #region Base Class Overrides
-
-        #region GetObjectData
-
-        /// <summary>
-        /// Called by the runtimes serialization engine when it is serializing a control.
-        /// </summary>
-        /// <param name="info">
-        /// Serialization info.
-        /// </param>
-        /// <param name="context">
-        /// Streaming context.
-        /// </param>
-        protected override void GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-            // Base identity and behaviour values come first; each layout value is written only
-            // when it differs from its default, so the deserializing constructor must keep the
-            // field defaults for missing names.
-            base.GetObjectData(info, context);
-
-            if (this.ShouldSerializeOrder())
-                Utils.SerializeProperty(info, "Order", this.order);
-
-            if ( this.ShouldSerializeWidth() )
-                Utils.SerializeProperty(info, "Width", this.width);
-			
-			if ( this.ShouldSerializeLevel() )
-				Utils.SerializeProperty(info, "Level", this.level);
-
-            if ( this.ShouldSerializeFamily() )
-                Utils.SerializeProperty(info, "Family", this.family);
-        }
-
-        #endregion //GetObjectData
-
-        #region Reset
-
-        /// <summary>
-        /// Resets property values to their defaults.
-        /// </summary>
-		public override void Reset()
-		{
-			// Resets the base behaviour properties first, then each layout property, each raising
-			// its own change notification when the value changes.
-			base.Reset();
-
-            this.ResetOrder();
-			this.ResetWidth();
-			this.ResetLevel();
-            this.ResetFamily();
-		}
-
-        #endregion //Reset
-
-        #region ShouldSerialize
-
-        /// <summary>
-        /// Determines whether properties should be serialized.
-        /// </summary>
-		public override bool ShouldSerialize()
-		{
-            // True when the base state or any layout property differs from its default;
-            // short-circuits on the first match.
-            return base.ShouldSerialize() 
-                || this.ShouldSerializeWidth()
-                || this.ShouldSerializeLevel()
-                || this.ShouldSerializeFamily()
-                || this.ShouldSerializeOrder();
-		}
-
-        #endregion //ShouldSerialize
-
-        #endregion //Base Class Overrides
 
     }
 	#endregion // TaskColumnSettings
