@@ -11,7 +11,7 @@ namespace Infragistics.Shared
 		/// in this assembly that embeds one (a listed table that is not embedded makes every lookup that
 		/// reaches it throw).
 		/// </summary>
-		public const string BaseResource = "Infragistics.Win.UltraWinListView.strings;Infragistics.Olap.Core.strings;Infragistics.Win.strings;Infragistics.Win.Misc.strings;Infragistics.Win.UltraWinToolbars.strings;Infragistics.Win.UltraWinSchedule.strings";
+		public const string BaseResource = "Infragistics.Win.UltraWinListView.strings;Infragistics.Olap.Core.strings;Infragistics.Win.strings;Infragistics.Win.Misc.strings;Infragistics.Win.UltraWinToolbars.strings;Infragistics.Win.UltraWinSchedule.strings;Infragistics.Win.UltraWinSchedule.Dialogs.strings";
 
 		private const string VersionString = "Version=" + AssemblyVersion.Version + ", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 

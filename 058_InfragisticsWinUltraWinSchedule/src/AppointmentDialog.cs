@@ -9,8 +9,6 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Security.Permissions;
 
-using log4net;
-
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
@@ -26,7 +24,6 @@ using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.Touch;
 
 using Velneto.RISr2.r2Common.Utils;
-using Velneto.RISr2.r2Common.Login;
 using Velneto.RISr2.r2Common.ControlIntercept;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -9,6 +9,11 @@ namespace Velneto.RISr2.r2Common.ControlIntercept
 		{
 			return text;
 		}
+
+		// The host's hook before one of its forms shows a control; the host is not here, so nothing is done.
+		public static void BeforeGUIObjectDisplayed( System.Windows.Forms.Control control )
+		{
+		}
 	}
 }
 

@@ -42,6 +42,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		private Font dayCaptionFont;
 
 		private Owner[] owners;
+		private List<DateTime> detailDates;
 		private Owner[] ownersInPage;
 		private CalendarDetailItem[] currentCalendarDetails;
 		private MemoItem[] currentMemoItems;
@@ -761,13 +762,21 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 		#region Calendar details
 
+		/// <summary>
+		/// The appointments of each printed date, in date order; an appointment of several days is listed
+		/// under each of them (<see cref="detailDates"/> holds the date of each entry).
+		/// </summary>
 		private Appointment[] GetCalendarDetailsAppointments(DateTime[] dates)
 		{
 			List<Appointment> list = new List<Appointment>();
+			this.detailDates = new List<DateTime>();
 			foreach (DateTime date in dates)
 			{
 				foreach (Appointment appointment in this.document.CalendarInfo.GetAppointmentsInRange(date, date.AddDays(1).AddTicks(-1), this.owners))
+				{
 					list.Add(appointment);
+					this.detailDates.Add(date);
+				}
 			}
 			return list.ToArray();
 		}
@@ -782,16 +791,17 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			Graphics graphics = this.GetMeasurementGraphics();
 			Font font = this.PrintControl.Font;
 			List<CalendarDetailItem> items = new List<CalendarDetailItem>();
-			DateTime lastDate = items.Count == 0 && info.AppointmentIndex > 0
-				? this.GetDetailDate(info.Appointments[info.AppointmentIndex - 1])
-				: DateTime.MinValue;
+			// Each page starts with the date header of its first item.
+			DateTime lastDate = DateTime.MinValue;
+			DateTime firstDate = DateTime.MinValue;
 			int used = 0;
 
 			while (info.AppointmentIndex < info.Appointments.Length)
 			{
 				Appointment appointment = info.Appointments[info.AppointmentIndex];
-				DateTime date = this.GetDetailDate(appointment);
+				DateTime date = this.detailDates[info.AppointmentIndex];
 				CalendarDetailItem item = new CalendarDetailItem(appointment, this);
+				item.IsFirstInstance = appointment.StartDateTime.Date == date || info.AppointmentIndex == 0;
 
 				int itemHeight = 0;
 				if (date != lastDate)
@@ -799,7 +809,6 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					DateHeaderInfo header = new DateHeaderInfo(this, DateHeaderSection.CalendarDetails);
 					header.StartDate = header.EndDate = date;
 					item.DateHeader = header;
-					item.IsFirstInstance = true;
 					itemHeight += header.AreaHeight + UltraSchedulePrintDocument.PostCalendarDetailDateHeaderSpacing;
 				}
 
@@ -822,6 +831,8 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				if (items.Count > 0 && used + itemHeight > height)
 					break;
 
+				if (items.Count == 0)
+					firstDate = date;
 				items.Add(item);
 				used += itemHeight;
 				lastDate = date;
@@ -830,15 +841,10 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 			if (items.Count > 0)
 			{
-				info.CurrentPageStartDate = this.GetDetailDate(items[0].Appointment);
+				info.CurrentPageStartDate = firstDate;
 				info.CurrentPageEndDate = lastDate;
 			}
 			return items.ToArray();
-		}
-
-		private DateTime GetDetailDate(Appointment appointment)
-		{
-			return appointment.StartDateTime.Date;
 		}
 
 		private static int MeasureHeight(Graphics graphics, string text, Font font, int width)

@@ -3,76 +3,22 @@ using System.Drawing;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// Specifies the layout of a printed schedule.
+	/// Specifies what RecurrenceEditTypeDialog asks about: opening or deleting an occurrence of a series.
 	/// </summary>
-	public enum SchedulePrintStyle
+	public enum RecurrenceEditTypeDialogType
 	{
-		Daily = 0,
-		Weekly,
-		Monthly,
-		Yearly,
-		TriFold,
-		CalendarDetails,
-		Memo,
-		Timeline,
+		Open = 0,
+		Delete,
 	}
 
 	/// <summary>
-	/// Specifies which dates are printed: the selected dates of the calendar info, or the document's
-	/// StartDate to EndDate.
+	/// The answer of RecurrenceEditTypeDialog: the occurrence, the series, or neither.
 	/// </summary>
-	public enum SchedulePrintRange
+	public enum RecurrenceEditTypeDialogResult
 	{
-		Selection = 0,
-		Custom,
-	}
-
-	/// <summary>
-	/// Specifies the schedule control a place holder of a printed page stands for.
-	/// </summary>
-	internal enum SchedulePlaceHolderType
-	{
-		DayView = 0,
-		WeekView,
-		MonthViewSingle,
-		MonthViewMulti,
-		MonthViewMultiDateHeader,
-		TimelineView,
-	}
-
-	/// <summary>
-	/// Specifies the layout of a monthly print.
-	/// </summary>
-	public enum MonthlyLayoutStyle
-	{
-		FiveWeeksPerPage = 0,
-	}
-
-	/// <summary>
-	/// Specifies the caption of a date header.
-	/// </summary>
-	public enum DateHeaderCaptionStyle
-	{
-		Default = 0,
-		DateRange,
-		Primary,
-	}
-
-	/// <summary>
-	/// Specifies where the calendar details of a print break to a new page.
-	/// </summary>
-	public enum CalendarDetailsBreakMode
-	{
-		None = 0,
-	}
-
-	/// <summary>
-	/// Specifies where printed memos break to a new page: where the space ends, or after each memo.
-	/// </summary>
-	public enum MemoBreakMode
-	{
-		NoExtraBreaks = 0,
-		All,
+		Cancel = 0,
+		Occurrence,
+		Series,
 	}
 
 	/// <summary>
