@@ -3,25 +3,6 @@ using System.Drawing;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// Specifies what RecurrenceEditTypeDialog asks about: opening or deleting an occurrence of a series.
-	/// </summary>
-	public enum RecurrenceEditTypeDialogType
-	{
-		Open = 0,
-		Delete,
-	}
-
-	/// <summary>
-	/// The answer of RecurrenceEditTypeDialog: the occurrence, the series, or neither.
-	/// </summary>
-	public enum RecurrenceEditTypeDialogResult
-	{
-		Cancel = 0,
-		Occurrence,
-		Series,
-	}
-
-	/// <summary>
 	/// The print document as a schedule control that prints sees it.
 	/// </summary>
 	internal interface IUltraSchedulePrintDocument

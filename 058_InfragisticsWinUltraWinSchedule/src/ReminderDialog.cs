@@ -245,8 +245,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.SetListItemValuesFromAppointment( appointment );
 
 			// The newest reminder is the selected one.
-			this.lvReminders.SelectedItems.Clear();
-			item.Selected = true;
+			foreach ( ListViewItem listed in this.lvReminders.Items )
+				listed.Selected = listed == item;
 			this.UpdateCaption();
 			this.timerDueIn.Enabled = true;
 
