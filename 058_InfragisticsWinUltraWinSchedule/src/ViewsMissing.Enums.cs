@@ -338,6 +338,50 @@ namespace Infragistics.Win.UltraWinSchedule
 		StartDate,
 		EndDate,
 	}
+	// The styling roles of each control follow the roles of the schedule controls' base; like
+	// WeekViewApplicationStylingRole and TimelineViewApplicationStylingRole they start at 26.
+
+	internal enum DayViewApplicationStylingRole
+	{
+		DayViewControlArea = 26,
+		DayViewAllDayEventArea,
+		DayViewAllDayEventAreaScrollDownArrow,
+		DayViewAllDayEventAreaScrollUpArrow,
+		DayViewTimeSlotDescriptor,
+		DayViewTimeSlotWorkingHour,
+		DayViewTimeSlotNonWorkingHour,
+	}
+
+	internal enum MonthViewSingleApplicationStylingRole
+	{
+		MonthViewSingleControlArea = 26,
+	}
+
+	internal enum MonthViewMultiApplicationStylingRole
+	{
+		MonthViewMultiControlArea = 26,
+	}
+
+	internal enum MonthViewMultiBaseApplicationStylingRole
+	{
+		MonthViewMultiMonthPopup = 26,
+		MonthViewMultiMonthPopupItem,
+		MonthViewMultiMonthScrollButton,
+		MonthViewMultiMonthScrollButtonPrevious,
+		MonthViewMultiMonthScrollButtonNext,
+		MonthViewMultiYearScrollButton,
+		MonthViewMultiYearScrollButtonPrevious,
+		MonthViewMultiYearScrollButtonNext,
+	}
+
+	internal enum CalendarComboApplicationStylingRole
+	{
+		CalendarComboControlArea = 26,
+		CalendarComboDropDown,
+		CalendarComboDropDownButton,
+		CalendarComboDateButtonArea,
+		CalendarComboDateButton,
+	}
 }
 
 namespace Infragistics.Win.UltraWinSchedule.Timeline
@@ -357,6 +401,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 		Month,
 		Year,
 	}
+
 }
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
