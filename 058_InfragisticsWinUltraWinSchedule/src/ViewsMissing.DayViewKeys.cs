@@ -57,3 +57,60 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 	}
 }
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// The keys of the <see cref="UltraTimelineView"/>: Left/Right move the selected time slot
+	/// (with Shift they extend it), Up/Down change the active owner, Home/End go to the first and last
+	/// visible time slot, PageUp/PageDown and Ctrl+PageUp/PageDown page through owners and time, Tab
+	/// moves through the activities, F2/Enter/Escape edit a subject, Delete removes the selected
+	/// appointments.
+	/// </summary>
+	public class UltraTimelineViewKeyActionMappings : KeyActionMappingsBase
+	{
+		public UltraTimelineViewKeyActionMappings() : base( System.Enum.GetValues( typeof( UltraTimelineViewAction ) ).Length )
+		{
+		}
+
+		public override void LoadDefaultMappings()
+		{
+			const UltraTimelineViewState editing = UltraTimelineViewState.AppointmentEditing;
+			const UltraTimelineViewState range = UltraTimelineViewState.DateTimeRangeSelected;
+			const UltraTimelineViewState activity = UltraTimelineViewState.ActivitySelected;
+			const SpecialKeys altCtrl = SpecialKeys.Alt | SpecialKeys.Ctrl;
+
+			UltraTimelineViewKeyActionMapping[] mappings = new UltraTimelineViewKeyActionMapping[]
+			{
+				new UltraTimelineViewKeyActionMapping( Keys.Right, UltraTimelineViewAction.SelectDateTimeRangeNext, editing | activity, range, altCtrl | SpecialKeys.Shift, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Left, UltraTimelineViewAction.SelectDateTimeRangePrevious, editing | activity, range, altCtrl | SpecialKeys.Shift, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Right, UltraTimelineViewAction.ExtendSelectedDateTimeRangeForward, editing | activity, range, altCtrl, SpecialKeys.Shift ),
+				new UltraTimelineViewKeyActionMapping( Keys.Left, UltraTimelineViewAction.ExtendSelectedDateTimeRangeBackward, editing | activity, range, altCtrl, SpecialKeys.Shift ),
+				new UltraTimelineViewKeyActionMapping( Keys.Right, UltraTimelineViewAction.SelectDateTimeRangeNextFromActivity, editing, activity, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Left, UltraTimelineViewAction.SelectDateTimeRangePreviousFromActivity, editing, activity, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Home, UltraTimelineViewAction.SelectDateTimeRangeFirst, editing, 0, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.End, UltraTimelineViewAction.SelectDateTimeRangeLast, editing, 0, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Down, UltraTimelineViewAction.NextVisibleOwner, editing | UltraTimelineViewState.ActiveOwnerLocked, UltraTimelineViewState.MultipleOwners, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Up, UltraTimelineViewAction.PreviousVisibleOwner, editing | UltraTimelineViewState.ActiveOwnerLocked, UltraTimelineViewState.MultipleOwners, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Home, UltraTimelineViewAction.FirstVisibleOwner, editing | UltraTimelineViewState.ActiveOwnerLocked, UltraTimelineViewState.MultipleOwners, SpecialKeys.Alt | SpecialKeys.Shift, SpecialKeys.Ctrl ),
+				new UltraTimelineViewKeyActionMapping( Keys.End, UltraTimelineViewAction.LastVisibleOwner, editing | UltraTimelineViewState.ActiveOwnerLocked, UltraTimelineViewState.MultipleOwners, SpecialKeys.Alt | SpecialKeys.Shift, SpecialKeys.Ctrl ),
+				new UltraTimelineViewKeyActionMapping( Keys.PageDown, UltraTimelineViewAction.PageDown, editing, UltraTimelineViewState.NonVisibleOwners, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.PageUp, UltraTimelineViewAction.PageUp, editing, UltraTimelineViewState.NonVisibleOwners, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.PageDown, UltraTimelineViewAction.PageRight, editing, 0, SpecialKeys.Alt | SpecialKeys.Shift, SpecialKeys.Ctrl ),
+				new UltraTimelineViewKeyActionMapping( Keys.PageUp, UltraTimelineViewAction.PageLeft, editing, 0, SpecialKeys.Alt | SpecialKeys.Shift, SpecialKeys.Ctrl ),
+				new UltraTimelineViewKeyActionMapping( Keys.Escape, UltraTimelineViewAction.ClearSelectedDateTimeRange, editing, range, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Enter, UltraTimelineViewAction.AutoCreateAppointment, editing | activity, range | UltraTimelineViewState.AutoAppointmentCreate, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Enter, UltraTimelineViewAction.LaunchAppointmentDialog, editing, UltraTimelineViewState.SingleAppointmentSelected | UltraTimelineViewState.AutoAppointmentDialog, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.F2, UltraTimelineViewAction.EnterEditMode, editing, UltraTimelineViewState.SingleAppointmentSelected, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Enter, UltraTimelineViewAction.ExitEditModeSave, 0, editing, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Escape, UltraTimelineViewAction.ExitEditModeCancel, 0, editing, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Delete, UltraTimelineViewAction.DeleteSelectedAppointments, editing, UltraTimelineViewState.OnlyAppointmentsSelected, SpecialKeys.All, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Tab, UltraTimelineViewAction.SelectNextActivity, 0, UltraTimelineViewState.TabKeyNavigatesNext, altCtrl | SpecialKeys.Shift, SpecialKeys.None ),
+				new UltraTimelineViewKeyActionMapping( Keys.Tab, UltraTimelineViewAction.SelectPreviousActivity, 0, UltraTimelineViewState.TabKeyNavigatesPrevious, altCtrl, SpecialKeys.Shift ),
+			};
+
+			for ( int i = 0; i < mappings.Length; i++ )
+				this.Add( mappings[i] );
+		}
+	}
+}
