@@ -1,0 +1,67 @@
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// The owner of the editor that edits an activity's subject in place in a schedule control: it
+	/// answers the editor from the control's <see cref="IEmbeddableEditorOwner"/> implementation,
+	/// the owner context being the activity edited.
+	/// </summary>
+	internal class UltraScheduleControlBaseEmbeddableEditorOwner : EmbeddableEditorOwnerBase
+	{
+		private readonly IEmbeddableEditorOwner implementation;
+
+		internal UltraScheduleControlBaseEmbeddableEditorOwner( IEmbeddableEditorOwner implementation )
+		{
+			if ( implementation == null )
+				throw new ArgumentNullException( "implementation" );
+
+			this.implementation = implementation;
+		}
+
+		internal IEditableActivity ActivityInEditMode { get { return this.implementation.ActivityInEditMode; } }
+
+		internal bool IsInEditMode { get { return this.implementation.IsInEditMode; } }
+
+		internal bool ExitEditMode( bool forceExit, bool applyChanges ) { return this.implementation.ExitEditMode( forceExit, applyChanges ); }
+
+		internal bool IsKeyMapped( Keys keyData ) { return this.implementation.IsKeyMapped( keyData ); }
+
+		internal string GetActivityText( IEditableActivity activity ) { return this.implementation.GetActivityText( activity ); }
+
+		internal void ResolveEditAppearance( IEditableActivity activity, bool isInEditMode, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			this.implementation.ResolveEditAppearance( activity, isInEditMode, ref appearance, ref requestedProps );
+		}
+
+		internal void EnterEditModeOnActivity( IEditableActivity activity, EmbeddableUIElementBase embeddableElement )
+		{
+			this.implementation.EnterEditModeOnActivity( activity, embeddableElement );
+		}
+
+		internal bool IsActivityMultiline( IEditableActivity activity ) { return this.implementation.IsActivityMultiline( activity ); }
+
+		internal EmbeddableEditorBase GetEditor( IEditableActivity activity ) { return this.implementation.GetEditor( activity ); }
+
+		internal bool IsActivityInEditMode( IEditableActivity activity ) { return this.implementation.IsActivityInEditMode( activity ); }
+
+		internal bool OnEditorBeforeEnterEditMode( EmbeddableEditorBase editor, IEditableActivity activity ) { return this.implementation.OnEditorBeforeEnterEditMode( editor, activity ); }
+
+		internal void OnActivityDoubleClick( IEditableActivity activity ) { this.implementation.OnActivityDoubleClick( activity ); }
+
+		internal bool WrapActivityText( IEditableActivity activity ) { return this.implementation.WrapActivityText( activity ); }
+
+		internal Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker GetSpellChecker( IEditableActivity activity ) { return this.implementation.GetSpellChecker( activity ); }
+
+		/// <summary>Resolves the appearance of the editor from the activity it edits.</summary>
+		public override bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			if ( activity != null )
+				this.implementation.ResolveEditAppearance( activity, this.implementation.IsActivityInEditMode( activity ), ref appearance, ref requestedProps );
+
+			return true;
+		}
+	}
+}
