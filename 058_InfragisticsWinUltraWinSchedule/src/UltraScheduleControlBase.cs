@@ -1447,6 +1447,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>
+		/// Lets the control's elements and views notify accessibility clients of an event of a child.
+		/// </summary>
+		internal void AccessibilityNotifyClientsInternal( System.Windows.Forms.AccessibleEvents accEvent, int childID )
+		{
+			this.AccessibilityNotifyClients( accEvent, childID );
+		}
+
 		internal UltraScheduleControlRoleBase ScheduleControlRole
 		{
 			get { return this.ComponentRole as UltraScheduleControlRoleBase; }

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.AppStyling;
+using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
@@ -30,7 +31,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// tool tips, the appearances the day, activity and header elements resolve, the accessibility of
 	/// days and activities, and what the derived views lay out and scroll.
 	/// </summary>
-	public abstract class UltraMonthViewSingleBase : ControlWithActivityBase
+	public abstract class UltraMonthViewSingleBase : ControlWithActivityBase, ISelectionManager
 	{
 		#region Constants
 
@@ -847,6 +848,404 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion // Accessibility
+
+
+		#region Week view and month view services
+
+		private UltraMonthViewSingleEventManager eventManager = null;
+		private bool autoAppointmentDialog = true;
+		private int scrollChangeSmall = 1;
+		private ScrollBarInfo verticalScrollBar = null;
+		private ISelectableItem pivotItem = null;
+		private ISelectionStrategy daySelectionStrategy = null;
+		private ISelectionStrategy activitySelectionStrategy = null;
+
+		private static readonly object EVENT_BEFORESCROLL = new object();
+		private static readonly object EVENT_AFTERSCROLL = new object();
+		private static readonly object EVENT_BEFOREACTIVITIESDELETED = new object();
+
+		/// <summary>Enables and disables the view's events.</summary>
+		[Browsable( false )]
+		public UltraMonthViewSingleEventManager EventManager
+		{
+			get
+			{
+				if ( this.eventManager == null )
+					this.eventManager = new UltraMonthViewSingleEventManager( this );
+
+				return this.eventManager;
+			}
+		}
+
+		/// <summary>Whether a double click or Enter opens the appointment dialog.</summary>
+		[DefaultValue( true )]
+		public bool AutoAppointmentDialog
+		{
+			get { return this.autoAppointmentDialog; }
+			set { this.autoAppointmentDialog = value; }
+		}
+
+		/// <summary>The number of weeks a line scroll moves.</summary>
+		[DefaultValue( 1 )]
+		public int ScrollChangeSmall
+		{
+			get { return this.scrollChangeSmall; }
+			set
+			{
+				if ( value < 1 )
+					throw new ArgumentOutOfRangeException( "value" );
+
+				this.scrollChangeSmall = value;
+			}
+		}
+
+		/// <summary>The vertical scroll bar of the weeks, which the derived view creates in InitializeScrollbar.</summary>
+		internal ScrollBarInfo VerticalScrollBar
+		{
+			get { return this.verticalScrollBar; }
+			set { this.verticalScrollBar = value; }
+		}
+
+		/// <summary>The earliest date the scroll bar reaches: the first day of the week of the calendar's MinDate.</summary>
+		internal DateTime GetEarliestThumbDate()
+		{
+			return this.GetFirstVisibleDateInWeekFromDate( this.CalendarInfo.MinDate.Date );
+		}
+
+		/// <summary>The latest date the scroll bar reaches: the first day of the week of the calendar's MaxDate.</summary>
+		internal DateTime GetLatestThumbDate()
+		{
+			return this.GetFirstVisibleDateInWeekFromDate( this.CalendarInfo.MaxDate.Date );
+		}
+
+		/// <summary>The element that holds the view's weeks: the owner area when activities are grouped by owner, else the control's element.</summary>
+		internal UIElement GetCalendarContainerElement()
+		{
+			return this.ControlUIElement;
+		}
+
+		/// <summary>The date without its time.</summary>
+		internal DateTime RemoveTime( DateTime date )
+		{
+			return date.Date;
+		}
+
+		/// <summary>True when the date is the active day.</summary>
+		internal bool IsDayActive( DateTime date )
+		{
+			Day active = this.CalendarInfo.ActiveDay;
+			return active != null && active.Date == date.Date;
+		}
+
+		/// <summary>Resolves the font settings the appearance still lacks from the control's font.</summary>
+		internal void ResolveRemainingFontSettings( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( ( requestedProps & AppearancePropFlags.FontData ) == 0 )
+				return;
+
+			Font font = this.Font;
+			if ( appearance.FontData.Name == null )
+				appearance.FontData.Name = font.Name;
+			if ( appearance.FontData.SizeInPoints <= 0 )
+				appearance.FontData.SizeInPoints = font.SizeInPoints;
+		}
+
+		/// <summary>Returns the view as the selection manager of its strategies.</summary>
+		internal ISelectionManager GetSelectionManager()
+		{
+			return this;
+		}
+
+		/// <summary>Drops the day selection strategy, so the next selection takes the calendar info's SelectTypeDay.</summary>
+		internal void ResetSelectionStrategyDay()
+		{
+			this.daySelectionStrategy = null;
+		}
+
+		/// <summary>Drops the activity selection strategy, so the next selection takes the calendar info's SelectTypeActivity.</summary>
+		internal void ResetSelectionStrategyActivity()
+		{
+			this.activitySelectionStrategy = null;
+		}
+
+		/// <summary>Starts editing the subject of the activity.</summary>
+		internal void EditActivity( ISelectableItem item, bool selectAll )
+		{
+			ActivityBase activity = item as ActivityBase;
+			if ( activity == null || ( activity is Appointment && ( (Appointment)activity ).Locked ) )
+				return;
+
+			UIElement element = activity is Appointment ? this.GetUIElementFromAppointment( (Appointment)activity )
+				: activity is Note ? this.GetUIElementFromNote( (Note)activity )
+				: null;
+
+			if ( element != null )
+				this.EnterEditMode( activity, element.GetType() );
+		}
+
+		/// <summary>Opens the appointment dialog for the selected appointment, or a new one for the active day.</summary>
+		internal void DisplayAppointmentDialog()
+		{
+			UltraCalendarInfo info = this.CalendarInfo;
+
+			if ( info.SelectedAppointments.Count > 0 )
+				info.DisplayAppointmentDialog( info.SelectedAppointments[0] );
+			else if ( info.ActiveDay != null )
+				info.DisplayAppointmentDialog( info.ActiveDay.Date, info.ActiveDay.Date.AddDays( 1 ), true, this.ActiveOwner );
+		}
+
+		/// <summary>Adds an all day appointment to the selected days (the active day without a selection) and starts editing its subject.</summary>
+		internal void AddNewAppointmentForSelectedDays()
+		{
+			UltraCalendarInfo info = this.CalendarInfo;
+			Day active = info.ActiveDay;
+			if ( active == null )
+				return;
+
+			DateTime start = active.Date, end = active.Date;
+			foreach ( DateRange range in info.SelectedDateRanges )
+			{
+				if ( range.StartDate < start ) start = range.StartDate;
+				if ( range.EndDate > end ) end = range.EndDate;
+			}
+
+			Appointment appointment = info.Appointments.Add( start, end.AddDays( 1 ), string.Empty );
+			appointment.AllDayEvent = true;
+			if ( this.ActiveOwner != null )
+				appointment.OwnerKey = this.ActiveOwner.Key;
+
+			info.SelectedAppointments.Clear();
+			info.SelectedAppointments.Add( appointment );
+			this.EditActivity( appointment, true );
+		}
+
+		/// <summary>
+		/// Deletes the selected appointments and notes, after the cancelable BeforeActivitiesDeleted
+		/// (which can ask the user to confirm).
+		/// </summary>
+		internal void RemoveSelectedActivities()
+		{
+			UltraCalendarInfo info = this.CalendarInfo;
+			if ( info.SelectedAppointments.Count == 0 && info.SelectedNotes.Count == 0 )
+				return;
+
+			BeforeActivitiesDeletedEventArgs e = new BeforeActivitiesDeletedEventArgs( this );
+			CancelEventHandler handler = (CancelEventHandler)this.Events[EVENT_BEFOREACTIVITIESDELETED];
+			if ( handler != null )
+				handler( this, e );
+			if ( e.Cancel )
+				return;
+
+			Appointment[] appointments = info.SelectedAppointments.SelectedAppointmentsArray;
+			foreach ( Appointment appointment in appointments )
+				info.Appointments.Remove( appointment );
+
+			Note[] notes = new Note[info.SelectedNotes.Count];
+			info.SelectedNotes.CopyTo( notes, 0 );
+			foreach ( Note note in notes )
+				info.Notes.Remove( note );
+		}
+
+		/// <summary>Raised before the view scrolls; a handler can cancel it.</summary>
+		public event CancelEventHandler BeforeScroll
+		{
+			add { this.Events.AddHandler( EVENT_BEFORESCROLL, value ); }
+			remove { this.Events.RemoveHandler( EVENT_BEFORESCROLL, value ); }
+		}
+
+		/// <summary>Raised after the view scrolled.</summary>
+		public event EventHandler AfterScroll
+		{
+			add { this.Events.AddHandler( EVENT_AFTERSCROLL, value ); }
+			remove { this.Events.RemoveHandler( EVENT_AFTERSCROLL, value ); }
+		}
+
+		/// <summary>Raised before the selected activities are deleted; a handler can cancel it.</summary>
+		public event CancelEventHandler BeforeActivitiesDeleted
+		{
+			add { this.Events.AddHandler( EVENT_BEFOREACTIVITIESDELETED, value ); }
+			remove { this.Events.RemoveHandler( EVENT_BEFOREACTIVITIESDELETED, value ); }
+		}
+
+		protected virtual void OnBeforeScroll( BeforeScrollEventArgs e )
+		{
+			if ( !this.EventManager.CanFireEvent( UltraMonthViewSingleEventIds.BeforeScroll ) )
+				return;
+
+			CancelEventHandler handler = (CancelEventHandler)this.Events[EVENT_BEFORESCROLL];
+			if ( handler != null )
+				handler( this, e );
+		}
+
+		protected virtual void OnAfterScroll( AfterScrollEventArgs e )
+		{
+			if ( !this.EventManager.CanFireEvent( UltraMonthViewSingleEventIds.AfterScroll ) )
+				return;
+
+			EventHandler handler = (EventHandler)this.Events[EVENT_AFTERSCROLL];
+			if ( handler != null )
+				handler( this, e );
+		}
+
+		#endregion // Week view and month view services
+
+		#region ISelectionManager
+
+		Control ISelectionManager.GetControl() { return this; }
+
+		ISelectionStrategy ISelectionManager.GetSelectionStrategy( ISelectableItem item )
+		{
+			UltraCalendarInfo info = this.CalendarInfo;
+
+			if ( item is Day )
+			{
+				if ( this.daySelectionStrategy == null )
+					this.daySelectionStrategy = CreateStrategy( info.SelectTypeDay );
+
+				return this.daySelectionStrategy;
+			}
+
+			if ( item is ActivityBase )
+			{
+				if ( this.activitySelectionStrategy == null )
+					this.activitySelectionStrategy = CreateStrategy( info.SelectTypeActivity );
+
+				return this.activitySelectionStrategy;
+			}
+
+			return null;
+		}
+
+		private ISelectionStrategy CreateStrategy( SelectType type )
+		{
+			switch ( type )
+			{
+				case SelectType.None: return new SelectionStrategyNone( this );
+				case SelectType.Single: return new SelectionStrategySingle( this );
+				case SelectType.SingleAutoDrag: return new SelectionStrategySingleAutoDrag( this );
+				case SelectType.Extended: return new SelectionStrategyExtended( this );
+				default: return new SelectionStrategyExtendedAutoDrag( this );
+			}
+		}
+
+		ISelectableItem ISelectionManager.GetPivotItem( ISelectableItem item ) { return this.pivotItem; }
+
+		void ISelectionManager.SetPivotItem( ISelectableItem item, bool isRangeSelect )
+		{
+			if ( !isRangeSelect )
+				this.pivotItem = item;
+		}
+
+		ISelectableItem ISelectionManager.ItemNearestPoint( Point point, ISelectableItem lastItem )
+		{
+			return lastItem is Day ? this.GetDayFromPoint( point.X, point.Y ) : null;
+		}
+
+		void ISelectionManager.TranslateItem( ref ISelectableItem item ) { }
+
+		bool ISelectionManager.ActivateItem( ISelectableItem item )
+		{
+			Day day = item as Day;
+			if ( day != null )
+				this.CalendarInfo.ActiveDay = day;
+
+			return true;
+		}
+
+		bool ISelectionManager.SelectItem( ISelectableItem item, bool clearExistingSelection )
+		{
+			UltraCalendarInfo info = this.CalendarInfo;
+			Day day = item as Day;
+			if ( day != null )
+			{
+				info.SelectedDateRanges.Add( day.Date, clearExistingSelection );
+				return true;
+			}
+
+			if ( clearExistingSelection )
+			{
+				info.SelectedAppointments.Clear();
+				info.SelectedHolidays.Clear();
+				info.SelectedNotes.Clear();
+			}
+
+			if ( item is Appointment )
+				info.SelectedAppointments.Add( (Appointment)item );
+			else if ( item is Holiday )
+				info.SelectedHolidays.Add( (Holiday)item );
+			else if ( item is Note )
+				info.SelectedNotes.Add( (Note)item );
+			else
+				return false;
+
+			return true;
+		}
+
+		bool ISelectionManager.SelectRange( ISelectableItem item, bool clearExistingSelection )
+		{
+			Day day = item as Day;
+			Day pivot = this.pivotItem as Day;
+			if ( day == null || pivot == null )
+				return ( (ISelectionManager)this ).SelectItem( item, clearExistingSelection );
+
+			DateTime start = day.Date < pivot.Date ? day.Date : pivot.Date;
+			DateTime end = day.Date < pivot.Date ? pivot.Date : day.Date;
+			this.CalendarInfo.SelectedDateRanges.Add( start, end, clearExistingSelection );
+			return true;
+		}
+
+		bool ISelectionManager.UnselectItem( ISelectableItem item, bool clearExistingSelection )
+		{
+			UltraCalendarInfo info = this.CalendarInfo;
+			if ( item is Day )
+				info.SelectedDateRanges.Remove( ( (Day)item ).Date );
+			else if ( item is Appointment )
+				info.SelectedAppointments.Remove( (Appointment)item );
+			else if ( item is Holiday )
+				info.SelectedHolidays.Remove( (Holiday)item );
+			else if ( item is Note )
+				info.SelectedNotes.Remove( (Note)item );
+			else
+				return false;
+
+			return true;
+		}
+
+		bool ISelectionManager.UnselectRange( ISelectableItem item, bool clearExistingSelection )
+		{
+			return ( (ISelectionManager)this ).UnselectItem( item, clearExistingSelection );
+		}
+
+		bool ISelectionManager.IsItemSelectableWithCurrentSelection( ISelectableItem item )
+		{
+			return item != null && item.IsSelectable;
+		}
+
+		bool ISelectionManager.IsMaxSelectedItemsExceeded( ISelectableItem item ) { return false; }
+
+		void ISelectionManager.SetInitialSelection( ISelectableItem item ) { }
+
+		void ISelectionManager.ClearInitialSelection() { }
+
+		void ISelectionManager.EnterSnakingMode( ISelectableItem item ) { }
+
+		bool ISelectionManager.OnDragStart( ISelectableItem item, Point mousePosition ) { return false; }
+
+		void ISelectionManager.OnDragMove( ref MouseMessageInfo msginfo ) { }
+
+		void ISelectionManager.OnDragEnd( bool cancelled ) { }
+
+		void ISelectionManager.OnMouseUp( ref MouseMessageInfo msginfo ) { }
+
+		bool ISelectionManager.DoesDragNeedScrollHorizontal( Point mouseLocation, ref int timerInterval ) { return false; }
+
+		bool ISelectionManager.DoesDragNeedScrollVertical( Point mouseLocation, ref int timerInterval ) { return false; }
+
+		void ISelectionManager.DoDragScrollHorizontal( int timerInterval ) { }
+
+		void ISelectionManager.DoDragScrollVertical( int timerInterval ) { }
+
+		#endregion // ISelectionManager
 
 		#region Overridables
 
