@@ -248,7 +248,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		private Control monthCalendarControl = null;
 		private ISelectableItem pivotItem = null;
 		private ISelectionStrategy selectionStrategy = null;
-		private int updateCount = 0;
 		private UltraMonthPopupControl monthPopup = null;
 
 		#endregion // Member variables
@@ -612,23 +611,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.selectionStrategy; }
 			set { this.selectionStrategy = value; }
-		}
-
-		/// <summary>True between <see cref="BeginUpdate"/> and <see cref="EndUpdate"/>.</summary>
-		[Browsable( false )]
-		public bool IsUpdating { get { return this.updateCount > 0; } }
-
-		/// <summary>Suspends drawing until <see cref="EndUpdate"/>.</summary>
-		public void BeginUpdate()
-		{
-			this.updateCount++;
-		}
-
-		/// <summary>Resumes drawing suspended by <see cref="BeginUpdate"/>.</summary>
-		public void EndUpdate()
-		{
-			if ( this.updateCount > 0 && --this.updateCount == 0 )
-				this.DirtyCalendarElements();
 		}
 
 		/// <summary>True when a selected date lies in one of the visible months.</summary>
@@ -1049,6 +1031,102 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion // Appearance resolution
+
+		#region Month popup and scroll button appearances
+
+		private AppearanceHolder monthPopupAppearance = null;
+		private AppearanceHolder scrollButtonAppearance = null;
+
+		private AppearanceHolder GetHolder( ref AppearanceHolder holder )
+		{
+			if ( holder == null )
+			{
+				holder = new AppearanceHolder();
+				holder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			}
+
+			holder.Collection = this.Appearances;
+			return holder;
+		}
+
+		/// <summary>The appearance of the month popup.</summary>
+		public AppearanceBase MonthPopupAppearance
+		{
+			get { return this.GetHolder( ref this.monthPopupAppearance ).Appearance; }
+			set { this.GetHolder( ref this.monthPopupAppearance ).Appearance = value; }
+		}
+
+		/// <summary>The appearance of the scroll buttons.</summary>
+		public AppearanceBase ScrollButtonAppearance
+		{
+			get { return this.GetHolder( ref this.scrollButtonAppearance ).Appearance; }
+			set { this.GetHolder( ref this.scrollButtonAppearance ).Appearance = value; }
+		}
+
+		[Browsable( false )]
+		public bool HasMonthPopupAppearance { get { return this.monthPopupAppearance != null && this.monthPopupAppearance.HasAppearance; } }
+
+		[Browsable( false )]
+		public bool HasScrollButtonAppearance { get { return this.scrollButtonAppearance != null && this.scrollButtonAppearance.HasAppearance; } }
+
+		/// <summary>The appearance a change of the month popup appearance comes from.</summary>
+		internal AppearanceBase MonthPopupRootAppearance { get { return this.monthPopupAppearance != null ? this.monthPopupAppearance.RootAppearance : null; } }
+
+		/// <summary>The appearance a change of the scroll button appearance comes from.</summary>
+		internal AppearanceBase ScrollButtonRootAppearance { get { return this.scrollButtonAppearance != null ? this.scrollButtonAppearance.RootAppearance : null; } }
+
+		/// <summary>Resolves the appearance of the month popup: its own, then the calendar's.</summary>
+		internal void ResolveMonthPopupAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( this.HasMonthPopupAppearance )
+				this.monthPopupAppearance.Appearance.MergeData( ref appearance, ref requestedProps );
+
+			this.ResolveCalendarAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Resolves the appearance of an item of the month popup.</summary>
+		internal void ResolveMonthPopupItemAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			this.ResolveMonthPopupItemAppearance( ref appearance, ref requestedProps, false, true );
+		}
+
+		/// <summary>Resolves the appearance of an item of the month popup; the hot tracked item takes the selection colours.</summary>
+		internal void ResolveMonthPopupItemAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool hotTracked, bool enabled )
+		{
+			if ( hotTracked )
+			{
+				if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
+				{
+					appearance.BackColor = SystemColors.Highlight;
+					requestedProps &= ~AppearancePropFlags.BackColor;
+				}
+
+				if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 )
+				{
+					appearance.ForeColor = SystemColors.HighlightText;
+					requestedProps &= ~AppearancePropFlags.ForeColor;
+				}
+			}
+			else if ( !enabled && ( requestedProps & AppearancePropFlags.ForeColor ) != 0 )
+			{
+				appearance.ForeColor = SystemColors.GrayText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+
+			this.ResolveMonthPopupAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Resolves the appearance of a month or year scroll button: the scroll button appearance, then the month header's.</summary>
+		internal void ResolveScrollButtonAppearanceHelper( MonthViewMultiScrollButtonType buttonType, ScrollButton scrollButton, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( this.HasScrollButtonAppearance )
+				this.scrollButtonAppearance.Appearance.MergeData( ref appearance, ref requestedProps );
+
+			if ( this.VisibleMonths.Count > 0 )
+				this.ResolveMonthHeaderAppearance( this.VisibleMonths[0], ref appearance, ref requestedProps, false );
+		}
+
+		#endregion // Month popup and scroll button appearances
 
 		#region Overridables
 
