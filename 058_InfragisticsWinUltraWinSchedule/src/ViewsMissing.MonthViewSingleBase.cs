@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// tool tips, the appearances the day, activity and header elements resolve, the accessibility of
 	/// days and activities, and what the derived views lay out and scroll.
 	/// </summary>
-	public abstract class UltraMonthViewSingleBase : ControlWithActivityBase, ISelectionManager
+	public abstract class UltraMonthViewSingleBase : ControlWithActivityBase, ISelectionManager, IEmbeddableEditorOwner
 	{
 		#region Constants
 
@@ -856,7 +856,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool autoAppointmentDialog = true;
 		private int scrollChangeSmall = 1;
 		private ScrollBarInfo verticalScrollBar = null;
-		private ISelectableItem pivotItem = null;
 		private ISelectionStrategy daySelectionStrategy = null;
 		private ISelectionStrategy activitySelectionStrategy = null;
 
@@ -1246,6 +1245,141 @@ namespace Infragistics.Win.UltraWinSchedule
 		void ISelectionManager.DoDragScrollVertical( int timerInterval ) { }
 
 		#endregion // ISelectionManager
+
+
+		#region State the derived views keep
+
+		internal Infragistics.Shared.UltraLicense license = null;
+		internal IEditableActivity editModeActivity = null;
+		internal ISelectableItem pivotItem = null;
+		internal int lastScrollValue = 0;
+		internal bool isDraggingScrollThumb = false;
+		internal bool scrollActionCanceled = false;
+		internal bool sendAccessibilityFocusEventOnPaint = false;
+		internal bool sendAccessibilityReorderEventOnPaint = false;
+
+		#endregion // State the derived views keep
+
+		#region IEmbeddableEditorOwner
+
+		internal override IEmbeddableEditorOwner GetIEmbeddableEditorOwnerImplementation()
+		{
+			return this;
+		}
+
+		IEditableActivity IEmbeddableEditorOwner.ActivityInEditMode { get { return this.editModeActivity; } }
+
+		bool IEmbeddableEditorOwner.IsInEditMode
+		{
+			get
+			{
+				if ( this.editModeActivity == null )
+					return false;
+
+				EmbeddableEditorBase editor = this.AppointmentEditorResolved;
+				return editor != null && editor.IsInEditMode;
+			}
+		}
+
+		bool IEmbeddableEditorOwner.ExitEditMode( bool forceExit, bool applyChanges )
+		{
+			EmbeddableEditorBase editor = this.AppointmentEditorResolved;
+			if ( this.editModeActivity == null || editor == null || !editor.IsInEditMode )
+				return true;
+
+			if ( !editor.ExitEditMode( forceExit, applyChanges ) )
+				return false;
+
+			this.editModeActivity.EditModeControl = null;
+			this.editModeActivity = null;
+			this.DirtyControlChildElements( true );
+			return true;
+		}
+
+		bool IEmbeddableEditorOwner.IsKeyMapped( Keys keyData )
+		{
+			return this.IsKeyMapped( keyData );
+		}
+
+		string IEmbeddableEditorOwner.GetActivityText( IEditableActivity activity )
+		{
+			Appointment appointment = activity as Appointment;
+			if ( appointment != null )
+				return appointment.Subject;
+
+			Note note = activity as Note;
+			return note != null ? note.Description : string.Empty;
+		}
+
+		void IEmbeddableEditorOwner.ResolveEditAppearance( IEditableActivity activity, bool isInEditMode, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			Appointment appointment = activity as Appointment;
+			Note note = activity as Note;
+
+			if ( appointment != null )
+				this.ResolveAppointmentAppearance( appointment, ref appearance, ref requestedProps );
+			else if ( note != null )
+				this.ResolveNoteAppearance( note, ref appearance, ref requestedProps );
+		}
+
+		void IEmbeddableEditorOwner.EnterEditModeOnActivity( IEditableActivity activity, EmbeddableUIElementBase embeddableElement )
+		{
+			if ( activity.IsReadOnly || activity.EditModeControl == this )
+				return;
+
+			if ( activity.EditModeControl != null )
+			{
+				activity.EditModeControl.EditorInfoProvider.ExitEditMode( false, true );
+				if ( activity.EditModeControl != null )
+					return;
+			}
+
+			if ( this.editModeActivity != null && !( (IEmbeddableEditorOwner)this ).ExitEditMode( false, true ) )
+				return;
+
+			this.editModeActivity = activity;
+			activity.EditModeControl = this;
+			this.AppointmentEditorResolved.EnterEditMode( embeddableElement );
+		}
+
+		bool IEmbeddableEditorOwner.IsActivityMultiline( IEditableActivity activity )
+		{
+			return activity is Note;
+		}
+
+		EmbeddableEditorBase IEmbeddableEditorOwner.GetEditor( IEditableActivity activity )
+		{
+			return this.AppointmentEditorResolved;
+		}
+
+		bool IEmbeddableEditorOwner.IsActivityInEditMode( IEditableActivity activity )
+		{
+			return activity != null && activity.IsInEditMode && activity.EditModeControl == this;
+		}
+
+		bool IEmbeddableEditorOwner.OnEditorBeforeEnterEditMode( EmbeddableEditorBase editor, IEditableActivity activity )
+		{
+			return editor != null && activity != null;
+		}
+
+		void IEmbeddableEditorOwner.OnActivityDoubleClick( IEditableActivity activity )
+		{
+			Appointment appointment = activity as Appointment;
+			if ( appointment != null && this.AutoAppointmentDialog )
+				this.CalendarInfo.DisplayAppointmentDialog( appointment );
+		}
+
+		bool IEmbeddableEditorOwner.WrapActivityText( IEditableActivity activity )
+		{
+			return activity is Note;
+		}
+
+		Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker IEmbeddableEditorOwner.GetSpellChecker( IEditableActivity activity )
+		{
+			return activity.ActivityType == ActivityTypeEnum.Appointment ? this.CalendarInfo.SpellCheckerForAppointmentSubject : null;
+		}
+
+		#endregion // IEmbeddableEditorOwner
 
 		#region Overridables
 
