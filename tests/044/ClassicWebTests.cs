@@ -40,6 +40,24 @@ namespace Tests
         static void Set(object o, string name, object value) { o.GetType().GetProperty(name).SetValue(o, value, null); }
 
         [Fact]
+        public void WebDateChooserAndWebDayViewAreRefusedALicence()
+        {
+            Assert.Throws<System.ComponentModel.LicenseException>(() => new Infragistics.WebUI.WebSchedule.WebDateChooser());
+            Assert.Throws<System.ComponentModel.LicenseException>(() => new Infragistics.WebUI.WebSchedule.WebDayView());
+        }
+
+        [Fact]
+        public void WebScheduleInfoPostsActivityAddingBackOnlyWithAnActiveDayHandler()
+        {
+            Infragistics.WebUI.WebSchedule.WebScheduleInfo info = new Infragistics.WebUI.WebSchedule.WebScheduleInfo { ID = "info" };
+            info.ClientEvents.ActivityAdding = "onAdd";
+            Assert.Contains("[\"ActivityAdding\",\"onAdd\",0]", Render(info));
+
+            info.ActiveDayChanged += delegate { };
+            Assert.Contains("[\"ActivityAdding\",\"onAdd\",1]", Render(info));
+        }
+
+        [Fact]
         public void WebDialogActivatorAndManagerRenderTheirCreationScript()
         {
             foreach (string name in new[] { "WebDialogActivator", "WebDialogManager" })
@@ -56,6 +74,28 @@ namespace Tests
                 Assert.Contains("<input type=\"hidden\" id=\"dlg_hidden\" name=\"dlg\"", html);
                 Assert.Contains("ig_create" + name + "(\"dlg\",[\"Edit.aspx?a=\\\"1\\\"\",\"Edit\",300,0,0],[[[\"DialogLoading\",\"\",0],[\"DialogLoaded\",\"onLoaded\",0],", html);
             }
+        }
+
+        static object CallControl(Control control, string method, params object[] args)
+        {
+            return typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, args);
+        }
+
+        [Fact]
+        public void ASmartControlsPropertiesAndClientEventsComeBackFromItsViewState()
+        {
+            Infragistics.WebUI.WebDialog.WebDialogActivator activator = new Infragistics.WebUI.WebDialog.WebDialogActivator();
+            CallControl(activator, "TrackViewState");
+            activator.Caption = "Edit";
+            activator.ClientEvents.DialogClosed = "onClosed";
+            object state = CallControl(activator, "SaveViewState");
+
+            Infragistics.WebUI.WebDialog.WebDialogActivator copy = new Infragistics.WebUI.WebDialog.WebDialogActivator();
+            CallControl(copy, "LoadViewState", state);
+
+            Assert.Equal("Edit", copy.Caption);
+            Assert.Equal("onClosed", copy.ClientEvents.DialogClosed);
+            Assert.Equal("", copy.ClientEvents.DialogLoaded);
         }
 
         [Fact]
@@ -77,6 +117,7 @@ namespace Tests
             Assert.Equal("", buttonsCopy.RightButton.Image);
             Assert.Equal("more.gif", buttonsCopy.MoreTabs.ImageOnLeft);
             Assert.Equal("hover", buttonsCopy.HoverStyle.CssClass);
+            Assert.Equal("(Set)", buttonsCopy.LeftButton.ToString());
 
             DropButton drop = new DropButton();
             ((IStateManager)drop).TrackViewState();
@@ -85,6 +126,7 @@ namespace Tests
             DropButton dropCopy = RoundTrip(drop, () => new DropButton());
             Assert.Equal("down.gif", dropCopy.ImageUrl1);
             Assert.Equal(System.Drawing.Color.Red, dropCopy.Style.BackColor);
+            Assert.Equal("(Set)", dropCopy.ToString());
 
             ClientSideEvents events = new ClientSideEvents();
             ((IStateManager)events).TrackViewState();
