@@ -35,6 +35,10 @@ namespace Infragistics.Win.UltraWinEditors
 			set { this.alwaysInEditMode = value; }
 		}
 
+		/// <summary>The spell checker the editor's text is checked with.</summary>
+		[DefaultValue(null)]
+		public Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker SpellChecker { get; set; }
+
 		/// <summary>The scroll bars of a multi-line editor.</summary>
 		[DefaultValue(ScrollBars.None)]
 		public ScrollBars Scrollbars
@@ -204,6 +208,13 @@ namespace Infragistics.Win.UltraWinEditors
 	public class UltraPictureBox : PictureBox
 	{
 		private Color borderShadowColor = Color.Empty;
+
+		/// <summary>The image shown; designer code sets it as an object.</summary>
+		public new object Image
+		{
+			get { return base.Image; }
+			set { base.Image = value as Image; }
+		}
 
 		/// <summary>The color of the shadow at the right and bottom edges; empty draws none.</summary>
 		public Color BorderShadowColor
