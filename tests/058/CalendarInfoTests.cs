@@ -409,6 +409,111 @@ namespace Tests
 			a.BarColor = System.Drawing.Color.Red;
 			Assert.Equal( System.Drawing.Color.Red, a.GetResolvedBarColor( ViewStyle.Standard ) );
 		}
+
+		[Fact]
+		public void OwnerTimeRangeAppearanceAndDayAppearances()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Owner owner = info.Owners.Add( "ann", "Ann" );
+			Infragistics.Win.Appearance lunch = new Infragistics.Win.Appearance( );
+			lunch.BackColor = System.Drawing.Color.Khaki;
+			owner.DayOfWeekSettings[ System.DayOfWeek.Monday ].TimeRangeAppearances.Add( new TimeRange( new TimeSpan( 12, 0, 0 ), new TimeSpan( 13, 0, 0 ) ), lunch );
+
+			Infragistics.Win.AppearanceData data = new Infragistics.Win.AppearanceData( );
+			Infragistics.Win.AppearancePropFlags flags = Infragistics.Win.AppearancePropFlags.BackColor;
+			owner.ResolveTimeSlotAppearance( new TimeSpan( 12, 0, 0 ), new TimeSpan( 12, 30, 0 ), new DateTime( 2024, 3, 4 ), null, true, ref data, ref flags );
+			Assert.Equal( System.Drawing.Color.Khaki, data.BackColor );
+
+			data = new Infragistics.Win.AppearanceData( );
+			flags = Infragistics.Win.AppearancePropFlags.BackColor;
+			owner.ResolveTimeSlotAppearance( new TimeSpan( 9, 0, 0 ), new TimeSpan( 9, 30, 0 ), new DateTime( 2024, 3, 4 ), null, true, ref data, ref flags );
+			Assert.NotEqual( System.Drawing.Color.Khaki, data.BackColor );
+
+			Assert.False( owner.HasDayAppearance );
+			owner.DayAppearance.BackColor = System.Drawing.Color.Azure;
+			Assert.True( owner.HasDayAppearance );
+			owner.OwnerSeperatorStyle = OwnerSeperatorStyle.Right;
+
+			MemoryStream stream = new MemoryStream( );
+			info.Save( stream, CalendarInfoCategories.Owners );
+			stream.Position = 0;
+			UltraCalendarInfo loaded = new UltraCalendarInfo( );
+			loaded.Load( stream, CalendarInfoCategories.Owners );
+			Owner again = loaded.Owners[ "ann" ];
+			Assert.Equal( OwnerSeperatorStyle.Right, again.OwnerSeperatorStyle );
+			Assert.True( again.HasDayAppearance );
+			Assert.Equal( System.Drawing.Color.Azure, again.DayAppearance.BackColor );
+		}
+
+		[Fact]
+		public void AppointmentMovesByAnOffsetAndNoteKnowsItsDay()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 30, 0 ), "x" );
+			a.OffsetStartTime( TimeSpan.FromDays( 2 ) );
+			Assert.Equal( new DateTime( 2024, 3, 6, 9, 0, 0 ), a.StartDateTime );
+			Assert.Equal( new DateTime( 2024, 3, 6, 10, 30, 0 ), a.EndDateTime );
+
+			Note n = info.Notes.Add( new DateTime( 2024, 3, 5 ), "Bring slides" );
+			Assert.Equal( new DateTime( 2024, 3, 5 ), n.Day.Date );
+			Assert.Same( info.GetDay( new DateTime( 2024, 3, 5 ), true ), n.Day );
+		}
+
+		[Fact]
+		public void CalendarLookSaveLoadRoundTrip()
+		{
+			UltraCalendarLook look = new UltraCalendarLook( );
+			look.DayAppearance.BackColor = System.Drawing.Color.Honeydew;
+			look.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor = System.Drawing.Color.Maroon;
+			look.DaysOfYearLook[ 7, 4 ].Appearance.BackColor = System.Drawing.Color.Red;
+
+			MemoryStream ms = new MemoryStream( );
+			look.Save( ms, CalendarLookCategories.All );
+			ms.Position = 0;
+			UltraCalendarLook other = new UltraCalendarLook( );
+			other.Load( ms, CalendarLookCategories.All );
+
+			Assert.Equal( System.Drawing.Color.Honeydew, other.DayAppearance.BackColor );
+			Assert.Equal( System.Drawing.Color.Maroon, other.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor );
+			Assert.True( other.DaysOfYearLook.Exists( 7, 4 ) );
+			Assert.Equal( System.Drawing.Color.Red, other.DaysOfYearLook[ 7, 4 ].Appearance.BackColor );
+
+			MemoryStream xml = new MemoryStream( );
+			look.SaveAsXml( xml, CalendarLookCategories.All );
+			xml.Position = 0;
+			UltraCalendarLook fromXml = new UltraCalendarLook( );
+			fromXml.LoadFromXml( xml, CalendarLookCategories.All );
+			Assert.Equal( System.Drawing.Color.Honeydew, fromXml.DayAppearance.BackColor );
+			Assert.Equal( System.Drawing.Color.Maroon, fromXml.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor );
+		}
+
+		[Fact]
+		public void TaskColumnSettingsKeepFamilyLevelAndOrder()
+		{
+			Infragistics.Win.UltraWinGanttView.TaskColumnSettings column = new Infragistics.Win.UltraWinGanttView.TaskColumnSettings( TaskField.Name, null );
+			Assert.False( column.ShouldSerialize( ) );
+			column.Family = "dates";
+			column.Level = 2;
+			column.Order = 3;
+			column.Width = 40;
+			Assert.True( column.ShouldSerialize( ) );
+
+			MemoryStream ms = new MemoryStream( );
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter( );
+			formatter.Serialize( ms, column );
+			ms.Position = 0;
+			Infragistics.Win.UltraWinGanttView.TaskColumnSettings back = (Infragistics.Win.UltraWinGanttView.TaskColumnSettings)formatter.Deserialize( ms );
+			Assert.Equal( "dates", back.Family );
+			Assert.Equal( 2, back.Level );
+			Assert.Equal( 3, back.Order );
+			Assert.Equal( 40, back.Width );
+
+			column.Reset( );
+			Assert.Null( column.Family );
+			Assert.Equal( 0, column.Level );
+			Assert.Equal( 0, column.Order );
+			Assert.False( column.ShouldSerialize( ) );
+		}
 	}
 }
 #endif
