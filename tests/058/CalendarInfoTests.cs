@@ -319,6 +319,96 @@ namespace Tests
 			Assert.Equal( TaskConstraintViolationReason.DependencyConflict, reason );
 			Assert.NotEqual( TaskConstraint.MustStartOn, t2.Constraint );
 		}
+
+		[Fact]
+		public void TasksAndProjectsBindToDataTables()
+		{
+			System.Data.DataTable projects = new System.Data.DataTable( );
+			projects.Columns.Add( "Id", typeof( Guid ) );
+			projects.Columns.Add( "Key", typeof( string ) );
+			projects.Columns.Add( "Name", typeof( string ) );
+			projects.Columns.Add( "Start", typeof( DateTime ) );
+			projects.Rows.Add( Guid.NewGuid( ), "p1", "Project one", new DateTime( 2024, 3, 4 ) );
+			System.Data.DataTable tasks = new System.Data.DataTable( );
+			tasks.Columns.Add( "Id", typeof( Guid ) );
+			tasks.Columns.Add( "Name", typeof( string ) );
+			tasks.Columns.Add( "Start", typeof( DateTime ) );
+			tasks.Columns.Add( "Duration", typeof( TimeSpan ) );
+			tasks.Columns.Add( "Project", typeof( string ) );
+			tasks.Rows.Add( Guid.NewGuid( ), "Build", new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 2 ), "p1" );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			System.Windows.Forms.BindingContext context = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForProjects.BindingContext = context;
+			info.DataBindingsForProjects.IdMember = "Id";
+			info.DataBindingsForProjects.KeyMember = "Key";
+			info.DataBindingsForProjects.NameMember = "Name";
+			info.DataBindingsForProjects.StartDateMember = "Start";
+			info.DataBindingsForProjects.SetDataBinding( projects, null );
+			info.DataBindingsForTasks.BindingContext = context;
+			info.DataBindingsForTasks.IdMember = "Id";
+			info.DataBindingsForTasks.NameMember = "Name";
+			info.DataBindingsForTasks.StartDateTimeMember = "Start";
+			info.DataBindingsForTasks.DurationMember = "Duration";
+			info.DataBindingsForTasks.ProjectKeyMember = "Project";
+			info.DataBindingsForTasks.SetDataBinding( tasks, null );
+			Assert.Equal( "Project one", info.Projects[ "p1" ].Name );
+			Assert.Equal( 1, info.Tasks.Count );
+			Task t = info.Tasks[0];
+			Assert.Equal( "Build", t.Name );
+			Assert.Same( info.Projects[ "p1" ], t.Project );
+			t.Name = "Built";
+			Assert.Equal( "Built", tasks.Rows[0]["Name"] );
+		}
+
+		[Fact]
+		public void WeekAndMonthSelectTheirDays()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.FirstDayOfWeek = FirstDayOfWeek.Monday;
+			Week week = info.GetWeek( new DateTime( 2024, 3, 6 ) );
+			Infragistics.Shared.ISelectableItem item = week;
+			Assert.True( item.IsSelectable );
+			Assert.False( item.IsSelected );
+
+			week.Selected = true;
+			Assert.True( item.IsSelected );
+			Assert.Equal( 7, info.SelectedDateRanges.SelectedDaysCount );
+			Assert.True( info.SelectedDateRanges.Exists( week.FirstDate ) );
+			Assert.False( ( (Infragistics.Shared.ISelectableItem)week.AlternateSelectableItem ).IsSelected );
+
+			week.Selected = false;
+			Assert.Equal( 0, info.SelectedDateRanges.SelectedDaysCount );
+
+			Month march = info.GetMonth( 3, 2024 );
+			march.SelectedInAlternateDateRanges = true;
+			Assert.True( ( (Infragistics.Shared.ISelectableItem)march.AlternateSelectableItem ).IsSelected );
+			Assert.False( march.Selected );
+			Assert.Equal( 31, info.AlternateSelectedDateRanges.SelectedDaysCount );
+		}
+
+		[Fact]
+		public void OwnerEnumeratorsAndBarColor()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.Owners.Add( "ann", "Ann" );
+			info.Owners.Add( "bob", "Bob" ).Visible = false;
+
+			int count = 0;
+			OwnersCollection.OwnerEnumerator e = info.Owners.GetEnumerator( );
+			while ( e.MoveNext( ) )
+				count++;
+			Assert.Equal( 2, count );
+
+			e = info.VisibleOwners.GetEnumerator( );
+			Assert.True( e.MoveNext( ) );
+			Assert.Equal( "ann", e.Current.Key );
+			Assert.False( e.MoveNext( ) );
+
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "x" );
+			Assert.Equal( System.Drawing.Color.Transparent, a.GetResolvedBarColor( ViewStyle.Office2007 ) );
+			a.BarColor = System.Drawing.Color.Red;
+			Assert.Equal( System.Drawing.Color.Red, a.GetResolvedBarColor( ViewStyle.Standard ) );
+		}
 	}
 }
 #endif
