@@ -988,7 +988,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			bool trailing = visibleMonth != null && date.Month != visibleMonth.Month.MonthNumber;
 			bool alternate = this.UseAlternateMonthAppearances && VisibleMonth.IsMonthAlternate( date.Month );
-			this.CalendarLook.ResolveDayAppearance( this.ScheduleControlRole, date, ref appearance, ref requestedProps, this.IsDateSelected( date ), trailing, alternate, completelyResolve );
+			Day active = this.CalendarInfo.ActiveDay;
+			this.CalendarLook.ResolveDayAppearance( this.ScheduleControlRole, date, ref appearance, ref requestedProps, this.IsDateSelected( date ), active != null && active.Date == date.Date, trailing, alternate, this.CalendarInfo, completelyResolve );
 		}
 
 		/// <summary>Resolves the appearance of a month through the calendar look.</summary>

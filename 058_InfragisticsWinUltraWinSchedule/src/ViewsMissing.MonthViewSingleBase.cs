@@ -328,7 +328,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal int HorizontalActivityPadding { get { return 2; } }
 
 		/// <summary>The number of weeks shown.</summary>
-		internal virtual int VisibleWeeks { get { return 1; } }
+		internal int VisibleWeeks { get { return this.GetVisibleWeeks(); } }
+
+		/// <summary>The number of weeks the view shows; one for a week view.</summary>
+		protected virtual int GetVisibleWeeks() { return 1; }
 
 		/// <summary>The date the scroll bar's position stands for.</summary>
 		protected DateTime FirstScrollDate
