@@ -943,21 +943,28 @@ namespace Infragistics.Win.UltraWinSchedule
 				return;
 
 			this.CloseMonthPopup();
-			this.monthPopup = new UltraMonthPopupControl( this, visibleMonth, headerElement );
-			this.monthPopup.Show();
+
+			if ( this.monthPopup == null )
+				this.monthPopup = new UltraMonthPopupControl( this );
+
+			this.monthPopup.Initialize( visibleMonth );
+			Size size = this.monthPopup.GetRequiredSize();
+			Rectangle header = this.RectangleToScreen( headerElement.Rect );
+			Point location = new Point( header.Left + ( header.Width - size.Width ) / 2, header.Top + ( header.Height - size.Height ) / 2 );
+
+			DropDownManager.DropDown( this, this.monthPopup, null, null, header, size, location, false );
+			this.monthPopup.ShowPopup();
 			this.OnAfterDisplayMonthPopup( new AfterDisplayMonthPopupEventArgs( visibleMonth.Month, this.FirstMonth ) );
 		}
 
 		/// <summary>Closes the month popup when it is open.</summary>
 		internal void CloseMonthPopup()
 		{
-			if ( this.monthPopup == null )
+			if ( this.monthPopup == null || !DropDownManager.IsDroppedDown( this ) )
 				return;
 
-			UltraMonthPopupControl popup = this.monthPopup;
-			this.monthPopup = null;
-			popup.Hide();
-			popup.Dispose();
+			this.monthPopup.ClosePopup();
+			DropDownManager.CloseDropDown( this );
 		}
 
 		/// <summary>
