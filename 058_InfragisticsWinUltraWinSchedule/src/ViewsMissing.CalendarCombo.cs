@@ -851,18 +851,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		public void ResetDateButtonAreaAppearance() { if ( this.dateButtonAreaAppearance != null ) this.dateButtonAreaAppearance.Reset(); }
 
-		private AppearanceHolder GetHolder( ref AppearanceHolder holder )
-		{
-			if ( holder == null )
-			{
-				holder = new AppearanceHolder();
-				holder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-			}
-
-			holder.Collection = this.Appearances;
-			return holder;
-		}
-
 		/// <summary>Resolves the appearance of the combo's edit area.</summary>
 		internal void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{

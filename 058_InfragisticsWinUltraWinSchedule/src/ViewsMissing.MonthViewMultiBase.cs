@@ -1045,7 +1045,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		private AppearanceHolder monthPopupAppearance = null;
 		private AppearanceHolder scrollButtonAppearance = null;
 
-		private AppearanceHolder GetHolder( ref AppearanceHolder holder )
+		/// <summary>Returns the holder, created on first use, bound to the control's appearances.</summary>
+		internal AppearanceHolder GetHolder( ref AppearanceHolder holder )
 		{
 			if ( holder == null )
 			{
