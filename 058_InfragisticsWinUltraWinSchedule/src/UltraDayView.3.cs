@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using log4net;
-using r2Util;
 
 #endregion Using Directives
 

@@ -169,7 +169,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 	/// Where a day of the week view stands in its cell: a whole cell, or one half of a cell that two
 	/// days (Saturday and Sunday) share.
 	/// </summary>
-	internal enum DaySizeAndPositionInfo
+	public enum DaySizeAndPositionInfo
 	{
 		Normal,
 		TopHalfOfRow,

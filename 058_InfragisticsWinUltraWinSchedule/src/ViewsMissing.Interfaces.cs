@@ -52,7 +52,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// A day element of the month and week views that accessibility clients navigate.
 	/// </summary>
-	internal interface IAccessibleDayUIElement
+	public interface IAccessibleDayUIElement
 	{
 		AccessibleObject AccessibilityInstance { get; }
 		DateTime Date { get; }
@@ -99,7 +99,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 		TimelineMetricsBase Metrics { get; }
 		TimelineScrollManagerBase ScrollManager { get; }
 		TimelineViewColumnAutoSizing ColumnAutoSizingResolved { get; }
-		TimelineViewColumnSizing ColumnSizing { get; set; }
+		TimelineViewColumnSizing ColumnSizing { get; }
 		UIElementBorderStyle BorderStyle { get; }
 		UIRole ControlRole { get; }
 		UltraScheduleControlRoleBase ComponentRole { get; }
