@@ -111,6 +111,12 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	internal class CalendarComboRoleInfoCollection : WinScheduleRoleInfoCollectionBase
 	{
+		// The base class's Populate adds one role per member of this enum.
+		protected override Type RoleEnumType
+		{
+			get { return typeof( CalendarComboApplicationStylingRole ); }
+		}
+
 		// Overrides from base
 		protected override string[] GetSpecificRoleNames()
 		{

@@ -195,3 +195,18 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 		SelectDay,
 	}
 }
+
+namespace Infragistics.Win.UltraWinGanttView
+{
+	/// <summary>
+	/// How a task's bar is placed in the timeline of the Gantt view.
+	/// </summary>
+	public enum TimelineTaskPositioning
+	{
+		/// <summary>The bar's edges snap to the whole columns that hold the task's start and end.</summary>
+		Column = 0,
+
+		/// <summary>The bar's edges sit at the task's start and end times within their columns.</summary>
+		Time = 1,
+	}
+}

@@ -28,7 +28,7 @@ namespace Infragistics.Win.UltraWinGanttView
 	/// <seealso cref="TaskColumnSettings"/>
 	/// <seealso cref="TaskCellSettings"/>
 	[Serializable()]
-	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName, SubFeatureName = FeatureInfo.SubFeatureName_TaskSettings)]
+	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName_UltraGanttView, SubFeatureName = FeatureInfo.SubFeatureName_UltraGanttView_TaskSettings)]
 	public class TaskCellSettings : TaskFieldSettingsBase
 	{
         /// <summary>

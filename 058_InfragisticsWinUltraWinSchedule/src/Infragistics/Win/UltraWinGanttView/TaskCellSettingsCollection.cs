@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinGanttView
     /// <seealso cref="TaskFieldSettingsBase"/>
     /// <seealso cref="TaskColumnSettings"/>
     /// <seealso cref="TaskCellSettings"/>
-	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName, SubFeatureName = FeatureInfo.SubFeatureName_TaskSettings)]
+	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName_UltraGanttView, SubFeatureName = FeatureInfo.SubFeatureName_UltraGanttView_TaskSettings)]
 	public class TaskCellSettingsCollection : KeyedTaskFieldSubObjectDictionaryBase<TaskCellSettings>
 	{
         private AppearancesCollection appearances;

@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinGanttView
     /// <seealso cref="TaskFieldSettingsBase"/>
     /// <seealso cref="TaskColumnSettings"/>
     /// <seealso cref="TaskCellSettings"/>
-	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName, SubFeatureName = FeatureInfo.SubFeatureName_TaskSettings)]
+	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName_UltraGanttView, SubFeatureName = FeatureInfo.SubFeatureName_UltraGanttView_TaskSettings)]
 	[DesignerSerializer("Infragistics.Win.Design.GanttView.TaskColumnSettingsCollectionSerializer, Fensarix.Win.v17.1.Design, Version=17.1.20171.2108, Culture=neutral", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	public class TaskColumnSettingsCollection : KeyedTaskFieldSubObjectDictionaryBase<TaskColumnSettings>
 	{

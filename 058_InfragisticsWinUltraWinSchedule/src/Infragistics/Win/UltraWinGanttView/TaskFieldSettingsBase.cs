@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinGanttView
 	/// Abstract base class for objects representing TaskGrid cell and column settings.
 	/// </summary>
 	[Serializable()]
-	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName, SubFeatureName = FeatureInfo.SubFeatureName_TaskSettings)]
+	[InfragisticsFeature(Version = "10.1", FeatureName = FeatureInfo.FeatureName_UltraGanttView, SubFeatureName = FeatureInfo.SubFeatureName_UltraGanttView_TaskSettings)]
 	public abstract class TaskFieldSettingsBase : SubObjectBaseWithAppearanceManager
 	{
         private TaskField taskField;
