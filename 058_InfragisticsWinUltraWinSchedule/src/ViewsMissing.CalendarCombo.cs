@@ -193,11 +193,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			bool parsed;
 			object editorValue = this.ConvertOwnerValueToEditorValue( newValue, out parsed );
-			DateValidationError error = DateValidationError.UnableToParseValue;
+			DateValidationError error = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 
 			if ( !parsed || ( editorValue is DateTime && !this.IsDateValid( editorValue, ref error ) ) )
 			{
-				DateValidationErrorEventArgs e = new DateValidationErrorEventArgs( this, this.value, newValue, error, CalendarComboValueType.Value );
+				DateValidationErrorEventArgs e = new DateValidationErrorEventArgs( this, this.value, newValue, error, default( CalendarComboValueType ) );
 				this.FireEvent( CalendarComboEventIds.DateValidationError, e );
 				newValue = e.NewValue;
 				editorValue = this.ConvertOwnerValueToEditorValue( newValue, out parsed );
@@ -265,20 +265,20 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			if ( !( value is DateTime ) )
 			{
-				errorCode = DateValidationError.UnableToParseValue;
+				errorCode = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 				return false;
 			}
 
 			DateTime date = ( (DateTime)value ).Date;
 			if ( date < this.CalendarInfo.MinDate.Date )
 			{
-				errorCode = DateValidationError.ValueLessThanMinDate;
+				errorCode = global::Infragistics.Win.UltraWinSchedule.DateValidationError.ValueLessThanMinDate;
 				return false;
 			}
 
 			if ( date > this.CalendarInfo.MaxDate.Date )
 			{
-				errorCode = DateValidationError.ValueGreaterThanMaxDate;
+				errorCode = global::Infragistics.Win.UltraWinSchedule.DateValidationError.ValueGreaterThanMaxDate;
 				return false;
 			}
 
@@ -449,7 +449,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				return this.allowNull;
 
 			DateTime? date = this.GetDateButtonDate( button );
-			DateValidationError error = DateValidationError.UnableToParseValue;
+			DateValidationError error = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 			return date.HasValue && this.IsDateValid( date.Value, ref error );
 		}
 
@@ -477,7 +477,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			DateTime? date = this.GetDateButtonDate( button );
 
-			if ( button.Action == DateButtonAction.ActivateDay && date.HasValue )
+			if ( button.Action != DateButtonAction.SelectDay && date.HasValue )
 			{
 				this.CalendarInfo.ActiveDay = this.CalendarInfo.GetDay( date.Value, true );
 				this.InternalEnsureVisible( this.CalendarInfo.ActiveDay.Month );
@@ -577,7 +577,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.readOnly || !( this.value is DateTime ) )
 				return !this.readOnly;
 
-			DateValidationError error = DateValidationError.UnableToParseValue;
+			DateValidationError error = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 			return this.IsDateValid( this.SpinDate( (DateTime)this.value, up ), ref error );
 		}
 

@@ -163,39 +163,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification
 	}
 }
 
-namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
-{
-	/// <summary>
-	/// The kind of a date button of the calendar combo's drop down.
-	/// </summary>
-	public enum DateButtonType
-	{
-		/// <summary>Selects today's date.</summary>
-		Today,
-		/// <summary>Selects the active day.</summary>
-		ActiveDay,
-		/// <summary>Selects the minimum date.</summary>
-		MinDate,
-		/// <summary>Selects the maximum date.</summary>
-		MaxDate,
-		/// <summary>Clears the value.</summary>
-		NullDate,
-		/// <summary>Selects the button's own date.</summary>
-		Custom,
-	}
-
-	/// <summary>
-	/// What a click on a date button does.
-	/// </summary>
-	public enum DateButtonAction
-	{
-		/// <summary>The date becomes the active day, and the drop down stays open.</summary>
-		ActivateDay,
-		/// <summary>The date is selected and the drop down closes.</summary>
-		SelectDay,
-	}
-}
-
 namespace Infragistics.Win.UltraWinGanttView
 {
 	/// <summary>

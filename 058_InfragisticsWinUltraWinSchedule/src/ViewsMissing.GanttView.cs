@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinSchedule.TaskUI;
 using Infragistics.Win.UltraWinGanttView.UIElements;
 
 namespace Infragistics.Win.UltraWinGanttView

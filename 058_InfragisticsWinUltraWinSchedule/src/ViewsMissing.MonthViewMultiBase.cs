@@ -137,7 +137,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				int visibleDays = 0;
 				foreach ( System.DayOfWeek day in Enum.GetValues( typeof( System.DayOfWeek ) ) )
 				{
-					if ( c.CalendarInfo.DaysOfWeek[day].VisibleResolved )
+					if ( c.CalendarInfo.DaysOfWeek[day].Visible )
 						visibleDays++;
 				}
 				visibleDays = Math.Max( visibleDays, 1 );

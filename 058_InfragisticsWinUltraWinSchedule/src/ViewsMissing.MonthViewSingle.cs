@@ -155,12 +155,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>True when the day of the week is shown.</summary>
 		internal bool IsDayOfWeekVisible( DayOfWeek dayOfWeek )
 		{
-			return dayOfWeek != null && dayOfWeek.VisibleResolved;
+			return dayOfWeek != null && dayOfWeek.Visible;
 		}
 
 		internal bool IsDayOfWeekVisible( System.DayOfWeek dayOfWeek )
 		{
-			return this.CalendarInfo.DaysOfWeek[dayOfWeek].VisibleResolved;
+			return this.CalendarInfo.DaysOfWeek[dayOfWeek].Visible;
 		}
 
 		/// <summary>The number of days of the week shown.</summary>

@@ -98,7 +98,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				if ( this.activeOwner == null || !this.CalendarInfo.VisibleOwners.Contains( this.activeOwner ) )
+				if ( this.activeOwner == null || this.CalendarInfo.VisibleOwners.IndexOf( this.activeOwner ) < 0 )
 					this.activeOwner = this.CalendarInfo.VisibleOwners.Count > 0 ? this.CalendarInfo.VisibleOwners[0] : null;
 
 				return this.activeOwner;
@@ -535,13 +535,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			int count = 0;
 			foreach ( System.DayOfWeek day in Enum.GetValues( typeof( System.DayOfWeek ) ) )
 			{
-				if ( this.CalendarInfo.DaysOfWeek[day].VisibleResolved )
+				if ( this.CalendarInfo.DaysOfWeek[day].Visible )
 					count++;
 			}
 
 			if ( this.weekendDisplayStyle == WeekendDisplayStyleEnum.Compressed
-				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Saturday].VisibleResolved
-				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Sunday].VisibleResolved )
+				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Saturday].Visible
+				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Sunday].Visible )
 				count--;
 
 			return count;
@@ -971,7 +971,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Starts editing the subject of the activity.</summary>
-		internal void EditActivity( ISelectableItem item, bool selectAll )
+		internal void EditActivity( object item, bool selectAll )
 		{
 			ActivityBase activity = item as ActivityBase;
 			if ( activity == null || ( activity is Appointment && ( (Appointment)activity ).Locked ) )
