@@ -28,6 +28,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		private UIElement									mainElement = null;						// the main element of the view
 		private Week										week        = null;						// Current week
+		private DateTime									previousActiveDay = DateTime.MinValue;	// the active day last shown, kept across calendar info changes
 		private UIElementBorderStyle						borderStyleDayHeader;						// The border style for the day headers
 		private const UIElementBorderStyle					defaultBorderStyleDayHeader     = UIElementBorderStyle.Default;			// Default value for BorderStyleDayHeader
 		

@@ -72,26 +72,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
 }
 
-namespace Infragistics.Win.UltraWinSchedule.Timeline
-{
-	/// <summary>
-	/// What a time slot of a timeline stands for when its appearance is resolved: working or
-	/// non-working hours, a working or non-working day, or a week, month or year.
-	/// </summary>
-	public enum TimeSlotAppearanceResolutionContext
-	{
-		None,
-		TimeSlotWorkingHour,
-		TimeSlotNonWorkingHour,
-		WorkDay,
-		NonWorkDay,
-		Week,
-		Month,
-		Year,
-	}
-
-}
-
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
 {
 	/// <summary>

@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// weeks scroll, and with several visible owners each owner has a column.
 	/// </summary>
 	[DefaultEvent( "DayOfWeekHeaderClicked" )]
-	public class UltraMonthViewSingle : UltraMonthViewSingleBase, IUltraLicensedComponent
+	public partial class UltraMonthViewSingle : UltraMonthViewSingleBase, IUltraLicensedComponent
 	{
 		#region Member variables
 
@@ -34,7 +34,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		private DayDisplayStyleEnum dayOfWeekHeaderDisplayStyle = DayDisplayStyleEnum.Auto;
 		private WeekHeaderDisplayStyle weekHeaderDisplayStyle = WeekHeaderDisplayStyle.Default;
 		private bool scrollbarVisible = true;
-		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
 
 		#endregion // Member variables
 
@@ -163,39 +162,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.CalendarInfo.DaysOfWeek[dayOfWeek].Visible;
 		}
 
-		/// <summary>The number of days of the week shown.</summary>
-		internal int GetNumberOfVisibleDays()
-		{
-			int count = 0;
-			foreach ( System.DayOfWeek day in Enum.GetValues( typeof( System.DayOfWeek ) ) )
-			{
-				if ( this.IsDayOfWeekVisible( day ) )
-					count++;
-			}
-
-			return count;
-		}
-
 		internal WeekendDisplayStyleEnum InternalGetWeekendDisplayStyle()
 		{
 			return this.WeekendDisplayStyleResolved;
-		}
-
-		internal WeekDisplayMode WeekDisplayMode
-		{
-			get { return WeekDisplayMode.AllVisibleDays; }
-		}
-
-		/// <summary>The border style of the control.</summary>
-		public UIElementBorderStyle BorderStyle
-		{
-			get { return this.borderStyle; }
-			set { this.borderStyle = value; this.DirtyControlChildElements( true ); }
-		}
-
-		internal UIElementBorderStyle BorderStyleResolved
-		{
-			get { return this.borderStyle == UIElementBorderStyle.Default ? UIElementBorderStyle.Solid : this.borderStyle; }
 		}
 
 		internal UIElementBorderStyle BorderStyleWeekNumberResolved

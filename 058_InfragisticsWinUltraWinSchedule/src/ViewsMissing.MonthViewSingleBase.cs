@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// tool tips, the appearances the day, activity and header elements resolve, the accessibility of
 	/// days and activities, and what the derived views lay out and scroll.
 	/// </summary>
-	public abstract class UltraMonthViewSingleBase : ControlWithActivityBase, ISelectionManager, IEmbeddableEditorOwner
+	public abstract partial class UltraMonthViewSingleBase : ControlWithActivityBase, ISelectionManager, IEmbeddableEditorOwner
 	{
 		#region Constants
 
