@@ -36,6 +36,7 @@ namespace Infragistics.Win.UltraWinSchedule
         private UltraLicense license = null;
         private UltraMonthViewMultiUIElement controlUIElement = null;
         private bool allowFocus = true;
+        private ResizeMode resizeModeValue = ResizeMode.SizeToCalendar;
         private AppearanceHolder appearance = null;
         private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
         private MonthViewMultiEventManager eventManager = null;

@@ -28,7 +28,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Base class for the schedule controls.
 	/// </summary>
-	public abstract class UltraScheduleControlBase : UltraControlBase, System.ComponentModel.ISupportInitialize
+	public abstract partial class UltraScheduleControlBase : UltraControlBase, System.ComponentModel.ISupportInitialize
 	{
 		#region Constants
 

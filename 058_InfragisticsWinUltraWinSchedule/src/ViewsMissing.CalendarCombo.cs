@@ -33,7 +33,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	[DefaultProperty( "Value" )]
 	[DefaultEvent( "ValueChanged" )]
-	public class UltraCalendarCombo : UltraMonthViewMultiBase
+	public partial class UltraCalendarCombo : UltraMonthViewMultiBase
 	{
 		#region ComboMetricsClass
 

@@ -45,7 +45,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// down of the <see cref="UltraCalendarCombo"/>): the visible months, their metrics, scrolling,
 	/// day selection, the keyboard actions and the appearances the month elements resolve.
 	/// </summary>
-	public abstract class UltraMonthViewMultiBase : UltraScheduleControlBase
+	public abstract partial class UltraMonthViewMultiBase : UltraScheduleControlBase
 	{
 		#region MonthCalendarAction
 

@@ -49,6 +49,11 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 	public enum MonthViewMultiState
 	{
 		/// <summary>
+		/// No state; the key action mappings use it for "no state required" and "no state disallowed".
+		/// </summary>
+		None = 0,
+
+		/// <summary>
 		/// Flags start at 1; the three states are separate bits that can be combined.
 		/// </summary>
 		ActiveDay = 1,

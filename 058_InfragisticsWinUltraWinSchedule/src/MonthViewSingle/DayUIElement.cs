@@ -1334,9 +1334,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 // The weekend is treated as compressed only when both Saturday and Sunday are
                 // visible. Saturday is then stacked above Sunday, so Up and Down use offsets of 6
                 // and 1 instead of the usual 7.
-                bool isCompressedWeekend = monthControl.WeekendDisplayStyleResolved == WeekendDisplayStyleEnum.Compressed && monthControl.CalendarInfo.DaysOfWeek[DayOfWeek.Sunday].Visible && monthControl.CalendarInfo.DaysOfWeek[DayOfWeek.Saturday].Visible;
-				bool isCompressedSunday = this.DayUIElement.Date.DayOfWeek == DayOfWeek.Sunday;
-				bool isCompressedSaturday = this.DayUIElement.Date.DayOfWeek == DayOfWeek.Saturday;
+                bool isCompressedWeekend = monthControl.WeekendDisplayStyleResolved == WeekendDisplayStyleEnum.Compressed && monthControl.CalendarInfo.DaysOfWeek[System.DayOfWeek.Sunday].Visible && monthControl.CalendarInfo.DaysOfWeek[System.DayOfWeek.Saturday].Visible;
+				bool isCompressedSunday = this.DayUIElement.Date.DayOfWeek == System.DayOfWeek.Sunday;
+				bool isCompressedSaturday = this.DayUIElement.Date.DayOfWeek == System.DayOfWeek.Saturday;
 
 				if ( isCompressedWeekend && (isCompressedSunday || isCompressedSaturday) )
 				{

@@ -328,7 +328,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 					// Save off whether this is a weekend day
 					//
-					bool isWeekendDay = thisDate.DayOfWeek == DayOfWeek.Saturday || thisDate.DayOfWeek == DayOfWeek.Sunday;
+					bool isWeekendDay = thisDate.DayOfWeek == System.DayOfWeek.Saturday || thisDate.DayOfWeek == System.DayOfWeek.Sunday;
 
 					if (compressWeekends && isWeekendDay)
 					{
@@ -472,7 +472,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 							{
 								for ( int k = dayElements.Length - 1; k >= 0; k-- )
 								{
-									if ( dayElements[k].Date.DayOfWeek != DayOfWeek.Saturday )
+									if ( dayElements[k].Date.DayOfWeek != System.DayOfWeek.Saturday )
 										continue;
 
 									if (futureSkipActivityRect.Right > dayElements[k].Rect.Left &&
@@ -622,7 +622,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 								if (dayIter > dayElements.GetUpperBound(0))
 									break;
 
-								if ( compressWeekends == true && dayElements[dayIter].Date.DayOfWeek == DayOfWeek.Sunday)
+								if ( compressWeekends == true && dayElements[dayIter].Date.DayOfWeek == System.DayOfWeek.Sunday)
 									continue;
 
 								if (appointment == null || appointment != control.clickToAddAppointment)
@@ -687,8 +687,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 					dayTop = dayElement.MultiDayActivityArea.Top;
 
-					if ( !dayElement.Date.DayOfWeek.Equals(DayOfWeek.Saturday) && 
-						 !dayElement.Date.DayOfWeek.Equals(DayOfWeek.Sunday))
+					if ( !dayElement.Date.DayOfWeek.Equals(System.DayOfWeek.Saturday) && 
+						 !dayElement.Date.DayOfWeek.Equals(System.DayOfWeek.Sunday))
 						continue;
 
 					// We are in the weekends now, we need to be handling the IsMultiDay activity for
@@ -696,9 +696,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 					// can go beyond the weekend and continue, whereas on weekdays, the multidays are
 					// handled before this point and the code never reaches in this part.
 					//
-					bool isSaturday = dayElement.Date.DayOfWeek == DayOfWeek.Saturday;
+					bool isSaturday = dayElement.Date.DayOfWeek == System.DayOfWeek.Saturday;
 					ArrayList dayActivities = activities.GetActivitiesForDate( dayElement.Date, 
-						isSaturday, (dayElement.Date.DayOfWeek == DayOfWeek.Sunday) );
+						isSaturday, (dayElement.Date.DayOfWeek == System.DayOfWeek.Sunday) );
 
 					if ( dayActivities == null )
 						continue;
@@ -875,7 +875,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				{
 					dayHeight = rectBound.Height / 2;
 					
-					if (currDate.DayOfWeek == DayOfWeek.Saturday)
+					if (currDate.DayOfWeek == System.DayOfWeek.Saturday)
 					{
 						top = rectBound.Top;
 
@@ -891,7 +891,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						currDate = control.GetNextVisibleDay( currDate );
 					}
 
-					if (currDate.DayOfWeek == DayOfWeek.Sunday)
+					if (currDate.DayOfWeek == System.DayOfWeek.Sunday)
 					{
 						top = rectBound.Top + dayHeight;
 						

@@ -216,7 +216,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 					// is the bottom-right cell, which holds the last two days.
 					if ( insertRestHours && 
 						(
-							( (saturdayAndSundayAreVisible) && date.DayOfWeek == DayOfWeek.Saturday ) ||
+							( (saturdayAndSundayAreVisible) && date.DayOfWeek == System.DayOfWeek.Saturday ) ||
 							( (!saturdayAndSundayAreVisible) && row == lastRow && col == lastCol )
 						)
 					  )

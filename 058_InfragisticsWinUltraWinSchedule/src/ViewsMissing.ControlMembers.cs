@@ -1,0 +1,117 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	/// <summary>
+	/// The schedule controls' use of the operating system's themes and their flat mode.
+	/// </summary>
+	public abstract partial class UltraScheduleControlBase
+	{
+		private DefaultableBoolean useOsThemes = DefaultableBoolean.Default;
+		private DefaultableBoolean useFlatMode = DefaultableBoolean.Default;
+
+		/// <summary>
+		/// Whether the buttons and headers draw with the operating system's themes (Default: when the system
+		/// draws with visual styles).
+		/// </summary>
+		[DefaultValue( DefaultableBoolean.Default )]
+		public DefaultableBoolean UseOsThemes
+		{
+			get { return this.useOsThemes; }
+			set
+			{
+				if ( value == this.useOsThemes )
+					return;
+
+				this.useOsThemes = value;
+				this.Invalidate( );
+			}
+		}
+
+		/// <summary>
+		/// True when the control draws with the operating system's themes.
+		/// </summary>
+		internal bool UseOsThemesResolved
+		{
+			get
+			{
+				if ( this.useOsThemes == DefaultableBoolean.False )
+					return false;
+
+				return Application.RenderWithVisualStyles;
+			}
+		}
+
+		/// <summary>
+		/// Whether the headers draw flat, without raised borders (Default: flat in the Office 2007 view style).
+		/// </summary>
+		[DefaultValue( DefaultableBoolean.Default )]
+		public DefaultableBoolean UseFlatMode
+		{
+			get { return this.useFlatMode; }
+			set
+			{
+				if ( value == this.useFlatMode )
+					return;
+
+				this.useFlatMode = value;
+				this.Invalidate( );
+			}
+		}
+
+		/// <summary>
+		/// True when the headers draw flat.
+		/// </summary>
+		internal bool UseFlatModeResolved
+		{
+			get
+			{
+				if ( this.useFlatMode != DefaultableBoolean.Default )
+					return this.useFlatMode == DefaultableBoolean.True;
+
+				return this.ViewStyleResolved == ViewStyle.Office2007;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The day view's resizing switch and the layout calls its properties make.
+	/// </summary>
+	public partial class UltraDayView
+	{
+		/// <summary>The image properties of an appearance, which the owner headers resolve together.</summary>
+		internal const AppearancePropFlags AllImageAppearancePropFlags =
+			AppearancePropFlags.Image | AppearancePropFlags.ImageHAlign | AppearancePropFlags.ImageVAlign |
+			AppearancePropFlags.ImageAlpha | AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundStyle |
+			AppearancePropFlags.ImageBackgroundOrigin | AppearancePropFlags.ImageBackgroundStretchMargins |
+			AppearancePropFlags.ImageBackgroundAlpha | AppearancePropFlags.ImageBackgroundDisabled;
+
+		private bool allowAppointmentResizing = true;
+
+		/// <summary>Marks every measure of the view for measuring again.</summary>
+		internal void DirtyMetrics( )
+		{
+			this.Metrics.DirtyAll( );
+		}
+
+		/// <summary>Marks the view's elements for laying out again.</summary>
+		internal void DirtyChildElements( )
+		{
+			UIElement element = this.UIElement;
+
+			if ( element != null )
+				element.DirtyChildElements( );
+		}
+
+		/// <summary>Lays out the view's elements now.</summary>
+		internal void PositionChildElements( )
+		{
+			UIElement element = this.UIElement;
+
+			if ( element != null )
+				element.VerifyChildElements( true );
+		}
+	}
+}
