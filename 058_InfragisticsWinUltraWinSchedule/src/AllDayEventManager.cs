@@ -329,7 +329,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			Owner unassignedOwner = calendarInfo.Owners.UnassignedOwner;
 			VisibleDaysCollection visibleDays = dayView.VisibleDays;
 			VisibleOwnersCollection visibleOwners = calendarInfo.VisibleOwners;
-			bool showMultipleOwners = this.DayView.GroupingStyle != GroupingStyle.None;
+			bool showMultipleOwners = this.DayView.GroupingStyle != DayViewGroupingStyle.NoGrouping;
 			int ownersCount = showMultipleOwners ? visibleOwners.Count : 1;
 
 			if(this.activityTable == null )
@@ -479,7 +479,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// With grouping and more than one visible owner, an appointment only competes for rows
 			// in its own owner's columns; holidays always span every owner's columns.
 			bool filterByOwner = allDayEvent.EventReference is Appointment &&
-				dayView.GroupingStyle != GroupingStyle.None && dayView.CalendarInfo.VisibleOwners.Count > 1;
+				dayView.GroupingStyle != DayViewGroupingStyle.NoGrouping && dayView.CalendarInfo.VisibleOwners.Count > 1;
 			Owner owner = null;
 			if (filterByOwner)
 				owner = ((Appointment)allDayEvent.EventReference).Owner;

@@ -630,7 +630,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // if grouping is active and a new owner was picked set it as active
             //
-            if (null != ControlUIElement && GroupingStyle.None != GroupingStyle)
+            if (null != ControlUIElement && DayViewGroupingStyle.NoGrouping != GroupingStyle)
             {
                 // With grouping on, clicking a selectable item that belongs to another owner makes
                 // that owner active.
@@ -1149,7 +1149,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						return false;
 				}
 
-				return this.groupingStyle != GroupingStyle.None;
+				return this.groupingStyle != DayViewGroupingStyle.NoGrouping;
 			}
 
                 }

@@ -1265,7 +1265,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 MonthViewMultiState state = 0;
 
                 //  Add the MonthPopupDisplayed flag if the MonthPopup is shown.
-                if ( this.DropDownManager.IsDroppedDown( this ) )
+                if ( Infragistics.Win.DropDownManager.IsDroppedDown( this ) )
                     state |= MonthViewMultiState.MonthPopupDisplayed;
 
                 //  Add the VisibleMonths flag if there are months visible.

@@ -151,12 +151,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					// Must be kept in step with the Before list and the event ids used for each
 					// After event.
-					afterEventIndexes = new int[] { (int)UltraMonthViewSingleEventIds.AfterDateUnscrollableDateChanged
-														 , (int)UltraMonthViewSingleEventIds.AfterDateUnscrollableDateClick
-														 , (int)UltraMonthViewSingleEventIds.AfterDateUnscrollableDateDoubleClick
-														 , (int)UltraMonthViewSingleEventIds.AfterAppointmentEdit 
-														 , (int)UltraMonthViewSingleEventIds.AfterScroll
-														};
+					afterEventIndexes = new int[] { (int)UltraMonthViewSingleEventIds.AfterDayOfWeekSelected, (int)UltraMonthViewSingleEventIds.AfterWeekSelected, (int)UltraMonthViewSingleEventIds.AfterAppointmentEdit, (int)UltraMonthViewSingleEventIds.AfterNoteEdit, (int)UltraMonthViewSingleEventIds.AfterScroll, (int)UltraMonthViewSingleEventIds.AfterActivitiesDeleted, (int)UltraMonthViewSingleEventIds.AfterActiveOwnerChanged, (int)UltraMonthViewSingleEventIds.AfterPerformAction };
 				}
 
 				return afterEventIndexes;
@@ -174,12 +169,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				//
 				if ( beforeEventIndexes == null )
 				{
-					beforeEventIndexes = new int[] { (int)UltraMonthViewSingleEventIds.BeforeDateUnscrollableDateChanged
-														, (int)UltraMonthViewSingleEventIds.BeforeDateUnscrollableDateClick
-														, (int)UltraMonthViewSingleEventIds.BeforeDateUnscrollableDateDoubleClick
-														, (int)UltraMonthViewSingleEventIds.BeforeAppointmentEdit
-														, (int)UltraMonthViewSingleEventIds.BeforeScroll
-													 };
+					beforeEventIndexes = new int[] { (int)UltraMonthViewSingleEventIds.BeforeAppointmentEdit, (int)UltraMonthViewSingleEventIds.BeforeNoteEdit, (int)UltraMonthViewSingleEventIds.BeforeScroll, (int)UltraMonthViewSingleEventIds.BeforeActivitiesDeleted, (int)UltraMonthViewSingleEventIds.BeforeActiveOwnerChanged, (int)UltraMonthViewSingleEventIds.BeforePerformAction };
 				}
 
 				return beforeEventIndexes;

@@ -911,7 +911,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// We should exclude logical timespans. There is no real 'last' logical timespan in the logical cases 
 			// since it is simply a fast forward into the future.
 			//
-			if (newEnsuredDate != null && interval.TimeScaleResolution >= DateTimeIntervalScales.Days && buttonAction == TimelineViewDateNavigationButtonAction.ScrollByInterval)
+			if (newEnsuredDate != null && interval.TimeScaleResolution >= TimeScaleResolution.Day && buttonAction == TimelineViewDateNavigationButtonAction.ScrollByInterval)
 			{
 				DateTime logicalNewEnsuredDateStart = newEnsuredDate.Value;
 				DateTime logicalNewEnsuredDateEnd = newEnsuredDate.Value;

@@ -29,6 +29,19 @@ namespace Infragistics.Win.UltraWinSchedule
 		private UIElement									mainElement = null;						// the main element of the view
 		private Week										week        = null;						// Current week
 		private DateTime									previousActiveDay = DateTime.MinValue;	// the active day last shown, kept across calendar info changes
+		private ToolTip										scrollTipValue = null;					// the tip that shows the date while the scroll thumb is dragged
+
+		/// <summary>The tip that shows the date the week would scroll to while the scroll thumb is dragged.</summary>
+		private ToolTip scrollTip
+		{
+			get
+			{
+				if ( this.scrollTipValue == null )
+					this.scrollTipValue = new ToolTip( this );
+
+				return this.scrollTipValue;
+			}
+		}
 		private UIElementBorderStyle						borderStyleDayHeader;						// The border style for the day headers
 		private const UIElementBorderStyle					defaultBorderStyleDayHeader     = UIElementBorderStyle.Default;			// Default value for BorderStyleDayHeader
 		

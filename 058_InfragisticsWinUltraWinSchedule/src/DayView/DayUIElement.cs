@@ -743,7 +743,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			}
 
 
-			bool isGroupingInEffect		= ( dayView.GroupingStyle != GroupingStyle.None );
+			bool isGroupingInEffect		= ( dayView.GroupingStyle != DayViewGroupingStyle.NoGrouping );
 			Owner owner					= this.Owner;
 
 			// Get the appointments of the day.

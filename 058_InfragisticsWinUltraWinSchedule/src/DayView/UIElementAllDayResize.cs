@@ -403,7 +403,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
             // With grouping, days of other owners sit side by side, so moves over another owner's
             // column are ignored and the appointment stays with its owner.
-            if ( dayView.GroupingStyle != GroupingStyle.None )
+            if ( dayView.GroupingStyle != DayViewGroupingStyle.NoGrouping )
             {
                 Owner owner				= dayView.GetOwnerFromPoint( args.X, args.Y );
                 if ( owner != null && owner != this.Appointment.Owner )

@@ -36,6 +36,11 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 	public enum UltraMonthViewSingleState
 	{
 		/// <summary>
+		/// No state; the key action mappings use it for "no state required" and "no state disallowed".
+		/// </summary>
+		None = 0,
+
+		/// <summary>
 		/// Each state is a distinct power of two, running without gaps up to 65536, so a new state
 		/// needs 131072.
 		/// </summary>

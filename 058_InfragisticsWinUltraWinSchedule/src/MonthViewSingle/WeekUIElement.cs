@@ -1,4 +1,5 @@
 using System;
+using Infragistics.Win.UltraWinSchedule.ViewInfo;
 using System.Collections;
 using System.Drawing;
 using System.Resources;
@@ -1498,7 +1499,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				//
 				Infragistics.Win.UltraWinSchedule.Day activeDay = ctrl.CalendarInfo.ActiveDay;
 
-				Infragistics.Win.UltraWinSchedule.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.DayUIElement;
+				Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement;
 
 				if ( null != dayUIElem )
 					return dayUIElem.AccessibilityInstance.GetFocused();
@@ -1524,7 +1525,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				//
 				Infragistics.Win.UltraWinSchedule.Day activeDay = ctrl.CalendarInfo.ActiveDay;
 
-				Infragistics.Win.UltraWinSchedule.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.DayUIElement;
+				Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement;
 
 				if ( null != dayUIElem )
 					return dayUIElem.AccessibilityInstance.GetSelected();

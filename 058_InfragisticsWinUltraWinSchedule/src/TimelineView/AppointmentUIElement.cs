@@ -1034,14 +1034,14 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
                                         // tooltip is shown.
                                         if (this.StartTimeVisible == false || this.EndTimeVisible == false)
                                             showToolTip = true;
-                                        else if (displaySettings.ReminderIndicatorVisibility != TimelineViewAppointmentReminderIndicatorVisibility.None &&
+                                        else if (displaySettings.ReminderIndicatorVisibility != TimelineViewReminderIndicatorVisibility.None &&
                                             appointment.GetHasReminder(true) &&
                                             this.GetDescendant(typeof(AppointmentTimeUIElement), AppointmentHitTestArea.Reminder) == null)
                                         {
                                             formattedBorderText = appointment.Reminder.ToString();
                                             showToolTip = true;
                                         }
-                                        else if (displaySettings.RecurrenceIndicatorVisibility != TimelineViewAppointmentRecurrenceIndicatorVisibility.None &&
+                                        else if (displaySettings.RecurrenceIndicatorVisibility != TimelineViewRecurrenceIndicatorVisibility.None &&
                                             appointment.RecurringAppointmentRoot != null &&
                                             appointment.RecurringAppointmentRoot.Recurrence != null &&
                                             this.GetDescendant(typeof(AppointmentTimeUIElement), AppointmentHitTestArea.Recurrence) == null)

@@ -2,6 +2,7 @@
 
 using Infragistics.Win.UltraWinSchedule.DayView;
 using System;
+using Infragistics.Win.UltraWinSchedule.ViewInfo;
 using System.Diagnostics;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
