@@ -453,7 +453,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal void DirtyView()
 		{
             UltraDayView dayView = this.dayView;
-            UltraWinSchedule.DayView.ViewUIElement view = dayView != null ? dayView.UIElement : null;
+            UltraWinSchedule.DayView.UltraDayViewUIElement view = dayView != null ? dayView.UIElement : null;
             if (view != null)
             {
                 // Marks the view's child elements dirty, then redraws, so changed appointments are

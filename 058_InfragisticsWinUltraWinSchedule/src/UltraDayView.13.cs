@@ -812,7 +812,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             get
             {
-                ScheduleMetrics metrics = this.Metrics;
+                DayViewMetrics metrics = this.Metrics;
 
                 int visibleHeight = metrics.TimeSlotDescriptorAreaMetrics.Height;
 

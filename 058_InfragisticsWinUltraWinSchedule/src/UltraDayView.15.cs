@@ -689,7 +689,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool ShouldIncludeEditElements( IEditableActivity activity )
 		{
-			if ( this.ShowEditorButtons == Infragistics.Win.UltraWinSchedule.ShowEditorButtons.EditModeOnly )
+			if ( this.ShowEditorButtons == Infragistics.Win.ShowEditorButtons.EditModeOnly )
 			{
 				// In EditModeOnly mode, editor buttons appear only for the activity entering or
 				// already in edit mode.

@@ -528,7 +528,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						control.SetActiveOwnerHelper(newActive.Owner, uiAction, DefaultableBoolean.True, true, true);
 					}
 
-					SelectionManager selMan = control.SelectionManager;
+					TimelineView.SelectionManager selMan = control.SelectionManager;
 
 					if (selMan != null)
 						activated = selMan.Select(newActive, true, uiAction);

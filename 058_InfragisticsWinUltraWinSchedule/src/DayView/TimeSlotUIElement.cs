@@ -907,7 +907,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		{
 			get
 			{
-				Infragistics.Win.UltraWinSchedule.DayView.UltraDayView dayView = this.DayView;
+				Infragistics.Win.UltraWinSchedule.UltraDayView dayView = this.DayView;
 				
 				if ( null != dayView )
 				{

@@ -1384,7 +1384,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
 				// Convert them to an ArrayList.
 				// 
-				Collections.ArrayList weeksArrayList = new Collections.ArrayList(weeks);
+				System.Collections.ArrayList weeksArrayList = new System.Collections.ArrayList(weeks);
 
 				// Get the Count of the ArrayList.
 				int weekCount = weeksArrayList.Count;
@@ -1396,7 +1396,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 				DayUIElement[] dayElements = weekUIElement.VisibleDayElements;
 
 				// Convert them to an ArrayList.
-				Collections.ArrayList dayElementsArrayList = new Collections.ArrayList(dayElements);
+				System.Collections.ArrayList dayElementsArrayList = new System.Collections.ArrayList(dayElements);
 
 				// Get the Count of the ArrayList.
 				int dayElementCount = dayElementsArrayList.Count;

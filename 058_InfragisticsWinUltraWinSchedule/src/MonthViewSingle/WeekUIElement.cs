@@ -1656,7 +1656,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				{
 					AccessibleStates state = AccessibleStates.None;
 
-					Infragistics.Win.UltraWinSchedule.Internal.UltraMonthViewSingleBase monthView = weekUIElement.Control as Infragistics.Win.UltraWinSchedule.Internal.UltraMonthViewSingleBase;
+					Infragistics.Win.UltraWinSchedule.UltraMonthViewSingleBase monthView = weekUIElement.Control as Infragistics.Win.UltraWinSchedule.UltraMonthViewSingleBase;
 					if ( null == monthView )
 						return state;
 

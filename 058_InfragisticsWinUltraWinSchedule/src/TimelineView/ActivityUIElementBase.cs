@@ -208,7 +208,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 					}
 
 					// Built from rectValue with the same radius of 4 used for the rounded border.
-					return Infragistics.Win.UltraWinSchedule.DrawUtility.CreateRoundedRegion(this.rectValue,
+					return Infragistics.Win.DrawUtility.CreateRoundedRegion(this.rectValue,
 						UltraWinSchedule.TimelineView.ActivityUIElementBase.RoundingRadius, corners);
 				}
 

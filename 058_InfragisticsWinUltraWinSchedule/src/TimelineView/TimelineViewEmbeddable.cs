@@ -12,7 +12,7 @@ using Infragistics.Win.Design;
 
 using Infragistics.Win.AppStyling;
 
-using Runtime=Infragistics.Win.UltraWinSchedule.TimelineView;
+using Runtime=Infragistics.Win.UltraWinSchedule;
 using UIAction=Infragistics.Win.UIActionNotification.UIAction;
 using UIActionPath=Infragistics.Win.UIActionNotification.UIActionPath;
 using MenuClickedInfo = Infragistics.Win.UIActionNotification.MenuSystem.MenuClickedInfo;
