@@ -968,8 +968,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			catch (Exception ex)
 			{
-				if (this.logger.IsErrorEnabled)
-					this.logger.Error("OnPaintBackground Exception!", ex);
+				if (logger.IsErrorEnabled)
+					logger.Error("OnPaintBackground Exception!", ex);
 			}
 		}
 

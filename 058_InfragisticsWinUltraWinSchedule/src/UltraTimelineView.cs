@@ -736,7 +736,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.ownerHeaderImageSize;
 
 				if (null == imageSize)
-					return this.DefaultImageSize;
+					return UltraTimelineView.DefaultImageSize;
 
 				// An explicit (0,0) means no image, not the default size.
 				if (null != imageSize && imageSize.Value.IsEmpty)
@@ -746,8 +746,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// for that dimension but use the specified size for the non zero dimension. Thus, both
 				// (0,5) and (5,0) will result in an image size of (5,5).
 				//
-				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : this.DefaultImageSize.Width;
-				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : this.DefaultImageSize.Height;
+				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : UltraTimelineView.DefaultImageSize.Width;
+				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : UltraTimelineView.DefaultImageSize.Height;
 
 				// Now actually set the image size using the defaults if not set.
 				//
@@ -1004,7 +1004,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.columnHeaderImageSize;
 
 				if (null == imageSize)
-					return this.DefaultImageSize;
+					return UltraTimelineView.DefaultImageSize;
 
 				// An explicit (0,0) means no image, not the default size.
 				if (imageSize != null && imageSize.Value.IsEmpty)
@@ -1014,8 +1014,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// for that dimension but use the specified size for the non zero dimension. Thus, both
 				// (0,5) and (5,0) will result in an image size of (5,5).
 				//
-				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : this.DefaultImageSize.Width;
-				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : this.DefaultImageSize.Height;
+				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : UltraTimelineView.DefaultImageSize.Width;
+				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : UltraTimelineView.DefaultImageSize.Height;
 
 				// Now actually set the image size using the defaults if not set.
 				//

@@ -376,12 +376,12 @@ namespace Infragistics.Win.UltraWinSchedule {
 
 		System.Drawing.Size ITimelineControl.ColumnHeaderTextPadding
 		{
-			get { return this.ColumnHeaderTextPadding; }
+			get { return UltraTimelineView.ColumnHeaderTextPadding; }
 		}
 
 		System.Drawing.Size ITimelineControl.HeaderImagePadding
 		{
-			get { return this.HeaderImagePadding; }
+			get { return UltraTimelineView.HeaderImagePadding; }
 		}
 
 		Nullable<TimelineViewHeaderTextFormatStyle> ITimelineControl.DefaultHeaderTextFormatStyle

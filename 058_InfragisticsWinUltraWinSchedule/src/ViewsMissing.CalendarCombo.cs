@@ -49,7 +49,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			internal Size DateButtonSizeActual;
 			internal Size DateButtonAreaSize;
 			internal Size TotalCalendarSize;
-			internal int DateButtonAreaSpacing = 2;
+			internal Size DateButtonAreaSpacing = new Size( 2, 2 );
 			internal int InterButtonSpacing = 6;
 			internal int InterButtonSpacingExtra;
 			internal bool IsDateButtonAreaTooSmall;
@@ -540,7 +540,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				ComboMetricsClass metrics = this.ComboMonthSizeInfo;
 				Size border = metrics.BorderWidth( this.BorderStyleDropDownResolved, false );
 				return new Size( metrics.TotalCalendarSize.Width + border.Width,
-					metrics.TotalCalendarSize.Height + metrics.DateButtonAreaSpacing + metrics.DateButtonAreaSize.Height + border.Height );
+					metrics.TotalCalendarSize.Height + metrics.DateButtonAreaSpacing.Height + metrics.DateButtonAreaSize.Height + border.Height );
 			}
 		}
 
@@ -560,6 +560,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// Called when the drop down closed: a cancelled drop down restores the value and the
 		/// selection from before it opened; AfterCloseUp is raised.
 		/// </summary>
+		/// <summary>The stand-alone editor's calendar closed up.</summary>
+		internal void InternalOnCalendarCloseUp( object sender, EventArgs e )
+		{
+			this.InternalOnCalendarCloseUp( false );
+		}
+
 		internal void InternalOnCalendarCloseUp( bool cancelled )
 		{
 			if ( cancelled )
@@ -582,6 +588,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Changes the date by the spin increment.</summary>
+		/// <summary>Spins the date by one increment toward the spin button's direction.</summary>
+		internal void Spin( ScrollButton direction )
+		{
+			this.Spin( direction == ScrollButton.Up || direction == ScrollButton.Right );
+		}
+
 		internal void Spin( bool up )
 		{
 			if ( !this.CanSpin( up ) )

@@ -62,6 +62,25 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>
+		/// The first date after <paramref name="date"/> whose day of the week the control shows (the next day when
+		/// every day is hidden).
+		/// </summary>
+		internal DateTime GetNextVisibleDay( DateTime date )
+		{
+			DateTime next = date.AddDays( 1 );
+
+			for ( int i = 0; i < 7; i++ )
+			{
+				DateTime candidate = date.AddDays( i + 1 );
+
+				if ( this.IsDayOfWeekVisible( this.CalendarInfo.DaysOfWeek[candidate.DayOfWeek] ) )
+					return candidate;
+			}
+
+			return next;
+		}
+
+		/// <summary>
 		/// True when the headers draw flat.
 		/// </summary>
 		internal bool UseFlatModeResolved

@@ -20,10 +20,11 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// A date the <see cref="UltraDayView"/> shows as a column, with the text its header displays instead of the date.
 	/// </summary>
-	public class VisibleDay : SubObjectBase
+	public class VisibleDay : SubObjectBase, ISelectableItem
 	{
 		private DateTime date;
 		private string text = null;
+		private UltraDayView dayView = null;
 
 		internal VisibleDay( DateTime date )
 		{
@@ -52,6 +53,25 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			return this.date.ToShortDateString();
 		}
+
+		/// <summary>The day view whose visible days hold this day (set when it is added).</summary>
+		internal UltraDayView DayView
+		{
+			get { return this.dayView; }
+			set { this.dayView = value; }
+		}
+
+		/// <summary>True when the day view's selected days hold this date.</summary>
+		bool ISelectableItem.IsSelected
+		{
+			get { return this.dayView != null && this.dayView.SelectedVisibleDays.IndexOf( this.date ) >= 0; }
+		}
+
+		bool ISelectableItem.IsSelectable { get { return true; } }
+
+		bool ISelectableItem.IsDraggable { get { return false; } }
+
+		bool ISelectableItem.IsTabStop { get { return true; } }
 	}
 
 	#endregion // VisibleDay
@@ -79,6 +99,16 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>Returns the visible day at the index.</summary>
 		public VisibleDay this[int index] { get { return (VisibleDay)this.GetItem( index ); } }
+
+		/// <summary>Returns the visible day of the date, or null when the collection does not hold it.</summary>
+		public VisibleDay this[DateTime date]
+		{
+			get
+			{
+				int index = this.IndexOf( date );
+				return index >= 0 ? this[index] : null;
+			}
+		}
 
 		/// <summary>The first day of the collection, or null when it is empty.</summary>
 		public VisibleDay FirstVisibleDay { get { return this.Count > 0 ? this[0] : null; } }
@@ -108,6 +138,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				return visibleDay;
 
 			this.InternalAdd( visibleDay );
+			if ( visibleDay.DayView == null )
+				visibleDay.DayView = this.dayView;
 			visibleDay.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.NotifyPropChange( PropertyIds.VisibleDays );
 			return visibleDay;

@@ -112,15 +112,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		LeftRight = 1,
 		UpDown = 2,
 	}
-
-	/// <summary>
-	/// The kind of element an accessible navigation moves to.
-	/// </summary>
-	public enum NavigationTargetType
-	{
-		Interval,
-		Owner,
-	}
 }
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification

@@ -661,6 +661,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// True when the calendar can scroll one step in the direction of the scroll button.
 		/// </summary>
+		internal bool CanScroll( MonthViewMultiScrollButtonType buttonType, ScrollButton scrollButton, out int count )
+		{
+			count = buttonType == MonthViewMultiScrollButtonType.Year ? this.YearScrollChangeResolved : 1;
+			return this.CanScroll( buttonType, scrollButton );
+		}
+
 		internal bool CanScroll( MonthViewMultiScrollButtonType buttonType, ScrollButton scrollButton )
 		{
 			int months = buttonType == MonthViewMultiScrollButtonType.Year ? this.YearScrollChangeResolved : 1;

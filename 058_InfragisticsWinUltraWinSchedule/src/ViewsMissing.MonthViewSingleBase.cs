@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool showClickToAddIndicator = true;
 		private bool showOwnerHeader = true;
 		private bool useFlatMode = false;
-		private ActivityBase lastSelectedActivityToReceiveMouseDown = null;
+		private bool isResizingActivity = false;
 		private ValueList swapDropDownList = null;
 		private DateTime firstScrollDate = DateTime.Today;
 		private AccessibleObject activitiesAccessibleObject = null;
@@ -365,17 +365,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			return ClockImageSize;
 		}
 
-		/// <summary>The activity the mouse last went down on while it was selected.</summary>
-		internal ActivityBase LastSelectedActivityToReceiveMouseDown
-		{
-			get { return this.lastSelectedActivityToReceiveMouseDown; }
-			set { this.lastSelectedActivityToReceiveMouseDown = value; }
-		}
-
 		/// <summary>True while an activity is being resized.</summary>
 		internal bool IsResizingActivity
 		{
-			get { return this.IsDraggingOrResizingActivity; }
+			get { return this.isResizingActivity; }
+			set { this.isResizingActivity = value; }
 		}
 
 		/// <summary>True while an activity's subject is being edited.</summary>
@@ -384,10 +378,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.EditorInfoProvider != null && this.EditorInfoProvider.IsInEditMode; }
 		}
 
-		/// <summary>True when no appointment editor component replaces the default editor.</summary>
-		internal bool IsDefaultEditorInUse
+		/// <summary>True when the activity is edited in place by the default editor: no appointment editor component replaces it.</summary>
+		internal bool IsDefaultEditorInUse( object activity )
 		{
-			get { return this.AppointmentEditor == null; }
+			return this.AppointmentEditor == null;
 		}
 
 		/// <summary>True when the activity's element should hold the editor's elements: it is the one being edited.</summary>
@@ -674,7 +668,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Resolves the appearance of an owner's header.</summary>
-		internal void ResolveOwnerHeaderAppearance( Owner owner, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool completelyResolve )
+		internal void ResolveOwnerHeaderAppearance( Owner owner, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool completelyResolve = false )
 		{
 			if ( owner != null && owner.HasHeaderAppearance )
 				owner.HeaderAppearance.MergeData( ref appearance, ref requestedProps );
@@ -843,6 +837,13 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.owner = owner;
 			}
 
+			/// <summary>The accessible object of the owner an owner element shows.</summary>
+			protected OwnerAccessibleObjectBase( UIElement ownerElement )
+				: this( ownerElement.Control as UltraMonthViewSingleBase,
+					ownerElement is MonthViewSingle.OwnerUIElement ? ( (MonthViewSingle.OwnerUIElement)ownerElement ).Owner : null )
+			{
+			}
+
 			public override AccessibleObject Parent { get { return this.control.AccessibilityObject; } }
 
 			public override AccessibleRole Role { get { return AccessibleRole.Column; } }
@@ -924,6 +925,34 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal UIElement GetCalendarContainerElement()
 		{
 			return this.ControlUIElement;
+		}
+
+		/// <summary>The element that holds the weeks under the point: the owner's element there, else the control's element.</summary>
+		internal UIElement GetCalendarContainerElement( int x, int y )
+		{
+			UIElement main = this.ControlUIElement;
+			UIElement owner = main != null ? FindOwnerElementAt( main, new Point( x, y ) ) : null;
+
+			return owner ?? main;
+		}
+
+		private static UIElement FindOwnerElementAt( UIElement parent, Point point )
+		{
+			foreach ( UIElement child in parent.ChildElements )
+			{
+				if ( !child.Rect.Contains( point ) )
+					continue;
+
+				if ( child is MonthViewSingle.OwnerUIElement )
+					return child;
+
+				UIElement found = FindOwnerElementAt( child, point );
+
+				if ( found != null )
+					return found;
+			}
+
+			return null;
 		}
 
 		/// <summary>The date without its time.</summary>

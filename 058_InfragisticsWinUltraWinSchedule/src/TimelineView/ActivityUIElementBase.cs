@@ -9,6 +9,7 @@ using Infragistics.Shared;
 using Infragistics.Win;
 
 using Infragistics.Win.UltraWinSchedule.Timeline;
+using Infragistics.Win.UltraWinSchedule.TimelineView.Section508;
 
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
