@@ -475,8 +475,8 @@ namespace Infragistics.Win.UltraWinGanttView.UIElements
                                 end,
                                 startOffset,
                                 positioningHelpers,
-                                ref startHelper,
-                                ref endHelper,
+                                out startHelper,
+                                out endHelper,
                                  out startFound,
                                  out endFound);
 

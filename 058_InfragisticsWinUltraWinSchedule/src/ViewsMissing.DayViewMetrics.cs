@@ -44,6 +44,18 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.dayView = dayView;
 		}
 
+		/// <summary>The size of an hour label: two digits in a font twice the control's size.</summary>
+		internal Size HourSize
+		{
+			get
+			{
+				Font font = this.dayView.Font;
+
+				using ( Font hourFont = new Font( font.FontFamily, font.Size * 2 ) )
+					return TextRenderer.MeasureText( "88", hourFont );
+			}
+		}
+
 		/// <summary>The width of the descriptor area of one time zone: the widest hour label, its minutes and paddings.</summary>
 		internal int Width
 		{

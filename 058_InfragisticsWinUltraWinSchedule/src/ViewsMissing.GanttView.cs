@@ -715,6 +715,58 @@ namespace Infragistics.Win.UltraWinGanttView.UIElements
 	}
 
 	/// <summary>
+	/// Helpers shared by the elements that make up a task's drawing.
+	/// </summary>
+	public abstract class TaskConstituentUIElementBase : UIElement
+	{
+		protected TaskConstituentUIElementBase( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		/// <summary>
+		/// Adds to the element an image element showing <paramref name="image"/>, centred in
+		/// <paramref name="rect"/> at its own size (scaled down to fit), reusing an image element of the old
+		/// children when there is one.
+		/// </summary>
+		internal static void PositionImageElement( UIElement element, Image image, Rectangle rect, UIElementsCollection oldElements, object context )
+		{
+			if ( element == null || image == null )
+				return;
+
+			ImageUIElement imageElement = null;
+
+			if ( oldElements != null )
+			{
+				foreach ( UIElement old in oldElements )
+				{
+					if ( old is ImageUIElement )
+					{
+						imageElement = (ImageUIElement)old;
+						break;
+					}
+				}
+			}
+
+			if ( imageElement == null )
+				imageElement = new ImageUIElement( element, image );
+			else
+				imageElement.Image = image;
+
+			Size size = image.Size;
+
+			if ( size.Width > rect.Width || size.Height > rect.Height )
+			{
+				double scale = Math.Min( (double)rect.Width / Math.Max( 1, size.Width ), (double)rect.Height / Math.Max( 1, size.Height ) );
+				size = new Size( (int)( size.Width * scale ), (int)( size.Height * scale ) );
+			}
+
+			imageElement.Rect = new Rectangle( rect.Left + ( rect.Width - size.Width ) / 2, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
+			element.ChildElements.Add( imageElement );
+		}
+	}
+
+	/// <summary>
 	/// The base of the elements that show a dependency between two tasks.
 	/// </summary>
 	public abstract class TaskDependencyUIElementBase : UIElement
