@@ -1,0 +1,226 @@
+#if SCHEDULE058_VIEWS
+// 058's views, calendar combo and look, and 051's Gantt drawing: each view on a form, drawn into a bitmap, an
+// element found at a point, an action performed. They build with the views (-p:Schedule058Model=true
+// -p:Schedule058Views=true -p:DefineConstants=SCHEDULE058_VIEWS), which wait for the Win core (README).
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGanttView;
+using Infragistics.Win.UltraWinGanttView.UIElements;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Tests
+{
+	public class ScheduleViewTests
+	{
+		private static readonly DateTime Monday = new DateTime( 2024, 3, 4 );
+
+		private static UltraCalendarInfo NewInfo( )
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Owner ann = info.Owners.Add( "ann", "Ann" );
+			Owner bob = info.Owners.Add( "bob", "Bob" );
+			info.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 10 ), "Standup" ).OwnerKey = ann.Key;
+			info.Appointments.Add( Monday.AddDays( 2 ).AddHours( 13 ), Monday.AddDays( 2 ).AddHours( 15 ), "Review" ).OwnerKey = bob.Key;
+			info.ActiveDay = info.GetDay( Monday, true );
+			return info;
+		}
+
+		/// <summary>Shows the control docked on a form, lays it out and draws it into a bitmap.</summary>
+		private static Bitmap Draw( Form form, Control control )
+		{
+			control.Dock = DockStyle.Fill;
+			form.Size = new Size( 900, 700 );
+			form.Controls.Add( control );
+			form.Show( );
+			Application.DoEvents( );
+
+			Bitmap bitmap = new Bitmap( control.Width, control.Height );
+			control.DrawToBitmap( bitmap, new Rectangle( Point.Empty, control.Size ) );
+			return bitmap;
+		}
+
+		private static List<T> Find<T>( UIElement parent ) where T : UIElement
+		{
+			List<T> found = new List<T>( );
+			Collect( parent, found );
+			return found;
+		}
+
+		private static void Collect<T>( UIElement parent, List<T> found ) where T : UIElement
+		{
+			foreach ( UIElement child in parent.ChildElements )
+			{
+				if ( child is T )
+					found.Add( (T)child );
+
+				Collect( child, found );
+			}
+		}
+
+		private static Point Center( Rectangle rect )
+		{
+			return new Point( rect.Left + rect.Width / 2, rect.Top + rect.Height / 2 );
+		}
+
+		[Fact]
+		public void DayViewDrawsAppointmentsFindsThemAndMovesBySlot( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				using ( Bitmap bitmap = Draw( form, view ) )
+					Assert.Equal( view.Width, bitmap.Width );
+
+				view.EnsureTimeSlotVisible( 9, 0, true );
+				List<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement> appointments = Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( view.UIElement );
+				Assert.NotEmpty( appointments );
+				Assert.Equal( "Standup", view.GetAppointmentFromPoint( Center( appointments[0].Rect ) ).Subject );
+
+				DateTime before = view.SelectedTimeSlotRange.StartDateTime;
+				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
+				Assert.True( view.SelectedTimeSlotRange.StartDateTime > before );
+			}
+		}
+
+		[Fact]
+		public void WeekViewShowsSevenDaysWithTheirActivities( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraWeekView view = new UltraWeekView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				Assert.Equal( 7, Find<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>( view.UIElement ).Count );
+				Assert.Equal( 2, Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( view.UIElement ).Count );
+			}
+		}
+
+		[Fact]
+		public void MonthViewFindsTheDayAtAPointAndSelectsTheNextDay( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewSingle view = new UltraMonthViewSingle( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement> days = Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement>( view.UIElement );
+				Assert.True( days.Count >= 28 );
+				Assert.Equal( days[3].Date.Date, view.GetDayFromPoint( Center( days[3].Rect ).X, Center( days[3].Rect ).Y ).Date );
+
+				Assert.True( view.PerformAction( Infragistics.Win.UltraWinSchedule.MonthViewSingle.UltraMonthViewSingleAction.NextDay, false, false ) );
+				Assert.Equal( Monday.AddDays( 1 ), view.CalendarInfo.ActiveDay.Date );
+			}
+		}
+
+		[Fact]
+		public void MultiMonthViewShowsMonthsAndMovesAWeek( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewMulti view = new UltraMonthViewMulti( );
+				view.CalendarInfo = NewInfo( );
+				view.MonthDimensions = new Size( 2, 1 );
+				Draw( form, view ).Dispose( );
+
+				Assert.Equal( 2, view.VisibleMonths.Count );
+				Assert.True( view.PerformAction( Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthViewMultiAction.SameDayInNextWeek ) );
+				Assert.Equal( Monday.AddDays( 7 ), view.CalendarInfo.ActiveDay.Date );
+			}
+		}
+
+		[Fact]
+		public void TimelineShowsOwnersAsRowsWithTheirActivities( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				Assert.Equal( 2, Find<Infragistics.Win.UltraWinSchedule.TimelineView.OwnerHeaderUIElement>( view.UIElement ).Count );
+				Assert.NotEmpty( Find<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement>( view.UIElement ) );
+			}
+		}
+
+		[Fact]
+		public void CalendarComboTakesDatesAndRefusesOnesPastMaxDate( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraCalendarCombo combo = new UltraCalendarCombo( );
+				combo.CalendarInfo = NewInfo( );
+				combo.CalendarInfo.MaxDate = new DateTime( 2024, 12, 31 );
+				Draw( form, combo ).Dispose( );
+
+				combo.Value = Monday.AddDays( 3 );
+				Assert.Equal( Monday.AddDays( 3 ), combo.Value );
+
+				int errors = 0;
+				combo.DateValidationError += ( s, e ) => errors++;
+				combo.Value = new DateTime( 2025, 1, 1 );
+				Assert.Equal( 1, errors );
+				Assert.Equal( Monday.AddDays( 3 ), combo.Value );
+			}
+		}
+
+		[Fact]
+		public void LookViewStyleChangesHowTheViewDraws( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewSingle view = new UltraMonthViewSingle( );
+				view.CalendarInfo = NewInfo( );
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Standard;
+				Color standard;
+				using ( Bitmap bitmap = Draw( form, view ) )
+					standard = bitmap.GetPixel( bitmap.Width / 2, bitmap.Height / 2 );
+
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Assert.Equal( ViewStyle.Office2007, view.ViewStyleResolved );
+				using ( Bitmap bitmap = new Bitmap( view.Width, view.Height ) )
+				{
+					view.DrawToBitmap( bitmap, new Rectangle( Point.Empty, view.Size ) );
+					Assert.NotEqual( standard.ToArgb( ), bitmap.GetPixel( bitmap.Width / 2, bitmap.Height / 2 ).ToArgb( ) );
+				}
+			}
+		}
+
+		[Fact]
+		public void GanttDrawsMilestoneDiamondsAndDependencyArrows( )
+		{
+			using ( GraphicsPath path = TaskDrawingUtilities.GetPath( new Rectangle( 0, 0, 9, 9 ), TaskElement.MilestoneIndicator, false ) )
+			{
+				RectangleF bounds = path.GetBounds( );
+				Assert.True( bounds.Width > 0 && bounds.Width <= 9 && bounds.Height <= 9 );
+			}
+
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Project project = info.Projects.Add( "P", Monday );
+			Task build = info.Tasks.Add( Monday, TimeSpan.FromDays( 2 ), "Build", project.Key );
+			Task test = info.Tasks.Add( Monday.AddDays( 2 ), TimeSpan.FromDays( 1 ), "Test", project.Key );
+			test.Dependencies.Add( build, TaskDependencyType.FinishToStart );
+
+			using ( Form form = new Form( ) )
+			{
+				UltraGanttView view = new UltraGanttView( );
+				view.CalendarInfo = info;
+				Draw( form, view ).Dispose( );
+
+				List<TaskDependencyArrowUIElement> arrows = Find<TaskDependencyArrowUIElement>( view.UIElement );
+				Assert.Single( arrows );
+				Assert.Same( build, arrows[0].Predecessor );
+				Assert.Equal( TaskDependencyArrowUIElement.ElementSize, arrows[0].Rect.Size );
+			}
+		}
+	}
+}
+#endif
