@@ -619,12 +619,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+				return this.GetAppearance(OwnerHeaderAppearanceIndex);
 			}
 			set
 			{
 				bool changed
-					= this.SetAppearance(TimelineViewAppearanceIndex.OwnerHeader, value);
+					= this.SetAppearance(OwnerHeaderAppearanceIndex, value);
 
 				// SetAppearance reports whether anything changed, and the notification is raised
 				// only then.
@@ -644,7 +644,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetHasAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+				return this.GetHasAppearance(OwnerHeaderAppearanceIndex);
 			}
 		}
 
@@ -654,7 +654,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		protected bool ShouldSerializeOwnerHeaderAppearance()
 		{
-			return this.GetShouldSerializeAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+			return this.GetShouldSerializeAppearance(OwnerHeaderAppearanceIndex);
 		}
 
 		/// <summary>
@@ -663,7 +663,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetOwnerHeaderAppearance()
 		{
-			this.ResetAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+			this.ResetAppearance(OwnerHeaderAppearanceIndex);
 		}
 
 		#endregion // OwnerHeaderAppearance
@@ -1301,12 +1301,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+				return this.GetAppearance(ColumnHeaderAppearanceIndex);
 			}
 			set
 			{
 				bool changed 
-					= this.SetAppearance(TimelineViewAppearanceIndex.ColumnHeader, value);
+					= this.SetAppearance(ColumnHeaderAppearanceIndex, value);
 
 				if (changed)
 				{
@@ -1324,7 +1324,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetHasAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+				return this.GetHasAppearance(ColumnHeaderAppearanceIndex);
 			}
 		}
 
@@ -1334,7 +1334,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		protected bool ShouldSerializeColumnHeaderAppearance()
 		{
-			return this.GetShouldSerializeAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+			return this.GetShouldSerializeAppearance(ColumnHeaderAppearanceIndex);
 		}
 
 		/// <summary>
@@ -1343,7 +1343,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetColumnHeaderAppearance()
 		{
-			this.ResetAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+			this.ResetAppearance(ColumnHeaderAppearanceIndex);
 		}
 
 		#endregion // ColumnHeaderAppearance

@@ -10,18 +10,6 @@ using Infragistics.Win.UltraWinSchedule.CalendarCombo;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// Identifies the events of the <see cref="UltraCalendarCombo"/>.
-	/// </summary>
-	public enum CalendarComboEventIds
-	{
-		BeforeDropDown,
-		AfterDropDown,
-		AfterCloseUp,
-		ValueChanged,
-		DateValidationError,
-	}
-
-	/// <summary>
 	/// Handles the DateValidationError event of the <see cref="UltraCalendarCombo"/>.
 	/// </summary>
 	public delegate void DateValidationErrorEventHandler( object sender, DateValidationErrorEventArgs e );
@@ -198,7 +186,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( !parsed || ( editorValue is DateTime && !this.IsDateValid( editorValue, ref error ) ) )
 			{
 				DateValidationErrorEventArgs e = new DateValidationErrorEventArgs( this, this.value, newValue, error, default( CalendarComboValueType ) );
-				this.FireEvent( CalendarComboEventIds.DateValidationError, e );
+				this.FireDateValidationError( e );
 				newValue = e.NewValue;
 				editorValue = this.ConvertOwnerValueToEditorValue( newValue, out parsed );
 			}
@@ -574,7 +562,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.FireEvent( CalendarComboEventIds.ValueChanged, EventArgs.Empty );
 			}
 
-			this.FireEvent( CalendarComboEventIds.AfterCloseUp, EventArgs.Empty );
+			this.FireAfterCloseUp( EventArgs.Empty );
 		}
 
 		/// <summary>True when the spin buttons can change the date in the direction.</summary>
@@ -785,17 +773,23 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( after != null )
 						after( this, e );
 					break;
-				case CalendarComboEventIds.AfterCloseUp:
-					EventHandler closeUp = (EventHandler)this.Events[EVENT_AFTERCLOSEUP];
-					if ( closeUp != null )
-						closeUp( this, e );
-					break;
-				case CalendarComboEventIds.DateValidationError:
-					DateValidationErrorEventHandler error = (DateValidationErrorEventHandler)this.Events[EVENT_DATEVALIDATIONERROR];
-					if ( error != null )
-						error( this, (DateValidationErrorEventArgs)e );
-					break;
 			}
+		}
+
+		/// <summary>Raises AfterCloseUp (CalendarComboEventIds has no id of it).</summary>
+		internal void FireAfterCloseUp( EventArgs e )
+		{
+			EventHandler closeUp = (EventHandler)this.Events[EVENT_AFTERCLOSEUP];
+			if ( closeUp != null )
+				closeUp( this, e );
+		}
+
+		/// <summary>Raises DateValidationError (CalendarComboEventIds has no id of it).</summary>
+		internal void FireDateValidationError( DateValidationErrorEventArgs e )
+		{
+			DateValidationErrorEventHandler error = (DateValidationErrorEventHandler)this.Events[EVENT_DATEVALIDATIONERROR];
+			if ( error != null )
+				error( this, e );
 		}
 
 		/// <summary>Raises TextChanged after the text the combo shows changed.</summary>

@@ -5,24 +5,6 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// The measures of the <see cref="UltraDayView"/> that <see cref="DayViewMetrics.Dirty"/> marks for measuring again.
-	/// </summary>
-	[Flags]
-	internal enum DayViewMetric
-	{
-		TimeSlotHeight = 1,
-		DayHeaderHeight = 2,
-		HeaderHeight = 4,
-		AllDayEventAreaHeight = 8,
-		TimeSlotDescriptorWidth = 16,
-		ScrollbarAreaInfo = 32,
-		SelectedDayArea = 64,
-		ListTimeSlotHeight = 128,
-		ListCachedHeights = 256,
-		All = TimeSlotHeight | DayHeaderHeight | HeaderHeight | AllDayEventAreaHeight | TimeSlotDescriptorWidth | ScrollbarAreaInfo | SelectedDayArea | ListTimeSlotHeight | ListCachedHeights,
-	}
-
-	/// <summary>
 	/// The measures of the time slot descriptor area left of the day view's days: its width (one
 	/// column per time zone shown), its height and the layout of the hour and minute labels.
 	/// </summary>

@@ -15,19 +15,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	/// <summary>
-	/// Determines how the <see cref="UltraMonthViewMulti"/> sizes itself.
-	/// </summary>
-	public enum ResizeMode
-	{
-		/// <summary>The number of months displayed follows from the size of the control.</summary>
-		BaseOnControlSize,
-		/// <summary>The control sizes itself to its months.</summary>
-		SizeToCalendar,
-		/// <summary>The months keep their own dimensions.</summary>
-		UseMonthDimensions,
-	}
-
-	/// <summary>
 	/// The unit by which the spin buttons of the calendar combo change its date.
 	/// </summary>
 	public enum SpinIncrementUnit
@@ -40,17 +27,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		Months,
 		/// <summary>One year.</summary>
 		Years,
-	}
-
-	/// <summary>
-	/// The items of the <see cref="UltraDayView"/> that can receive focus.
-	/// </summary>
-	public enum DayViewFocusableItem
-	{
-		SelectableTimeSlot,
-		Appointment,
-		Holiday,
-		VisibleDay,
 	}
 
 	/// <summary>

@@ -8,39 +8,6 @@ using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// The order in which the months of a multi-month calendar are laid out.
-	/// </summary>
-	public enum MonthOrientation
-	{
-		/// <summary>Months run across a row, then down to the next row.</summary>
-		AcrossThenDown,
-		/// <summary>Months run down a column, then across to the next column.</summary>
-		DownThenAcross,
-	}
-
-	/// <summary>
-	/// Which name of a day of the week the day of week headers show.
-	/// </summary>
-	public enum DayOfWeekCaptionStyle
-	{
-		/// <summary>The first letter of the short description.</summary>
-		FirstLetter,
-		/// <summary>The short description.</summary>
-		ShortDescription,
-	}
-
-	/// <summary>
-	/// What a day of a multi-month calendar shows.
-	/// </summary>
-	public enum DayDisplayStyle
-	{
-		/// <summary>The day number and the day's image.</summary>
-		Image,
-		/// <summary>The day number only.</summary>
-		DayNumber,
-	}
-
-	/// <summary>
 	/// Base of the controls that show months of days (<see cref="UltraMonthViewMulti"/>, the drop
 	/// down of the <see cref="UltraCalendarCombo"/>): the visible months, their metrics, scrolling,
 	/// day selection, the keyboard actions and the appearances the month elements resolve.

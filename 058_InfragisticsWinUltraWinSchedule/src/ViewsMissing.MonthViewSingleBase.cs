@@ -11,21 +11,6 @@ using Infragistics.Win.UltraWinScrollBar;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// How the owners of a month or week view are navigated when not all of them fit.
-	/// </summary>
-	public enum OwnerNavigationStyle
-	{
-		/// <summary>No navigation: only the owners that fit are shown.</summary>
-		None,
-		/// <summary>Scroll buttons in the owner headers.</summary>
-		ScrollButtons,
-		/// <summary>A drop down list in the owner header that swaps the owner shown.</summary>
-		DropDown,
-		/// <summary>The drop down list and a horizontal scroll bar.</summary>
-		DropDownAndScrollbar,
-	}
-
-	/// <summary>
 	/// Base of the views that show days in rows of weeks (<see cref="UltraWeekView"/> and
 	/// <see cref="UltraMonthViewSingle"/>): the owners shown side by side, the activities' paddings and
 	/// tool tips, the appearances the day, activity and header elements resolve, the accessibility of

@@ -9,24 +9,6 @@ using Infragistics.Win.UltraWinScrollBar;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// Which kinds of activities the days of the week and month views show.
-	/// </summary>
-	[Flags]
-	public enum ActivityDisplayStyleEnum
-	{
-		/// <summary>No activities.</summary>
-		None = 0,
-		/// <summary>Appointments.</summary>
-		Appointments = 1,
-		/// <summary>Holidays.</summary>
-		Holidays = 2,
-		/// <summary>Notes.</summary>
-		Notes = 4,
-		/// <summary>Appointments, holidays and notes.</summary>
-		All = Appointments | Holidays | Notes,
-	}
-
-	/// <summary>
 	/// What the week view (UltraWeekView) and the month view (UltraMonthViewSingle) share that their day, week and
 	/// activity elements ask of them: which activities and how much of a date the days show, the heights of the
 	/// activity rows, the click-to-add indicator, the visible date range, the week and day of week header
