@@ -689,7 +689,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool ShouldIncludeEditElements( IEditableActivity activity )
 		{
-			if ( this.ShowEditorButtons == Infragistics.Win.UltraWinSchedule.ShowEditorButtons.EditModeOnly )
+			if ( this.ShowEditorButtons == Infragistics.Win.ShowEditorButtons.EditModeOnly )
 			{
 				// In EditModeOnly mode, editor buttons appear only for the activity entering or
 				// already in edit mode.
@@ -968,8 +968,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			catch (Exception ex)
 			{
-				if (this.logger.IsErrorEnabled)
-					this.logger.Error("OnPaintBackground Exception!", ex);
+				if (logger.IsErrorEnabled)
+					logger.Error("OnPaintBackground Exception!", ex);
 			}
 		}
 

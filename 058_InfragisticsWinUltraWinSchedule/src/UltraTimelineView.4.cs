@@ -850,19 +850,19 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 // Each appearance is checked with GetHasAppearance before its holder is read, so
                 // appearances that were never created are not allocated just to compare them.
-                if (GetHasAppearance((int)TimelineAppearanceIndex.Appearance) && root == this.appearanceHolders[(int)TimelineAppearanceIndex.Appearance].RootAppearance)
+                if (GetHasAppearance(AppearanceIndex) && root == this.appearanceHolders[AppearanceIndex].RootAppearance)
                     id = TimelineViewPropertyIds.Appearance;
-                else if (GetHasAppearance((int)TimelineAppearanceIndex.ColumnHeader) && root == this.appearanceHolders[(int)TimelineAppearanceIndex.ColumnHeader].RootAppearance)
+                else if (GetHasAppearance(ColumnHeaderAppearanceIndex) && root == this.appearanceHolders[ColumnHeaderAppearanceIndex].RootAppearance)
                     id = TimelineViewPropertyIds.ColumnHeaderAppearance;
-                else if (GetHasAppearance((int)TimelineAppearanceIndex.OwnerHeader) && root == this.appearanceHolders[(int)TimelineAppearanceIndex.OwnerHeader].RootAppearance)
+                else if (GetHasAppearance(OwnerHeaderAppearanceIndex) && root == this.appearanceHolders[OwnerHeaderAppearanceIndex].RootAppearance)
                     id = TimelineViewPropertyIds.OwnerHeaderAppearance;
-                else if (GetHasAppearance((int)TimelineAppearanceIndex.NonWorkingHour) && root == this.appearanceHolders[(int)TimelineAppearanceIndex.NonWorkingHour].RootAppearance)
+                else if (GetHasAppearance(NonWorkingHourAppearanceIndex) && root == this.appearanceHolders[NonWorkingHourAppearanceIndex].RootAppearance)
                     id = TimelineViewPropertyIds.NonWorkingHourAppearance;
-                else if (GetHasAppearance((int)TimelineAppearanceIndex.SelectedDateTimeRange) && root == this.appearanceHolders[(int)TimelineAppearanceIndex.SelectedDateTimeRange].RootAppearance)
+                else if (GetHasAppearance(SelectedDateTimeRangeAppearanceIndex) && root == this.appearanceHolders[SelectedDateTimeRangeAppearanceIndex].RootAppearance)
                     id = TimelineViewPropertyIds.SelectedDateTimeRangeAppearance;
-                else if (GetHasAppearance((int)TimelineAppearanceIndex.WorkingHour) && root == this.appearanceHolders[(int)TimelineAppearanceIndex.WorkingHour].RootAppearance)
+                else if (GetHasAppearance(WorkingHourAppearanceIndex) && root == this.appearanceHolders[WorkingHourAppearanceIndex].RootAppearance)
                     id = TimelineViewPropertyIds.WorkingHourAppearance;
-                else if (GetHasAppearance((int)TimelineAppearanceIndex.ActiveOwnerHeader) && root == this.appearanceHolders[(int)TimelineAppearanceIndex.ActiveOwnerHeader].RootAppearance)
+                else if (GetHasAppearance(ActiveOwnerHeaderAppearanceIndex) && root == this.appearanceHolders[ActiveOwnerHeaderAppearanceIndex].RootAppearance)
                     id = TimelineViewPropertyIds.ActiveOwnerHeaderAppearance;
                 else
                 {

@@ -619,12 +619,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+				return this.GetAppearance(OwnerHeaderAppearanceIndex);
 			}
 			set
 			{
 				bool changed
-					= this.SetAppearance(TimelineViewAppearanceIndex.OwnerHeader, value);
+					= this.SetAppearance(OwnerHeaderAppearanceIndex, value);
 
 				// SetAppearance reports whether anything changed, and the notification is raised
 				// only then.
@@ -644,7 +644,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetHasAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+				return this.GetHasAppearance(OwnerHeaderAppearanceIndex);
 			}
 		}
 
@@ -654,7 +654,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		protected bool ShouldSerializeOwnerHeaderAppearance()
 		{
-			return this.GetShouldSerializeAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+			return this.GetShouldSerializeAppearance(OwnerHeaderAppearanceIndex);
 		}
 
 		/// <summary>
@@ -663,7 +663,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetOwnerHeaderAppearance()
 		{
-			this.ResetAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+			this.ResetAppearance(OwnerHeaderAppearanceIndex);
 		}
 
 		#endregion // OwnerHeaderAppearance
@@ -736,7 +736,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.ownerHeaderImageSize;
 
 				if (null == imageSize)
-					return this.DefaultImageSize;
+					return UltraTimelineView.DefaultImageSize;
 
 				// An explicit (0,0) means no image, not the default size.
 				if (null != imageSize && imageSize.Value.IsEmpty)
@@ -746,8 +746,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// for that dimension but use the specified size for the non zero dimension. Thus, both
 				// (0,5) and (5,0) will result in an image size of (5,5).
 				//
-				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : this.DefaultImageSize.Width;
-				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : this.DefaultImageSize.Height;
+				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : UltraTimelineView.DefaultImageSize.Width;
+				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : UltraTimelineView.DefaultImageSize.Height;
 
 				// Now actually set the image size using the defaults if not set.
 				//
@@ -1004,7 +1004,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.columnHeaderImageSize;
 
 				if (null == imageSize)
-					return this.DefaultImageSize;
+					return UltraTimelineView.DefaultImageSize;
 
 				// An explicit (0,0) means no image, not the default size.
 				if (imageSize != null && imageSize.Value.IsEmpty)
@@ -1014,8 +1014,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// for that dimension but use the specified size for the non zero dimension. Thus, both
 				// (0,5) and (5,0) will result in an image size of (5,5).
 				//
-				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : this.DefaultImageSize.Width;
-				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : this.DefaultImageSize.Height;
+				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : UltraTimelineView.DefaultImageSize.Width;
+				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : UltraTimelineView.DefaultImageSize.Height;
 
 				// Now actually set the image size using the defaults if not set.
 				//
@@ -1301,12 +1301,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+				return this.GetAppearance(ColumnHeaderAppearanceIndex);
 			}
 			set
 			{
 				bool changed 
-					= this.SetAppearance(TimelineViewAppearanceIndex.ColumnHeader, value);
+					= this.SetAppearance(ColumnHeaderAppearanceIndex, value);
 
 				if (changed)
 				{
@@ -1324,7 +1324,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetHasAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+				return this.GetHasAppearance(ColumnHeaderAppearanceIndex);
 			}
 		}
 
@@ -1334,7 +1334,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		protected bool ShouldSerializeColumnHeaderAppearance()
 		{
-			return this.GetShouldSerializeAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+			return this.GetShouldSerializeAppearance(ColumnHeaderAppearanceIndex);
 		}
 
 		/// <summary>
@@ -1343,7 +1343,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetColumnHeaderAppearance()
 		{
-			this.ResetAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+			this.ResetAppearance(ColumnHeaderAppearanceIndex);
 		}
 
 		#endregion // ColumnHeaderAppearance

@@ -8,44 +8,11 @@ using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// The order in which the months of a multi-month calendar are laid out.
-	/// </summary>
-	public enum MonthOrientation
-	{
-		/// <summary>Months run across a row, then down to the next row.</summary>
-		AcrossThenDown,
-		/// <summary>Months run down a column, then across to the next column.</summary>
-		DownThenAcross,
-	}
-
-	/// <summary>
-	/// Which name of a day of the week the day of week headers show.
-	/// </summary>
-	public enum DayOfWeekCaptionStyle
-	{
-		/// <summary>The first letter of the short description.</summary>
-		FirstLetter,
-		/// <summary>The short description.</summary>
-		ShortDescription,
-	}
-
-	/// <summary>
-	/// What a day of a multi-month calendar shows.
-	/// </summary>
-	public enum DayDisplayStyle
-	{
-		/// <summary>The day number and the day's image.</summary>
-		Image,
-		/// <summary>The day number only.</summary>
-		DayNumber,
-	}
-
-	/// <summary>
 	/// Base of the controls that show months of days (<see cref="UltraMonthViewMulti"/>, the drop
 	/// down of the <see cref="UltraCalendarCombo"/>): the visible months, their metrics, scrolling,
 	/// day selection, the keyboard actions and the appearances the month elements resolve.
 	/// </summary>
-	public abstract class UltraMonthViewMultiBase : UltraScheduleControlBase
+	public abstract partial class UltraMonthViewMultiBase : UltraScheduleControlBase
 	{
 		#region MonthCalendarAction
 
@@ -137,7 +104,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				int visibleDays = 0;
 				foreach ( System.DayOfWeek day in Enum.GetValues( typeof( System.DayOfWeek ) ) )
 				{
-					if ( c.CalendarInfo.DaysOfWeek[day].VisibleResolved )
+					if ( c.CalendarInfo.DaysOfWeek[day].Visible )
 						visibleDays++;
 				}
 				visibleDays = Math.Max( visibleDays, 1 );
@@ -661,6 +628,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// True when the calendar can scroll one step in the direction of the scroll button.
 		/// </summary>
+		internal bool CanScroll( MonthViewMultiScrollButtonType buttonType, ScrollButton scrollButton, out int count )
+		{
+			count = buttonType == MonthViewMultiScrollButtonType.Year ? this.YearScrollChangeResolved : 1;
+			return this.CanScroll( buttonType, scrollButton );
+		}
+
 		internal bool CanScroll( MonthViewMultiScrollButtonType buttonType, ScrollButton scrollButton )
 		{
 			int months = buttonType == MonthViewMultiScrollButtonType.Year ? this.YearScrollChangeResolved : 1;
@@ -943,21 +916,28 @@ namespace Infragistics.Win.UltraWinSchedule
 				return;
 
 			this.CloseMonthPopup();
-			this.monthPopup = new UltraMonthPopupControl( this, visibleMonth, headerElement );
-			this.monthPopup.Show();
+
+			if ( this.monthPopup == null )
+				this.monthPopup = new UltraMonthPopupControl( this );
+
+			this.monthPopup.Initialize( visibleMonth );
+			Size size = this.monthPopup.GetRequiredSize();
+			Rectangle header = this.RectangleToScreen( headerElement.Rect );
+			Point location = new Point( header.Left + ( header.Width - size.Width ) / 2, header.Top + ( header.Height - size.Height ) / 2 );
+
+			DropDownManager.DropDown( this, this.monthPopup, null, null, header, size, location, false );
+			this.monthPopup.ShowPopup();
 			this.OnAfterDisplayMonthPopup( new AfterDisplayMonthPopupEventArgs( visibleMonth.Month, this.FirstMonth ) );
 		}
 
 		/// <summary>Closes the month popup when it is open.</summary>
 		internal void CloseMonthPopup()
 		{
-			if ( this.monthPopup == null )
+			if ( this.monthPopup == null || !DropDownManager.IsDroppedDown( this ) )
 				return;
 
-			UltraMonthPopupControl popup = this.monthPopup;
-			this.monthPopup = null;
-			popup.Hide();
-			popup.Dispose();
+			this.monthPopup.ClosePopup();
+			DropDownManager.CloseDropDown( this );
 		}
 
 		/// <summary>
@@ -988,7 +968,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			bool trailing = visibleMonth != null && date.Month != visibleMonth.Month.MonthNumber;
 			bool alternate = this.UseAlternateMonthAppearances && VisibleMonth.IsMonthAlternate( date.Month );
-			this.CalendarLook.ResolveDayAppearance( this.ScheduleControlRole, date, ref appearance, ref requestedProps, this.IsDateSelected( date ), trailing, alternate, completelyResolve );
+			Day active = this.CalendarInfo.ActiveDay;
+			this.CalendarLook.ResolveDayAppearance( this.ScheduleControlRole, date, ref appearance, ref requestedProps, this.IsDateSelected( date ), active != null && active.Date == date.Date, trailing, alternate, this.CalendarInfo, completelyResolve );
 		}
 
 		/// <summary>Resolves the appearance of a month through the calendar look.</summary>
@@ -1037,7 +1018,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		private AppearanceHolder monthPopupAppearance = null;
 		private AppearanceHolder scrollButtonAppearance = null;
 
-		private AppearanceHolder GetHolder( ref AppearanceHolder holder )
+		/// <summary>Returns the holder, created on first use, bound to the control's appearances.</summary>
+		internal AppearanceHolder GetHolder( ref AppearanceHolder holder )
 		{
 			if ( holder == null )
 			{
