@@ -8,11 +8,21 @@ using Infragistics.Win.UltraWinScrollBar;
 namespace Infragistics.Win.Touch
 {
 	[Flags]
-	public enum GestureModes { None = 0 }
+	public enum GestureModes
+	{
+		None = 0, Pan = 1, Zoom = 2, Rotate = 4, TwoFingerTap = 8, PressAndTap = 16, PressAndHold = 32,
+		All = Pan | Zoom | Rotate | TwoFingerTap | PressAndTap | PressAndHold, AllowAll = All, Default = All,
+	}
 
-	public enum SupportedPanningActions { None, PanningEnabled }
+	[Flags]
+	public enum SupportedPanningActions
+	{
+		None = 0, PanningEnabled = 1, HorizontalPan = 2, VerticalPan = 4, HorizontalScroll = 8, VerticalScroll = 16,
+		DragSelection = 32, SelectArbitrary = 64,
+		Horizontal = HorizontalPan | HorizontalScroll, Vertical = VerticalPan | VerticalScroll,
+	}
 
-	public enum Gesture { None, ZoomMotion, Pan, Rotate, TwoFingerTap, PressAndTap }
+	public enum Gesture { None, ZoomMotion, Pan, PanBegin, Rotate, TwoFingerTap, PressAndTap, PressAndHold }
 
 	/// <summary>The gestures a control takes at a point: its scroll bars to pan and the element the gesture is on.</summary>
 	public class GestureInfo
@@ -34,7 +44,12 @@ namespace Infragistics.Win.Touch
 	public class GestureEventArgs : EventArgs
 	{
 		public GestureEventArgs(Gesture gesture) { this.Gesture = gesture; }
+		public GestureEventArgs(Gesture gesture, Point location) { this.Gesture = gesture; this.Location = location; }
 		public Gesture Gesture { get; private set; }
+		/// <summary>Where the gesture is, in client coordinates of the control.</summary>
+		public Point Location { get; private set; }
+		/// <summary>Set by a handler that did the gesture's work, so the control does not do it again.</summary>
+		public bool Handled { get; set; }
 	}
 
 	/// <summary>A pinch: the distance between the fingers, where it started and its center now.</summary>

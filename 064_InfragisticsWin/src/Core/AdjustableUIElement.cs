@@ -55,13 +55,21 @@ namespace Infragistics.Win
 		/// <summary>True when a press at <paramref name="point"/> drags the bottom border.</summary>
 		public virtual bool SupportsUpDownAdjustmentsFromPoint(Point point)
 		{
-			return this.supportsUpDown && point.Y >= this.Rect.Bottom - AdjustableAreaWidth && point.Y < this.Rect.Bottom;
+			if (!this.supportsUpDown)
+				return false;
+			if (this.SupportsUpDownAdjustmentsFromTopBorder && point.Y >= this.Rect.Top && point.Y < this.Rect.Top + AdjustableAreaWidth)
+				return true;
+			return this.SupportsUpDownAdjustmentsFromBottomBorder && point.Y >= this.Rect.Bottom - AdjustableAreaWidth && point.Y < this.Rect.Bottom;
 		}
 
 		/// <summary>True when a press at <paramref name="point"/> drags the right border.</summary>
 		public virtual bool SupportsLeftRightAdjustmentsFromPoint(Point point)
 		{
-			return this.supportsLeftRight && point.X >= this.Rect.Right - AdjustableAreaWidth && point.X < this.Rect.Right;
+			if (!this.supportsLeftRight)
+				return false;
+			if (this.SupportsLeftRightAdjustmentsFromLeftBorder && point.X >= this.Rect.Left && point.X < this.Rect.Left + AdjustableAreaWidth)
+				return true;
+			return this.SupportsLeftRightAdjustmentsFromRightBorder && point.X >= this.Rect.Right - AdjustableAreaWidth && point.X < this.Rect.Right;
 		}
 
 		/// <summary>True when a press at <paramref name="point"/> starts an adjustment.</summary>
@@ -192,12 +200,18 @@ namespace Infragistics.Win
 				if (control == null || !this.Adjustable)
 					return null;
 				Point p = control.PointToClient(Control.MousePosition);
-				if (this.SupportsUpDownAdjustmentsFromPoint(p))
-					return Cursors.HSplit;
-				if (this.SupportsLeftRightAdjustmentsFromPoint(p))
-					return Cursors.VSplit;
-				return null;
+				return this.GetAdjustableCursor(p);
 			}
+		}
+
+		/// <summary>The resize cursor at <paramref name="point"/>: split cursors over the adjustable borders.</summary>
+		public virtual Cursor GetAdjustableCursor(Point point)
+		{
+			if (this.SupportsUpDownAdjustmentsFromPoint(point))
+				return Cursors.HSplit;
+			if (this.SupportsLeftRightAdjustmentsFromPoint(point))
+				return Cursors.VSplit;
+			return null;
 		}
 	}
 }

@@ -207,9 +207,11 @@ namespace Infragistics.Win
 				capture.InternalCaptureAborted();
 		}
 
-		/// <summary>A key went down on the control; the base does nothing with it.</summary>
+		/// <summary>A key went down on the control: the actions its key action mappings give it are performed.</summary>
 		public virtual void ProcessKeyDown(KeyEventArgs e)
 		{
+			if (this.ProcessMappedKey(e))
+				e.Handled = true;
 		}
 
 		/// <summary>The control lost the capture while an element held it.</summary>

@@ -331,7 +331,7 @@ namespace Infragistics.Win
 		/// <summary>The deepest element under <paramref name="point"/>.</summary>
 		public virtual UIElement ElementFromPoint(Point point, bool ignoreClipping)
 		{
-			if (!this.PointInElement(point))
+			if (!this.Contains(point, ignoreClipping))
 				return null;
 			this.VerifyChildElements();
 			if (this.childElementsCollection != null)
@@ -446,12 +446,24 @@ namespace Infragistics.Win
 		{
 			get
 			{
+				if (!this.enabled)
+					return false;
 				if (this.parentElement != null)
 					return this.parentElement.Enabled;
 				Control control = this.Control;
 				return control == null || control.Enabled;
 			}
+			set
+			{
+				if (this.enabled != value)
+				{
+					this.enabled = value;
+					this.Invalidate();
+				}
+			}
 		}
+
+		private bool enabled = true;
 
 		/// <summary>False for an element that only holds others and draws nothing itself.</summary>
 		public virtual bool IsElementDrawn
@@ -560,10 +572,10 @@ namespace Infragistics.Win
 				{
 					if (!this.DrawTheme(ref drawParams))
 					{
-						if (!Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
+						if (this.DrawsBackColor && !Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
 							this.DrawBackColor(ref drawParams);
 						Filter(filter, phases, DrawPhase.AfterDrawBackColor, ref drawParams);
-						if (!Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
+						if (this.DrawsImageBackground && !Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
 							this.DrawImageBackground(ref drawParams);
 						Filter(filter, phases, DrawPhase.AfterDrawImageBackground, ref drawParams);
 						if (!Filter(filter, phases, DrawPhase.BeforeDrawBorders, ref drawParams))
@@ -662,7 +674,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Repaints the element's rectangle, and updates at once when <paramref name="update"/>.</summary>
-		public void Invalidate(bool update)
+		public virtual void Invalidate(bool update)
 		{
 			this.Invalidate();
 			Control control = this.Control;
