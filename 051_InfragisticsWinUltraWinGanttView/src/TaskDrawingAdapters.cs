@@ -7,7 +7,6 @@ using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinSchedule.TaskUI;
 using System.Drawing.Drawing2D;
 using Infragistics.Win;
-using Infragistics.Win.DrawFilters;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Win.UltraWinSchedule.TimelineView;

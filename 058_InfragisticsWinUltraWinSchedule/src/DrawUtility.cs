@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
 using Infragistics.Shared;
+using Infragistics.Win.AppStyling;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -12,9 +12,6 @@ using System.Windows.Forms.Design;
 using Infragistics.Win.UltraWinSchedule.TimelineView.Design;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-using Infragistics.Shared.Serialization.Surrogates;
-using Infragistics.Win.UIElementActions;
-using Infragistics.Win.CalculationManager;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Velneto.RISr2.r2Common.Controls;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

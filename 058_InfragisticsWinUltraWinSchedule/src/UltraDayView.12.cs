@@ -10,7 +10,6 @@ using Infragistics.Win.Touch;
 using Infragistics.Shared.Serialization;
 
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Infragistics.Win.CalcEngine;
 using System.Runtime.InteropServices;
 using Infragistics.Shared;
 using Infragistics.Win.AppStyling;

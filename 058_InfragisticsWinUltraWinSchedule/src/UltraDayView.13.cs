@@ -12,7 +12,6 @@ using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinEditors;
 
-using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.Touch;
 
 #endregion Using directives

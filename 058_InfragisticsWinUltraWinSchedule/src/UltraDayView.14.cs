@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.EmbeddableEditors;
 using Infragistics.Win.Touch;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinScrollBar;

@@ -753,7 +753,7 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 // if the font data of the appearance was dirtied, we need to dirty the compute size
                 //
-                PropChangeInfo fontDataChanges = propChangeInfo.FindPropId(AppearancePropIds.FontData);
+                PropChangeInfo fontDataChanges = propChangeInfo.FindPropId(AppearancePropFlags.FontData);
                 if (fontDataChanges != null)
                     this.DirtyCachedHeights();
 

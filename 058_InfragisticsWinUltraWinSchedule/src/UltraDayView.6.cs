@@ -7,7 +7,6 @@ using Infragistics.Shared;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinMaskedEdit;
 
 
 using Infragistics.Win.Touch;

@@ -142,7 +142,7 @@ namespace Infragistics.Win.UltraWinSchedule
 							bool anyApptAppearanceDataFilledIn = 
 								null != e.PropChangeInfo.FindPropId( FontDataPropIds.SizeInPoints ) ||
 								null != e.PropChangeInfo.FindPropId( FontDataPropIds.Name ) ||
-								null != e.PropChangeInfo.FindPropId( AppearancePropIds.FontData );
+								null != e.PropChangeInfo.FindPropId( AppearancePropFlags.FontData );
 
 							// A nested appearance change that does not touch the font leaves the
 							// slot heights as they are, so this branch only repaints.

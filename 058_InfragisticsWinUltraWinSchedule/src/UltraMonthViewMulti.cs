@@ -458,11 +458,11 @@ namespace Infragistics.Win.UltraWinSchedule
 					// whole appearance was replaced, which is treated as a font change.
 					hAppChange = hAppChange.Trigger;
 					if ( hAppChange == null ||
-						hAppChange.FindPropId( (Enum)AppearancePropIds.FontData ) != null ||
-						hAppChange.FindPropId( (Enum)AppearancePropIds.FontDataItalic ) != null ||
-						hAppChange.FindPropId( (Enum)AppearancePropIds.FontDataSizeInPoints ) != null ||
-						hAppChange.FindPropId( (Enum)AppearancePropIds.FontDataBold ) != null ||
-						hAppChange.FindPropId( (Enum)AppearancePropIds.FontDataName ) != null )
+						hAppChange.FindPropId( (Enum)AppearancePropFlags.FontData ) != null ||
+						hAppChange.FindPropId( (Enum)AppearancePropFlags.FontItalic ) != null ||
+						hAppChange.FindPropId( (Enum)AppearancePropFlags.FontSize ) != null ||
+						hAppChange.FindPropId( (Enum)AppearancePropFlags.FontBold ) != null ||
+						hAppChange.FindPropId( (Enum)AppearancePropFlags.FontName ) != null )
 					{
 						this.MetricsChanged();
 						this.ControlUIElement.DirtyChildElements();
@@ -500,10 +500,10 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( po == FontDataPropIds.Bold || po == FontDataPropIds.Italic )
 						metricsChanged = true;
 				}
-				else if ( trigger.PropId is AppearancePropIds && (AppearancePropIds)trigger.PropId == AppearancePropIds.FontData )
+				else if ( trigger.PropId is AppearancePropFlags && (AppearancePropFlags)trigger.PropId == AppearancePropFlags.FontData )
 					metricsChanged = true;
 				else
-				if ( trigger.PropId is AppearancePropIds && (AppearancePropIds)trigger.PropId == AppearancePropIds.BackColor )
+				if ( trigger.PropId is AppearancePropFlags && (AppearancePropFlags)trigger.PropId == AppearancePropFlags.BackColor )
 				{
 					// The control's BackColor follows the appearance so that areas painted by the
 					// framework match.

@@ -1264,10 +1264,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// id's bits all fall inside the mask. An id that passes any mask does not dirty the
 		/// elements.
 		/// </summary>
-		internal static bool ShouldDirtyElementsOnAppearancePropChange( AppearancePropIds propId )
+		internal static bool ShouldDirtyElementsOnAppearancePropChange( AppearancePropFlags propId )
 		{
 			int id = (int)propId;
-			// These masks are bit patterns compared against AppearancePropIds values.
+			// These masks are bit patterns compared against AppearancePropFlags values.
 			int[] masks = new int[] { 16, 1, 23, 17, 22, 19, 3, 27, 2, 21, 18, 15, 13, 14, 28 };
 
 			foreach ( int mask in masks )

@@ -16,7 +16,6 @@ using Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification;
 using Infragistics.Win.Touch;
 using Infragistics.Win.UIActionNotification;
 
-using PropIDAttribute = Infragistics.Shared.PropertyIDAttribute;
 using PropertyIds = Infragistics.Win.UltraWinSchedule.TimelineViewPropertyIds;
 
 namespace Infragistics.Win.UltraWinSchedule

@@ -13,7 +13,6 @@ using Infragistics.Shared.Serialization;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
 
-using Infragistics.Win.UltraWinTooltips;
 using Infragistics.Win.UltraWinSchedule.TimelineView;
 using Infragistics.Win.UIActionNotification;
 using Infragistics.Win.UltraWinSchedule.Timeline;

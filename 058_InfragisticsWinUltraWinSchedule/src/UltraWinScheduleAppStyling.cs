@@ -4,7 +4,6 @@ using System.Diagnostics;
 using Infragistics.Win.AppStyling.Definitions;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.AppStyling.Design;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

@@ -68,17 +68,6 @@ namespace Infragistics.Win.UltraWinSchedule
 namespace Infragistics.Win.UltraWinSchedule.Timeline
 {
 	/// <summary>
-	/// Which of the timeline control's own appearances is merged.
-	/// </summary>
-	internal enum TimelineAppearance
-	{
-		Main,
-		DateTimeIntervalColumnHeader,
-		TimeSlotWorkingHour,
-		TimeSlotNonWorkingHour,
-	}
-
-	/// <summary>
 	/// What a control that shows a timeline of date/time intervals gives its metrics, scroll and
 	/// appearance managers and its header elements.
 	/// </summary>

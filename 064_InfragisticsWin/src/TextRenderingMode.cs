@@ -14,7 +14,20 @@ namespace Infragistics.Win
 {
 	/// <summary>Options of drawing a string with GDI.</summary>
 	[System.Flags]
-	public enum GdiDrawStringFlags { None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4 }
+	public enum GdiDrawStringFlags
+	{
+		None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4,
+		/// <summary>The text is measured for a printer.</summary>
+		IsPrint = 8,
+		/// <summary>Draws with GDI+ (the Graphics object) rather than the text renderer.</summary>
+		GdiPlus = 16,
+		/// <summary>Draws with the text renderer.</summary>
+		TextRendererGDI = 32,
+		/// <summary>Draws without anti-aliasing.</summary>
+		ExcludeAntiAlias = 64,
+		/// <summary>Only whole lines are measured.</summary>
+		LineLimit = 128,
+	}
 }
 
 namespace Infragistics.Win

@@ -9,7 +9,6 @@ using Infragistics.Win;
 using Infragistics.Shared;
 
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
-using Infragistics.Win.UIElementStyles;
 using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
-using Infragistics.Win.UIElementGeneration;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.UIElementGeneration;
 using Infragistics.Win.UltraWinSchedule;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle

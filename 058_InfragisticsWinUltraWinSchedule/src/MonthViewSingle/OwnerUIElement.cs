@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
-using Infragistics.Win.UIElementGeneration;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.UIElementGeneration;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using Infragistics.Win;
-using ISM = Infragistics.Shared.SharedStringManager;
 using Infragistics.Win.UltraWinSchedule.MonthViewSingle;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle

@@ -77,7 +77,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 
             Dictionary<TimelineViewPropertyIds, object> changes_TimelineView = null;
             Dictionary<PropertyIds, object> changes_UltraTimelineView = null;
-            Dictionary<AppearancePropIds, object> changes_Appearance = null;
+            Dictionary<AppearancePropFlags, object> changes_Appearance = null;
             Dictionary<SubObjectBase.NotifyId, object> changes_TouchAreas = null;
 
             foreach (PropChangeInfo propInfo in propChanges)
@@ -102,15 +102,15 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
                     if (!changes_TimelineView.ContainsKey((TimelineViewPropertyIds)propInfo.PropId))
                         changes_TimelineView.Add((TimelineViewPropertyIds)propInfo.PropId, propInfo.Trigger);
                 }
-                else if (propInfo.PropId is AppearancePropIds)
+                else if (propInfo.PropId is AppearancePropFlags)
                 {
                     if (changes_Appearance == null)
-                        changes_Appearance = new Dictionary<AppearancePropIds, object>();
+                        changes_Appearance = new Dictionary<AppearancePropFlags, object>();
 
                     // when a property is dirtied, all of the dependents are
                     // also notified so we only need the first notification
-                    if (!changes_Appearance.ContainsKey((AppearancePropIds)propInfo.PropId))
-                        changes_Appearance.Add((AppearancePropIds)propInfo.PropId, propInfo.Trigger);
+                    if (!changes_Appearance.ContainsKey((AppearancePropFlags)propInfo.PropId))
+                        changes_Appearance.Add((AppearancePropFlags)propInfo.PropId, propInfo.Trigger);
                 }
                 else if (propInfo.PropId is SubObjectBase.NotifyId)
                 {

@@ -194,18 +194,18 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				{
 					// Round the corners on the sides where the activity starts or ends.
 					//
-					UltraWinSchedule.Corners corners = UltraWinSchedule.Corners.None;
+					Corners corners = Corners.None;
 					// Only sides where the activity really starts or ends are rounded; a side cut
 					// off by the visible range stays square.
 					if (this.startTimeVisible)
 					{
-						corners |= UltraWinSchedule.Corners.UpperLeft;
-						corners |= UltraWinSchedule.Corners.LowerLeft;
+						corners |= Corners.TopLeft;
+						corners |= Corners.BottomLeft;
 					}
 					if (this.endTimeVisible)
 					{
-						corners |= UltraWinSchedule.Corners.UpperRight;
-						corners |= UltraWinSchedule.Corners.LowerRight;
+						corners |= Corners.TopRight;
+						corners |= Corners.BottomRight;
 					}
 
 					// Built from rectValue with the same radius of 4 used for the rounded border.

@@ -14,12 +14,9 @@ using Infragistics.Win.AppStyling;
 
 using Runtime=Infragistics.Win.UltraWinSchedule;
 using UIAction=Infragistics.Win.UIActionNotification.UIAction;
-using UIActionPath=Infragistics.Win.UIActionNotification.UIActionPath;
-using MenuClickedInfo = Infragistics.Win.UIActionNotification.MenuSystem.MenuClickedInfo;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using DrawUtility = Infragistics.Win.DrawUtility;
 using Infragistics.Win.UIActionNotification;
-using Infragistics.Win.UIActionNotification.MenuSystem;
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
 {

@@ -10,12 +10,10 @@ using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 
 using Infragistics.Win;
-using Infragistics.Win.UIElementDrawFilters;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UIActionNotification;
-using Infragistics.Win.UIActionNotification.MenuSystem;
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
 {

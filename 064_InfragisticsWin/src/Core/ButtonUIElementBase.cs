@@ -159,7 +159,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>True when the element shows to accessibility clients.</summary>
-		public virtual bool IsAccessibleElement
+		public override bool IsAccessibleElement
 		{
 			get { return true; }
 		}

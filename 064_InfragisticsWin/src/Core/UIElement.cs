@@ -266,21 +266,24 @@ namespace Infragistics.Win
 
 		private int BorderWidth
 		{
-			get
+			get { return GetBorderWidth(this.BorderStyle); }
+		}
+
+		/// <summary>The width of one side of a border of the given style.</summary>
+		internal static int GetBorderWidth(UIElementBorderStyle borderStyle)
+		{
+			switch (borderStyle)
 			{
-				switch (this.BorderStyle)
-				{
-					case UIElementBorderStyle.Default:
-					case UIElementBorderStyle.None:
-						return 0;
-					case UIElementBorderStyle.Inset:
-					case UIElementBorderStyle.Raised:
-					case UIElementBorderStyle.Etched:
-					case UIElementBorderStyle.Rounded4Thick:
-						return 2;
-					default:
-						return 1;
-				}
+				case UIElementBorderStyle.Default:
+				case UIElementBorderStyle.None:
+					return 0;
+				case UIElementBorderStyle.Inset:
+				case UIElementBorderStyle.Raised:
+				case UIElementBorderStyle.Etched:
+				case UIElementBorderStyle.Rounded4Thick:
+					return 2;
+				default:
+					return 1;
 			}
 		}
 

@@ -1,0 +1,61 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	// Button, header and accessibility base classes that the schedule views (058) derive from.
+
+	/// <summary>A push button element: it draws its text and image in its button look, and gets OnClick when clicked.</summary>
+	public class ButtonUIElement : ButtonUIElementBase
+	{
+		public ButtonUIElement(UIElement parent)
+			: base(parent)
+		{
+		}
+	}
+
+	/// <summary>A button with a down arrow that drops something down.</summary>
+	public class DropDownButtonUIElement : ButtonUIElementBase
+	{
+		public DropDownButtonUIElement(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		/// <summary>Draws the down arrow in the middle of the button.</summary>
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			Rectangle rect = this.RectInsideBorders;
+			int width = System.Math.Max(3, System.Math.Min(rect.Width - 4, 7) | 1);
+			int height = (width + 1) / 2;
+			int x = rect.X + (rect.Width - width) / 2;
+			int y = rect.Y + (rect.Height - height) / 2;
+			Point[] arrow = { new Point(x, y), new Point(x + width, y), new Point(x + width / 2, y + height) };
+			Color color = drawParams.AppearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : drawParams.AppearanceData.ForeColor;
+			if (!this.Enabled)
+				color = SystemColors.GrayText;
+			using (SolidBrush brush = new SolidBrush(color))
+				drawParams.Graphics.FillPolygon(brush, arrow);
+		}
+	}
+
+	/// <summary>A header that may be sized by dragging its borders.</summary>
+	public abstract class HeaderUIElementBase : AdjustableUIElement
+	{
+		protected HeaderUIElementBase(UIElement parent, bool supportsUpDownAdjustments, bool supportsLeftRightAdjustments)
+			: base(parent, supportsUpDownAdjustments, supportsLeftRightAdjustments)
+		{
+		}
+
+		/// <summary>Headers draw a soft raised border.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.RaisedSoft; }
+		}
+	}
+
+	/// <summary>The accessible object of a part of a control that is no window of its own.</summary>
+	public class AccessibleObjectWrapper : AccessibleObject
+	{
+	}
+}
