@@ -9,8 +9,6 @@ using Infragistics.Win;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Infragistics.Win.UltraWinSchedule.MonthView;
-using Infragistics.Win.UltraWinSchedule.ViewInfo;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinEditors;
 
@@ -36,7 +34,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class UltraDayView
 				: ControlWithActivityBase,
 				IUltraLicensedComponent,
-				Infragistics.Win.UltraWinSchedule.ISelectionManager,
+				Infragistics.Win.ISelectionManager,
 				ISilentTextBoxOwner,
 				IEmbeddableEditorOwner,
 				IValidatorClient,

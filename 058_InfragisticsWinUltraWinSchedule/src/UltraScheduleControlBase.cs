@@ -19,7 +19,6 @@ using Infragistics.Win.AppStyling.Definitions;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 using Infragistics.Win.UltraWinSchedule.MonthViewSingle;
-using Infragistics.Win.UltraWinSchedule.YearView;
 using Infragistics.Win.UltraWinToolTip;
 
 namespace Infragistics.Win.UltraWinSchedule
@@ -1446,6 +1445,14 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				return SystemColors.Highlight;
 			}
+		}
+
+		/// <summary>
+		/// Lets the control's elements and views notify accessibility clients of an event of a child.
+		/// </summary>
+		internal void AccessibilityNotifyClientsInternal( System.Windows.Forms.AccessibleEvents accEvent, int childID )
+		{
+			this.AccessibilityNotifyClients( accEvent, childID );
 		}
 
 		internal UltraScheduleControlRoleBase ScheduleControlRole

@@ -17,7 +17,7 @@ using Infragistics.Win.Touch;
 using Infragistics.Win.UIActionNotification;
 
 using PropIDAttribute = Infragistics.Shared.PropertyIDAttribute;
-using PropertyIds = Infragistics.Win.UltraWinSchedule.TimelineView.TimelineViewPropertyIds;
+using PropertyIds = Infragistics.Win.UltraWinSchedule.TimelineViewPropertyIds;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
@@ -952,7 +952,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region ControlWithActivityBase
 
 
-		internal override Infragistics.Win.UltraWinSchedule.KeyActionMappingsBase GetKeyActionMappings()
+		internal override Infragistics.Win.KeyActionMappingsBase GetKeyActionMappings()
 		{
 			return this.KeyActionMappings;
 		}
