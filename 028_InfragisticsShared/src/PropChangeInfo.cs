@@ -76,6 +76,21 @@ namespace Infragistics.Shared
 		}
 
 		/// <summary>
+		/// Returns the first source in the chain, from this change down to the original one, that is a
+		/// <paramref name="type"/>; null when none is.
+		/// </summary>
+		public object FindSource( Type type )
+		{
+			for ( PropChangeInfo info = this; info != null; info = info.trigger )
+			{
+				if ( type.IsInstanceOfType( info.source ) )
+					return info.source;
+			}
+
+			return null;
+		}
+
+		/// <summary>
 		/// Returns the change in the chain that was triggered by a change of <paramref name="source"/>;
 		/// with null, the original change at the end of the chain.
 		/// </summary>

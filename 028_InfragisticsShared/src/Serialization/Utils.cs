@@ -15,7 +15,14 @@ namespace Infragistics.Shared.Serialization
 		/// </summary>
 		public static void SerializeProperty( SerializationInfo info, string name, object value )
 		{
-			info.AddValue( name, value );
+			info.AddValue( name, ToSerializedValue( value ) );
+		}
+
+		// A DateTime is written as its round-trip ("o") text: Mono's SoapFormatter can't read a DateTime
+		// member back inside an ISerializable object. DeserializeProperty parses it back with its kind.
+		private static object ToSerializedValue( object value )
+		{
+			return value is DateTime ? ( (DateTime)value ).ToString( "o", CultureInfo.InvariantCulture ) : value;
 		}
 
 		/// <summary>
@@ -24,7 +31,7 @@ namespace Infragistics.Shared.Serialization
 		public static void SerializeObjectProperty( SerializationInfo info, string name, object value )
 		{
 			if ( IsSafelySerializable( value ) )
-				info.AddValue( name, value );
+				info.AddValue( name, ToSerializedValue( value ) );
 		}
 
 		/// <summary>
@@ -43,6 +50,9 @@ namespace Infragistics.Shared.Serialization
 
 			try
 			{
+				if ( type == typeof( DateTime ) && value is string )
+					return DateTime.Parse( (string)value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind );
+
 				if ( type.IsEnum )
 				{
 					string text = value as string;

@@ -150,7 +150,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The themed item classes.</summary>
-	public static class XPThemes
+	public static partial class XPThemes
 	{
 		private static ThemedTab tab;
 		private static ThemedPage page;
