@@ -10,18 +10,6 @@ using Infragistics.Win.UltraWinSchedule.CalendarCombo;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// Identifies the events of the <see cref="UltraCalendarCombo"/>.
-	/// </summary>
-	public enum CalendarComboEventIds
-	{
-		BeforeDropDown,
-		AfterDropDown,
-		AfterCloseUp,
-		ValueChanged,
-		DateValidationError,
-	}
-
-	/// <summary>
 	/// Handles the DateValidationError event of the <see cref="UltraCalendarCombo"/>.
 	/// </summary>
 	public delegate void DateValidationErrorEventHandler( object sender, DateValidationErrorEventArgs e );
@@ -33,7 +21,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	[DefaultProperty( "Value" )]
 	[DefaultEvent( "ValueChanged" )]
-	public class UltraCalendarCombo : UltraMonthViewMultiBase
+	public partial class UltraCalendarCombo : UltraMonthViewMultiBase
 	{
 		#region ComboMetricsClass
 
@@ -49,7 +37,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			internal Size DateButtonSizeActual;
 			internal Size DateButtonAreaSize;
 			internal Size TotalCalendarSize;
-			internal int DateButtonAreaSpacing = 2;
+			internal Size DateButtonAreaSpacing = new Size( 2, 2 );
 			internal int InterButtonSpacing = 6;
 			internal int InterButtonSpacingExtra;
 			internal bool IsDateButtonAreaTooSmall;
@@ -193,12 +181,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			bool parsed;
 			object editorValue = this.ConvertOwnerValueToEditorValue( newValue, out parsed );
-			DateValidationError error = DateValidationError.UnableToParseValue;
+			DateValidationError error = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 
 			if ( !parsed || ( editorValue is DateTime && !this.IsDateValid( editorValue, ref error ) ) )
 			{
-				DateValidationErrorEventArgs e = new DateValidationErrorEventArgs( this, this.value, newValue, error, CalendarComboValueType.Value );
-				this.FireEvent( CalendarComboEventIds.DateValidationError, e );
+				DateValidationErrorEventArgs e = new DateValidationErrorEventArgs( this, this.value, newValue, error, default( CalendarComboValueType ) );
+				this.FireDateValidationError( e );
 				newValue = e.NewValue;
 				editorValue = this.ConvertOwnerValueToEditorValue( newValue, out parsed );
 			}
@@ -265,20 +253,20 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			if ( !( value is DateTime ) )
 			{
-				errorCode = DateValidationError.UnableToParseValue;
+				errorCode = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 				return false;
 			}
 
 			DateTime date = ( (DateTime)value ).Date;
 			if ( date < this.CalendarInfo.MinDate.Date )
 			{
-				errorCode = DateValidationError.ValueLessThanMinDate;
+				errorCode = global::Infragistics.Win.UltraWinSchedule.DateValidationError.ValueLessThanMinDate;
 				return false;
 			}
 
 			if ( date > this.CalendarInfo.MaxDate.Date )
 			{
-				errorCode = DateValidationError.ValueGreaterThanMaxDate;
+				errorCode = global::Infragistics.Win.UltraWinSchedule.DateValidationError.ValueGreaterThanMaxDate;
 				return false;
 			}
 
@@ -449,7 +437,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				return this.allowNull;
 
 			DateTime? date = this.GetDateButtonDate( button );
-			DateValidationError error = DateValidationError.UnableToParseValue;
+			DateValidationError error = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 			return date.HasValue && this.IsDateValid( date.Value, ref error );
 		}
 
@@ -477,7 +465,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			DateTime? date = this.GetDateButtonDate( button );
 
-			if ( button.Action == DateButtonAction.ActivateDay && date.HasValue )
+			if ( button.Action != DateButtonAction.SelectDay && date.HasValue )
 			{
 				this.CalendarInfo.ActiveDay = this.CalendarInfo.GetDay( date.Value, true );
 				this.InternalEnsureVisible( this.CalendarInfo.ActiveDay.Month );
@@ -540,7 +528,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				ComboMetricsClass metrics = this.ComboMonthSizeInfo;
 				Size border = metrics.BorderWidth( this.BorderStyleDropDownResolved, false );
 				return new Size( metrics.TotalCalendarSize.Width + border.Width,
-					metrics.TotalCalendarSize.Height + metrics.DateButtonAreaSpacing + metrics.DateButtonAreaSize.Height + border.Height );
+					metrics.TotalCalendarSize.Height + metrics.DateButtonAreaSpacing.Height + metrics.DateButtonAreaSize.Height + border.Height );
 			}
 		}
 
@@ -560,6 +548,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// Called when the drop down closed: a cancelled drop down restores the value and the
 		/// selection from before it opened; AfterCloseUp is raised.
 		/// </summary>
+		/// <summary>The stand-alone editor's calendar closed up.</summary>
+		internal void InternalOnCalendarCloseUp( object sender, EventArgs e )
+		{
+			this.InternalOnCalendarCloseUp( false );
+		}
+
 		internal void InternalOnCalendarCloseUp( bool cancelled )
 		{
 			if ( cancelled )
@@ -568,7 +562,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.FireEvent( CalendarComboEventIds.ValueChanged, EventArgs.Empty );
 			}
 
-			this.FireEvent( CalendarComboEventIds.AfterCloseUp, EventArgs.Empty );
+			this.FireAfterCloseUp( EventArgs.Empty );
 		}
 
 		/// <summary>True when the spin buttons can change the date in the direction.</summary>
@@ -577,11 +571,17 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.readOnly || !( this.value is DateTime ) )
 				return !this.readOnly;
 
-			DateValidationError error = DateValidationError.UnableToParseValue;
+			DateValidationError error = global::Infragistics.Win.UltraWinSchedule.DateValidationError.UnableToParseValue;
 			return this.IsDateValid( this.SpinDate( (DateTime)this.value, up ), ref error );
 		}
 
 		/// <summary>Changes the date by the spin increment.</summary>
+		/// <summary>Spins the date by one increment toward the spin button's direction.</summary>
+		internal void Spin( ScrollButton direction )
+		{
+			this.Spin( direction == ScrollButton.Up || direction == ScrollButton.Right );
+		}
+
 		internal void Spin( bool up )
 		{
 			if ( !this.CanSpin( up ) )
@@ -773,17 +773,23 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( after != null )
 						after( this, e );
 					break;
-				case CalendarComboEventIds.AfterCloseUp:
-					EventHandler closeUp = (EventHandler)this.Events[EVENT_AFTERCLOSEUP];
-					if ( closeUp != null )
-						closeUp( this, e );
-					break;
-				case CalendarComboEventIds.DateValidationError:
-					DateValidationErrorEventHandler error = (DateValidationErrorEventHandler)this.Events[EVENT_DATEVALIDATIONERROR];
-					if ( error != null )
-						error( this, (DateValidationErrorEventArgs)e );
-					break;
 			}
+		}
+
+		/// <summary>Raises AfterCloseUp (CalendarComboEventIds has no id of it).</summary>
+		internal void FireAfterCloseUp( EventArgs e )
+		{
+			EventHandler closeUp = (EventHandler)this.Events[EVENT_AFTERCLOSEUP];
+			if ( closeUp != null )
+				closeUp( this, e );
+		}
+
+		/// <summary>Raises DateValidationError (CalendarComboEventIds has no id of it).</summary>
+		internal void FireDateValidationError( DateValidationErrorEventArgs e )
+		{
+			DateValidationErrorEventHandler error = (DateValidationErrorEventHandler)this.Events[EVENT_DATEVALIDATIONERROR];
+			if ( error != null )
+				error( this, e );
 		}
 
 		/// <summary>Raises TextChanged after the text the combo shows changed.</summary>
@@ -850,18 +856,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetDateButtonAppearance() { if ( this.dateButtonAppearance != null ) this.dateButtonAppearance.Reset(); }
 
 		public void ResetDateButtonAreaAppearance() { if ( this.dateButtonAreaAppearance != null ) this.dateButtonAreaAppearance.Reset(); }
-
-		private AppearanceHolder GetHolder( ref AppearanceHolder holder )
-		{
-			if ( holder == null )
-			{
-				holder = new AppearanceHolder();
-				holder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-			}
-
-			holder.Collection = this.Appearances;
-			return holder;
-		}
 
 		/// <summary>Resolves the appearance of the combo's edit area.</summary>
 		internal void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )

@@ -5,24 +5,6 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// The measures of the <see cref="UltraDayView"/> that <see cref="DayViewMetrics.Dirty"/> marks for measuring again.
-	/// </summary>
-	[Flags]
-	internal enum DayViewMetric
-	{
-		TimeSlotHeight = 1,
-		DayHeaderHeight = 2,
-		HeaderHeight = 4,
-		AllDayEventAreaHeight = 8,
-		TimeSlotDescriptorWidth = 16,
-		ScrollbarAreaInfo = 32,
-		SelectedDayArea = 64,
-		ListTimeSlotHeight = 128,
-		ListCachedHeights = 256,
-		All = TimeSlotHeight | DayHeaderHeight | HeaderHeight | AllDayEventAreaHeight | TimeSlotDescriptorWidth | ScrollbarAreaInfo | SelectedDayArea | ListTimeSlotHeight | ListCachedHeights,
-	}
-
-	/// <summary>
 	/// The measures of the time slot descriptor area left of the day view's days: its width (one
 	/// column per time zone shown), its height and the layout of the hour and minute labels.
 	/// </summary>
@@ -42,6 +24,18 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal TimeSlotDescriptorAreaMetrics( UltraDayView dayView )
 		{
 			this.dayView = dayView;
+		}
+
+		/// <summary>The size of an hour label: two digits in a font twice the control's size.</summary>
+		internal Size HourSize
+		{
+			get
+			{
+				Font font = this.dayView.Font;
+
+				using ( Font hourFont = new Font( font.FontFamily, font.Size * 2 ) )
+					return TextRenderer.MeasureText( "88", hourFont );
+			}
 		}
 
 		/// <summary>The width of the descriptor area of one time zone: the widest hour label, its minutes and paddings.</summary>

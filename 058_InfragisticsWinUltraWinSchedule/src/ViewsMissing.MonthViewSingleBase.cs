@@ -11,27 +11,12 @@ using Infragistics.Win.UltraWinScrollBar;
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
-	/// How the owners of a month or week view are navigated when not all of them fit.
-	/// </summary>
-	public enum OwnerNavigationStyle
-	{
-		/// <summary>No navigation: only the owners that fit are shown.</summary>
-		None,
-		/// <summary>Scroll buttons in the owner headers.</summary>
-		ScrollButtons,
-		/// <summary>A drop down list in the owner header that swaps the owner shown.</summary>
-		DropDown,
-		/// <summary>The drop down list and a horizontal scroll bar.</summary>
-		DropDownAndScrollbar,
-	}
-
-	/// <summary>
 	/// Base of the views that show days in rows of weeks (<see cref="UltraWeekView"/> and
 	/// <see cref="UltraMonthViewSingle"/>): the owners shown side by side, the activities' paddings and
 	/// tool tips, the appearances the day, activity and header elements resolve, the accessibility of
 	/// days and activities, and what the derived views lay out and scroll.
 	/// </summary>
-	public abstract class UltraMonthViewSingleBase : ControlWithActivityBase, ISelectionManager, IEmbeddableEditorOwner
+	public abstract partial class UltraMonthViewSingleBase : ControlWithActivityBase, ISelectionManager, IEmbeddableEditorOwner
 	{
 		#region Constants
 
@@ -75,7 +60,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool showClickToAddIndicator = true;
 		private bool showOwnerHeader = true;
 		private bool useFlatMode = false;
-		private ActivityBase lastSelectedActivityToReceiveMouseDown = null;
+		private bool isResizingActivity = false;
 		private ValueList swapDropDownList = null;
 		private DateTime firstScrollDate = DateTime.Today;
 		private AccessibleObject activitiesAccessibleObject = null;
@@ -98,7 +83,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				if ( this.activeOwner == null || !this.CalendarInfo.VisibleOwners.Contains( this.activeOwner ) )
+				if ( this.activeOwner == null || this.CalendarInfo.VisibleOwners.IndexOf( this.activeOwner ) < 0 )
 					this.activeOwner = this.CalendarInfo.VisibleOwners.Count > 0 ? this.CalendarInfo.VisibleOwners[0] : null;
 
 				return this.activeOwner;
@@ -328,7 +313,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal int HorizontalActivityPadding { get { return 2; } }
 
 		/// <summary>The number of weeks shown.</summary>
-		internal virtual int VisibleWeeks { get { return 1; } }
+		internal int VisibleWeeks { get { return this.GetVisibleWeeks(); } }
+
+		/// <summary>The number of weeks the view shows; one for a week view.</summary>
+		protected virtual int GetVisibleWeeks() { return 1; }
 
 		/// <summary>The date the scroll bar's position stands for.</summary>
 		protected DateTime FirstScrollDate
@@ -362,17 +350,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			return ClockImageSize;
 		}
 
-		/// <summary>The activity the mouse last went down on while it was selected.</summary>
-		internal ActivityBase LastSelectedActivityToReceiveMouseDown
-		{
-			get { return this.lastSelectedActivityToReceiveMouseDown; }
-			set { this.lastSelectedActivityToReceiveMouseDown = value; }
-		}
-
 		/// <summary>True while an activity is being resized.</summary>
 		internal bool IsResizingActivity
 		{
-			get { return this.IsDraggingOrResizingActivity; }
+			get { return this.isResizingActivity; }
+			set { this.isResizingActivity = value; }
 		}
 
 		/// <summary>True while an activity's subject is being edited.</summary>
@@ -381,10 +363,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.EditorInfoProvider != null && this.EditorInfoProvider.IsInEditMode; }
 		}
 
-		/// <summary>True when no appointment editor component replaces the default editor.</summary>
-		internal bool IsDefaultEditorInUse
+		/// <summary>True when the activity is edited in place by the default editor: no appointment editor component replaces it.</summary>
+		internal bool IsDefaultEditorInUse( object activity )
 		{
-			get { return this.AppointmentEditor == null; }
+			return this.AppointmentEditor == null;
 		}
 
 		/// <summary>True when the activity's element should hold the editor's elements: it is the one being edited.</summary>
@@ -532,13 +514,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			int count = 0;
 			foreach ( System.DayOfWeek day in Enum.GetValues( typeof( System.DayOfWeek ) ) )
 			{
-				if ( this.CalendarInfo.DaysOfWeek[day].VisibleResolved )
+				if ( this.CalendarInfo.DaysOfWeek[day].Visible )
 					count++;
 			}
 
 			if ( this.weekendDisplayStyle == WeekendDisplayStyleEnum.Compressed
-				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Saturday].VisibleResolved
-				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Sunday].VisibleResolved )
+				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Saturday].Visible
+				&& this.CalendarInfo.DaysOfWeek[System.DayOfWeek.Sunday].Visible )
 				count--;
 
 			return count;
@@ -671,7 +653,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Resolves the appearance of an owner's header.</summary>
-		internal void ResolveOwnerHeaderAppearance( Owner owner, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool completelyResolve )
+		internal void ResolveOwnerHeaderAppearance( Owner owner, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool completelyResolve = false )
 		{
 			if ( owner != null && owner.HasHeaderAppearance )
 				owner.HeaderAppearance.MergeData( ref appearance, ref requestedProps );
@@ -840,6 +822,13 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.owner = owner;
 			}
 
+			/// <summary>The accessible object of the owner an owner element shows.</summary>
+			protected OwnerAccessibleObjectBase( UIElement ownerElement )
+				: this( ownerElement.Control as UltraMonthViewSingleBase,
+					ownerElement is MonthViewSingle.OwnerUIElement ? ( (MonthViewSingle.OwnerUIElement)ownerElement ).Owner : null )
+			{
+			}
+
 			public override AccessibleObject Parent { get { return this.control.AccessibilityObject; } }
 
 			public override AccessibleRole Role { get { return AccessibleRole.Column; } }
@@ -923,6 +912,34 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.ControlUIElement;
 		}
 
+		/// <summary>The element that holds the weeks under the point: the owner's element there, else the control's element.</summary>
+		internal UIElement GetCalendarContainerElement( int x, int y )
+		{
+			UIElement main = this.ControlUIElement;
+			UIElement owner = main != null ? FindOwnerElementAt( main, new Point( x, y ) ) : null;
+
+			return owner ?? main;
+		}
+
+		private static UIElement FindOwnerElementAt( UIElement parent, Point point )
+		{
+			foreach ( UIElement child in parent.ChildElements )
+			{
+				if ( !child.Rect.Contains( point ) )
+					continue;
+
+				if ( child is MonthViewSingle.OwnerUIElement )
+					return child;
+
+				UIElement found = FindOwnerElementAt( child, point );
+
+				if ( found != null )
+					return found;
+			}
+
+			return null;
+		}
+
 		/// <summary>The date without its time.</summary>
 		internal DateTime RemoveTime( DateTime date )
 		{
@@ -968,7 +985,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Starts editing the subject of the activity.</summary>
-		internal void EditActivity( ISelectableItem item, bool selectAll )
+		internal void EditActivity( object item, bool selectAll )
 		{
 			ActivityBase activity = item as ActivityBase;
 			if ( activity == null || ( activity is Appointment && ( (Appointment)activity ).Locked ) )

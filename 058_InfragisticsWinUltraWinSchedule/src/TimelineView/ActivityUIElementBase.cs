@@ -9,6 +9,7 @@ using Infragistics.Shared;
 using Infragistics.Win;
 
 using Infragistics.Win.UltraWinSchedule.Timeline;
+using Infragistics.Win.UltraWinSchedule.TimelineView.Section508;
 
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
@@ -208,7 +209,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 					}
 
 					// Built from rectValue with the same radius of 4 used for the rounded border.
-					return Infragistics.Win.UltraWinSchedule.DrawUtility.CreateRoundedRegion(this.rectValue,
+					return Infragistics.Win.DrawUtility.CreateRoundedRegion(this.rectValue,
 						UltraWinSchedule.TimelineView.ActivityUIElementBase.RoundingRadius, corners);
 				}
 
