@@ -243,7 +243,7 @@ namespace Infragistics.Win
 	/// is reported under the id of its slot.
 	/// </summary>
 	[Serializable]
-	public class AppearancesManager : SubObjectBase
+	public partial class AppearancesManager : SubObjectBase
 	{
 		private readonly Enum[] propIds;
 		private readonly AppearanceBase[] appearances;
