@@ -429,10 +429,11 @@ namespace Infragistics.Win
 			this.InitAppearance(ref appearance, ref requestedProps);
 		}
 
-		/// <summary>The border the element draws.</summary>
+		/// <summary>The border the element draws; the base draws none and keeps no setting (elements that keep one override it).</summary>
 		public virtual UIElementBorderStyle BorderStyle
 		{
 			get { return UIElementBorderStyle.None; }
+			set { }
 		}
 
 		/// <summary>The sides on which the border is drawn.</summary>
@@ -560,7 +561,7 @@ namespace Infragistics.Win
 				{
 					if (!this.DrawTheme(ref drawParams))
 					{
-						if (!Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
+						if (this.DrawsBackColor && !Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
 							this.DrawBackColor(ref drawParams);
 						Filter(filter, phases, DrawPhase.AfterDrawBackColor, ref drawParams);
 						if (!Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
@@ -618,6 +619,12 @@ namespace Infragistics.Win
 		protected virtual bool DrawTheme(ref UIElementDrawParams drawParams)
 		{
 			return false;
+		}
+
+		/// <summary>Whether the element fills its back color; one that leaves it to its parent returns false.</summary>
+		protected virtual bool DrawsBackColor
+		{
+			get { return true; }
 		}
 
 		/// <summary>Fills the rectangle inside the borders with the back color (or its gradient).</summary>
