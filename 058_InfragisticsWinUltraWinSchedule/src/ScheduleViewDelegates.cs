@@ -72,10 +72,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	public delegate void SelectedDateTimeRangeChangingHandler( object sender, SelectedDateTimeRangeChangingEventArgs e );
 	/// <summary>
-	/// Handles the CalendarLookChanged events.
-	/// </summary>
-	public delegate void CalendarLookChangedEventHandler( object sender, CalendarLookChangedEventArgs e );
-	/// <summary>
 	/// Handles the OwnerWidthChanged event of the day view.
 	/// </summary>
 	public delegate void OwnerWidthChangedHandler( object sender, EventArgs e );

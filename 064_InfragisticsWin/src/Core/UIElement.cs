@@ -633,12 +633,6 @@ namespace Infragistics.Win
 			return false;
 		}
 
-		/// <summary>Whether the element fills its back color; one that leaves it to its parent returns false.</summary>
-		protected virtual bool DrawsBackColor
-		{
-			get { return true; }
-		}
-
 		/// <summary>Fills the rectangle inside the borders with the back color (or its gradient).</summary>
 		protected virtual void DrawBackColor(ref UIElementDrawParams drawParams)
 		{
