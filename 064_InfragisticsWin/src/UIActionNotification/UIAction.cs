@@ -51,6 +51,36 @@ namespace Infragistics.Win.UIActionNotification
 		TimelineViewEndResizing,
 		/// <summary>A timeline view element's resize is cancelled.</summary>
 		TimelineViewCancelResizing,
+		/// <summary>A scroll bar.</summary>
+		ScrollBar,
+		/// <summary>The mouse wheel turned over a scrolling area.</summary>
+		Wheel,
+		/// <summary>An element's resize begins.</summary>
+		Resize,
+		/// <summary>A resize moves by a new vertical delta.</summary>
+		NewDeltaY,
+		/// <summary>A resize ends.</summary>
+		EndResize,
+		/// <summary>A resize is cancelled.</summary>
+		CancelResize,
+		/// <summary>A column resize ends.</summary>
+		ResizeEnd,
+		/// <summary>A column resize is cancelled.</summary>
+		ResizeCancel,
+		/// <summary>An item is updated while it is resized.</summary>
+		UpdateItem,
+		/// <summary>A column is sized to its contents.</summary>
+		AutoSizeColumn,
+		/// <summary>An activity's resize asks whether its new times are accepted.</summary>
+		ResizingNotifyAccept,
+		/// <summary>An activity's resize stores its new times in the data source.</summary>
+		ResizingStoreInDataSource,
+		/// <summary>An activity's resize proposes new times.</summary>
+		ResizingUpdateDateTimeProposed,
+		/// <summary>A column header's navigation button was clicked.</summary>
+		ColumnHeaderNavButtonClicked,
+		/// <summary>The default action of a column header's navigation button.</summary>
+		ColumnHeaderNavButtonDefaultAction,
 	}
 
 	/// <summary>Event arguments that tell which action led to the event.</summary>
