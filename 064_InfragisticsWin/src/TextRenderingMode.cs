@@ -16,13 +16,9 @@ namespace Infragistics.Win
 	[System.Flags]
 	public enum GdiDrawStringFlags
 	{
-		None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4,
+		None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4, TextRendererGDI = 8, GdiPlus = 16,
 		/// <summary>The text is measured for a printer.</summary>
-		IsPrint = 8,
-		/// <summary>Draws with GDI+ (the Graphics object) rather than the text renderer.</summary>
-		GdiPlus = 16,
-		/// <summary>Draws with the text renderer.</summary>
-		TextRendererGDI = 32,
+		IsPrint = 32,
 		/// <summary>Draws without anti-aliasing.</summary>
 		ExcludeAntiAlias = 64,
 		/// <summary>Only whole lines are measured.</summary>

@@ -432,10 +432,11 @@ namespace Infragistics.Win
 			this.InitAppearance(ref appearance, ref requestedProps);
 		}
 
-		/// <summary>The border the element draws.</summary>
+		/// <summary>The border the element draws; the base draws none and keeps no setting (elements that keep one override it).</summary>
 		public virtual UIElementBorderStyle BorderStyle
 		{
 			get { return UIElementBorderStyle.None; }
+			set { }
 		}
 
 		/// <summary>The sides on which the border is drawn.</summary>
