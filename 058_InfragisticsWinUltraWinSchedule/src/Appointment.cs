@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// generated from it; an occurrence that is changed becomes a variance of its series.
 	/// </summary>
 	[Serializable]
-	public class Appointment : ActivityBase, ISerializable, IDataBoundItem
+	public partial class Appointment : ActivityBase, ISerializable, IDataBoundItem
 	{
 		#region Private Members
 

@@ -2165,7 +2165,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// An existing appointment without changes needs no saving.
 			//
-			if ( null != appointment && null != appointment.CalendarInfo && ! contentsChanged )
+			if ( null != this.appointment && null != this.appointment.CalendarInfo && ! contentsChanged )
 			{
 				if ( closeAfterSave )
 					this.Close( );
@@ -2200,7 +2200,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Verify alert time
 			if ( this.chkReminder.Checked )
 			{
-				SnoozeTimeItem alert = null;
+				SnoozeTimeItem alert = default( SnoozeTimeItem );
 				
 				try
 				{

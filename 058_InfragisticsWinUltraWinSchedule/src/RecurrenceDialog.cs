@@ -1004,8 +1004,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// Convert the RecurrencePatternDaysOfWeek value to DayOfWeek value and then use
 				// its LongDescriptionResolved.
 				// 
-				DayOfWeek dow = DateRecurrence.GetDayOfWeekFromRecurrencePatternDaysOfWeek( dayOfWeek );
-				if ( Enum.IsDefined( typeof( DayOfWeek ), dow ) )
+				System.DayOfWeek dow = DateRecurrence.GetDayOfWeekFromRecurrencePatternDaysOfWeek( dayOfWeek );
+				if ( Enum.IsDefined( typeof( System.DayOfWeek ), dow ) )
 						return this.appointmentRecurrence.CalendarInfo.DaysOfWeek[ dow ].LongDescriptionResolved;
 			}
 
@@ -1986,7 +1986,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private void UpdateAppStylingSettings()
 		{
             this.inboxControlStyler1.ApplyAppStyling = this.useAppStyling
-                ? Infragistics.Win.AppStyling.Runtime.ApplyAppStyling.True
+                ? Infragistics.Win.AppStyling.Runtime.ApplyAppStyling.YesExceptForClientAppearanceSettings
                 : Infragistics.Win.AppStyling.Runtime.ApplyAppStyling.Inherit;
 
             this.inboxControlStyler1.DefaultStyleSetName = this.styleSetName;
@@ -3410,7 +3410,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.isExistingRecurrence )
 					previousAppointmentRecurrence = initialAppointmentRecurrence.Clone( );
 
-				ValidateAppointmentRecurrenceEventArgs e = new ValidateAppointmentRecurrenceEventArgs( this.appointmentRecurrence.Clone( ),
+				ValidateAppointmentRecurrenceEventArgs validateArgs = new ValidateAppointmentRecurrenceEventArgs( this.appointmentRecurrence.Clone( ),
 					previousAppointmentRecurrence );
 
 				UltraCalendarInfo calendarInfo = null != this.appointment ? this.appointment.CalendarInfo : null;
@@ -3434,8 +3434,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					// nothing is saved, unless an event handler changes these flags.
 					if ( ! occurStartTimeInLogicalDay || ! occurEndTimeInLogicalDay )
 					{
-						e.CloseDialog = false;
-						e.SaveChanges = false;
+						validateArgs.CloseDialog = false;
+						validateArgs.SaveChanges = false;
 					}
 
 					// Set the message that will be displayed if the occurrence times are out of sync with
@@ -3443,34 +3443,34 @@ namespace Infragistics.Win.UltraWinSchedule
 					// 
 					if ( ! occurStartTimeInLogicalDay && ! occurEndTimeInLogicalDay )
 					{
-						e.Message = SR.GetString( "RecurrenceDialog_ValidateAppointmentRecurrence_Message_InvalidTime" );
+						validateArgs.Message = SR.GetString( "RecurrenceDialog_ValidateAppointmentRecurrence_Message_InvalidTime" );
 					}
 					else if ( ! occurStartTimeInLogicalDay )
 					{
-						e.Message = SR.GetString( "RecurrenceDialog_ValidateAppointmentRecurrence_Message_LogicalDayOffset" );
+						validateArgs.Message = SR.GetString( "RecurrenceDialog_ValidateAppointmentRecurrence_Message_LogicalDayOffset" );
 					}
 					else if ( ! occurEndTimeInLogicalDay )
 					{
-						e.Message = SR.GetString( "RecurrenceDialog_ValidateAppointmentRecurrence_Message_LogicalDayDuration" );
+						validateArgs.Message = SR.GetString( "RecurrenceDialog_ValidateAppointmentRecurrence_Message_LogicalDayDuration" );
 					}
 					else
 					{
-						e.Message = string.Empty;
+						validateArgs.Message = string.Empty;
 					}
 
                     // Handlers may change CloseDialog, SaveChanges, Message and Recurrence.
                     // Everything after this line reads those values back rather than the ones set
                     // above.
-                    calendarInfo.FireValidateAppointmentRecurrence( e );
+                    calendarInfo.FireValidateAppointmentRecurrence( validateArgs );
 
-					if ( ! e.SaveChanges )
+					if ( ! validateArgs.SaveChanges )
 						this.result = RecurrenceDialogResult.Cancel;
 
-					okToProceed = okToProceed && e.CloseDialog;
+					okToProceed = okToProceed && validateArgs.CloseDialog;
 
-					if ( e.Message.Length > 0 )
+					if ( validateArgs.Message.Length > 0 )
 					{
-						UltraMessageBoxManager.Show( e.Message,
+						UltraMessageBoxManager.Show( validateArgs.Message,
 							SR.GetString( "RecurrenceDialog_ValidateAppointmentRecurrence_Title" ),
 							MessageBoxButtons.OK );
 					}
@@ -3478,9 +3478,9 @@ namespace Infragistics.Win.UltraWinSchedule
                     // The event handler can change the recurrence. In that case the dialog fields are
                     // re-initialized from the new instance.
                     // 
-                    if ( ! appointmentRecurrence.IsSameAs( e.Recurrence ) )
+                    if ( ! appointmentRecurrence.IsSameAs( validateArgs.Recurrence ) )
 					{
-						appointmentRecurrence = e.Recurrence.Clone( );
+						appointmentRecurrence = validateArgs.Recurrence.Clone( );
 
 						isInitializing = true;
 						
@@ -3491,7 +3491,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					// When nothing is saved, only the offending time is snapped to the start or
 					// end of today's logical day. This gives the user a valid value to retry with.
-					if ( ! e.SaveChanges )
+					if ( ! validateArgs.SaveChanges )
 					{
 						DateTime startTime;
 						DateTime endTime;

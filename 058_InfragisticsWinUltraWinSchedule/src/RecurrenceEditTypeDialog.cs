@@ -497,7 +497,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			// Set the UltraAppStyling properties.
 			//
-			this.inboxControlStyler1.ApplyAppStyling = this.useAppStyling ? Infragistics.Win.AppStyling.Runtime.ApplyAppStyling.UseControlSetting : Infragistics.Win.AppStyling.Runtime.ApplyAppStyling.UseControlDefault;
+			this.inboxControlStyler1.ApplyAppStyling = this.useAppStyling ? Infragistics.Win.AppStyling.Runtime.ApplyAppStyling.YesExceptForClientAppearanceSettings : Infragistics.Win.AppStyling.Runtime.ApplyAppStyling.No;
 			this.inboxControlStyler1.DefaultStyleSetName = this.styleSetName;
 			this.inboxControlStyler1.DefaultStyleLibraryName = this.styleLibraryName;
 

@@ -17,6 +17,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return Form.ActiveForm; }
 		}
+
+		/// <summary>
+		/// Returns the control that holds <paramref name="control"/>, whose Controls a dialog swaps it in.
+		/// </summary>
+		internal static Control GetParent( Control control )
+		{
+			return control.Parent;
+		}
 	}
 
 	#endregion // ScheduleUtilities

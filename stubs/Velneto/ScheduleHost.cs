@@ -1,6 +1,7 @@
 // Stand-ins for the hooks of the host application's "Velneto.RISr2" library (not in this repository) that 058's
-// views call: the day view's logger (log4net's logger of the name), the month view day tool tip's time format (the
-// culture's short time pattern) and the host's GUI configuration (no appointment padding fix).
+// views and dialogs call: the day view's logger (log4net's logger of the name), the month view day tool tip's time format (the
+// culture's short time pattern) and the host's GUI configuration (no appointment padding fix, no week
+// numbers in the calendars).
 namespace Velneto.RISr2.Lib.LogWriter
 {
 	public static class LogManager
@@ -41,6 +42,14 @@ namespace Velneto.RISr2.Configuration
 		{
 			get { return false; }
 		}
+
+		/// <summary>
+		/// Whether the host's calendars show week numbers; the host's default is off.
+		/// </summary>
+		public bool UseWeekNumbersInCalendars
+		{
+			get { return false; }
+		}
 	}
 }
 
@@ -50,7 +59,7 @@ namespace Velneto.RISr2.r2Common.Utils
 	{
 		private static readonly Velneto.RISr2.Configuration.SystemConfiguration instance = new Velneto.RISr2.Configuration.SystemConfiguration( );
 
-		public static object getInstance( )
+		public static Velneto.RISr2.Configuration.SystemConfiguration getInstance( )
 		{
 			return instance;
 		}

@@ -55,6 +55,53 @@ namespace Infragistics.Win.Printing
 	}
 
 	/// <summary>
+	/// A part of the printed page (such as its body) with the appearance it is printed with.
+	/// </summary>
+	[TypeConverter( typeof( ExpandableObjectConverter ) )]
+	public class PageSection : SubObjectBase
+	{
+		private AppearanceHolder appearanceHolder;
+
+		/// <summary>
+		/// The appearance the section is printed with, created on first use.
+		/// </summary>
+		public AppearanceBase Appearance
+		{
+			get { return this.AppearanceHolder.Appearance; }
+			set { this.AppearanceHolder.Appearance = value; }
+		}
+
+		private AppearanceHolder AppearanceHolder
+		{
+			get
+			{
+				if ( this.appearanceHolder == null )
+				{
+					this.appearanceHolder = new AppearanceHolder();
+					this.appearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+				return this.appearanceHolder;
+			}
+		}
+
+		/// <summary>
+		/// True once the section has an appearance.
+		/// </summary>
+		public bool HasAppearance
+		{
+			get { return this.appearanceHolder != null && this.appearanceHolder.HasAppearance; }
+		}
+
+		/// <summary>
+		/// Passes a change of the appearance on to the section's listeners.
+		/// </summary>
+		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
+		{
+			this.NotifyPropChange( propChange );
+		}
+	}
+
+	/// <summary>
 	/// A print document that prints each page in three steps: <see cref="PagePrinting"/> (which may cancel the
 	/// print), the page body inside the page's margins, and <see cref="PagePrinted"/>. It reports the changes
 	/// of its properties and of the sub objects it holds, and prints in colour, gray scale or monochrome.
@@ -69,6 +116,8 @@ namespace Infragistics.Win.Printing
 		private ColorRenderMode printColorStyle = ColorRenderMode.Color;
 		private int pageNumber;
 		private SubObjectPropChangeEventHandler subObjectPropChangeHandler;
+		private AppearanceHolder appearanceHolder;
+		private PageSection pageBody;
 
 		#endregion // Member Variables
 
@@ -121,6 +170,54 @@ namespace Infragistics.Win.Printing
 		{
 			get { return this.printColorStyle; }
 			set { this.printColorStyle = value; }
+		}
+
+		/// <summary>
+		/// The appearance the pages are printed with, created on first use; a section's own appearance comes first.
+		/// </summary>
+		public AppearanceBase Appearance
+		{
+			get { return this.AppearanceHolder.Appearance; }
+			set { this.AppearanceHolder.Appearance = value; }
+		}
+
+		private AppearanceHolder AppearanceHolder
+		{
+			get
+			{
+				if ( this.appearanceHolder == null )
+				{
+					this.appearanceHolder = new AppearanceHolder();
+					this.appearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+				return this.appearanceHolder;
+			}
+		}
+
+		/// <summary>
+		/// True once the document has an appearance.
+		/// </summary>
+		[Browsable( false )]
+		public bool HasAppearance
+		{
+			get { return this.appearanceHolder != null && this.appearanceHolder.HasAppearance; }
+		}
+
+		/// <summary>
+		/// The body of the page: the area inside the margins.
+		/// </summary>
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
+		public PageSection PageBody
+		{
+			get
+			{
+				if ( this.pageBody == null )
+				{
+					this.pageBody = new PageSection();
+					this.pageBody.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+				return this.pageBody;
+			}
 		}
 
 		/// <summary>

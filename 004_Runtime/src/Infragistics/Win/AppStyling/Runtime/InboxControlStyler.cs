@@ -40,6 +40,8 @@ namespace Infragistics.Win.AppStyling.Runtime
 	{
 		private ApplyAppStyling applyAppStyling = ApplyAppStyling.Inherit;
 		private Dictionary<Control, InboxControlStyleSettings> settings = new Dictionary<Control, InboxControlStyleSettings>();
+		private string defaultStyleSetName = string.Empty;
+		private string defaultStyleLibraryName = string.Empty;
 
 		public InboxControlStyler( IContainer container )
 		{
@@ -51,6 +53,24 @@ namespace Infragistics.Win.AppStyling.Runtime
 		{
 			get { return this.applyAppStyling; }
 			set { this.applyAppStyling = value; }
+		}
+
+		/// <summary>
+		/// The style set the controls look up when their own settings name none.
+		/// </summary>
+		public string DefaultStyleSetName
+		{
+			get { return this.defaultStyleSetName; }
+			set { this.defaultStyleSetName = value ?? string.Empty; }
+		}
+
+		/// <summary>
+		/// The style library the controls use when their own settings name none.
+		/// </summary>
+		public string DefaultStyleLibraryName
+		{
+			get { return this.defaultStyleLibraryName; }
+			set { this.defaultStyleLibraryName = value ?? string.Empty; }
 		}
 
 		public void SetStyleSettings( Control control, InboxControlStyleSettings styleSettings )
