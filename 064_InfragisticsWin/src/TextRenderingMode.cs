@@ -14,7 +14,7 @@ namespace Infragistics.Win
 {
 	/// <summary>Options of drawing a string with GDI.</summary>
 	[System.Flags]
-	public enum GdiDrawStringFlags { None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4, TextRendererGDI = 8, GdiPlus = 16, LineLimit = 32 }
+	public enum GdiDrawStringFlags { None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4 }
 }
 
 namespace Infragistics.Win
