@@ -82,7 +82,15 @@ namespace Infragistics.Win
 
 	public static partial class DrawUtility
 	{
+		private static bool useGDIPlusTextRendering = true;
 		private static readonly Dictionary<Graphics, Control> cachedGraphics = new Dictionary<Graphics, Control>();
+
+		/// <summary>Whether text is drawn with GDI+ where the control does not say.</summary>
+		public static bool UseGDIPlusTextRendering
+		{
+			get { return useGDIPlusTextRendering; }
+			set { useGDIPlusTextRendering = value; }
+		}
 
 		/// <summary>The text flags of a control's text, by its text rendering mode.</summary>
 		public static GdiDrawStringFlags GetGdiDrawStringFlags(Control control)
@@ -91,7 +99,7 @@ namespace Infragistics.Win
 			TextRenderingMode mode = ultraControl == null ? TextRenderingMode.Default : ultraControl.TextRenderingMode;
 			if (mode == TextRenderingMode.GDI)
 				return GdiDrawStringFlags.TextRendererGDI;
-			if (mode == TextRenderingMode.GDIPlus || UseGDIPlusTextRendering)
+			if (mode == TextRenderingMode.GDIPlus || useGDIPlusTextRendering)
 				return GdiDrawStringFlags.GdiPlus;
 			return GdiDrawStringFlags.TextRendererGDI;
 		}
@@ -144,6 +152,28 @@ namespace Infragistics.Win
 		public static SizeF MeasureString(Graphics g, string text, Font font, StringFormat format, GdiDrawStringFlags flags)
 		{
 			return MeasureString(g, text, font, 0, format, flags);
+		}
+
+		/// <summary>
+		/// The size of <paramref name="text"/> in <paramref name="font"/>, wrapped at <paramref name="width"/> when it is
+		/// not 0: with GDI+ when the flags say so, else with the text renderer.
+		/// </summary>
+		public static SizeF MeasureString(Graphics g, string text, Font font, int width, StringFormat format, GdiDrawStringFlags flags)
+		{
+			if (string.IsNullOrEmpty(text))
+				return SizeF.Empty;
+			if ((flags & GdiDrawStringFlags.GdiPlus) != 0 || (flags & GdiDrawStringFlags.TextRendererGDI) == 0)
+			{
+				if (format != null)
+					return width > 0 ? g.MeasureString(text, font, width, format) : g.MeasureString(text, font, new PointF(0, 0), format);
+				return width > 0 ? g.MeasureString(text, font, width) : g.MeasureString(text, font);
+			}
+			TextFormatFlags textFlags = TextFormatFlags.NoPadding;
+			if (width > 0)
+				textFlags |= TextFormatFlags.WordBreak;
+			if ((flags & GdiDrawStringFlags.NoPrefix) != 0)
+				textFlags |= TextFormatFlags.NoPrefix;
+			return TextRenderer.MeasureText(g, text, font, new Size(width > 0 ? width : int.MaxValue, int.MaxValue), textFlags);
 		}
 
 		public static SizeF MeasureString(ref DrawStringParameters parameters)
