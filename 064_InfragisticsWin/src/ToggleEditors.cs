@@ -121,7 +121,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>An editor that an owner (a control, a grid cell) hosts and draws its value with.</summary>
-	public abstract class EmbeddableEditorBase : IDisposable
+	public abstract partial class EmbeddableEditorBase : IDisposable
 	{
 		/// <summary>Frees the editor's resources.</summary>
 		public virtual void Dispose()
@@ -130,7 +130,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The owner of an embeddable editor: answers the editor's questions about the value and its look.</summary>
-	public abstract class EmbeddableEditorOwnerBase
+	public abstract partial class EmbeddableEditorOwnerBase
 	{
 		/// <summary>Resolves the appearance of an area of the editor; false stops the editor resolving further.</summary>
 		public virtual bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea)

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinScrollBar;
+using Infragistics.Win.UIActionNotification;
 
 namespace Infragistics.Win.UltraWinSchedule.Timeline
 {

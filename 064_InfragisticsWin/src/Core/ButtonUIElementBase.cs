@@ -118,7 +118,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>True while the left button is held down on the element.</summary>
-		protected bool IsPressed
+		public virtual bool IsPressed
 		{
 			get { return this.pressed; }
 		}

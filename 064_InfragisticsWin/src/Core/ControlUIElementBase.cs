@@ -171,6 +171,7 @@ namespace Infragistics.Win
 		/// <summary>The mouse left the control.</summary>
 		public void ProcessMouseLeave()
 		{
+			this.HideToolTip();
 			UIElement old = this.lastElementEntered;
 			this.lastElementEntered = null;
 			if (old != null)
@@ -181,7 +182,10 @@ namespace Infragistics.Win
 		public void ProcessMouseHover()
 		{
 			if (this.lastElementEntered != null)
+			{
 				this.lastElementEntered.InternalMouseHover();
+				this.ShowToolTip(this.lastElementEntered);
+			}
 		}
 
 		/// <summary>True when a button up ends an element's capture.</summary>

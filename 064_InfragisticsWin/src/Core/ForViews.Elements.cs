@@ -176,3 +176,80 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	public abstract partial class UIElement
+	{
+		/// <summary>Moves the element under another parent (an element handed out again by its editor).</summary>
+		internal void SetParent(UIElement parent)
+		{
+			this.parentElement = parent;
+		}
+	}
+}
+
+namespace Infragistics.Win
+{
+	public abstract partial class UIElement
+	{
+		private IToolTipItem toolTipItem;
+
+		/// <summary>What gives the element's tool tip when the mouse rests on it; null for none.</summary>
+		public IToolTipItem ToolTipItem
+		{
+			get { return this.toolTipItem; }
+			set { this.toolTipItem = value; }
+		}
+	}
+
+	public abstract partial class ControlUIElementBase
+	{
+		/// <summary>What brought up a tool tip.</summary>
+		public enum ToolTipTrigger { Hover, Keyboard }
+
+		private ToolTip toolTip;
+		private UIElement toolTipElement;
+
+		/// <summary>
+		/// A tool tip is about to show for <paramref name="element"/>: true keeps it from showing. A derived element
+		/// may change <paramref name="toolTipInfo"/>.
+		/// </summary>
+		protected virtual bool OnBeforeDisplayToolTip(IUltraControl ultraControl, UIElement element, ref ToolTipInfo toolTipInfo, ToolTipTrigger trigger)
+		{
+			return false;
+		}
+
+		/// <summary>Shows the tool tip of the first element from <paramref name="element"/> up that has a tool tip item.</summary>
+		internal void ShowToolTip(UIElement element)
+		{
+			UIElement owner = element;
+			while (owner != null && owner.ToolTipItem == null)
+				owner = owner.Parent;
+			Control control = this.Control;
+			if (owner == null || control == null)
+				return;
+			Point mouse = control.PointToClient(Control.MousePosition);
+			ToolTipInfo info = owner.ToolTipItem.GetToolTipInfo(mouse, owner, this.toolTipElement, new ToolTipInfo());
+			if (info == null || string.IsNullOrEmpty(info.ToolTipText))
+				return;
+			if (this.OnBeforeDisplayToolTip(control as IUltraControl, owner, ref info, ToolTipTrigger.Hover) || info == null)
+				return;
+			if (this.toolTip == null)
+				this.toolTip = new ToolTip(control);
+			this.toolTip.ToolTipText = info.ToolTipText;
+			this.toolTip.DisplayStyle = info.DisplayStyle;
+			this.toolTipElement = owner;
+			Point location = info.Location.IsEmpty ? new Point(mouse.X, mouse.Y + 20) : info.Location;
+			this.toolTip.Show(control.PointToScreen(location));
+		}
+
+		/// <summary>Hides a tool tip that is shown.</summary>
+		internal void HideToolTip()
+		{
+			this.toolTipElement = null;
+			if (this.toolTip != null)
+				this.toolTip.Hide();
+		}
+	}
+}

@@ -439,10 +439,11 @@ namespace Infragistics.Win
 			set { }
 		}
 
-		/// <summary>The sides on which the border is drawn.</summary>
+		/// <summary>The sides on which the border is drawn: all; the base keeps no setting (elements that keep one override it).</summary>
 		public virtual Border3DSide BorderSides
 		{
 			get { return Border3DSide.All; }
+			set { }
 		}
 
 		/// <summary>True when the element is enabled; an element under a disabled one is disabled too.</summary>

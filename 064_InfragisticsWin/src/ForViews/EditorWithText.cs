@@ -1,0 +1,196 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// The text editor: its element draws the owner's value as text, and in edit mode a text box over the element
+	/// edits it (Enter keeps the text unless the owner takes Enter, Escape drops it, leaving the box keeps it).
+	/// </summary>
+	public class EditorWithText : EmbeddableEditorBase
+	{
+		private TextBox textBox;
+		private bool acceptsReturn;
+
+		/// <summary>Whether Enter starts a new line of the edited text rather than ending edit mode.</summary>
+		public bool AcceptsReturn
+		{
+			get { return this.acceptsReturn; }
+			set { this.acceptsReturn = value; }
+		}
+
+		public override Type GetEmbeddableElementType()
+		{
+			return typeof(EditorWithTextUIElement);
+		}
+
+		protected override EmbeddableUIElementBase CreateEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return new EditorWithTextUIElement(parentElement, owner, this, ownerContext);
+		}
+
+		public override bool CanFocus
+		{
+			get { return this.textBox != null && this.textBox.CanFocus; }
+		}
+
+		public override bool SupportsSelectableText
+		{
+			get { return true; }
+		}
+
+		/// <summary>The text box's text while editing.</summary>
+		protected override string CurrentEditText
+		{
+			get { return this.textBox != null ? this.textBox.Text : base.CurrentEditText; }
+		}
+
+		/// <summary>The edited text.</summary>
+		public string Text
+		{
+			get { return this.CurrentEditText; }
+		}
+
+		public int SelectionStart
+		{
+			get { return this.textBox != null ? this.textBox.SelectionStart : 0; }
+			set { if (this.textBox != null) this.textBox.SelectionStart = value; }
+		}
+
+		public int SelectionLength
+		{
+			get { return this.textBox != null ? this.textBox.SelectionLength : 0; }
+			set { if (this.textBox != null) this.textBox.SelectionLength = value; }
+		}
+
+		public override void SelectAll()
+		{
+			if (this.textBox != null)
+				this.textBox.SelectAll();
+		}
+
+		protected override void OnEnterEditMode(EmbeddableUIElementBase element)
+		{
+			Control control = element.Owner.GetControl(element.OwnerContext) ?? element.Control;
+			if (control == null)
+				return;
+			this.textBox = new TextBox();
+			this.textBox.BorderStyle = BorderStyle.None;
+			this.textBox.Multiline = element.Owner.IsMultiLine(element.OwnerContext) || this.acceptsReturn;
+			this.textBox.AcceptsReturn = this.acceptsReturn;
+			this.textBox.Text = this.DataValueToText(element.Owner.GetValue(element.OwnerContext), element.Owner, element.OwnerContext);
+			AppearanceData appearance = new AppearanceData();
+			AppearancePropFlags flags = AppearancePropFlags.FontData | AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor;
+			element.ResolveAppearance(ref appearance, ref flags);
+			if (!appearance.BackColor.IsEmpty)
+				this.textBox.BackColor = Color.FromArgb(255, appearance.BackColor);
+			if (!appearance.ForeColor.IsEmpty)
+				this.textBox.ForeColor = appearance.ForeColor;
+			Font font = appearance.CreateFont(control.Font);
+			if (font != null)
+				this.textBox.Font = font;
+			this.textBox.Bounds = element.RectInsideBorders;
+			this.textBox.KeyDown += this.OnTextBoxKeyDown;
+			this.textBox.Leave += this.OnTextBoxLeave;
+			this.textBox.TextChanged += this.OnTextBoxTextChanged;
+			control.Controls.Add(this.textBox);
+			this.textBox.Focus();
+		}
+
+		protected override void OnExitEditMode(EmbeddableUIElementBase element)
+		{
+			TextBox box = this.textBox;
+			if (box == null)
+				return;
+			box.KeyDown -= this.OnTextBoxKeyDown;
+			box.Leave -= this.OnTextBoxLeave;
+			box.TextChanged -= this.OnTextBoxTextChanged;
+			Control parent = box.Parent;
+			bool hadFocus = box.Focused;
+			if (parent != null)
+				parent.Controls.Remove(box);
+			this.textBox = null;
+			box.Dispose();
+			if (hadFocus && parent != null)
+				parent.Focus();
+		}
+
+		private void OnTextBoxKeyDown(object sender, KeyEventArgs e)
+		{
+			if (this.OnKeyDown(e))
+				return;
+			EmbeddableUIElementBase element = this.ElementBeingEdited;
+			if (element != null && element.Owner.IsKeyMapped(e.KeyData, element))
+				return;
+			if (e.KeyCode == Keys.Escape)
+			{
+				e.Handled = true;
+				this.ExitEditMode(true, false);
+			}
+			else if (e.KeyCode == Keys.Enter && !this.acceptsReturn)
+			{
+				e.Handled = true;
+				this.ExitEditMode(false, true);
+			}
+		}
+
+		private void OnTextBoxLeave(object sender, EventArgs e)
+		{
+			this.ExitEditMode(true, true);
+		}
+
+		private void OnTextBoxTextChanged(object sender, EventArgs e)
+		{
+			this.OnValueChanged();
+		}
+
+		public override void Dispose()
+		{
+			if (this.IsInEditMode)
+				this.ExitEditMode(true, false);
+			base.Dispose();
+			this.OnDisposed();
+		}
+
+		/// <summary>The accessible object of the text editor's element.</summary>
+		public class EditorWithTextAccessibleObject : AccessibleObjectWrapper
+		{
+		}
+	}
+
+	/// <summary>The element of the text editor: the owner's value as text, in the owner's appearance.</summary>
+	public class EditorWithTextUIElement : EmbeddableUIElementBase
+	{
+		public EditorWithTextUIElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext)
+			: base(parentElement, owner, editor, ownerContext)
+		{
+		}
+
+		/// <summary>The text drawn.</summary>
+		public string Text
+		{
+			get { return this.Owner == null ? string.Empty : this.Editor.GetDisplayText(this.Owner, this.OwnerContext); }
+		}
+
+		/// <summary>True when the text wraps.</summary>
+		public bool MultiLine
+		{
+			get { return this.Owner != null && this.Owner.IsMultiLine(this.OwnerContext); }
+		}
+
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			if (this.IsInEditMode)
+				return;
+			string text = this.Text;
+			if (text.Length == 0)
+				return;
+			AppearanceData appearance = drawParams.AppearanceData;
+			Rectangle rect = this.RectInsideBorders;
+			using (StringFormat format = DrawUtility.CreateStringFormat(appearance.TextHAlign, appearance.TextVAlign, TextTrimming.EllipsisCharacter, this.MultiLine, false))
+			using (SolidBrush brush = new SolidBrush(appearance.ForeColor.IsEmpty ? SystemColors.ControlText : appearance.ForeColor))
+				drawParams.Graphics.DrawString(text, drawParams.Font, brush, rect, format);
+		}
+	}
+}

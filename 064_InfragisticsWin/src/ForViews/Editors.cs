@@ -1,0 +1,432 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	// The embeddable editor framework as the schedule views (058) use it: an editor hands an owner (a view) an
+	// element that draws the owner's value for an owner context (an activity), and edits that value in place.
+
+	/// <summary>The arguments of the editor's BeforeExitEditMode: a handler may cancel an exit that is not forced.</summary>
+	public class BeforeExitEditModeEventArgs : CancelEventArgs
+	{
+		private readonly bool forceExit;
+		private readonly bool applyChanges;
+
+		public BeforeExitEditModeEventArgs(bool forceExit, bool applyChanges)
+		{
+			this.forceExit = forceExit;
+			this.applyChanges = applyChanges;
+		}
+
+		/// <summary>True when the exit happens whatever a handler says.</summary>
+		public bool ForceExit { get { return this.forceExit; } }
+
+		/// <summary>True when the edited value is to be kept.</summary>
+		public bool ApplyChanges { get { return this.applyChanges; } }
+	}
+
+	public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
+
+	public abstract partial class EmbeddableEditorBase
+	{
+		private EmbeddableUIElementBase elementBeingEdited;
+		private object editValue;
+		private bool isValid = true;
+
+		public event CancelEventHandler BeforeEnterEditMode;
+		public event EventHandler AfterEnterEditMode;
+		public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+		public event EventHandler AfterExitEditMode;
+		public event EventHandler ValueChanged;
+		public event KeyEventHandler KeyDown;
+		public event EventHandler Disposed;
+
+		/// <summary>The type of the element the editor draws with.</summary>
+		public virtual Type GetEmbeddableElementType()
+		{
+			return typeof(EmbeddableUIElementBase);
+		}
+
+		/// <summary>Creates the element for <paramref name="ownerContext"/>; an editor that draws in its owner's elements has none.</summary>
+		protected virtual EmbeddableUIElementBase CreateEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			throw new NotSupportedException();
+		}
+
+		/// <summary>The element that draws (and in edit mode edits) the owner's value for <paramref name="ownerContext"/>.</summary>
+		public EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, EmbeddableUIElementBase previousElement)
+		{
+			return this.GetEmbeddableElement(parentElement, owner, ownerContext, false, false, true, false, previousElement);
+		}
+
+		/// <summary>The element that draws (and in edit mode edits) the owner's value for <paramref name="ownerContext"/>.</summary>
+		public virtual EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
+			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement)
+		{
+			EmbeddableUIElementBase element = previousElement != null && previousElement.GetType() == this.GetEmbeddableElementType() && previousElement.Editor == this
+				? previousElement : this.CreateEmbeddableElement(parentElement, owner, ownerContext);
+			element.Initialize(parentElement, owner, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
+			return element;
+		}
+
+		/// <summary>The size the owner's value takes, with the borders when <paramref name="includeBorders"/>.</summary>
+		public Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool includeEditElements, bool includeBorders)
+		{
+			return this.GetSize(owner, ownerContext, valueOnly, includeEditElements, includeBorders, 0);
+		}
+
+		/// <summary>The size the owner's value takes wrapped in <paramref name="maxWidth"/> (0 for no wrapping).</summary>
+		public virtual Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool includeEditElements, bool includeBorders, int maxWidth)
+		{
+			string text = this.GetDisplayText(owner, ownerContext);
+			Control control = owner.GetControl(ownerContext);
+			AppearanceData appearance = new AppearanceData();
+			AppearancePropFlags flags = AppearancePropFlags.FontData;
+			owner.ResolveAppearance(ownerContext, ref appearance, ref flags, EmbeddableEditorArea.Default, false, null);
+			Font baseFont = control != null ? control.Font : Control.DefaultFont;
+			Font font = appearance.CreateFont(baseFont);
+			try
+			{
+				Size size;
+				using (Graphics g = DrawUtility.GetCachedGraphics(control))
+					size = Size.Ceiling(DrawUtility.MeasureString(g, text.Length == 0 ? " " : text, font ?? baseFont, maxWidth, null, DrawUtility.GetGdiDrawStringFlags(control)));
+				if (includeBorders)
+				{
+					UIElementBorderStyle borderStyle;
+					if (owner.GetBorderStyle(ownerContext, out borderStyle))
+					{
+						UIElementBorderWidths widths = DrawUtility.CalculateBorderWidths(borderStyle);
+						size.Width += widths.Left + widths.Right;
+						size.Height += widths.Top + widths.Bottom;
+					}
+				}
+				return size;
+			}
+			finally
+			{
+				if (font != null)
+					font.Dispose();
+			}
+		}
+
+		/// <summary>The text of <paramref name="value"/> as the owner formats it.</summary>
+		public virtual string DataValueToText(object value, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			if (value == null || value is DBNull)
+			{
+				string nullText;
+				return owner != null && owner.GetNullText(ownerContext, out nullText) ? nullText : string.Empty;
+			}
+			string format = null;
+			IFormatProvider provider = null;
+			if (owner != null)
+				owner.GetFormatInfo(ownerContext, out format, out provider);
+			IFormattable formattable = value as IFormattable;
+			if (formattable != null && !string.IsNullOrEmpty(format))
+				return formattable.ToString(format, provider);
+			return Convert.ToString(value, provider ?? CultureInfo.CurrentCulture);
+		}
+
+		/// <summary>The text the element shows for the owner's value.</summary>
+		internal string GetDisplayText(EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			if (this.IsInEditMode && this.elementBeingEdited != null && this.elementBeingEdited.OwnerContext == ownerContext)
+				return this.CurrentEditText;
+			return this.DataValueToText(owner.GetValue(ownerContext), owner, ownerContext);
+		}
+
+		/// <summary>True while an element is being edited.</summary>
+		public bool IsInEditMode
+		{
+			get { return this.elementBeingEdited != null; }
+		}
+
+		/// <summary>The element being edited, or null.</summary>
+		public EmbeddableUIElementBase ElementBeingEdited
+		{
+			get { return this.elementBeingEdited; }
+		}
+
+		/// <summary>The value being edited, converted from the edited text.</summary>
+		public virtual object Value
+		{
+			get { return this.IsInEditMode ? this.GetEditValue() : this.editValue; }
+			set
+			{
+				if (object.Equals(this.editValue, value))
+					return;
+				this.editValue = value;
+				this.OnValueChanged();
+			}
+		}
+
+		/// <summary>False when the edited text does not convert to the owner's data type.</summary>
+		public bool IsValid
+		{
+			get
+			{
+				if (this.IsInEditMode)
+					this.GetEditValue();
+				return this.isValid;
+			}
+		}
+
+		/// <summary>The text being edited (the displayed text when not editing).</summary>
+		protected virtual string CurrentEditText
+		{
+			get { return Convert.ToString(this.editValue); }
+		}
+
+		/// <summary>True when the editor edits in a control that can take the focus.</summary>
+		public virtual bool CanFocus
+		{
+			get { return false; }
+		}
+
+		/// <summary>True when the edited text can be selected.</summary>
+		public virtual bool SupportsSelectableText
+		{
+			get { return false; }
+		}
+
+		/// <summary>Selects all of the edited text.</summary>
+		public virtual void SelectAll()
+		{
+		}
+
+		private object GetEditValue()
+		{
+			string text = this.CurrentEditText;
+			this.isValid = true;
+			EmbeddableEditorOwnerBase owner = this.elementBeingEdited.Owner;
+			Type type = owner.GetDataType(this.elementBeingEdited.OwnerContext);
+			if (type == null || type == typeof(string) || type == typeof(object))
+				return text;
+			try
+			{
+				return Convert.ChangeType(text, type, CultureInfo.CurrentCulture);
+			}
+			catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+			{
+				this.isValid = false;
+				return null;
+			}
+		}
+
+		/// <summary>Starts editing <paramref name="element"/>'s value; false when a handler cancelled or the owner does not allow it.</summary>
+		public bool EnterEditMode(EmbeddableUIElementBase element)
+		{
+			if (element == null)
+				throw new ArgumentNullException("element");
+			if (this.IsInEditMode && !this.ExitEditMode(false, true))
+				return false;
+			EmbeddableEditorOwnerBase owner = element.Owner;
+			if (owner.IsReadOnly(element.OwnerContext) || !owner.IsEnabled(element.OwnerContext))
+				return false;
+			CancelEventArgs before = new CancelEventArgs();
+			if (this.BeforeEnterEditMode != null)
+				this.BeforeEnterEditMode(this, before);
+			if (before.Cancel)
+				return false;
+			this.editValue = owner.GetValue(element.OwnerContext);
+			this.elementBeingEdited = element;
+			this.OnEnterEditMode(element);
+			element.Invalidate();
+			if (this.AfterEnterEditMode != null)
+				this.AfterEnterEditMode(this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>
+		/// Ends editing; false when a handler cancelled an exit that is not forced. The handlers of
+		/// BeforeExitEditMode take the edited value when <paramref name="applyChanges"/>.
+		/// </summary>
+		public bool ExitEditMode(bool forceExit, bool applyChanges)
+		{
+			if (!this.IsInEditMode)
+				return true;
+			BeforeExitEditModeEventArgs before = new BeforeExitEditModeEventArgs(forceExit, applyChanges);
+			if (this.BeforeExitEditMode != null)
+				this.BeforeExitEditMode(this, before);
+			if (before.Cancel && !forceExit)
+				return false;
+			if (applyChanges && !before.Cancel)
+				this.editValue = this.GetEditValue();
+			EmbeddableUIElementBase element = this.elementBeingEdited;
+			this.OnExitEditMode(element);
+			this.elementBeingEdited = null;
+			if (element != null && !element.Disposed)
+				element.Invalidate();
+			if (this.AfterExitEditMode != null)
+				this.AfterExitEditMode(this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>Edit mode began on <paramref name="element"/>: a derived editor shows its edit control.</summary>
+		protected virtual void OnEnterEditMode(EmbeddableUIElementBase element)
+		{
+		}
+
+		/// <summary>Edit mode ends on <paramref name="element"/>: a derived editor hides its edit control.</summary>
+		protected virtual void OnExitEditMode(EmbeddableUIElementBase element)
+		{
+		}
+
+		protected void OnValueChanged()
+		{
+			if (this.ValueChanged != null)
+				this.ValueChanged(this, EventArgs.Empty);
+		}
+
+		/// <summary>A key went down in the edit control; true when a handler took it.</summary>
+		protected bool OnKeyDown(KeyEventArgs e)
+		{
+			if (this.KeyDown != null)
+				this.KeyDown(this, e);
+			return e.Handled;
+		}
+
+		protected void OnDisposed()
+		{
+			if (this.Disposed != null)
+				this.Disposed(this, EventArgs.Empty);
+		}
+
+		/// <summary>Shows the editors of a container in the properties of a control that takes one.</summary>
+		public class EmbeddableEditorControlConverter : TypeConverter
+		{
+		}
+
+		/// <summary>Shows the editor components of a container in the properties of a control that takes one.</summary>
+		public class EmbeddableEditorComponentConverter : TypeConverter
+		{
+		}
+	}
+
+	public abstract partial class EmbeddableEditorOwnerBase
+	{
+		/// <summary>The value the editor shows for <paramref name="ownerContext"/>.</summary>
+		public virtual object GetValue(object ownerContext) { return null; }
+
+		/// <summary>The type of the value.</summary>
+		public virtual Type GetDataType(object ownerContext) { return typeof(string); }
+
+		/// <summary>The control the editor's elements are on.</summary>
+		public virtual Control GetControl(object ownerContext) { return null; }
+
+		/// <summary>The format and format provider of the value's text.</summary>
+		public virtual void GetFormatInfo(object ownerContext, out string format, out IFormatProvider provider)
+		{
+			format = null;
+			provider = null;
+		}
+
+		/// <summary>The text shown for a null value; false when the owner has none.</summary>
+		public virtual bool GetNullText(object ownerContext, out string nullText)
+		{
+			nullText = string.Empty;
+			return false;
+		}
+
+		public virtual bool IsEnabled(object ownerContext) { return true; }
+		public virtual bool IsReadOnly(object ownerContext) { return false; }
+		public virtual bool IsNullable(object ownerContext) { return true; }
+		public virtual bool ShouldDrawFocus(object ownerContext) { return false; }
+		public virtual bool EnterEditModeOnClick(object ownerContext) { return false; }
+		public virtual object GetMinValue(object ownerContext) { return null; }
+		public virtual object GetMaxValue(object ownerContext) { return null; }
+		public virtual object GetExternalContext(object ownerContext) { return null; }
+		public virtual EmbeddableUIElementBase GetEditorElement(object ownerContext) { return null; }
+		public virtual EmbeddableEditorBase GetEditor(object ownerContext) { return null; }
+		public virtual Size GetDropDownListOffset(object ownerContext) { return Size.Empty; }
+		public virtual EmbeddableElementDisplayStyle GetDisplayStyle(object ownerContext) { return EmbeddableElementDisplayStyle.Default; }
+		public virtual ShowInkButton GetShowInkButton(object ownerContext) { return ShowInkButton.Default; }
+		public virtual DefaultableBoolean DrawAsActive(object ownerContext) { return DefaultableBoolean.Default; }
+		public virtual bool DesignMode { get { return false; } }
+
+		/// <summary>The border the element draws; false when the owner leaves it to the editor.</summary>
+		public virtual bool GetBorderStyle(object ownerContext, out UIElementBorderStyle borderStyle)
+		{
+			borderStyle = UIElementBorderStyle.None;
+			return false;
+		}
+
+		/// <summary>The style of the editor's buttons; false when the owner leaves it to the editor.</summary>
+		public virtual bool GetButtonStyle(object ownerContext, out UIElementButtonStyle buttonStyle)
+		{
+			buttonStyle = UIElementButtonStyle.Default;
+			return false;
+		}
+
+		/// <summary>True when the owner maps <paramref name="keyData"/> to an action of its own while editing.</summary>
+		public virtual bool IsKeyMapped(Keys keyData, EmbeddableUIElementBase element) { return false; }
+
+		/// <summary>True when the value's text wraps.</summary>
+		public virtual bool IsMultiLine(object ownerContext) { return false; }
+	}
+
+	/// <summary>The element of an embeddable editor: it draws the owner's value for its owner context.</summary>
+	public abstract class EmbeddableUIElementBase : UIElement
+	{
+		private readonly EmbeddableEditorBase editor;
+		private EmbeddableEditorOwnerBase owner;
+		private object ownerContext;
+		private bool includeEditElements;
+		private bool drawOuterBorders;
+
+		protected EmbeddableUIElementBase(UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext)
+			: base(parentElement)
+		{
+			this.editor = editor;
+			this.owner = owner;
+			this.ownerContext = ownerContext;
+		}
+
+		public EmbeddableEditorBase Editor { get { return this.editor; } }
+		public EmbeddableEditorOwnerBase Owner { get { return this.owner; } }
+		public object OwnerContext { get { return this.ownerContext; } }
+		public bool IncludeEditElements { get { return this.includeEditElements; } }
+
+		/// <summary>True while the editor edits this element.</summary>
+		public virtual bool IsInEditMode
+		{
+			get { return this.editor != null && this.editor.ElementBeingEdited == this; }
+		}
+
+		/// <summary>Takes the element for another owner context or parent, as the editor hands it out again.</summary>
+		public virtual void Initialize(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
+			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
+		{
+			if (parentElement != this.Parent)
+				this.SetParent(parentElement);
+			this.owner = owner;
+			this.ownerContext = ownerContext;
+			this.includeEditElements = includeEditElements;
+			this.drawOuterBorders = drawOuterBorders;
+			this.DirtyChildElements(false);
+		}
+
+		public override UIElementBorderStyle BorderStyle
+		{
+			get
+			{
+				UIElementBorderStyle style;
+				return this.drawOuterBorders && this.owner != null && this.owner.GetBorderStyle(this.ownerContext, out style) ? style : UIElementBorderStyle.None;
+			}
+		}
+
+		public override bool Enabled
+		{
+			get { return base.Enabled && (this.owner == null || this.owner.IsEnabled(this.ownerContext)); }
+		}
+
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			if (this.owner == null || this.owner.ResolveAppearance(this.ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Default, false, null))
+				base.InitAppearance(ref appearance, ref requestedProps);
+		}
+	}
+}
