@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using Infragistics.Win.UltraWinSchedule.Serialization;
-using Infragistics.Win.UltraWinSchedule.Serialization.Formatters;
 #pragma warning disable 0436
 using System.ComponentModel;
 #pragma warning restore 0436

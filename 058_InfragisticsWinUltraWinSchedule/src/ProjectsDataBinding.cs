@@ -1,7 +1,6 @@
 using System;
 using Infragistics.Win;
 using Infragistics.Shared;
-using Infragistics.Win.UltraWinTabSharedControls;
 
 using System.ComponentModel;
 using System.Diagnostics;

@@ -10,7 +10,6 @@ using Infragistics.Shared;
 using Infragistics.Win.UltraWinSchedule.Serialization;
 using Infragistics.Shared.Serialization;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinMaskedEdit;
 
 #endregion Using directives
 namespace Infragistics.Win.UltraWinSchedule

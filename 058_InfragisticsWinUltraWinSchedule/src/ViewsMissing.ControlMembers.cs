@@ -134,3 +134,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 	}
 }
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public abstract partial class UltraScheduleControlBase
+	{
+		/// <summary>The element that touch gestures pan and select in: the control's main element unless a view has a narrower one.</summary>
+		internal virtual UIElement GetTouchContainerUIElement()
+		{
+			return this.ControlUIElement;
+		}
+	}
+}

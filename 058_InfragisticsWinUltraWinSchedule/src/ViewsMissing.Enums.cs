@@ -90,26 +90,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 	}
 }
 
-namespace Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification
-{
-
-	/// <summary>
-	/// The user interface actions of the timeline view that are notified.
-	/// </summary>
-	public enum TimelineViewUINotification
-	{
-		ColumnResizing,
-		ColumnResized,
-		ColumnAutoSizing,
-		ColumnAutoSized,
-		RowResizing,
-		RowResized,
-		KeyActionPerforming,
-		KeyActionPerformed,
-		Scroll,
-	}
-}
-
 namespace Infragistics.Win.UltraWinGanttView
 {
 	/// <summary>

@@ -124,17 +124,17 @@ namespace Infragistics.Win.UltraWinEditors
 	}
 
 	/// <summary>The base of a spin button's arrow.</summary>
-	public abstract class EditorButtonSpinScrollButtonUIElementBase : ScrollButtonUIElement
+	public abstract class EditorButtonSpinScrollButtonUIElementBase : SpinScrollButtonUIElement
 	{
 		private readonly SpinButtonTypes buttonType;
 
-		protected EditorButtonSpinScrollButtonUIElementBase(EditorButtonSpinButtonUIElement parent, ScrollButton direction, int autoRepeatDelay, int initialDelay, SpinButtonTypes buttonType)
+		protected EditorButtonSpinScrollButtonUIElementBase(UIElement parent, ScrollButton direction, int autoRepeatDelay, int initialDelay, SpinButtonTypes buttonType)
 			: base(parent, direction, autoRepeatDelay, initialDelay)
 		{
 			this.buttonType = buttonType;
 		}
 
-		protected EditorButtonSpinScrollButtonUIElementBase(EditorButtonSpinButtonUIElement parent, ScrollButton direction, int autoRepeatDelay, int initialDelay)
+		protected EditorButtonSpinScrollButtonUIElementBase(UIElement parent, ScrollButton direction, int autoRepeatDelay, int initialDelay)
 			: this(parent, direction, autoRepeatDelay, initialDelay, SpinButtonTypes.Regular)
 		{
 		}

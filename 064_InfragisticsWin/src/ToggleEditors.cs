@@ -120,13 +120,9 @@ namespace Infragistics.Win
 		public static RadioButtonGlyphInfo Office2007RadioButtonGlyphInfo { get { return office2007RadioButtonGlyphInfo; } }
 	}
 
-	/// <summary>An editor that an owner (a control, a grid cell) hosts and draws its value with.</summary>
-	public abstract partial class EmbeddableEditorBase : IDisposable
+	/// <summary>An editor that an owner (a control, a grid cell) hosts and draws its value with; its settings report their changes.</summary>
+	public abstract partial class EmbeddableEditorBase : Infragistics.Shared.SubObjectBase
 	{
-		/// <summary>Frees the editor's resources.</summary>
-		public virtual void Dispose()
-		{
-		}
 	}
 
 	/// <summary>The owner of an embeddable editor: answers the editor's questions about the value and its look.</summary>

@@ -73,7 +73,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>True when a press at <paramref name="point"/> starts an adjustment.</summary>
-		public virtual bool PointInAdjustableArea(Point point)
+		public override bool PointInAdjustableArea(Point point)
 		{
 			return this.Adjustable && (this.SupportsUpDownAdjustmentsFromPoint(point) || this.SupportsLeftRightAdjustmentsFromPoint(point));
 		}

@@ -104,17 +104,25 @@ namespace Infragistics.Win
 		protected override void OnCaptureAborted()
 		{
 			this.pressed = false;
+			this.OnButtonStateChange();
 			this.Invalidate();
 		}
 
 		protected override void OnMouseEnter()
 		{
+			this.OnButtonStateChange();
 			this.Invalidate();
 		}
 
 		protected override void OnMouseLeave()
 		{
+			this.OnButtonStateChange();
 			this.Invalidate();
+		}
+
+		/// <summary>The button's state (pressed, hot) changed.</summary>
+		protected virtual void OnButtonStateChange()
+		{
 		}
 
 		/// <summary>True while the left button is held down on the element.</summary>

@@ -253,3 +253,41 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	public abstract partial class UIElement
+	{
+		/// <summary>The element is about to draw (before its children are laid out).</summary>
+		protected virtual void OnBeforeDraw()
+		{
+		}
+
+		/// <summary>True when a press at <paramref name="point"/> starts sizing the element; elements that are not sized say no.</summary>
+		public virtual bool PointInAdjustableArea(Point point)
+		{
+			return false;
+		}
+
+		/// <summary>Draws the children, clipped to the inside of the borders when the element clips them.</summary>
+		protected virtual void DrawChildElements(ref UIElementDrawParams drawParams)
+		{
+			System.Drawing.Drawing2D.GraphicsState state = null;
+			if (this.ClipChildren)
+			{
+				state = drawParams.Graphics.Save();
+				drawParams.Graphics.IntersectClip(this.RectInsideBorders);
+			}
+			try
+			{
+				foreach (UIElement child in this.ChildElements.ToArray())
+					child.DrawElement(ref drawParams);
+			}
+			finally
+			{
+				if (state != null)
+					drawParams.Graphics.Restore(state);
+			}
+		}
+	}
+}

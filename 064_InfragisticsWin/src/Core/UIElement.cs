@@ -552,6 +552,7 @@ namespace Infragistics.Win
 			if (!parentParams.InvalidRect.IntersectsWith(this.rect))
 				return;
 
+			this.OnBeforeDraw();
 			this.VerifyChildElements();
 
 			AppearanceData appearance = new AppearanceData();
@@ -597,24 +598,7 @@ namespace Infragistics.Win
 
 				if (this.childElementsCollection != null && this.childElementsCollection.Count > 0
 					&& !Filter(filter, phases, DrawPhase.BeforeDrawChildElements, ref drawParams))
-				{
-					GraphicsState state = null;
-					if (this.ClipChildren)
-					{
-						state = drawParams.Graphics.Save();
-						drawParams.Graphics.IntersectClip(this.RectInsideBorders);
-					}
-					try
-					{
-						foreach (UIElement child in this.childElementsCollection.ToArray())
-							child.DrawElement(ref drawParams);
-					}
-					finally
-					{
-						if (state != null)
-							drawParams.Graphics.Restore(state);
-					}
-				}
+					this.DrawChildElements(ref drawParams);
 				Filter(filter, phases, DrawPhase.AfterDrawChildElements, ref drawParams);
 			}
 			Filter(filter, phases, DrawPhase.AfterDrawElement, ref drawParams);

@@ -145,17 +145,42 @@ namespace Infragistics.Win
 			this.OnValueChanged();
 		}
 
-		public override void Dispose()
+		protected override void OnDispose()
 		{
 			if (this.IsInEditMode)
 				this.ExitEditMode(true, false);
-			base.Dispose();
-			this.OnDisposed();
+			base.OnDispose();
+		}
+
+		/// <summary>True when the owner's format applies to the text in the text box too.</summary>
+		protected virtual bool AppliesFormatStringWhenInEditMode
+		{
+			get { return false; }
+		}
+
+		/// <summary>The element being edited, as the text editor's element.</summary>
+		protected virtual EditorWithTextUIElement EditorWithTextUIElement
+		{
+			get { return this.ElementBeingEdited as EditorWithTextUIElement; }
+		}
+
+		public override bool CanEditType(Type type)
+		{
+			return true;
 		}
 
 		/// <summary>The accessible object of the text editor's element.</summary>
-		public class EditorWithTextAccessibleObject : AccessibleObjectWrapper
+		public class EditorWithTextAccessibleObject : EmbeddableEditorAccessibleObject
 		{
+			public EditorWithTextAccessibleObject(AccessibleObject parent, EmbeddableEditorBase editor, EmbeddableEditorOwnerBase owner, object ownerContext)
+				: base(parent, editor, owner, ownerContext)
+			{
+			}
+
+			public override AccessibleRole Role
+			{
+				get { return AccessibleRole.Text; }
+			}
 		}
 	}
 

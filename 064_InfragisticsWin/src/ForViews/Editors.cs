@@ -42,7 +42,6 @@ namespace Infragistics.Win
 		public event EventHandler AfterExitEditMode;
 		public event EventHandler ValueChanged;
 		public event KeyEventHandler KeyDown;
-		public event EventHandler Disposed;
 
 		/// <summary>The type of the element the editor draws with.</summary>
 		public virtual Type GetEmbeddableElementType()
@@ -153,7 +152,7 @@ namespace Infragistics.Win
 		/// <summary>The value being edited, converted from the edited text.</summary>
 		public virtual object Value
 		{
-			get { return this.IsInEditMode ? this.GetEditValue() : this.editValue; }
+			get { return this.IsInEditMode ? this.GetEditorValue() : this.editValue; }
 			set
 			{
 				if (object.Equals(this.editValue, value))
@@ -226,17 +225,18 @@ namespace Infragistics.Win
 			EmbeddableEditorOwnerBase owner = element.Owner;
 			if (owner.IsReadOnly(element.OwnerContext) || !owner.IsEnabled(element.OwnerContext))
 				return false;
-			CancelEventArgs before = new CancelEventArgs();
-			if (this.BeforeEnterEditMode != null)
-				this.BeforeEnterEditMode(this, before);
-			if (before.Cancel)
-				return false;
-			this.editValue = owner.GetValue(element.OwnerContext);
 			this.elementBeingEdited = element;
+			bool cancel = false;
+			this.OnBeforeEnterEditMode(ref cancel);
+			if (cancel)
+			{
+				this.elementBeingEdited = null;
+				return false;
+			}
+			this.editValue = owner.GetValue(element.OwnerContext);
 			this.OnEnterEditMode(element);
 			element.Invalidate();
-			if (this.AfterEnterEditMode != null)
-				this.AfterEnterEditMode(this, EventArgs.Empty);
+			this.OnAfterEnterEditMode();
 			return true;
 		}
 
@@ -248,21 +248,196 @@ namespace Infragistics.Win
 		{
 			if (!this.IsInEditMode)
 				return true;
-			BeforeExitEditModeEventArgs before = new BeforeExitEditModeEventArgs(forceExit, applyChanges);
-			if (this.BeforeExitEditMode != null)
-				this.BeforeExitEditMode(this, before);
-			if (before.Cancel && !forceExit)
+			bool cancel = false;
+			this.OnBeforeExitEditMode(ref cancel, forceExit, applyChanges);
+			if (cancel && !forceExit)
 				return false;
-			if (applyChanges && !before.Cancel)
+			if (applyChanges && !cancel)
 				this.editValue = this.GetEditValue();
+			this.CloseUp();
 			EmbeddableUIElementBase element = this.elementBeingEdited;
 			this.OnExitEditMode(element);
 			this.elementBeingEdited = null;
 			if (element != null && !element.Disposed)
 				element.Invalidate();
+			this.OnAfterExitEditMode();
+			return true;
+		}
+
+		/// <summary>Edit mode is about to begin on <see cref="ElementBeingEdited"/>: raises BeforeEnterEditMode.</summary>
+		protected virtual void OnBeforeEnterEditMode(ref bool cancel)
+		{
+			CancelEventArgs e = new CancelEventArgs(cancel);
+			if (this.BeforeEnterEditMode != null)
+				this.BeforeEnterEditMode(this, e);
+			cancel = e.Cancel;
+		}
+
+		/// <summary>Edit mode began: raises AfterEnterEditMode.</summary>
+		protected virtual void OnAfterEnterEditMode()
+		{
+			if (this.AfterEnterEditMode != null)
+				this.AfterEnterEditMode(this, EventArgs.Empty);
+		}
+
+		/// <summary>Edit mode is about to end: raises BeforeExitEditMode, whose handlers may cancel.</summary>
+		protected virtual void OnBeforeExitEditMode(ref bool cancel, bool forceExit, bool applyChanges)
+		{
+			BeforeExitEditModeEventArgs e = new BeforeExitEditModeEventArgs(forceExit, applyChanges);
+			e.Cancel = cancel;
+			if (this.BeforeExitEditMode != null)
+				this.BeforeExitEditMode(this, e);
+			cancel = e.Cancel;
+		}
+
+		/// <summary>Edit mode ended: raises AfterExitEditMode.</summary>
+		protected virtual void OnAfterExitEditMode()
+		{
 			if (this.AfterExitEditMode != null)
 				this.AfterExitEditMode(this, EventArgs.Empty);
+		}
+
+		#region Drop down
+
+		private bool isDroppedDown;
+
+		/// <summary>True for an editor that drops something down (a list, a calendar).</summary>
+		public virtual bool SupportsDropDown
+		{
+			get { return false; }
+		}
+
+		/// <summary>True while the drop down is shown.</summary>
+		public bool IsDroppedDown
+		{
+			get { return this.isDroppedDown; }
+		}
+
+		/// <summary>Drops the drop down of the element being edited; true when it dropped.</summary>
+		public bool DropDown()
+		{
+			if (!this.SupportsDropDown || this.isDroppedDown)
+				return false;
+			this.isDroppedDown = this.DoDropDown();
+			return this.isDroppedDown;
+		}
+
+		/// <summary>Closes the drop down.</summary>
+		public void CloseUp()
+		{
+			if (!this.isDroppedDown)
+				return;
+			this.isDroppedDown = false;
+			this.DoCloseUp();
+		}
+
+		/// <summary>Shows the drop down; true when it is shown.</summary>
+		protected virtual bool DoDropDown()
+		{
+			return false;
+		}
+
+		/// <summary>Hides the drop down.</summary>
+		protected virtual void DoCloseUp()
+		{
+		}
+
+		#endregion Drop down
+
+		#region Values
+
+		/// <summary>True when the editor edits values of <paramref name="type"/>.</summary>
+		public virtual bool CanEditType(Type type)
+		{
+			return type == typeof(string);
+		}
+
+		/// <summary>True when the editor shows values of <paramref name="type"/>.</summary>
+		public virtual bool CanRenderType(Type type)
+		{
 			return true;
+		}
+
+		/// <summary>The type of value the editor edits.</summary>
+		public virtual Type ExpectedType
+		{
+			get { return typeof(string); }
+			set { }
+		}
+
+		/// <summary>Sets the value being edited.</summary>
+		public virtual void SetEditorValueInternal(object newVal)
+		{
+			this.editValue = newVal;
+			this.OnValueChanged();
+		}
+
+		/// <summary>The value being edited, from the edit control.</summary>
+		protected virtual object GetEditorValue()
+		{
+			return this.GetEditValue();
+		}
+
+		/// <summary>False when <paramref name="destinationVal"/> may not go the way <paramref name="direction"/> says; <paramref name="message"/> says why.</summary>
+		protected virtual bool IsDestinationValueValid(ConversionDirection direction, object destinationVal, EmbeddableEditorOwnerBase owner, object ownerContext, out string message)
+		{
+			message = string.Empty;
+			return true;
+		}
+
+		/// <summary><paramref name="sourceVal"/> converted to <paramref name="destinationType"/>; <paramref name="isValidConversion"/> false when it does not convert.</summary>
+		protected virtual object GetAutoConvertedDestinationValue(ConversionDirection direction, object sourceVal, Type destinationType, out bool isValidConversion, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			isValidConversion = true;
+			if (sourceVal == null || destinationType == null || destinationType.IsInstanceOfType(sourceVal))
+				return sourceVal;
+			try
+			{
+				return Convert.ChangeType(sourceVal, Nullable.GetUnderlyingType(destinationType) ?? destinationType, CultureInfo.CurrentCulture);
+			}
+			catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+			{
+				isValidConversion = false;
+				return null;
+			}
+		}
+
+		/// <summary><paramref name="value"/> converted the way <paramref name="direction"/> says and checked; null when it is not valid.</summary>
+		public object GetDataFilteredDestinationValue(object value, ConversionDirection direction, out bool isValidConversion, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			Type destinationType = direction == ConversionDirection.EditorToOwner ? owner.GetDataType(ownerContext)
+				: direction == ConversionDirection.OwnerToEditor || direction == ConversionDirection.DisplayToEditor ? this.ExpectedType : typeof(string);
+			object converted = this.GetAutoConvertedDestinationValue(direction, value, destinationType, out isValidConversion, owner, ownerContext);
+			string message;
+			if (isValidConversion && !this.IsDestinationValueValid(direction, converted, owner, ownerContext, out message))
+				isValidConversion = false;
+			return isValidConversion ? converted : null;
+		}
+
+		#endregion Values
+
+		/// <summary>True when the editor takes <paramref name="keyData"/> itself while editing.</summary>
+		public virtual bool IsInputKey(Keys keyData)
+		{
+			return false;
+		}
+
+		/// <summary>A key went down on the owner while editing.</summary>
+		protected virtual void OnOwnerKeyDown(KeyEventArgs e)
+		{
+			this.OnKeyDown(e);
+		}
+
+		/// <summary>A copy of the editor for another owner.</summary>
+		public virtual EmbeddableEditorBase Clone(EmbeddableEditorOwnerBase defaultOwner)
+		{
+			return (EmbeddableEditorBase)this.MemberwiseClone();
+		}
+
+		/// <summary>The accessible object of the editor's element for <paramref name="ownerContext"/>.</summary>
+		public virtual AccessibleObject CreateAccessibilityInstance(AccessibleObject parent, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return new EmbeddableEditorAccessibleObject(parent, this, owner, ownerContext).AccessibleObject;
 		}
 
 		/// <summary>Edit mode began on <paramref name="element"/>: a derived editor shows its edit control.</summary>
@@ -287,12 +462,6 @@ namespace Infragistics.Win
 			if (this.KeyDown != null)
 				this.KeyDown(this, e);
 			return e.Handled;
-		}
-
-		protected void OnDisposed()
-		{
-			if (this.Disposed != null)
-				this.Disposed(this, EventArgs.Empty);
 		}
 
 		/// <summary>Shows the editors of a container in the properties of a control that takes one.</summary>
@@ -396,6 +565,12 @@ namespace Infragistics.Win
 			get { return this.editor != null && this.editor.ElementBeingEdited == this; }
 		}
 
+		/// <summary>False when the value does not fit in the element.</summary>
+		public virtual bool IsDataFullyVisible
+		{
+			get { return true; }
+		}
+
 		/// <summary>Takes the element for another owner context or parent, as the editor hands it out again.</summary>
 		public virtual void Initialize(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
 			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
@@ -427,6 +602,83 @@ namespace Infragistics.Win
 		{
 			if (this.owner == null || this.owner.ResolveAppearance(this.ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Default, false, null))
 				base.InitAppearance(ref appearance, ref requestedProps);
+		}
+	}
+
+	/// <summary>The accessible object of an editor's element for one owner context.</summary>
+	public class EmbeddableEditorAccessibleObject : AccessibleObjectWrapper
+	{
+		private readonly AccessibleObject parent;
+		private readonly EmbeddableEditorBase editor;
+		private readonly EmbeddableEditorOwnerBase owner;
+		private readonly object ownerContext;
+
+		public EmbeddableEditorAccessibleObject(AccessibleObject parent, EmbeddableEditorBase editor, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			this.parent = parent;
+			this.editor = editor;
+			this.owner = owner;
+			this.ownerContext = ownerContext;
+		}
+
+		public EmbeddableEditorBase Editor { get { return this.editor; } }
+		public EmbeddableEditorOwnerBase Owner { get { return this.owner; } }
+		public object OwnerContext { get { return this.ownerContext; } }
+
+		public override AccessibleObject Parent
+		{
+			get { return this.parent; }
+		}
+
+		public override string Value
+		{
+			get { return this.editor.DataValueToText(this.owner.GetValue(this.ownerContext), this.owner, this.ownerContext); }
+		}
+
+		public override Rectangle Bounds
+		{
+			get
+			{
+				UIElement element = this.owner.GetEditorElement(this.ownerContext);
+				Control control = element == null ? null : element.Control;
+				return control == null ? Rectangle.Empty : control.RectangleToScreen(element.Rect);
+			}
+		}
+
+		/// <summary>The element a child accessible object stands for.</summary>
+		protected virtual UIElement GetChildUIElement(AccessibleObjectWrapper child)
+		{
+			return null;
+		}
+
+		/// <summary>The accessible object of the editor's drop down button.</summary>
+		public class DropDownButtonAccessibleObject : AccessibleObjectWrapper
+		{
+			private readonly EmbeddableEditorAccessibleObject editorAccessibleObject;
+
+			public DropDownButtonAccessibleObject(EmbeddableEditorAccessibleObject editorAccessibleObject)
+			{
+				this.editorAccessibleObject = editorAccessibleObject;
+			}
+
+			public override AccessibleObject Parent
+			{
+				get { return this.editorAccessibleObject; }
+			}
+
+			public override AccessibleRole Role
+			{
+				get { return AccessibleRole.PushButton; }
+			}
+
+			public override void DoDefaultAction()
+			{
+				EmbeddableEditorBase editor = this.editorAccessibleObject.Editor;
+				if (editor.IsDroppedDown)
+					editor.CloseUp();
+				else
+					editor.DropDown();
+			}
 		}
 	}
 }

@@ -22,6 +22,17 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>Sets the button's own defaults into the appearance before the owner's settings apply.</summary>
+		protected virtual void InitializeDefaultAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+		}
+
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			base.InitAppearance(ref appearance, ref requestedProps);
+			this.InitializeDefaultAppearance(ref appearance, ref requestedProps);
+		}
+
 		/// <summary>Draws the down arrow in the middle of the button.</summary>
 		protected override void DrawForeground(ref UIElementDrawParams drawParams)
 		{
@@ -39,12 +50,42 @@ namespace Infragistics.Win
 		}
 	}
 
+	/// <summary>The drop down button of an editor's element: a click drops the editor down or closes it.</summary>
+	public class EditorWithTextBaseDropDownButtonUIElement : DropDownButtonUIElement
+	{
+		public EditorWithTextBaseDropDownButtonUIElement(EmbeddableUIElementBase parent)
+			: base(parent)
+		{
+		}
+
+		protected override void OnClick()
+		{
+			base.OnClick();
+			EmbeddableUIElementBase element = this.Parent as EmbeddableUIElementBase;
+			EmbeddableEditorBase editor = element == null ? null : element.Editor;
+			if (editor == null)
+				return;
+			if (!editor.IsInEditMode && !editor.EnterEditMode(element))
+				return;
+			if (editor.IsDroppedDown)
+				editor.CloseUp();
+			else
+				editor.DropDown();
+		}
+	}
+
 	/// <summary>A header that may be sized by dragging its borders.</summary>
 	public abstract class HeaderUIElementBase : AdjustableUIElement
 	{
 		protected HeaderUIElementBase(UIElement parent, bool supportsUpDownAdjustments, bool supportsLeftRightAdjustments)
 			: base(parent, supportsUpDownAdjustments, supportsLeftRightAdjustments)
 		{
+		}
+
+		/// <summary>True when a themed header follows the mouse (hot tracks).</summary>
+		protected virtual bool ActiveThemeMouseTracking
+		{
+			get { return false; }
 		}
 
 		/// <summary>Headers draw a soft raised border.</summary>
@@ -57,5 +98,16 @@ namespace Infragistics.Win
 	/// <summary>The accessible object of a part of a control that is no window of its own.</summary>
 	public class AccessibleObjectWrapper : AccessibleObject
 	{
+		/// <summary>The control whose thread the object's calls are made on; null for the caller's.</summary>
+		protected virtual Control GetMarshallingControl()
+		{
+			return null;
+		}
+
+		/// <summary>The object accessibility clients are handed: this one.</summary>
+		public AccessibleObject AccessibleObject
+		{
+			get { return this; }
+		}
 	}
 }
