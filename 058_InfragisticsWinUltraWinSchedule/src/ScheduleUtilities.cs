@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Helpers of the schedule components for the forms and controls that host them.
 	/// </summary>
-	internal static class ScheduleUtilities
+	internal static partial class ScheduleUtilities
 	{
 		/// <summary>
 		/// Returns the application's active form, or null when none of its forms is active.

@@ -423,8 +423,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty)
 				requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 
-			if ((requestedProps & AppearancePropFlags.BorderColor3D) != AppearancePropFlags.Empty )
-				requestedProps &= ~AppearancePropFlags.BorderColor3D;
+			if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty )
+				requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 
 			this.ResolveControlAppearanceHelper( ref appearance, ref requestedProps, role );
 		}
@@ -495,7 +495,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (((long)requestedProps & (long)flag) == (long)flag)
 						requestedProps &= ~flag;
 
-					flag = AppearancePropFlags.BorderColor3D; 
+					flag = AppearancePropFlags.BorderColor3DBase; 
 					if (((long)requestedProps & (long)flag) == (long)flag)
 						requestedProps &= ~flag;
 
@@ -892,8 +892,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty)
 					requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 
-				if ((requestedProps & AppearancePropFlags.BorderColor3D) != AppearancePropFlags.Empty)
-					requestedProps &= ~AppearancePropFlags.BorderColor3D;
+				if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty)
+					requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 			}
 			
 			// setting the remaining defaults

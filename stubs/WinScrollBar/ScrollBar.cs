@@ -10,7 +10,7 @@ using Infragistics.Shared.Serialization;
 
 namespace Infragistics.Win.UltraWinScrollBar
 {
-	public enum ScrollBarViewStyle { Default, Standard, Office2013, VisualStudio2013 }
+	public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2013, VisualStudio2013 }
 
 	/// <summary>The settings of the scroll bar look that a change is reported under.</summary>
 	public enum ScrollBarLookPropertyId { ViewStyle, ShowMinMaxButtons, Appearance, ButtonAppearance, TrackAppearance, ThumbAppearanceVertical }
@@ -180,29 +180,263 @@ namespace Infragistics.Win.UltraWinScrollBar
 		}
 	}
 
-	/// <summary>The range and position of a scroll bar.</summary>
-	public class ScrollBarInfo
+	/// <summary>
+	/// The range and position of a scroll bar: either read from the Windows Forms scroll properties of a client
+	/// area, or kept by a control that draws its own scroll bar elements, which move it and raise its events.
+	/// </summary>
+	public class ScrollBarInfo : IDisposable
 	{
 		private readonly ScrollProperties properties;
+		private readonly Control control;
+		private readonly Orientation orientation;
+		private int minimum;
+		private int maximum = 100;
+		private int value;
+		private int smallChange = 1;
+		private int largeChange = 10;
+		private bool enabled = true;
+		private ScrollBarLook scrollBarLook;
+		private ScrollBarViewStyle viewStyle;
 
 		public ScrollBarInfo(ScrollProperties properties)
 		{
 			this.properties = properties;
 		}
 
-		public int Minimum { get { return this.properties.Minimum; } }
-		public int Maximum { get { return this.properties.Maximum; } }
-		public int Value { get { return this.properties.Value; } }
+		public ScrollBarInfo(Control control, Orientation orientation, AppearancesCollection appearances)
+		{
+			this.control = control;
+			this.orientation = orientation;
+			this.scrollBarLook = new ScrollBarLook(appearances);
+		}
+
+		/// <summary>Raised when the user scrolls (the arrows, the track, the thumb).</summary>
+		public event ScrollEventHandler Scroll;
+
+		/// <summary>Raised after the value changes.</summary>
+		public event EventHandler ValueChanged;
+
+		public Orientation Orientation { get { return this.orientation; } }
+		public Control Control { get { return this.control; } }
+
+		public int Minimum
+		{
+			get { return this.properties != null ? this.properties.Minimum : this.minimum; }
+			set { this.minimum = value; this.Invalidate(); }
+		}
+
+		public int Maximum
+		{
+			get { return this.properties != null ? this.properties.Maximum : this.maximum; }
+			set { this.maximum = value; this.Invalidate(); }
+		}
+
+		public int SmallChange
+		{
+			get { return this.properties != null ? this.properties.SmallChange : this.smallChange; }
+			set { this.smallChange = value; }
+		}
+
+		public int LargeChange
+		{
+			get { return this.properties != null ? this.properties.LargeChange : this.largeChange; }
+			set { this.largeChange = Math.Max(1, value); this.Invalidate(); }
+		}
+
+		/// <summary>The position, kept between Minimum and MaximumDragValue; ValueChanged follows a change.</summary>
+		public int Value
+		{
+			get { return this.properties != null ? this.properties.Value : this.value; }
+			set
+			{
+				int newValue = Math.Max(this.Minimum, Math.Min(this.MaximumDragValue, value));
+				if (newValue == this.value)
+					return;
+				this.value = newValue;
+				this.Invalidate();
+				if (this.ValueChanged != null)
+					this.ValueChanged(this, EventArgs.Empty);
+			}
+		}
 
 		/// <summary>The largest value the thumb can be dragged to.</summary>
-		public int MaximumDragValue { get { return System.Math.Max(this.properties.Minimum, this.properties.Maximum - this.properties.LargeChange + 1); } }
+		public int MaximumDragValue { get { return Math.Max(this.Minimum, this.Maximum - this.LargeChange + 1); } }
 
-		public bool EnabledResolved { get { return this.properties.Enabled && this.properties.Visible; } }
+		public bool Enabled
+		{
+			get { return this.properties != null ? this.properties.Enabled : this.enabled; }
+			set { this.enabled = value; this.Invalidate(); }
+		}
+
+		public bool EnabledResolved { get { return this.properties != null ? this.properties.Enabled && this.properties.Visible : this.enabled && this.Maximum > this.Minimum; } }
+
+		public ScrollBarLook ScrollBarLook
+		{
+			get { return this.scrollBarLook; }
+			set { this.scrollBarLook = value; this.Invalidate(); }
+		}
+
+		public ScrollBarViewStyle ViewStyle
+		{
+			get { return this.viewStyle; }
+			set { this.viewStyle = value; this.Invalidate(); }
+		}
+
+		/// <summary>Sets the range and the changes at once.</summary>
+		public void Initialize(int minimum, int maximum, int smallChange, int largeChange)
+		{
+			this.minimum = minimum;
+			this.maximum = maximum;
+			this.smallChange = smallChange;
+			this.largeChange = Math.Max(1, largeChange);
+			if (this.value > this.MaximumDragValue || this.value < minimum)
+				this.Value = this.value;
+			this.Invalidate();
+		}
+
+		/// <summary>Scrolls as the user did: raises Scroll, whose handler may change the new value, then sets it.</summary>
+		public void PerformScroll(ScrollEventType type, int newValue)
+		{
+			newValue = Math.Max(this.Minimum, Math.Min(this.MaximumDragValue, newValue));
+			ScrollEventArgs e = new ScrollEventArgs(type, this.Value, newValue, this.orientation == Orientation.Horizontal ? ScrollOrientation.HorizontalScroll : ScrollOrientation.VerticalScroll);
+			if (this.Scroll != null)
+				this.Scroll(this, e);
+			this.Value = e.NewValue;
+		}
+
+		private void Invalidate()
+		{
+			if (this.control != null && !this.control.IsDisposed)
+				this.control.Invalidate();
+		}
+
+		public void Dispose()
+		{
+			this.Scroll = null;
+			this.ValueChanged = null;
+		}
 	}
 
-	/// <summary>The element of a scroll bar.</summary>
+	/// <summary>
+	/// The element of a scroll bar: two arrow buttons and the track with the thumb between them. A click on an arrow
+	/// scrolls a small change, on the track a large change, and the thumb may be dragged.
+	/// </summary>
 	public class ScrollBarUIElement : UIElement
 	{
+		private readonly ScrollBarInfo info;
+		private int dragOffset = -1;
+
 		public ScrollBarUIElement(UIElement parent) : base(parent) { }
+
+		public ScrollBarUIElement(UIElement parent, ScrollBarInfo info)
+			: base(parent)
+		{
+			this.info = info;
+		}
+
+		public ScrollBarInfo ScrollBarInfo { get { return this.info; } }
+
+		public Orientation Orientation { get { return this.info == null ? Orientation.Vertical : this.info.Orientation; } }
+
+		private bool Vertical { get { return this.Orientation == Orientation.Vertical; } }
+
+		private int ButtonLength
+		{
+			get
+			{
+				System.Drawing.Rectangle r = this.Rect;
+				int thickness = this.Vertical ? r.Width : r.Height;
+				int length = this.Vertical ? r.Height : r.Width;
+				return Math.Min(thickness, length / 2);
+			}
+		}
+
+		private System.Drawing.Rectangle TrackRect
+		{
+			get
+			{
+				System.Drawing.Rectangle r = this.Rect;
+				int b = this.ButtonLength;
+				return this.Vertical ? new System.Drawing.Rectangle(r.X, r.Y + b, r.Width, r.Height - 2 * b) : new System.Drawing.Rectangle(r.X + b, r.Y, r.Width - 2 * b, r.Height);
+			}
+		}
+
+		private System.Drawing.Rectangle ThumbRect
+		{
+			get
+			{
+				System.Drawing.Rectangle track = this.TrackRect;
+				if (this.info == null || !this.info.EnabledResolved)
+					return System.Drawing.Rectangle.Empty;
+				int range = Math.Max(1, this.info.Maximum - this.info.Minimum + 1);
+				int trackLength = this.Vertical ? track.Height : track.Width;
+				int thumbLength = Math.Max(8, Math.Min(trackLength, trackLength * this.info.LargeChange / range));
+				int span = Math.Max(1, this.info.MaximumDragValue - this.info.Minimum);
+				int offset = (trackLength - thumbLength) * (this.info.Value - this.info.Minimum) / span;
+				return this.Vertical ? new System.Drawing.Rectangle(track.X, track.Y + offset, track.Width, thumbLength) : new System.Drawing.Rectangle(track.X + offset, track.Y, thumbLength, track.Height);
+			}
+		}
+
+		protected override void DrawBackColor(ref UIElementDrawParams drawParams)
+		{
+			System.Drawing.Graphics g = drawParams.Graphics;
+			g.FillRectangle(System.Drawing.SystemBrushes.ControlLight, this.Rect);
+			System.Drawing.Rectangle r = this.Rect;
+			int b = this.ButtonLength;
+			System.Drawing.Rectangle first = this.Vertical ? new System.Drawing.Rectangle(r.X, r.Y, r.Width, b) : new System.Drawing.Rectangle(r.X, r.Y, b, r.Height);
+			System.Drawing.Rectangle last = this.Vertical ? new System.Drawing.Rectangle(r.X, r.Bottom - b, r.Width, b) : new System.Drawing.Rectangle(r.Right - b, r.Y, b, r.Height);
+			ControlPaint.DrawScrollButton(g, first, this.Vertical ? ScrollButton.Up : ScrollButton.Left, this.Enabled ? ButtonState.Normal : ButtonState.Inactive);
+			ControlPaint.DrawScrollButton(g, last, this.Vertical ? ScrollButton.Down : ScrollButton.Right, this.Enabled ? ButtonState.Normal : ButtonState.Inactive);
+			System.Drawing.Rectangle thumb = this.ThumbRect;
+			if (!thumb.IsEmpty)
+				ControlPaint.DrawButton(g, thumb, ButtonState.Normal);
+		}
+
+		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		{
+			if (this.info == null || e.Button != MouseButtons.Left || !this.info.EnabledResolved)
+				return false;
+			System.Drawing.Point p = new System.Drawing.Point(e.X, e.Y);
+			System.Drawing.Rectangle track = this.TrackRect;
+			System.Drawing.Rectangle thumb = this.ThumbRect;
+			int pos = this.Vertical ? p.Y : p.X;
+			if (thumb.Contains(p))
+			{
+				this.dragOffset = pos - (this.Vertical ? thumb.Y : thumb.X);
+				captureMouseForElement = this;
+			}
+			else if (pos < (this.Vertical ? track.Y : track.X))
+				this.info.PerformScroll(ScrollEventType.SmallDecrement, this.info.Value - this.info.SmallChange);
+			else if (pos >= (this.Vertical ? track.Bottom : track.Right))
+				this.info.PerformScroll(ScrollEventType.SmallIncrement, this.info.Value + this.info.SmallChange);
+			else if (pos < (this.Vertical ? thumb.Y : thumb.X))
+				this.info.PerformScroll(ScrollEventType.LargeDecrement, this.info.Value - this.info.LargeChange);
+			else
+				this.info.PerformScroll(ScrollEventType.LargeIncrement, this.info.Value + this.info.LargeChange);
+			return true;
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			if (this.dragOffset < 0 || this.info == null)
+				return;
+			System.Drawing.Rectangle track = this.TrackRect;
+			System.Drawing.Rectangle thumb = this.ThumbRect;
+			int trackLength = this.Vertical ? track.Height : track.Width;
+			int thumbLength = this.Vertical ? thumb.Height : thumb.Width;
+			int pos = (this.Vertical ? e.Y - track.Y : e.X - track.X) - this.dragOffset;
+			int span = Math.Max(1, trackLength - thumbLength);
+			int newValue = this.info.Minimum + (int)Math.Round((double)pos * (this.info.MaximumDragValue - this.info.Minimum) / span);
+			this.info.PerformScroll(ScrollEventType.ThumbTrack, newValue);
+		}
+
+		protected override bool OnMouseUp(MouseEventArgs e)
+		{
+			if (this.dragOffset < 0 || this.info == null)
+				return false;
+			this.dragOffset = -1;
+			this.info.PerformScroll(ScrollEventType.EndScroll, this.info.Value);
+			return true;
+		}
 	}
 }

@@ -80,7 +80,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 					TimelineScrollManagerBase.ColumnPositioningHelper positioner = positioners[i];
 					int currentStep = i;
 
-					Border3DSide borderSides = Border3DSide.None;
+					Border3DSide borderSides = 0;
 					// Every header after the first in a row gets a left border, so adjacent
 					// headers in the same row share a single divider line.
 					if (currentStep > 0)

@@ -111,6 +111,14 @@ namespace Infragistics.Win.AppStyling
 		/// <summary>The control's settings alone.</summary>
 		public static readonly ResolutionOrderInfo ControlOnly = new ResolutionOrderInfo(false, true, false);
 
+		/// <summary>The order <paramref name="order"/> names.</summary>
+		public ResolutionOrderInfo(ResolutionOrder order)
+			: this(order == ResolutionOrder.StyleThenControl || order == ResolutionOrder.StyleOnly || order == ResolutionOrder.SplitStyleFirst,
+				order != ResolutionOrder.StyleOnly,
+				order == ResolutionOrder.ControlThenStyle || order == ResolutionOrder.SplitControlFirst)
+		{
+		}
+
 		public bool UseStyleBefore { get { return this.useStyleBefore; } }
 		public bool UseControlInfo { get { return this.useControlInfo; } }
 		public bool UseStyleAfter { get { return this.useStyleAfter; } }
