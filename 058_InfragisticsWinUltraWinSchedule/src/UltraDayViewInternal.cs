@@ -218,7 +218,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 // appearance object when resetting the font with AppStyling on after a 
                 // label element settings its font property.
                 // 
-                if (null != controlAppearance && controlAppearance.HavePropertiesBeenSet(requestedProps))
+                if (null != controlAppearance && controlAppearance.HasPropertyBeenSet(requestedProps))
                     controlAppearance.MergeData(ref source, ref requestedProps);
                 // End of BR13523
 

@@ -3042,7 +3042,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private static void MergeAppearance(AppearanceBase source, AppearanceBase destination)
 		{
 			// An appearance with no render properties set is skipped without walking every flag.
-			if (!source.HavePropertiesBeenSet(AppearancePropFlags.AllRenderFlags))
+			if (!source.HasPropertyBeenSet(AppearancePropFlags.AllRenderFlags))
 				return;
 
 			// Every enum value is visited, including combined ones such as AllRenderFlags. Those

@@ -950,13 +950,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( e.Cancel || string.IsNullOrEmpty( e.ToolTip ) )
 				return;
 
-			this.ToolTipComponent.SetToolTip( this, e.ToolTip );
+			this.ToolTipComponent.ToolTipText = e.ToolTip;
+			this.ToolTipComponent.Show( Control.MousePosition + new Size( 0, 20 ) );
 		}
 
 		/// <summary>Hides the day tool tip.</summary>
 		internal void HideDayToolTip()
 		{
-			this.ToolTipComponent.SetToolTip( this, null );
+			this.ToolTipComponent.Hide( );
 		}
 
 		#endregion // Month popup and tool tips

@@ -203,14 +203,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( button == null || string.IsNullOrEmpty( button.ToolTip ) || this.ToolTipComponent == null )
 				return;
 
-			this.ToolTipComponent.SetToolTip( this, button.ToolTip );
+			this.ToolTipComponent.ToolTipText = button.ToolTip;
+			this.ToolTipComponent.Show( Control.MousePosition + new Size( 0, 20 ) );
 		}
 
 		/// <summary>Hides a date button's tool tip.</summary>
 		internal void HideButtonToolTip( )
 		{
 			if ( this.ToolTipComponent != null )
-				this.ToolTipComponent.SetToolTip( this, null );
+				this.ToolTipComponent.Hide( );
 		}
 	}
 }

@@ -539,7 +539,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( string.IsNullOrEmpty( toolTipText ) )
 				return;
 
-			this.ToolTipComponent.Show( toolTipText, this, rect.Left, rect.Bottom );
+			this.ToolTipComponent.ToolTipText = toolTipText;
+			this.ToolTipComponent.Show( this.PointToScreen( new Point( rect.Left, rect.Bottom ) ) );
 		}
 
 		/// <summary>
@@ -616,7 +617,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal virtual void OnDayUIElementMouseLeave( UIElement dayElement )
 		{
 			if ( this.ToolTipComponent != null )
-				this.ToolTipComponent.Hide( this );
+				this.ToolTipComponent.Hide( );
 		}
 
 		#endregion // Selection and editing

@@ -10,7 +10,7 @@ namespace Infragistics.Win
 	public enum GlyphStyle { Default, Standard, Office2007 }
 
 	/// <summary>The part of an embeddable editor an appearance is resolved for.</summary>
-	public enum EmbeddableEditorArea { Default, Text, Button, Custom }
+	public enum EmbeddableEditorArea { Default, Text, Button, Custom, DisabledText, SpinButton, DropDownList }
 
 	/// <summary>Draws the glyph of a toggle editor (the box or circle) for a check state.</summary>
 	[Serializable]

@@ -130,8 +130,10 @@ namespace Infragistics.Win
 				this.adjusting = true;
 				this.start = point;
 				this.delta = Point.Empty;
+				this.initialUpDownAdjustmentPointInBottomBorder = this.upDown && point.Y >= this.Rect.Bottom - AdjustableAreaWidth;
+				this.initialLeftRightAdjustmentPointInRightBorder = !this.upDown && point.X >= this.Rect.Right - AdjustableAreaWidth;
 				this.GetAdjustmentRange(point, out this.range);
-				this.OnElementAdjustmentStart(this.upDown, this.upDown, !this.upDown, !this.upDown);
+				this.OnElementAdjustmentStart(this.upDown, this.initialUpDownAdjustmentPointInBottomBorder, !this.upDown, this.initialLeftRightAdjustmentPointInRightBorder);
 				captureMouseForElement = this;
 				return true;
 			}

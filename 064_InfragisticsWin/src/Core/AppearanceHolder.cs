@@ -19,7 +19,7 @@ namespace Infragistics.Win
 	/// and passes the appearance's changes on to its own listeners.
 	/// </summary>
 	[Serializable]
-	public class AppearanceHolder : SubObjectBase, ISerializable
+	public partial class AppearanceHolder : SubObjectBase, ISerializable
 	{
 		private AppearanceBase appearance;
 		private AppearancesCollection collection;

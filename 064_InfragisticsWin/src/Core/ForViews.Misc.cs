@@ -175,3 +175,325 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	public abstract partial class AdjustableUIElement
+	{
+		/// <summary>True when the adjustment under way started at the bottom border (else the top).</summary>
+		protected bool initialUpDownAdjustmentPointInBottomBorder;
+
+		/// <summary>True when the adjustment under way started at the right border (else the left).</summary>
+		protected bool initialLeftRightAdjustmentPointInRightBorder;
+	}
+
+	public abstract partial class UIElement
+	{
+		/// <summary>The element's rectangle, as the field derived elements set it.</summary>
+		protected Rectangle rectValue
+		{
+			get { return this.rect; }
+			set { this.rect = value; }
+		}
+
+		/// <summary>The rectangle the element draws in: its rectangle.</summary>
+		public Rectangle DrawingRect
+		{
+			get { return this.rect; }
+		}
+
+		/// <summary>The rectangle the element draws in, less its borders.</summary>
+		public Rectangle DrawingRectInsideBorders
+		{
+			get { return this.RectInsideBorders; }
+		}
+
+		/// <summary>True while the mouse is over the element.</summary>
+		public bool IsMouseOverElement
+		{
+			get
+			{
+				ControlUIElementBase main = this.ControlElement;
+				return main != null && main.LastElementEntered != null && (main.LastElementEntered == this || main.LastElementEntered.IsDescendantOf(this));
+			}
+		}
+
+		internal bool IsDescendantOf(UIElement ancestor)
+		{
+			for (UIElement parent = this.Parent; parent != null; parent = parent.Parent)
+				if (parent == ancestor)
+					return true;
+			return false;
+		}
+
+		/// <summary>True when the control's zoom factor draws the element smaller than it is.</summary>
+		public bool RectangleIsScaledDown
+		{
+			get
+			{
+				ControlUIElementBase main = this.ControlElement;
+				return main != null && main.ZoomFactor < 1f;
+			}
+		}
+
+		/// <summary>True when a touch provider turned touch metrics on for the element's control.</summary>
+		protected bool AreTouchMetricsEnabled
+		{
+			get
+			{
+				Control control = this.Control;
+				UltraControlBase ultraControl = control as UltraControlBase;
+				return ultraControl != null && ultraControl.TouchMetricsEnabled;
+			}
+		}
+
+		/// <summary>The accessible object next to this element's in <paramref name="navdir"/> among the elements of the given types.</summary>
+		public AccessibleObject Navigate(AccessibleNavigation navdir, Type[] types)
+		{
+			UIElement parent = this.Parent;
+			if (parent == null)
+				return null;
+			System.Collections.Generic.List<UIElement> siblings = new System.Collections.Generic.List<UIElement>();
+			foreach (UIElement child in parent.ChildElements)
+				foreach (Type type in types)
+					if (type.IsInstanceOfType(child))
+					{
+						siblings.Add(child);
+						break;
+					}
+			int index = siblings.IndexOf(this);
+			int target;
+			switch (navdir)
+			{
+				case AccessibleNavigation.Next:
+				case AccessibleNavigation.Right:
+				case AccessibleNavigation.Down:
+					target = index + 1;
+					break;
+				case AccessibleNavigation.Previous:
+				case AccessibleNavigation.Left:
+				case AccessibleNavigation.Up:
+					target = index - 1;
+					break;
+				case AccessibleNavigation.FirstChild:
+					target = 0;
+					break;
+				case AccessibleNavigation.LastChild:
+					target = siblings.Count - 1;
+					break;
+				default:
+					return null;
+			}
+			return index >= 0 && target >= 0 && target < siblings.Count ? siblings[target].AccessibilityInstance : null;
+		}
+	}
+
+	public abstract partial class ControlUIElementBase
+	{
+		/// <summary>Gives the mouse capture to <paramref name="element"/>: it gets the mouse messages until it lets go.</summary>
+		public void CaptureMouseForElement(UIElement element)
+		{
+			this.captureElement = element;
+			Control control = this.Control;
+			if (control != null && element != null)
+				control.Capture = true;
+		}
+	}
+
+	public partial class UIElementAccessibleObject
+	{
+		/// <summary>The object accessibility clients are handed: this one.</summary>
+		public AccessibleObject AccessibleObject
+		{
+			get { return this; }
+		}
+	}
+
+	public abstract partial class ButtonUIElementBase
+	{
+		/// <summary>True while the button is pressed with the mouse still over it.</summary>
+		public bool IsMouseDownAndOver
+		{
+			get { return this.IsPressed && this.IsMouseOverElement; }
+		}
+
+		/// <summary>Forgets a press, as when the capture is lost.</summary>
+		protected void ResetCaptureFlags()
+		{
+			this.OnCaptureAborted();
+		}
+	}
+
+	public partial class ImageUIElement
+	{
+		private System.Drawing.Imaging.ColorMap[] colorMaps;
+
+		/// <summary>Colors of the image drawn as others (an indicator takes the text color); null for none.</summary>
+		public System.Drawing.Imaging.ColorMap[] ColorMaps
+		{
+			get { return this.colorMaps; }
+			set { this.colorMaps = value; this.Invalidate(); }
+		}
+
+		/// <summary>Sets the image drawn.</summary>
+		protected void InitImageElement(Image image)
+		{
+			this.Image = image;
+		}
+	}
+
+	public partial class TextUIElement
+	{
+		private bool vertical;
+		private bool rotated;
+		private TextOrientationInfo textOrientation;
+		private bool trackCharactersRendered;
+		private Size padding;
+
+		/// <summary>Whether the text runs top to bottom.</summary>
+		public bool Vertical { get { return this.vertical; } set { this.vertical = value; this.Invalidate(); } }
+
+		/// <summary>Whether the text's characters are turned with it.</summary>
+		public bool Rotated { get { return this.rotated; } set { this.rotated = value; this.Invalidate(); } }
+
+		/// <summary>The angle and flow of the text; null for the appearance's.</summary>
+		public TextOrientationInfo TextOrientation { get { return this.textOrientation; } set { this.textOrientation = value; this.Invalidate(); } }
+
+		/// <summary>Whether the element measures how much of its text the last draw showed.</summary>
+		public bool TrackCharactersRendered { get { return this.trackCharactersRendered; } set { this.trackCharactersRendered = value; } }
+
+		/// <summary>The space between the borders and the text on each side.</summary>
+		public Size Padding { get { return this.padding; } set { this.padding = value; this.Invalidate(); } }
+
+		/// <summary>True when the whole text fits in the element.</summary>
+		public bool IsTextFullyVisible
+		{
+			get
+			{
+				string text = this.Text;
+				if (string.IsNullOrEmpty(text))
+					return true;
+				Control control = this.Control;
+				Font font = control == null ? Control.DefaultFont : control.Font;
+				Rectangle rect = this.RectInsideBorders;
+				rect.Inflate(-this.padding.Width, -this.padding.Height);
+				using (Graphics g = DrawUtility.GetCachedGraphics(control))
+				{
+					SizeF size = this.WrapText ? g.MeasureString(text, font, Math.Max(1, rect.Width)) : g.MeasureString(text, font);
+					return size.Width <= rect.Width + 1 && size.Height <= rect.Height + 1;
+				}
+			}
+		}
+	}
+
+	public abstract partial class UltraControlBase
+	{
+		/// <summary>True when a touch provider on the control's form turned touch metrics on.</summary>
+		public bool TouchMetricsEnabled { get; set; }
+
+		/// <summary>True when the control draws with the system's visual styles.</summary>
+		public bool UseOsThemesResolved
+		{
+			get { return XPThemes.IsThemeActive; }
+		}
+	}
+
+	public partial struct AppearanceData
+	{
+		/// <summary>The image of the appearance: the image itself, or the one its index names in <paramref name="imageList"/>.</summary>
+		public Image GetImage(object imageList)
+		{
+			Image image = this.Image as Image;
+			if (image != null)
+				return image;
+			System.Windows.Forms.ImageList list = imageList as System.Windows.Forms.ImageList;
+			if (list != null && this.Image is int && (int)this.Image >= 0 && (int)this.Image < list.Images.Count)
+				return list.Images[(int)this.Image];
+			return null;
+		}
+	}
+}
+
+namespace Infragistics.Win
+{
+	public abstract partial class AppearanceBase
+	{
+		/// <summary>True when a font setting is set.</summary>
+		public bool HasFontData
+		{
+			get { return this.data.HasFontData; }
+		}
+	}
+
+	public partial class AppearanceHolder
+	{
+		/// <summary>A holder of the same named appearance, or of a copy of its own appearance.</summary>
+		public AppearanceHolder Clone()
+		{
+			AppearanceHolder clone = new AppearanceHolder();
+			clone.collection = this.collection;
+			clone.key = this.key;
+			if (this.appearance != null)
+				clone.appearance = this.key != null ? this.appearance : (AppearanceBase)this.appearance.Clone();
+			return clone;
+		}
+	}
+
+	public partial class ScrollButtonUIElement
+	{
+		private bool drawFilledScrollArrow = true;
+
+		/// <summary>Whether the arrow is drawn filled (a hollow arrow shows a button that cannot scroll).</summary>
+		public bool DrawFilledScrollArrow
+		{
+			get { return this.drawFilledScrollArrow; }
+			set { this.drawFilledScrollArrow = value; this.Invalidate(); }
+		}
+
+		/// <summary>True when a click on the button scrolls: it is enabled and its arrow is filled.</summary>
+		public bool CanClickButton
+		{
+			get { return this.Enabled && this.drawFilledScrollArrow; }
+		}
+	}
+
+	public abstract partial class ControlUIElementBase
+	{
+		/// <summary>The cursor of the element under the mouse, or null for the control's.</summary>
+		public Cursor CurrentCursor
+		{
+			get
+			{
+				Control control = this.Control;
+				if (control == null)
+					return null;
+				UIElement element = this.ElementFromPoint(control.PointToClient(Control.MousePosition));
+				return element == null ? null : element.Cursor;
+			}
+		}
+	}
+}
+
+namespace Infragistics.Win.AppStyling
+{
+	public partial class ComponentRole
+	{
+		/// <summary>The style library the component's control uses.</summary>
+		public string StyleLibraryName
+		{
+			get { UltraControlBase control = this.Component as UltraControlBase; return control == null ? string.Empty : control.StyleLibraryName; }
+		}
+
+		/// <summary>The style set the component's control uses.</summary>
+		public string StyleSetName
+		{
+			get { UltraControlBase control = this.Component as UltraControlBase; return control == null ? string.Empty : control.StyleSetName; }
+		}
+
+		/// <summary>Whether the component takes its look from a style library.</summary>
+		public bool Enabled
+		{
+			get { UltraControlBase control = this.Component as UltraControlBase; return control != null && control.UseAppStyling; }
+		}
+	}
+}

@@ -70,13 +70,20 @@ namespace Infragistics.Win
 			get { return this.window != null && this.window.Visible; }
 		}
 
+		/// <summary>The size the tip takes to show its text.</summary>
+		public Size CalcRequiredSize()
+		{
+			Size size;
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(bitmap))
+				size = Size.Ceiling(g.MeasureString(this.toolTipText, this.Font));
+			return new Size(size.Width + 6, size.Height + 4);
+		}
+
 		/// <summary>Shows the tip sized to its text with its top left corner at <paramref name="screenLocation"/>.</summary>
 		public void Show(Point screenLocation)
 		{
-			Size size;
-			using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
-				size = Size.Ceiling(g.MeasureString(this.toolTipText, this.Font));
-			this.Show(new Rectangle(screenLocation, new Size(size.Width + 6, size.Height + 4)));
+			this.Show(new Rectangle(screenLocation, this.CalcRequiredSize()));
 		}
 
 		/// <summary>Shows the tip over <paramref name="screenRect"/>.</summary>

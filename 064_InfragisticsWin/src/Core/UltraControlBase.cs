@@ -117,6 +117,22 @@ namespace Infragistics.Win
 				: base(owner)
 			{
 			}
+
+			/// <summary>The accessible object of the child control that has the focus (an edit box over an element), or null.</summary>
+			protected AccessibleObject GetFocusedChildControl()
+			{
+				foreach (Control child in this.Owner.Controls)
+					if (child.ContainsFocus)
+						return child.AccessibilityObject;
+				return null;
+			}
+
+			/// <summary>The accessible object of the child control at the screen point (<paramref name="x"/>, <paramref name="y"/>), or null.</summary>
+			protected AccessibleObject GetChildControlAccessibleObject(int x, int y)
+			{
+				Control child = this.Owner.GetChildAtPoint(this.Owner.PointToClient(new Point(x, y)));
+				return child == null ? null : child.AccessibilityObject;
+			}
 		}
 
 		#region Property changes

@@ -88,6 +88,20 @@ namespace Infragistics.Win
 			get { return false; }
 		}
 
+		/// <summary>The state the header draws in: pressed while the mouse is down on it, hot while over it.</summary>
+		public UIElementButtonState HeaderState
+		{
+			get
+			{
+				UIElementButtonState state = UIElementButtonState.StateButtonUp;
+				if (this.IsMouseOverElement)
+					state |= UIElementButtonState.MouseOver;
+				if (this.IsMouseOverElement && (Control.MouseButtons & MouseButtons.Left) != 0)
+					state |= UIElementButtonState.MouseDown;
+				return state;
+			}
+		}
+
 		/// <summary>Headers draw a soft raised border.</summary>
 		public override UIElementBorderStyle BorderStyle
 		{

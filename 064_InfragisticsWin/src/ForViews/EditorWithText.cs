@@ -52,13 +52,13 @@ namespace Infragistics.Win
 			get { return this.CurrentEditText; }
 		}
 
-		public int SelectionStart
+		public override int SelectionStart
 		{
 			get { return this.textBox != null ? this.textBox.SelectionStart : 0; }
 			set { if (this.textBox != null) this.textBox.SelectionStart = value; }
 		}
 
-		public int SelectionLength
+		public override int SelectionLength
 		{
 			get { return this.textBox != null ? this.textBox.SelectionLength : 0; }
 			set { if (this.textBox != null) this.textBox.SelectionLength = value; }

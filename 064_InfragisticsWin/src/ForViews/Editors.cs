@@ -30,6 +30,12 @@ namespace Infragistics.Win
 
 	public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
 
+	/// <summary>Converts an editor's values on their way between the owner, the editor and the display.</summary>
+	public interface IEditorDataFilter
+	{
+		object Convert(ConversionDirection direction, object value, Type destinationType, out bool isValidConversion);
+	}
+
 	public abstract partial class EmbeddableEditorBase
 	{
 		private EmbeddableUIElementBase elementBeingEdited;
@@ -407,7 +413,9 @@ namespace Infragistics.Win
 		{
 			Type destinationType = direction == ConversionDirection.EditorToOwner ? owner.GetDataType(ownerContext)
 				: direction == ConversionDirection.OwnerToEditor || direction == ConversionDirection.DisplayToEditor ? this.ExpectedType : typeof(string);
-			object converted = this.GetAutoConvertedDestinationValue(direction, value, destinationType, out isValidConversion, owner, ownerContext);
+			object converted = this.DataFilter != null
+				? this.DataFilter.Convert(direction, value, destinationType, out isValidConversion)
+				: this.GetAutoConvertedDestinationValue(direction, value, destinationType, out isValidConversion, owner, ownerContext);
 			string message;
 			if (isValidConversion && !this.IsDestinationValueValid(direction, converted, owner, ownerContext, out message))
 				isValidConversion = false;
@@ -415,6 +423,23 @@ namespace Infragistics.Win
 		}
 
 		#endregion Values
+
+		/// <summary>Converts values between the owner, the editor and the display in place of the editor's own conversion; null for none.</summary>
+		public IEditorDataFilter DataFilter { get; set; }
+
+		/// <summary>Where the selection of the edited text starts.</summary>
+		public virtual int SelectionStart
+		{
+			get { return 0; }
+			set { }
+		}
+
+		/// <summary>The length of the selection of the edited text.</summary>
+		public virtual int SelectionLength
+		{
+			get { return 0; }
+			set { }
+		}
 
 		/// <summary>True when the editor takes <paramref name="keyData"/> itself while editing.</summary>
 		public virtual bool IsInputKey(Keys keyData)
@@ -535,6 +560,16 @@ namespace Infragistics.Win
 
 		/// <summary>True when the value's text wraps.</summary>
 		public virtual bool IsMultiLine(object ownerContext) { return false; }
+
+		/// <summary>True when only the items of the editor's list may be chosen.</summary>
+		public virtual bool MustSelectFromList(object ownerContext) { return false; }
+
+		/// <summary>The styling role of the control the editor is on.</summary>
+		public virtual AppStyling.ComponentRole GetComponentRole(object ownerContext)
+		{
+			UltraControlBase control = this.GetControl(ownerContext) as UltraControlBase;
+			return control == null ? null : control.ComponentRole;
+		}
 	}
 
 	/// <summary>The element of an embeddable editor: it draws the owner's value for its owner context.</summary>
