@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// The seven days of the week of an UltraCalendarInfo, indexed by their System.DayOfWeek value.
 	/// </summary>
 	[ Serializable()]
-	public class DaysOfWeekCollection : UltraScheduleInfoArray, ISerializable
+	public partial class DaysOfWeekCollection : UltraScheduleInfoArray, ISerializable
 	{
 		#region CONSTANTS
 

@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// A holiday: a named span of one or more whole days, shown for every owner.
 	/// </summary>
 	[Serializable]
-	public class Holiday : ActivityBase, ISerializable
+	public partial class Holiday : ActivityBase, ISerializable
 	{
 		#region Private Members
 

@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// A note: a text kept for a date, and for an owner.
 	/// </summary>
 	[Serializable]
-	public class Note : ActivityBase, ISerializable, IDataBoundItem
+	public partial class Note : ActivityBase, ISerializable, IDataBoundItem
 	{
 		#region Constants
 

@@ -79,6 +79,23 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			return next;
 		}
+		/// <summary>
+		/// The last date before <paramref name="date"/> whose day of the week the control shows (the day before when
+		/// every day is hidden).
+		/// </summary>
+		internal DateTime GetPreviousVisibleDay( DateTime date )
+		{
+			for ( int i = 0; i < 7; i++ )
+			{
+				DateTime candidate = date.AddDays( -( i + 1 ) );
+
+				if ( this.IsDayOfWeekVisible( this.CalendarInfo.DaysOfWeek[candidate.DayOfWeek] ) )
+					return candidate;
+			}
+
+			return date.AddDays( -1 );
+		}
+
 
 		/// <summary>
 		/// True when the headers draw flat.

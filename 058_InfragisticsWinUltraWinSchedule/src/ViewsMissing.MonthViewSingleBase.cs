@@ -692,10 +692,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/// <summary>Creates the accessible object of the related objects (the activities of the view).</summary>
-		protected internal virtual AccessibleObject CreateAccessibilityInstance( object[] relatedObjects )
+		/// <summary>Creates the accessible object of the related objects: the view itself stands for its activities.</summary>
+		protected internal override AccessibleObject CreateAccessibilityInstance( params object[] relatedObjects )
 		{
-			return new MonthViewSingleBaseActivitiesAccessibleObjectBase( this );
+			if ( relatedObjects.Length == 1 && relatedObjects[0] == this )
+				return new MonthViewSingleBaseActivitiesAccessibleObjectBase( this );
+
+			return base.CreateAccessibilityInstance( relatedObjects );
 		}
 
 		/// <summary>Returns the activity elements of the day element, top to bottom.</summary>

@@ -140,7 +140,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			{
 				// Skips forward to the next visible day of the week. The tick check stops the loop
 				// before AddDays would run past DateTime.MaxValue.
-				for ( ; date.DayOfWeek != nextDayOfWeek.DayOfTheWeek; date = date.AddDays( 1 ) )
+				for ( ; (DayOfWeekEnum)date.DayOfWeek != nextDayOfWeek.DayOfTheWeek; date = date.AddDays( 1 ) )
 				{
 					if ( date.Ticks >= TicksMaxValue )
 						return;

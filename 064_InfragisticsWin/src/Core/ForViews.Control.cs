@@ -90,3 +90,41 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	public abstract partial class UltraControlBase
+	{
+		/// <summary>
+		/// The accessible object of an element (with the objects it relates to): an accessible object class nested
+		/// in the element's class whose constructor takes the related objects; null when there is none.
+		/// </summary>
+		protected internal virtual System.Windows.Forms.AccessibleObject CreateAccessibilityInstance(params object[] relatedObjects)
+		{
+			if (relatedObjects == null || relatedObjects.Length == 0 || relatedObjects[0] == null)
+				return null;
+			Type[] argumentTypes = Array.ConvertAll(relatedObjects, o => o == null ? typeof(object) : o.GetType());
+			for (Type owner = relatedObjects[0].GetType(); owner != null && owner != typeof(object); owner = owner.BaseType)
+			{
+				foreach (Type nested in owner.GetNestedTypes(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+				{
+					if (nested.IsAbstract || !typeof(System.Windows.Forms.AccessibleObject).IsAssignableFrom(nested))
+						continue;
+					System.Reflection.ConstructorInfo constructor = nested.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, argumentTypes, null);
+					if (constructor != null)
+						return (System.Windows.Forms.AccessibleObject)constructor.Invoke(relatedObjects);
+				}
+			}
+			return null;
+		}
+	}
+
+	public static partial class Utilities
+	{
+		/// <summary><paramref name="rect"/> scaled by the zoom factor of <paramref name="control"/>.</summary>
+		public static Rectangle GetRectangleForZoomFactor(Rectangle rect, UltraControlBase control, bool truncate)
+		{
+			return GetRectangleForZoomFactor(rect, control == null ? 1f : control.ZoomFactor, truncate);
+		}
+	}
+}

@@ -99,7 +99,7 @@ namespace Infragistics.Win
 		/// Finds in <paramref name="elements"/> the first element of <paramref name="type"/> whose
 		/// primary context is <paramref name="context"/>.
 		/// </summary>
-		public static UIElement ExtractExistingElement(ArrayList elements, Type type, object context, bool removeFromCollection)
+		public static UIElement ExtractExistingElement(ArrayList elements, Type type, bool removeFromCollection, object context)
 		{
 			if (elements == null)
 				return null;
