@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	[ DefaultProperty("Name") ]
 	[ DefaultEvent("Click") ]
 	[ LocalizedDescription("LD_UltraWeekView") ]
-	public class UltraWeekView : UltraMonthViewSingleBase, Infragistics.Shared.IUltraLicensedComponent 
+	public partial class UltraWeekView : UltraMonthViewSingleBase, Infragistics.Shared.IUltraLicensedComponent 
 	{
 		#region members
 

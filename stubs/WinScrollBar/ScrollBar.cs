@@ -1,6 +1,6 @@
 // Stand-in: the scroll bar library (namespace Infragistics.Win.UltraWinScrollBar, which no part declares):
 // the scroll bar look that 003's Form1 and 031's panels set and 058's UltraCalendarLook holds over its appearances, the state of a scroll bar that 031's zoom panel
-// pans with (read from the Windows Forms scroll properties of the client area), and the scroll bar element
+// pans with and 058's print document scrolls its views by (read from the Windows Forms scroll properties of the client area), and the scroll bar element
 // that no gesture starts on.
 using System;
 using System.Runtime.Serialization;
@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		public int Minimum { get { return this.properties.Minimum; } }
 		public int Maximum { get { return this.properties.Maximum; } }
-		public int Value { get { return this.properties.Value; } }
+		public int Value { get { return this.properties.Value; } set { this.properties.Value = value; } }
 
 		/// <summary>The largest value the thumb can be dragged to.</summary>
 		public int MaximumDragValue { get { return System.Math.Max(this.properties.Minimum, this.properties.Maximum - this.properties.LargeChange + 1); } }

@@ -77,8 +77,7 @@ namespace Tests
 			{
 				AddAppointments(dayView.UIElement, drawn);
 			};
-			document.PrintController = controller;
-			document.Print();
+			PrintRunner.Print(document, controller);
 
 			Assert.Equal(1, controller.Pages.Count);
 			Assert.Equal(new[] { standup }, drawn.ToArray());
