@@ -14,7 +14,16 @@ namespace Infragistics.Win
 {
 	/// <summary>Options of drawing a string with GDI.</summary>
 	[System.Flags]
-	public enum GdiDrawStringFlags { None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4 }
+	public enum GdiDrawStringFlags
+	{
+		None = 0, NoPrefix = 1, WordBreak = 2, EndEllipsis = 4, TextRendererGDI = 8, GdiPlus = 16,
+		/// <summary>The text is measured for a printer.</summary>
+		IsPrint = 32,
+		/// <summary>Draws without anti-aliasing.</summary>
+		ExcludeAntiAlias = 64,
+		/// <summary>Only whole lines are measured.</summary>
+		LineLimit = 128,
+	}
 }
 
 namespace Infragistics.Win
