@@ -497,6 +497,10 @@ namespace Tests
 			column.Order = 3;
 			column.Width = 40;
 			Assert.True( column.ShouldSerialize( ) );
+			object changed = null;
+			column.SubObjectPropChanged += delegate( Infragistics.Shared.PropChangeInfo change ) { changed = change.PropId; };
+			column.CellAppearance.BackColor = System.Drawing.Color.Red;
+			Assert.Equal( Infragistics.Win.UltraWinGanttView.TaskColumnSettingsPropertyIds.CellAppearance, changed );
 
 			MemoryStream ms = new MemoryStream( );
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter( );
@@ -507,11 +511,14 @@ namespace Tests
 			Assert.Equal( 2, back.Level );
 			Assert.Equal( 3, back.Order );
 			Assert.Equal( 40, back.Width );
+			Assert.Equal( System.Drawing.Color.Red, back.CellAppearance.BackColor );
+			Assert.False( back.HasHeaderAppearance );
 
 			column.Reset( );
 			Assert.Null( column.Family );
 			Assert.Equal( 0, column.Level );
 			Assert.Equal( 0, column.Order );
+			Assert.False( column.HasCellAppearance );
 			Assert.False( column.ShouldSerialize( ) );
 		}
 	}
