@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <see cref="ActivityBase"/> provides a base class for activities
 	/// associated with an temporal <see cref="Owner"/>.
 	/// </summary>
-	public abstract class ActivityBase :
+	public abstract partial class ActivityBase :
         Shared.SubObjectBase, System.IComparable<ActivityBase>, IActivity
 	{
 		#region Constants

@@ -728,6 +728,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		internal override bool IsLocked
+		{
+			get { return this.LockedResolved; }
+		}
+
 		#endregion // Locked
 
 		#region BarColor
@@ -1182,7 +1187,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		[ Browsable( false ) ]
 		[ DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden ) ]
-		public bool Selected
+		public override bool Selected
 		{
 			get { return this.IsSelected; }
 			set

@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		[ Browsable( false ) ]
 		[ DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden ) ]
-		public bool Selected
+		public override bool Selected
 		{
 			get { return this.IsSelected; }
 			set

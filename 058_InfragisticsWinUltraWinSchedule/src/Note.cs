@@ -329,6 +329,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		internal override bool IsLocked
+		{
+			get { return this.LockedResolved; }
+		}
+
 		/// <summary>
 		/// Returns or sets the key of the note's record in the bound data source.
 		/// </summary>
@@ -357,7 +362,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		[ Browsable( false ) ]
 		[ DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden ) ]
-		public bool Selected
+		public override bool Selected
 		{
 			get { return this.IsSelected; }
 			set
