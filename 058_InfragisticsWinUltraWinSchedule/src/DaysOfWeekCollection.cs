@@ -62,6 +62,52 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#endregion // PROPERTIES
 
+		#region Visible Days
+
+		/// <summary>
+		/// Returns the first visible day of the week, counted from the calendar's first day of the week; null
+		/// when no day is visible.
+		/// </summary>
+		public DayOfWeek GetFirstVisibleDay()
+		{
+			DayOfWeekEnum first = this.CalendarInfo != null ? this.CalendarInfo.FirstDayOfWeekResolved : DayOfWeekEnum.Sunday;
+			DayOfWeek day = this[first];
+
+			return day.Visible ? day : this.GetNextVisibleDay( first );
+		}
+
+		/// <summary>
+		/// Returns the next visible day after <paramref name="dayOfTheWeek"/>, going round the week; null when no
+		/// other day is visible.
+		/// </summary>
+		public DayOfWeek GetNextVisibleDay( DayOfWeekEnum dayOfTheWeek )
+		{
+			return this.GetVisibleDay( dayOfTheWeek, 1 );
+		}
+
+		/// <summary>
+		/// Returns the visible day before <paramref name="dayOfTheWeek"/>, going round the week; null when no
+		/// other day is visible.
+		/// </summary>
+		public DayOfWeek GetPreviousVisibleDay( DayOfWeekEnum dayOfTheWeek )
+		{
+			return this.GetVisibleDay( dayOfTheWeek, -1 );
+		}
+
+		private DayOfWeek GetVisibleDay( DayOfWeekEnum from, int step )
+		{
+			for ( int i = 1; i < NumberOfDays; i++ )
+			{
+				DayOfWeek day = this[( (int)from + step * i + NumberOfDays ) % NumberOfDays];
+				if ( day.Visible )
+					return day;
+			}
+
+			return null;
+		}
+
+		#endregion // Visible Days
+
 		#region CreateSubItem
 
 		protected override SubObjectBase CreateSubObject( int index )
