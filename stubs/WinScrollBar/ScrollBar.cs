@@ -1,6 +1,6 @@
 // Stand-in: the scroll bar library (namespace Infragistics.Win.UltraWinScrollBar, which no part declares):
 // the scroll bar look that 003's Form1 and 031's panels set and 058's UltraCalendarLook holds over its appearances, the state of a scroll bar that 031's zoom panel
-// pans with (read from the Windows Forms scroll properties of the client area), and the scroll bar element
+// pans with and 058's print document scrolls its views by (read from the Windows Forms scroll properties of the client area), and the scroll bar element
 // that no gesture starts on.
 using System;
 using System.Runtime.Serialization;
@@ -249,6 +249,11 @@ namespace Infragistics.Win.UltraWinScrollBar
 			get { return this.properties != null ? this.properties.Value : this.value; }
 			set
 			{
+				if (this.properties != null)
+				{
+					this.properties.Value = value;
+					return;
+				}
 				int newValue = Math.Max(this.Minimum, Math.Min(this.MaximumDragValue, value));
 				if (newValue == this.value)
 					return;

@@ -416,15 +416,6 @@ namespace Infragistics.Win
 
 namespace Infragistics.Win
 {
-	public abstract partial class AppearanceBase
-	{
-		/// <summary>True when a font setting is set.</summary>
-		public bool HasFontData
-		{
-			get { return this.data.HasFontData; }
-		}
-	}
-
 	public partial class AppearanceHolder
 	{
 		/// <summary>A holder of the same named appearance, or of a copy of its own appearance.</summary>
