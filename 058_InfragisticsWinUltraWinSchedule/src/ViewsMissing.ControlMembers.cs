@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinSchedule
@@ -160,6 +161,24 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal virtual UIElement GetTouchContainerUIElement()
 		{
 			return this.ControlUIElement;
+		}
+	}
+}
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public abstract partial class UltraScheduleControlBase
+	{
+		/// <summary>The size of <paramref name="text"/> in the font of <paramref name="element"/>'s appearance.</summary>
+		internal Size MeasureString( string text, UIElement element )
+		{
+			AppearanceData appearance = new AppearanceData( );
+			AppearancePropFlags requestedProps = AppearancePropFlags.FontData;
+
+			if ( element != null )
+				element.ResolveAppearance( ref appearance, ref requestedProps );
+
+			return this.MeasureString( appearance, this.Font, text );
 		}
 	}
 }

@@ -81,7 +81,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			internal int DayAreaExtraPaddingOnRight;
 			internal bool ShowWeekNumberArea;
 			internal bool IsPartialDayBorder;
-			internal DayOfWeek FirstVisibleDayOfWeek;
+			internal System.DayOfWeek FirstVisibleDayOfWeek;
 
 			internal MetricInfo( UltraMonthViewMultiBase control )
 			{
@@ -97,7 +97,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				UltraMonthViewMultiBase c = this.control;
 				Size digits = TextRenderer.MeasureText( "88", c.Font );
 
-				this.FirstVisibleDayOfWeek = c.GetFirstVisibleDay();
+				DayOfWeek firstVisibleDay = c.GetFirstVisibleDay();
+				this.FirstVisibleDayOfWeek = firstVisibleDay != null ? (System.DayOfWeek)firstVisibleDay.DayOfTheWeek : System.DayOfWeek.Sunday;
 				this.ShowWeekNumberArea = c.WeekNumbersVisible;
 				this.IsPartialDayBorder = c.BorderStyleDayResolved != UIElementBorderStyle.None;
 

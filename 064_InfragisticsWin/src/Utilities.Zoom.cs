@@ -7,11 +7,11 @@ namespace Infragistics.Win
 {
 	public static partial class Utilities
 	{
-		/// <summary><paramref name="value"/> times <paramref name="zoomFactor"/>, rounded, or truncated when <paramref name="truncate"/>.</summary>
-		public static int GetZoomedValue(int value, float zoomFactor, bool truncate)
+		/// <summary><paramref name="value"/> times <paramref name="zoomFactor"/>, rounded, or truncated when <paramref name="returnIntegralResult"/>.</summary>
+		public static int GetZoomedValue(int value, float zoomFactor, bool returnIntegralResult)
 		{
 			double zoomed = value * (double)zoomFactor;
-			return truncate ? (int)zoomed : (int)Math.Round(zoomed);
+			return returnIntegralResult ? (int)zoomed : (int)Math.Round(zoomed);
 		}
 
 		/// <summary>The distance between two points.</summary>

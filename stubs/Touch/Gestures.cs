@@ -94,3 +94,18 @@ namespace Infragistics.Win.Touch
 		public Gesture Gesture { get; private set; }
 	}
 }
+
+namespace Infragistics.Win.Touch
+{
+	public static partial class TouchUtilities
+	{
+		/// <summary>
+		/// An extent (a width when <paramref name="adjustByWidth"/>, else a height) half as large again when touch
+		/// metrics are on, less the padding it holds, which does not grow.
+		/// </summary>
+		public static int AdjustForTouchMode( bool touchEnabled, int extent, bool adjustByWidth, int padding )
+		{
+			return touchEnabled ? ( extent - padding ) * 3 / 2 + padding : extent;
+		}
+	}
+}

@@ -76,7 +76,7 @@ namespace Infragistics.Win.Touch
 	}
 
 	/// <summary>Sizes for touch: half as large again when touch metrics are on.</summary>
-	public static class TouchUtilities
+	public static partial class TouchUtilities
 	{
 		public static Size AdjustForTouchMode( bool touchEnabled, Size size )
 		{

@@ -1,7 +1,7 @@
 // Stand-in: the scroll bar library (namespace Infragistics.Win.UltraWinScrollBar, which no part declares):
 // the scroll bar look that 003's Form1 and 031's panels set and 058's UltraCalendarLook holds over its appearances, the state of a scroll bar that 031's zoom panel
-// pans with and 058's print document scrolls its views by (read from the Windows Forms scroll properties of the client area), and the scroll bar element
-// that no gesture starts on.
+// pans with and 058's print document scrolls its views by (read from the Windows Forms scroll properties of the client area), and the scroll bars that
+// 058's views keep and draw as elements (range, value, scroll events; arrows, track and thumb).
 using System;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -165,6 +165,18 @@ namespace Infragistics.Win.UltraWinScrollBar
 			for (int i = 0; i < this.holders.Length; i++)
 				this.SetHolder(i, null);
 			this.ResetTag();
+		}
+
+		/// <summary>The width of a vertical scroll bar of <paramref name="look"/> on a control with the styling role: the system's.</summary>
+		public static int GetVerticalScrollBarWidthResolved(ScrollBarLook look, Infragistics.Win.AppStyling.ComponentRole componentRole)
+		{
+			return SystemInformation.VerticalScrollBarWidth;
+		}
+
+		/// <summary>The height of a horizontal scroll bar of <paramref name="look"/> on a control with the styling role: the system's.</summary>
+		public static int GetHorizontalScrollBarHeightResolved(ScrollBarLook look, Infragistics.Win.AppStyling.ComponentRole componentRole)
+		{
+			return SystemInformation.HorizontalScrollBarHeight;
 		}
 
 		/// <summary>The width of a vertical scroll bar: the system's.</summary>

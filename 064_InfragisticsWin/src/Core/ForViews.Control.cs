@@ -68,13 +68,13 @@ namespace Infragistics.Win
 
 	public static partial class Utilities
 	{
-		/// <summary><paramref name="rect"/> scaled by <paramref name="zoomFactor"/>, truncated when <paramref name="truncate"/>.</summary>
-		public static Rectangle GetRectangleForZoomFactor(Rectangle rect, float zoomFactor, bool truncate)
+		/// <summary><paramref name="rect"/> scaled by <paramref name="zoomFactor"/>, truncated when <paramref name="returnIntegralResult"/>.</summary>
+		public static Rectangle GetRectangleForZoomFactor(Rectangle rect, float zoomFactor, bool returnIntegralResult)
 		{
 			if (zoomFactor == 1f)
 				return rect;
-			return new Rectangle(GetZoomedValue(rect.X, zoomFactor, truncate), GetZoomedValue(rect.Y, zoomFactor, truncate),
-				GetZoomedValue(rect.Width, zoomFactor, truncate), GetZoomedValue(rect.Height, zoomFactor, truncate));
+			return new Rectangle(GetZoomedValue(rect.X, zoomFactor, returnIntegralResult), GetZoomedValue(rect.Y, zoomFactor, returnIntegralResult),
+				GetZoomedValue(rect.Width, zoomFactor, returnIntegralResult), GetZoomedValue(rect.Height, zoomFactor, returnIntegralResult));
 		}
 
 		/// <summary>
@@ -122,9 +122,9 @@ namespace Infragistics.Win
 	public static partial class Utilities
 	{
 		/// <summary><paramref name="rect"/> scaled by the zoom factor of <paramref name="control"/>.</summary>
-		public static Rectangle GetRectangleForZoomFactor(Rectangle rect, UltraControlBase control, bool truncate)
+		public static Rectangle GetRectangleForZoomFactor(Rectangle rect, UltraControlBase control, bool returnIntegralResult)
 		{
-			return GetRectangleForZoomFactor(rect, control == null ? 1f : control.ZoomFactor, truncate);
+			return GetRectangleForZoomFactor(rect, control == null ? 1f : control.ZoomFactor, returnIntegralResult);
 		}
 	}
 }

@@ -34,10 +34,19 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The deepest element at (<paramref name="x"/>, <paramref name="y"/>), in client coordinates.</summary>
-		public UIElement HitTest(int x, int y)
+		/// <summary>
+		/// The accessible object at the screen point (<paramref name="x"/>, <paramref name="y"/>): that of the deepest
+		/// accessible element there, from this element down; null when the point is not on it.
+		/// </summary>
+		public AccessibleObject HitTest(int x, int y)
 		{
-			return this.ElementFromPoint(new Point(x, y));
+			Control control = this.Control;
+			if (control == null)
+				return null;
+			UIElement element = this.ElementFromPoint(control.PointToClient(new Point(x, y)));
+			while (element != null && element != this && !element.IsAccessibleElement)
+				element = element.Parent;
+			return element == null ? null : element.AccessibilityInstance;
 		}
 
 		/// <summary>Inverts the colors of <paramref name="rect"/> on the screen (the bar that shows where a border is dragged to); a second call restores them.</summary>

@@ -16,6 +16,12 @@ namespace Infragistics.Win
 		public int X;
 		public int Y;
 
+		/// <summary>A message that a touch gesture (<paramref name="fromGesture"/>) or the mouse sent.</summary>
+		public MouseMessageInfo(MouseButtons button, MouseMessageType type, int x, int y, bool fromGesture)
+			: this(button, type, x, y)
+		{
+		}
+
 		public MouseMessageInfo(MouseButtons button, MouseMessageType type, int x, int y)
 		{
 			this.Button = button;

@@ -18,7 +18,8 @@ namespace Infragistics.Win
 	{
 		private Graphics graphics;
 		private UIElement element;
-		private AppearanceData appearanceData;
+		/// <summary>The element's resolved appearance (a field, so that it can be passed by reference to be changed).</summary>
+		public AppearanceData AppearanceData;
 		private Rectangle invalidRect;
 		private List<IDisposable> resources;
 		private Font font;
@@ -28,7 +29,7 @@ namespace Infragistics.Win
 		{
 			this.graphics = graphics;
 			this.element = controlElement;
-			this.appearanceData = new AppearanceData();
+			this.AppearanceData = new AppearanceData();
 			this.invalidRect = invalidRect;
 			this.resources = null;
 			this.font = null;
@@ -39,7 +40,7 @@ namespace Infragistics.Win
 		{
 			this.graphics = parentParams.graphics;
 			this.element = element;
-			this.appearanceData = appearance;
+			this.AppearanceData = appearance;
 			this.invalidRect = parentParams.invalidRect;
 			this.resources = new List<IDisposable>();
 			this.font = null;
@@ -54,13 +55,6 @@ namespace Infragistics.Win
 
 		/// <summary>The main element of the control.</summary>
 		public ControlUIElementBase ControlElement { get { return this.element == null ? null : this.element.ControlElement; } }
-
-		/// <summary>The element's resolved appearance.</summary>
-		public AppearanceData AppearanceData
-		{
-			get { return this.appearanceData; }
-			set { this.appearanceData = value; }
-		}
 
 		/// <summary>The part of the control being repainted.</summary>
 		public Rectangle InvalidRect { get { return this.invalidRect; } }
@@ -90,7 +84,7 @@ namespace Infragistics.Win
 				{
 					ControlUIElementBase controlElement = this.ControlElement;
 					Font baseFont = controlElement == null ? Control.DefaultFont : controlElement.Font;
-					Font created = this.appearanceData.CreateFont(baseFont);
+					Font created = this.AppearanceData.CreateFont(baseFont);
 					if (created != null)
 						this.Track(created);
 					this.font = created ?? baseFont;
@@ -105,8 +99,8 @@ namespace Infragistics.Win
 			get
 			{
 				if (this.element != null && !this.element.Enabled)
-					return this.appearanceData.ForeColorDisabled.IsEmpty ? SystemColors.GrayText : this.appearanceData.ForeColorDisabled;
-				return this.appearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : this.appearanceData.ForeColor;
+					return this.AppearanceData.ForeColorDisabled.IsEmpty ? SystemColors.GrayText : this.AppearanceData.ForeColorDisabled;
+				return this.AppearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : this.AppearanceData.ForeColor;
 			}
 		}
 
@@ -149,10 +143,10 @@ namespace Infragistics.Win
 		/// <summary>The color with the appearance's AlphaLevel when its alpha says to use it.</summary>
 		public Color GetAlphaBlendColor(Color color)
 		{
-			if (this.appearanceData.BackColorAlpha == Alpha.Transparent)
+			if (this.AppearanceData.BackColorAlpha == Alpha.Transparent)
 				return Color.Transparent;
-			if (this.appearanceData.BackColorAlpha == Alpha.UseAlphaLevel && this.appearanceData.AlphaLevel > 0)
-				return Color.FromArgb(Math.Min(255, (int)this.appearanceData.AlphaLevel), color);
+			if (this.AppearanceData.BackColorAlpha == Alpha.UseAlphaLevel && this.AppearanceData.AlphaLevel > 0)
+				return Color.FromArgb(Math.Min(255, (int)this.AppearanceData.AlphaLevel), color);
 			return color;
 		}
 
@@ -188,19 +182,19 @@ namespace Infragistics.Win
 		/// </summary>
 		public void DrawBackColor(Rectangle rect)
 		{
-			if (rect.Width <= 0 || rect.Height <= 0 || this.appearanceData.BackColorAlpha == Alpha.Transparent)
+			if (rect.Width <= 0 || rect.Height <= 0 || this.AppearanceData.BackColorAlpha == Alpha.Transparent)
 				return;
 			bool enabled = this.element == null || this.element.Enabled;
-			Color back = this.appearanceData.BackColor;
-			Color back2 = this.appearanceData.BackColor2;
-			if (!enabled && !this.appearanceData.BackColorDisabled.IsEmpty)
+			Color back = this.AppearanceData.BackColor;
+			Color back2 = this.AppearanceData.BackColor2;
+			if (!enabled && !this.AppearanceData.BackColorDisabled.IsEmpty)
 			{
-				back = this.appearanceData.BackColorDisabled;
-				back2 = this.appearanceData.BackColorDisabled2;
+				back = this.AppearanceData.BackColorDisabled;
+				back2 = this.AppearanceData.BackColorDisabled2;
 			}
 			if (back.IsEmpty || back.A == 0)
 				return;
-			GradientStyle style = this.appearanceData.BackGradientStyle;
+			GradientStyle style = this.AppearanceData.BackGradientStyle;
 			if (back2.IsEmpty || style == GradientStyle.Default || style == GradientStyle.None)
 			{
 				this.graphics.FillRectangle(this.CreateSolidBrush(back), rect);
@@ -222,12 +216,12 @@ namespace Infragistics.Win
 		/// <summary>Draws the appearance's background image into <paramref name="rect"/> by its style.</summary>
 		public void DrawImageBackground(Rectangle rect)
 		{
-			Image image = this.appearanceData.ImageBackground;
-			if (this.element != null && !this.element.Enabled && this.appearanceData.ImageBackgroundDisabled != null)
-				image = this.appearanceData.ImageBackgroundDisabled;
+			Image image = this.AppearanceData.ImageBackground;
+			if (this.element != null && !this.element.Enabled && this.AppearanceData.ImageBackgroundDisabled != null)
+				image = this.AppearanceData.ImageBackgroundDisabled;
 			if (image == null || rect.Width <= 0 || rect.Height <= 0)
 				return;
-			switch (this.appearanceData.ImageBackgroundStyle)
+			switch (this.AppearanceData.ImageBackgroundStyle)
 			{
 				case ImageBackgroundStyle.Centered:
 					this.graphics.DrawImage(image, new Rectangle(rect.X + (rect.Width - image.Width) / 2, rect.Y + (rect.Height - image.Height) / 2, image.Width, image.Height));
@@ -259,14 +253,14 @@ namespace Infragistics.Win
 		/// <summary>Draws a border of <paramref name="borderStyle"/> in the appearance's border color.</summary>
 		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides, Rectangle rect)
 		{
-			Color color = this.appearanceData.BorderColor.IsEmpty ? SystemColors.ControlDark : this.appearanceData.BorderColor;
+			Color color = this.AppearanceData.BorderColor.IsEmpty ? SystemColors.ControlDark : this.AppearanceData.BorderColor;
 			this.DrawBorders(borderStyle, sides, color, rect, this.invalidRect);
 		}
 
 		/// <summary>Draws a border of <paramref name="borderStyle"/> on the given sides.</summary>
 		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides, Color borderColor, Rectangle rect, Rectangle clipRect)
 		{
-			if (rect.Width <= 0 || rect.Height <= 0 || this.appearanceData.BorderAlpha == Alpha.Transparent)
+			if (rect.Width <= 0 || rect.Height <= 0 || this.AppearanceData.BorderAlpha == Alpha.Transparent)
 				return;
 			switch (borderStyle)
 			{
@@ -325,7 +319,7 @@ namespace Infragistics.Win
 		{
 			if (string.IsNullOrEmpty(text) || rect.Width <= 0 || rect.Height <= 0)
 				return;
-			using (StringFormat format = DrawUtility.CreateStringFormat(this.appearanceData.TextHAlign, this.appearanceData.TextVAlign, this.appearanceData.TextTrimming, wrap, this.RightToLeft))
+			using (StringFormat format = DrawUtility.CreateStringFormat(this.AppearanceData.TextHAlign, this.AppearanceData.TextVAlign, this.AppearanceData.TextTrimming, wrap, this.RightToLeft))
 				this.graphics.DrawString(text, this.Font, this.TextBrush, rect, format);
 		}
 	}

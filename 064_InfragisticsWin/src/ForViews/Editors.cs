@@ -408,6 +408,19 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary><paramref name="value"/> converted the way <paramref name="direction"/> says; null when it is not valid.</summary>
+		public object GetDataFilteredDestinationValue(object value, ConversionDirection direction, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			bool isValidConversion;
+			return this.GetDataFilteredDestinationValue(value, direction, out isValidConversion, owner, ownerContext);
+		}
+
+		/// <summary>The text being edited converted the way <paramref name="direction"/> says.</summary>
+		public object GetDataFilteredDestinationValue(ConversionDirection direction, out bool isValidConversion, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return this.GetDataFilteredDestinationValue(this.CurrentEditText, direction, out isValidConversion, owner, ownerContext);
+		}
+
 		/// <summary><paramref name="value"/> converted the way <paramref name="direction"/> says and checked; null when it is not valid.</summary>
 		public object GetDataFilteredDestinationValue(object value, ConversionDirection direction, out bool isValidConversion, EmbeddableEditorOwnerBase owner, object ownerContext)
 		{
