@@ -570,22 +570,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	/// <summary>
-	/// The user actions of the timeline view that it notifies about.
-	/// </summary>
-	internal enum TimelineViewUINotification
-	{
-		Scroll = 0,
-		ColumnResizing,
-		ColumnResized,
-		ColumnAutoSizing,
-		ColumnAutoSized,
-		RowResizing,
-		RowResized,
-		KeyActionPerforming,
-		KeyActionPerformed,
-	}
-
-	/// <summary>
 	/// How the multi-month view captions the days of the week.
 	/// </summary>
 	public enum DayOfWeekCaptionStyle
@@ -640,6 +624,22 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.Section508
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification
 {
+	/// <summary>
+	/// The user actions of the timeline view that it notifies about.
+	/// </summary>
+	public enum TimelineViewUINotification
+	{
+		Scroll = 0,
+		ColumnResizing,
+		ColumnResized,
+		ColumnAutoSizing,
+		ColumnAutoSized,
+		RowResizing,
+		RowResized,
+		KeyActionPerforming,
+		KeyActionPerformed,
+	}
+
 	/// <summary>
 	/// The phase of the resizing of an element of the timeline view.
 	/// </summary>

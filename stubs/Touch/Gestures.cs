@@ -90,8 +90,9 @@ namespace Infragistics.Win.Touch
 	/// <summary>A gesture ended.</summary>
 	public class GestureCompletedEventArgs : EventArgs
 	{
-		public GestureCompletedEventArgs( Gesture gesture ) { this.Gesture = gesture; }
+		public GestureCompletedEventArgs( Gesture gesture, Point location ) { this.Gesture = gesture; this.Location = location; }
 		public Gesture Gesture { get; private set; }
+		public Point Location { get; private set; }
 	}
 }
 

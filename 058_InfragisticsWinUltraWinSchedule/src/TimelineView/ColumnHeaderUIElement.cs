@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinSchedule.TimelineView;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification;
 using Infragistics.Win.UltraWinSchedule.TimelineView.Section508;
+using Infragistics.Win.UIActionNotification;
 
 #endregion Using directives
 

@@ -10,6 +10,7 @@ using System.Collections;
 using Infragistics.Shared;
 using System.Drawing;
 using Infragistics.Win.UltraWinSchedule.MonthViewSingle;
+using AppointmentSelectedUIElement = Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentSelectedUIElement;
 using System.Globalization;
 using System.Windows.Forms;
 

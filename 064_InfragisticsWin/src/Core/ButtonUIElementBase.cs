@@ -17,11 +17,20 @@ namespace Infragistics.Win
 		{
 		}
 
-		/// <summary>The state the button draws in.</summary>
+		private UIElementButtonState? forcedState;
+
+		/// <summary>The state the button draws in: from the mouse unless a state was set (as a drop down's button shows it pressed while dropped).</summary>
 		public virtual UIElementButtonState ButtonState
 		{
+			set
+			{
+				this.forcedState = value;
+				this.Invalidate();
+			}
 			get
 			{
+				if (this.forcedState.HasValue)
+					return this.forcedState.Value;
 				if (!this.Enabled)
 					return UIElementButtonState.Inactive;
 				UIElementButtonState state = UIElementButtonState.StateButtonUp;

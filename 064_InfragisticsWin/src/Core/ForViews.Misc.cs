@@ -497,3 +497,15 @@ namespace Infragistics.Win.AppStyling
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	public abstract partial class UIElement
+	{
+		/// <summary>True when nothing of the element is clipped by its parents.</summary>
+		public bool IsFullyVisible
+		{
+			get { return this.ClipRect == this.Rect; }
+		}
+	}
+}

@@ -55,6 +55,11 @@ namespace Infragistics.Win
 		{
 		}
 
+		public UIElementAccessibleObject(UIElement element, AccessibleRole role, string name)
+			: this(element, role, name, null)
+		{
+		}
+
 		public UIElementAccessibleObject(UIElement element, AccessibleRole role, string name, string description)
 		{
 			this.element = element;

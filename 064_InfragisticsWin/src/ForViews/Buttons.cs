@@ -5,8 +5,49 @@ namespace Infragistics.Win
 {
 	// Button, header and accessibility base classes that the schedule views (058) derive from.
 
-	/// <summary>A push button element: it draws its text and image in its button look, and gets OnClick when clicked.</summary>
-	public class ButtonUIElement : ButtonUIElementBase
+	/// <summary>A button that draws a text in its button look.</summary>
+	public abstract class ButtonWithTextUIElementBase : ButtonUIElementBase
+	{
+		private string text = string.Empty;
+		private HAlign textHAlign = HAlign.Center;
+		private VAlign textVAlign = VAlign.Middle;
+
+		protected ButtonWithTextUIElementBase(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public string Text
+		{
+			get { return this.text; }
+			set { this.text = value ?? string.Empty; this.Invalidate(); }
+		}
+
+		public HAlign TextHAlign
+		{
+			get { return this.textHAlign; }
+			set { this.textHAlign = value; this.Invalidate(); }
+		}
+
+		public VAlign TextVAlign
+		{
+			get { return this.textVAlign; }
+			set { this.textVAlign = value; this.Invalidate(); }
+		}
+
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			base.DrawForeground(ref drawParams);
+			if (this.text.Length == 0)
+				return;
+			using (StringFormat format = DrawUtility.CreateStringFormat(this.textHAlign, this.textVAlign, TextTrimming.EllipsisCharacter, false, false))
+			using (SolidBrush brush = new SolidBrush(this.Enabled ? drawParams.AppearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : drawParams.AppearanceData.ForeColor : SystemColors.GrayText))
+				drawParams.Graphics.DrawString(this.text, drawParams.Font, brush, this.RectInsideBorders, format);
+		}
+	}
+
+	/// <summary>A push button element: it draws its text in its button look, and gets OnClick when clicked.</summary>
+	public class ButtonUIElement : ButtonWithTextUIElementBase
 	{
 		public ButtonUIElement(UIElement parent)
 			: base(parent)
@@ -53,6 +94,9 @@ namespace Infragistics.Win
 	/// <summary>The drop down button of an editor's element: a click drops the editor down or closes it.</summary>
 	public class EditorWithTextBaseDropDownButtonUIElement : DropDownButtonUIElement
 	{
+		/// <summary>Whether the button shows pressed (while its drop down is shown).</summary>
+		public bool Pushed { get; set; }
+
 		public EditorWithTextBaseDropDownButtonUIElement(EmbeddableUIElementBase parent)
 			: base(parent)
 		{

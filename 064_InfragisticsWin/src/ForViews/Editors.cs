@@ -48,6 +48,15 @@ namespace Infragistics.Win
 		public event EventHandler AfterExitEditMode;
 		public event EventHandler ValueChanged;
 		public event KeyEventHandler KeyDown;
+		public event MouseEventHandler MouseDown;
+
+		/// <summary>Raises MouseDown for a press on <paramref name="element"/>; true when a handler took it.</summary>
+		internal bool RaiseMouseDown(EmbeddableUIElementBase element, MouseEventArgs e)
+		{
+			if (this.MouseDown != null)
+				this.MouseDown(element, e);
+			return false;
+		}
 
 		/// <summary>The type of the element the editor draws with.</summary>
 		public virtual Type GetEmbeddableElementType()
@@ -515,6 +524,12 @@ namespace Infragistics.Win
 
 	public abstract partial class EmbeddableEditorOwnerBase
 	{
+		/// <summary>Resolves the appearance of an area of the editor; false stops the editor resolving further.</summary>
+		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking)
+		{
+			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, area, hotTracking, null);
+		}
+
 		/// <summary>The value the editor shows for <paramref name="ownerContext"/>.</summary>
 		public virtual object GetValue(object ownerContext) { return null; }
 
@@ -613,6 +628,52 @@ namespace Infragistics.Win
 			get { return this.editor != null && this.editor.ElementBeingEdited == this; }
 		}
 
+		private bool isToolTip;
+		private bool reserveSpaceForEditElements;
+
+		/// <summary>True while the mouse is over the element.</summary>
+		public bool IsHotTracking
+		{
+			get { return this.IsMouseOverElement; }
+		}
+
+		/// <summary>True for an element that shows the value in a tool tip.</summary>
+		public bool IsToolTip
+		{
+			get { return this.isToolTip; }
+		}
+
+		/// <summary>Whether the element draws its outer borders.</summary>
+		public bool DrawOuterBorders
+		{
+			get { return this.drawOuterBorders; }
+		}
+
+		/// <summary>Whether the element keeps room for its buttons when it does not show them.</summary>
+		public bool ReserveSpaceForEditElements
+		{
+			get { return this.reserveSpaceForEditElements; }
+		}
+
+		/// <summary>Raises the editor's MouseDown for a press on the element; true when a handler took the press.</summary>
+		protected internal bool RaiseMouseDownEvent(EmbeddableUIElementBase element, MouseEventArgs e, bool leftButton)
+		{
+			return this.editor != null && this.editor.RaiseMouseDown(element, e);
+		}
+
+		/// <summary>Sets into the appearance the defaults of the display style the owner gives.</summary>
+		protected void MergeDisplayStyleAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			if (this.owner == null)
+				return;
+			EmbeddableElementDisplayStyle style = this.owner.GetDisplayStyle(this.ownerContext);
+			if ((style == EmbeddableElementDisplayStyle.Office2007 || style == EmbeddableElementDisplayStyle.Office2010) && (requestedProps & AppearancePropFlags.BorderColor) != 0 && appearance.BorderColor.IsEmpty)
+			{
+				appearance.BorderColor = SystemColors.ControlDark;
+				requestedProps &= ~AppearancePropFlags.BorderColor;
+			}
+		}
+
 		/// <summary>False when the value does not fit in the element.</summary>
 		public virtual bool IsDataFullyVisible
 		{
@@ -628,7 +689,9 @@ namespace Infragistics.Win
 			this.owner = owner;
 			this.ownerContext = ownerContext;
 			this.includeEditElements = includeEditElements;
+			this.reserveSpaceForEditElements = reserveSpaceForEditElements;
 			this.drawOuterBorders = drawOuterBorders;
+			this.isToolTip = isToolTip;
 			this.DirtyChildElements(false);
 		}
 
