@@ -1073,9 +1073,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{ 
-				// Default resolves to OnHover.
+				// Default resolves to ShowOnFirstAndLastHeader.
 				return this.dateNavigationButtonVisibility == TimelineViewDateNavigationButtonVisibility.Default 
-					? TimelineViewDateNavigationButtonVisibility.OnHover
+					? TimelineViewDateNavigationButtonVisibility.ShowOnFirstAndLastHeader
 					: this.dateNavigationButtonVisibility;
 			}
 		}
@@ -1150,9 +1150,9 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             get
             { 
-                // Default resolves to SelectNextOrPreviousRange.
+                // Default resolves to ScrollByInterval.
                 return this.dateNavigationButtonAction == TimelineViewDateNavigationButtonAction.Default 
-                    ? TimelineViewDateNavigationButtonAction.SelectNextOrPreviousRange
+                    ? TimelineViewDateNavigationButtonAction.ScrollByInterval
                     : this.dateNavigationButtonAction;
             }
         }

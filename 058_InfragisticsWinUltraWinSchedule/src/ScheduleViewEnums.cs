@@ -688,6 +688,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 		SelectedAppointments = 0x1000000,
 		AutoAppointmentDialogEnabled = 0x2000000,
 		NoSelectedActivities = 0x4000000,
+		DayLast = 0x8000000,
 	}
 
 	/// <summary>

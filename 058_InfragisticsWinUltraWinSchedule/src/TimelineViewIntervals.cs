@@ -760,7 +760,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				return interval > 1
 					? TimelineViewHeaderTextFormatStyle.FullRange
-					: TimelineViewHeaderTextFormatStyle.Start;
+					: TimelineViewHeaderTextFormatStyle.RangeStart;
 			}
 		}
 		#endregion // HeaderTextFormatResolved

@@ -183,7 +183,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// Each flag below is tested on its own, so several can be set at once. With
 				// nothing matching, the result stays None.
-				UltraDayViewState state = UltraDayViewState.None;
+				UltraDayViewState state = 0;
 				if (this.InPlaceApptEditManager.EditInProgress || this.InPlaceApptEditManager.EditIsPending)
 				    state |= UltraDayViewState.AppointmentInEdit;
 

@@ -126,12 +126,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (TimelineViewActivityToolTipVisibility.Default != toolTipVisibility)
 					return toolTipVisibility;
 
-				// Default resolves by view style: rich text tooltips for Office2007, plain text
-				// without appearances otherwise.
+				// Default shows the tool tips in every view style.
 				return
 					this.ViewStyleResolved == ViewStyle.Office2007
-					    ? TimelineViewActivityToolTipVisibility.RichText
-					    : TimelineViewActivityToolTipVisibility.PlainTextNoAppearances;
+					    ? TimelineViewActivityToolTipVisibility.Always
+					    : TimelineViewActivityToolTipVisibility.Always;
 			}
 		}
 
@@ -397,8 +396,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// without appearances otherwise.
 				return
 				    this.ViewStyleResolved == ViewStyle.Office2007
-					? TimelineViewActivityToolTipVisibility.RichText
-					: TimelineViewActivityToolTipVisibility.PlainTextNoAppearances;
+					? TimelineViewActivityToolTipVisibility.Always
+					: TimelineViewActivityToolTipVisibility.Always;
 			}
 		}
 

@@ -950,10 +950,10 @@ namespace Infragistics.Win.UltraWinSchedule {
 		{
 			get 
 			{
-				// Default resolves to Rebook, so dragging is allowed unless NotAllowed is set
+				// Default resolves to AcrossOwners, so dragging is allowed unless NotAllowed is set
 				// explicitly.
 				return this.appointmentDragMode != TimelineViewAppointmentDragMode.Default 
-					? this.appointmentDragMode : TimelineViewAppointmentDragMode.Rebook; 
+					? this.appointmentDragMode : TimelineViewAppointmentDragMode.AcrossOwners; 
 			}
 		}
 

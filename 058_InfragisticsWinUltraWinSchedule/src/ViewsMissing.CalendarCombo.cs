@@ -992,3 +992,24 @@ namespace Infragistics.Win.UltraWinSchedule
 		#endregion // Base class overrides
 	}
 }
+
+namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
+{
+	public partial class CalendarComboEditor
+	{
+		/// <summary>How fast the spin buttons spin while held; its changes are reported as the editor's.</summary>
+		public SpinButtonIntervalSettings SpinButtonIntervalSettings
+		{
+			get
+			{
+				if ( this.spinButtonIntervalSettings == null )
+				{
+					this.spinButtonIntervalSettings = new SpinButtonIntervalSettings( );
+					this.spinButtonIntervalSettings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+
+				return this.spinButtonIntervalSettings;
+			}
+		}
+	}
+}

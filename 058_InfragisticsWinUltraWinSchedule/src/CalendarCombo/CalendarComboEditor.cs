@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 	/// <summary>
 	/// Embeddable editor for the Client
 	/// </summary>
-	public class CalendarComboEditor : EditorWithText, IEmbeddableTextBoxListener
+	public partial class CalendarComboEditor : EditorWithText, IEmbeddableTextBoxListener
 	{
 		#region Sizing
 		private const int idealWidth = 120;

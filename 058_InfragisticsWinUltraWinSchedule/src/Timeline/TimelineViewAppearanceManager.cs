@@ -931,7 +931,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 
 			ResolutionOrderInfo order = componentRole.GetResolutionOrderInfo();
 			// Every direction other than Down gets the up scroll button role.
-			TimelineViewApplicationStylingRole roleType = direction == System.Windows.Forms.ScrollButton.Down ? TimelineViewApplicationStylingRole.TimelineViewActivityDownScrollButton : TimelineViewApplicationStylingRole.TimelineViewActivityUpScrollButton;
+			TimelineViewApplicationStylingRole roleType = direction == System.Windows.Forms.ScrollButton.Down ? TimelineViewApplicationStylingRole.TimelineViewActivityScrollButtonDown : TimelineViewApplicationStylingRole.TimelineViewActivityScrollButtonUp;
 			UIRole role = componentRole.GetRole(roleType);
 
 			Array phasesArray = Enum.GetValues(typeof(AppearanceResolutionPhase));

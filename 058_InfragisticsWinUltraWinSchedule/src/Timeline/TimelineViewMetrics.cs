@@ -653,7 +653,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 
             TimelineViewOwnerScrollBarVisibility ownerScrollBarVisibility = control.OwnerScrollBarVisibility;
 
-            return (enabled && ownerScrollBarVisibility == TimelineViewOwnerScrollBarVisibility.Show) ||
+            return (enabled && ownerScrollBarVisibility == TimelineViewOwnerScrollBarVisibility.ShowAlways) ||
                 ownerScrollBarVisibility == TimelineViewOwnerScrollBarVisibility.ShowAlways;
         }
 
@@ -723,13 +723,13 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
                     if (settings.BarColorIndicatorVisibility != TimelineViewBarColorIndicatorVisibility.Hide)
                         this.cachedActivityHeight = this.cachedActivityHeight + this.BarColorIndicatorHeight;
 
-                    if (settings.DateTimeContinuationIndicatorVisibility != TimelineViewDateTimeContinuationIndicatorVisibility.Hide)
+                    if (settings.DateTimeContinuationIndicatorVisibility != TimelineViewDateTimeContinuationIndicatorVisibility.None)
                         this.cachedActivityHeight = Math.Max(this.cachedActivityHeight.Value, AppointmentDisplaySettings.DateTimeContinuationIndicatorSize.Height);
                     
-                    if (settings.ReminderIndicatorVisibility != TimelineViewReminderIndicatorVisibility.Hide)
+                    if (settings.ReminderIndicatorVisibility != TimelineViewReminderIndicatorVisibility.None)
                         this.cachedActivityHeight = Math.Max(this.cachedActivityHeight.Value, AppointmentDisplaySettings.ReminderIndicatorSize.Height);
 
-                    if (settings.RecurrenceIndicatorVisibility != TimelineViewRecurrenceIndicatorVisibility.Hide)
+                    if (settings.RecurrenceIndicatorVisibility != TimelineViewRecurrenceIndicatorVisibility.None)
                         this.cachedActivityHeight = Math.Max(this.cachedActivityHeight.Value, AppointmentDisplaySettings.RecurrenceIndicatorSize.Height);
                 }
 

@@ -385,8 +385,8 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				{
 					UltraTimelineViewRole role = view.ComponentRole as UltraTimelineViewRole;
 					TimelineViewApplicationStylingRole assignedRole = this.direction == ScrollButton.Down
-						? TimelineViewApplicationStylingRole.ActivityScrollButtonDown
-						: TimelineViewApplicationStylingRole.ActivityScrollButtonUp;
+						? TimelineViewApplicationStylingRole.TimelineViewActivityScrollButtonDown
+						: TimelineViewApplicationStylingRole.TimelineViewActivityScrollButtonUp;
 
 					return null != role ? role.GetRole(assignedRole) : null;
 				}

@@ -110,7 +110,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 				TimelineViewRecurrenceIndicatorVisibility recurInd = display.RecurrenceIndicatorVisibility;
 
-				size = recurInd == TimelineViewRecurrenceIndicatorVisibility.Hide
+				size = recurInd == TimelineViewRecurrenceIndicatorVisibility.None
 					? Size.Empty
 					: AppointmentDisplaySettings.RecurrenceIndicatorSize;
 
@@ -127,7 +127,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 				TimelineViewReminderIndicatorVisibility reminderInd = display.ReminderIndicatorVisibility;
 
-				size = reminderInd == TimelineViewReminderIndicatorVisibility.Hide
+				size = reminderInd == TimelineViewReminderIndicatorVisibility.None
 					? Size.Empty
 					: AppointmentDisplaySettings.ReminderIndicatorSize;
 
@@ -160,7 +160,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				#region Pre-process Time
 				TimelineViewAppointmentTimeVisibility timeVisibility = display.TimeVisibility;
 
-				if (timeVisibility != TimelineViewAppointmentTimeVisibility.Hide && appointment.AllDayEvent == false)
+				if (timeVisibility != TimelineViewAppointmentTimeVisibility.None && appointment.AllDayEvent == false)
 				{
 					bool showEndTime = timeVisibility != TimelineViewAppointmentTimeVisibility.StartDateTime;
 					bool showStartTime = timeVisibility != TimelineViewAppointmentTimeVisibility.EndDateTime;

@@ -509,3 +509,60 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win
+{
+	public static partial class DropDownManager
+	{
+		private static readonly System.Collections.Generic.Dictionary<Control, ToolStripDropDown> dropDowns = new System.Collections.Generic.Dictionary<Control, ToolStripDropDown>();
+
+		/// <summary>
+		/// Drops <paramref name="dropDownControl"/> down for <paramref name="owner"/> at the screen <paramref name="location"/>
+		/// with the given size (to the left of it when <paramref name="alignRight"/>); a click outside it or
+		/// <see cref="CloseDropDown"/> closes it, and then <paramref name="closeUpHandler"/> is called.
+		/// <paramref name="dropDownHandler"/> is called once it is shown; <paramref name="excludeRect"/> is the screen
+		/// area of the element it drops from.
+		/// </summary>
+		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
+			Rectangle excludeRect, Size size, Point location, bool alignRight)
+		{
+			CloseDropDown(owner);
+			ToolStripDropDown dropDown = new ToolStripDropDown();
+			dropDown.AutoSize = false;
+			dropDown.Padding = Padding.Empty;
+			dropDownControl.Size = size;
+			ToolStripControlHost host = new ToolStripControlHost(dropDownControl);
+			host.AutoSize = false;
+			host.Margin = Padding.Empty;
+			host.Padding = Padding.Empty;
+			host.Size = size;
+			dropDown.Items.Add(host);
+			dropDown.Size = size;
+			dropDown.Closed += delegate
+			{
+				dropDowns.Remove(owner);
+				host.Control.Parent = null;
+				if (closeUpHandler != null)
+					closeUpHandler(owner, EventArgs.Empty);
+			};
+			dropDowns[owner] = dropDown;
+			dropDown.Show(alignRight ? new Point(location.X - size.Width, location.Y) : location);
+			if (dropDownHandler != null)
+				dropDownHandler(owner, EventArgs.Empty);
+		}
+
+		/// <summary>Closes what is dropped down for <paramref name="owner"/>.</summary>
+		public static void CloseDropDown(Control owner)
+		{
+			ToolStripDropDown dropDown;
+			if (owner != null && dropDowns.TryGetValue(owner, out dropDown))
+				dropDown.Close();
+		}
+
+		/// <summary>True while something is dropped down for <paramref name="owner"/>.</summary>
+		public static bool IsDroppedDown(Control owner)
+		{
+			return owner != null && dropDowns.ContainsKey(owner);
+		}
+	}
+}

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
@@ -11,9 +12,17 @@ namespace Infragistics.Win
 	public class SpinButtonUIElement : UIElement
 	{
 		private readonly Orientation orientation;
-		private readonly int autoRepeatDelay;
-		private readonly int initialDelay;
+		private int autoRepeatDelay;
+		private int initialDelay;
 		private bool alwaysDrawHorizontalInTouchMode;
+
+		/// <summary>Sets how fast the arrows repeat while held (the arrows take it when they are made again).</summary>
+		public void InitializeSpinButtonSettings(int initialDelay, int interval, int acceleratedInterval, int accelerationThreshold, bool accelerationEnabled)
+		{
+			this.initialDelay = initialDelay;
+			this.autoRepeatDelay = accelerationEnabled ? Math.Min(interval, acceleratedInterval) : interval;
+			this.DirtyChildElements(false);
+		}
 
 		public SpinButtonUIElement(Orientation orientation, UIElement parent, int autoRepeatDelay, int initialDelay)
 			: base(parent)
@@ -138,10 +147,19 @@ namespace Infragistics.Win
 	/// <summary>How fast a spin button spins while held.</summary>
 	public class SpinButtonIntervalSettings : Infragistics.Shared.SubObjectBase
 	{
-		private int initialDelay = 400;
-		private int autoRepeatDelay = 50;
+		/// <summary>The time in milliseconds a spin arrow is held before it repeats.</summary>
+		public int InitialDelay { get; set; } = 400;
 
-		public int InitialDelay { get { return this.initialDelay; } set { this.initialDelay = value; } }
-		public int AutoRepeatDelay { get { return this.autoRepeatDelay; } set { this.autoRepeatDelay = value; } }
+		/// <summary>The time in milliseconds between the repeats.</summary>
+		public int Interval { get; set; } = 50;
+
+		/// <summary>The time in milliseconds between the repeats once they speed up.</summary>
+		public int AcceleratedInterval { get; set; } = 10;
+
+		/// <summary>The number of repeats after which they speed up.</summary>
+		public int AccelerationThreshold { get; set; } = 20;
+
+		/// <summary>Whether the repeats speed up.</summary>
+		public bool AccelerationEnabled { get; set; }
 	}
 }

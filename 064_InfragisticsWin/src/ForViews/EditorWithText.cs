@@ -10,8 +10,28 @@ namespace Infragistics.Win
 	/// </summary>
 	public class EditorWithText : EmbeddableEditorBase
 	{
-		private TextBox textBox;
+		private EmbeddableTextBox textBox;
 		private bool acceptsReturn;
+
+		public EditorWithText()
+		{
+		}
+
+		public EditorWithText(EmbeddableEditorOwnerBase defaultOwner)
+			: base(defaultOwner)
+		{
+		}
+
+		/// <summary>The text box that edits the text while in edit mode; null otherwise.</summary>
+		protected EmbeddableTextBox TextBox
+		{
+			get { return this.textBox; }
+		}
+
+		public override bool Focus()
+		{
+			return this.textBox != null && this.textBox.Focus();
+		}
 
 		/// <summary>Whether Enter starts a new line of the edited text rather than ending edit mode.</summary>
 		public bool AcceptsReturn
@@ -75,7 +95,7 @@ namespace Infragistics.Win
 			Control control = element.Owner.GetControl(element.OwnerContext) ?? element.Control;
 			if (control == null)
 				return;
-			this.textBox = new TextBox();
+			this.textBox = new EmbeddableTextBox();
 			this.textBox.BorderStyle = BorderStyle.None;
 			this.textBox.Multiline = element.Owner.IsMultiLine(element.OwnerContext) || this.acceptsReturn;
 			this.textBox.AcceptsReturn = this.acceptsReturn;
@@ -100,7 +120,7 @@ namespace Infragistics.Win
 
 		protected override void OnExitEditMode(EmbeddableUIElementBase element)
 		{
-			TextBox box = this.textBox;
+			EmbeddableTextBox box = this.textBox;
 			if (box == null)
 				return;
 			box.KeyDown -= this.OnTextBoxKeyDown;
@@ -137,7 +157,8 @@ namespace Infragistics.Win
 
 		private void OnTextBoxLeave(object sender, EventArgs e)
 		{
-			this.ExitEditMode(true, true);
+			if (!this.textBox.DisableOwnerOnLeaveNotification)
+				this.ExitEditMode(true, true);
 		}
 
 		private void OnTextBoxTextChanged(object sender, EventArgs e)
@@ -192,6 +213,12 @@ namespace Infragistics.Win
 		{
 		}
 
+		public EditorWithTextUIElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext,
+			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
+			: base(parentElement, owner, editor, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip)
+		{
+		}
+
 		/// <summary>The text drawn.</summary>
 		public string Text
 		{
@@ -217,5 +244,12 @@ namespace Infragistics.Win
 			using (SolidBrush brush = new SolidBrush(appearance.ForeColor.IsEmpty ? SystemColors.ControlText : appearance.ForeColor))
 				drawParams.Graphics.DrawString(text, drawParams.Font, brush, rect, format);
 		}
+	}
+
+	/// <summary>The text box a text editor edits in.</summary>
+	public class EmbeddableTextBox : TextBox
+	{
+		/// <summary>While true, leaving the box does not end edit mode (the editor moves the focus to its drop down).</summary>
+		public bool DisableOwnerOnLeaveNotification { get; set; }
 	}
 }

@@ -38,7 +38,49 @@ namespace Infragistics.Win
 
 	public abstract partial class EmbeddableEditorBase
 	{
+		private readonly EmbeddableEditorOwnerBase defaultOwner;
 		private EmbeddableUIElementBase elementBeingEdited;
+
+		protected EmbeddableEditorBase()
+		{
+		}
+
+		/// <summary>Creates an editor that answers its own questions through <paramref name="defaultOwner"/> when it has no other owner.</summary>
+		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
+		{
+			this.defaultOwner = defaultOwner;
+		}
+
+		/// <summary>The owner the editor was created with.</summary>
+		public EmbeddableEditorOwnerBase DefaultOwner
+		{
+			get { return this.defaultOwner; }
+		}
+
+		/// <summary>Takes the settings of <paramref name="source"/> (as a clone does).</summary>
+		protected internal virtual void InitializeFrom(EmbeddableEditorBase source)
+		{
+			this.DataFilter = source.DataFilter;
+		}
+
+		/// <summary>Gives the edit control the focus; false when the editor has none.</summary>
+		public virtual bool Focus()
+		{
+			return false;
+		}
+
+		/// <summary>Raises ValueChanged.</summary>
+		protected void RaiseValueChangedEvent()
+		{
+			this.OnValueChanged();
+		}
+
+		/// <summary><paramref name="value"/> converted to the owner's data type.</summary>
+		protected object ValueToDataValue(object value, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			bool isValid;
+			return this.GetAutoConvertedDestinationValue(ConversionDirection.EditorToOwner, value, owner.GetDataType(ownerContext), out isValid, owner, ownerContext);
+		}
 		private object editValue;
 		private bool isValid = true;
 
@@ -80,9 +122,14 @@ namespace Infragistics.Win
 		public virtual EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
 			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement)
 		{
-			EmbeddableUIElementBase element = previousElement != null && previousElement.GetType() == this.GetEmbeddableElementType() && previousElement.Editor == this
-				? previousElement : this.CreateEmbeddableElement(parentElement, owner, ownerContext);
-			element.Initialize(parentElement, owner, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
+			if (previousElement != null && previousElement.GetType() == this.GetEmbeddableElementType() && previousElement.Editor == this)
+			{
+				previousElement.SetParent(parentElement);
+				previousElement.Initialize(owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
+				return previousElement;
+			}
+			EmbeddableUIElementBase element = this.CreateEmbeddableElement(parentElement, owner, ownerContext);
+			element.Initialize(owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
 			return element;
 		}
 
@@ -603,7 +650,7 @@ namespace Infragistics.Win
 	/// <summary>The element of an embeddable editor: it draws the owner's value for its owner context.</summary>
 	public abstract class EmbeddableUIElementBase : UIElement
 	{
-		private readonly EmbeddableEditorBase editor;
+		private EmbeddableEditorBase editor;
 		private EmbeddableEditorOwnerBase owner;
 		private object ownerContext;
 		private bool includeEditElements;
@@ -615,6 +662,13 @@ namespace Infragistics.Win
 			this.editor = editor;
 			this.owner = owner;
 			this.ownerContext = ownerContext;
+		}
+
+		protected EmbeddableUIElementBase(UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext,
+			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
+			: base(parentElement)
+		{
+			this.Initialize(owner, editor, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
 		}
 
 		public EmbeddableEditorBase Editor { get { return this.editor; } }
@@ -680,12 +734,11 @@ namespace Infragistics.Win
 			get { return true; }
 		}
 
-		/// <summary>Takes the element for another owner context or parent, as the editor hands it out again.</summary>
-		public virtual void Initialize(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
+		/// <summary>Takes the element for another owner context, as the editor hands it out again.</summary>
+		public void Initialize(EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext,
 			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
 		{
-			if (parentElement != this.Parent)
-				this.SetParent(parentElement);
+			this.editor = editor;
 			this.owner = owner;
 			this.ownerContext = ownerContext;
 			this.includeEditElements = includeEditElements;
@@ -735,6 +788,12 @@ namespace Infragistics.Win
 		public EmbeddableEditorBase Editor { get { return this.editor; } }
 		public EmbeddableEditorOwnerBase Owner { get { return this.owner; } }
 		public object OwnerContext { get { return this.ownerContext; } }
+
+		/// <summary>The element the editor draws the owner context's value with.</summary>
+		public UIElement UIElement
+		{
+			get { return this.owner.GetEditorElement(this.ownerContext); }
+		}
 
 		public override AccessibleObject Parent
 		{
