@@ -339,6 +339,12 @@ namespace Infragistics.Shared
 		/// <summary>
 		/// Throws when another item than <paramref name="ignoreObject"/> already has the key <paramref name="key"/>.
 		/// </summary>
+		/// <summary>Throws when an item of the collection has <paramref name="key"/>.</summary>
+		protected void ValidateKeyDoesNotExist( string key )
+		{
+			this.ValidateKeyDoesNotExist( key, null );
+		}
+
 		protected virtual void ValidateKeyDoesNotExist( string key, IKeyedSubObject ignoreObject )
 		{
 			int index = this.IndexOf( key );

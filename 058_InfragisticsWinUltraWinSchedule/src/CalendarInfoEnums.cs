@@ -50,6 +50,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		BindingContext,
 		BindingContextControl,
 		BorderStyle,
+		BorderStyleCalendar,
 		BorderStyleDay,
 		ButtonStyle,
 		CalendarAlign,

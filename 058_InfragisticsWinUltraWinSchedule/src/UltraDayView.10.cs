@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Velneto.RISr2.r2Common.Controls;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinSchedule.DayView;
 

@@ -1161,7 +1161,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // resolution order.
             UIRole controlRole = componentRole != null ? componentRole.GetRole( DayViewApplicationStylingRole.DayViewControlArea ) : null;
             RoleState roleState = RoleState.Normal;
-            ResolutionOrderInfo order = ( componentRole != null ? componentRole.GetResolutionOrderInfo() : new ResolutionOrderInfo( ResolutionOrder.ControlOnly ) ) as ResolutionOrderInfo;
+            ResolutionOrderInfo order = ( componentRole != null ? componentRole.GetResolutionOrderInfo() : new ResolutionOrderInfo( ResolutionOrder.ControlOnly ) );
 
             // Get HeaderAppearance from role
             if ( controlRole != null && order.UseStyleBefore )

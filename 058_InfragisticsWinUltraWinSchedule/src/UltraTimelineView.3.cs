@@ -567,7 +567,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal static bool ColumnResizingHelper(Infragistics.Win.UltraWinSchedule.Timeline.ITimelineControl timelineControl,
 			AdjustableUIElement element, RectDelegate invertRectImpl, TimelineViewAdjustableElementResizingPhase phase, UIAction action, 
-			int? lastWidth, int? newWidth )
+			int? lastWidth = null, int? newWidth = null )
 		{
 			TimelineMetricsBase metrics = timelineControl.Metrics;
 			Rectangle columnHeaderResizeArea = metrics.TimelineColumnHeaderResizeArea;

@@ -476,7 +476,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// Hook into the property change notifications using a private
 					// method.
 					//
-					this.hScrollSettings.SubObjectPropChanged += new Infragistics.Win.PropertyChangedEventHandler(this.SubObjectPropChangeHandler);
+					this.hScrollSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				return this.hScrollSettings;
 			}

@@ -900,8 +900,20 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.ResolveDateButtonAppearace( ref appearance, ref requestedProps );
 		}
 
-		/// <summary>The style of a button: the given style, else the combo's <see cref="UltraMonthViewMultiBase.ButtonStyle"/>.</summary>
-		internal UIElementButtonStyle GetResolvedButtonStyle( UIElementButtonStyle buttonStyle, UIElement element )
+		/// <summary>Resolves the appearance of the drop down button in its state.</summary>
+		internal void ResolveDropDownButtonAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps, UIElementButtonState buttonState )
+		{
+			this.ResolveDropDownButtonAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>True when the value can spin toward the arrow's direction.</summary>
+		internal bool CanSpin( System.Windows.Forms.ScrollButton direction )
+		{
+			return this.CanSpin( direction == System.Windows.Forms.ScrollButton.Up || direction == System.Windows.Forms.ScrollButton.Right );
+		}
+
+		/// <summary>The style of a button (of an element or a styling role): the given style, else the combo's <see cref="UltraMonthViewMultiBase.ButtonStyle"/>.</summary>
+		internal UIElementButtonStyle GetResolvedButtonStyle( UIElementButtonStyle buttonStyle, object elementOrRole )
 		{
 			if ( buttonStyle != UIElementButtonStyle.Default )
 				return buttonStyle;

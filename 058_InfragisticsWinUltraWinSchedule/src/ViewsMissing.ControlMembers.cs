@@ -182,3 +182,36 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 	}
 }
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+	public abstract partial class UltraScheduleControlBase
+	{
+		/// <summary>Puts the click-to-add appointment element over the inside of <paramref name="parentElement"/> (a day of the month view).</summary>
+		internal void AddClickToAddAppointmentUIElement( UIElement parentElement, bool invalidate )
+		{
+			AddClickToAddAppointmentUIElement( parentElement, parentElement.RectInsideBorders, false, invalidate );
+		}
+
+		/// <summary>The size of <paramref name="text"/>, the caption of <paramref name="dayOfWeek"/>, in the control's font.</summary>
+		internal Size MeasureString( string text, DayOfWeek dayOfWeek )
+		{
+			AppearanceData appearance = new AppearanceData( );
+			AppearancePropFlags requestedProps = AppearancePropFlags.FontData;
+
+			return this.MeasureString( appearance, this.Font, text );
+		}
+
+		/// <summary>The size of <paramref name="text"/> in the font of the holiday's appearance.</summary>
+		internal Size MeasureString( string text, Holiday holiday )
+		{
+			AppearanceData appearance = new AppearanceData( );
+			AppearancePropFlags requestedProps = AppearancePropFlags.FontData;
+
+			if ( holiday != null && holiday.HasAppearance )
+				holiday.Appearance.MergeData( ref appearance, ref requestedProps );
+
+			return this.MeasureString( appearance, this.Font, text );
+		}
+	}
+}

@@ -224,6 +224,17 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
+		/// <summary>The height the all day event area's rows scroll in, less the room the click-to-add indicator takes when it is reserved.</summary>
+		internal int GetAllDayEventAreaScrollAreaHeight( bool reserveSpaceForClickToAddIndicator )
+		{
+			int height = this.AllDayEventAreaScrollAreaHeight - 2 * this.AllDayEventAreaPadding;
+
+			if ( reserveSpaceForClickToAddIndicator )
+				height -= this.TimeSlotHeight;
+
+			return Math.Max( 0, height );
+		}
+
 		/// <summary>The height of the heading area: day headers, owner headers and the all day event area.</summary>
 		internal int HeadingAreaHeight
 		{
@@ -236,10 +247,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.TimeSlotHeight; }
 		}
 
-		/// <summary>The height the borders of the day area take.</summary>
-		internal int DayAreaBorderHeights
+		/// <summary>The heights of the day area's top and bottom borders.</summary>
+		internal int[] DayAreaBorderHeights
 		{
-			get { return 2; }
+			get { return new int[] { 1, 1 }; }
 		}
 
 		/// <summary>True when the time slots are taller than the day area.</summary>

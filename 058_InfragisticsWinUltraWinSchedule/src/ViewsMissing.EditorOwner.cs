@@ -28,6 +28,18 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool IsKeyMapped( Keys keyData ) { return this.implementation.IsKeyMapped( keyData ); }
 
+		/// <summary>Passes a key the control took while the editor edits without the focus to the editor.</summary>
+		internal void RaiseKeyDown( KeyEventArgs e ) { this.EditorInEditMode( ).RaiseOwnerKeyDown( e ); }
+
+		internal void RaiseKeyPress( KeyPressEventArgs e ) { this.EditorInEditMode( ).RaiseOwnerKeyPress( e ); }
+
+		internal void RaiseKeyUp( KeyEventArgs e ) { this.EditorInEditMode( ).RaiseOwnerKeyUp( e ); }
+
+		private EmbeddableEditorBase EditorInEditMode( )
+		{
+			return this.implementation.GetEditor( this.implementation.ActivityInEditMode );
+		}
+
 		internal string GetActivityText( IEditableActivity activity ) { return this.implementation.GetActivityText( activity ); }
 
 		internal void ResolveEditAppearance( IEditableActivity activity, bool isInEditMode, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )

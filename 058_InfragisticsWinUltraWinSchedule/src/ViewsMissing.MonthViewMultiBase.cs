@@ -203,7 +203,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool useAlternateMonthAppearances = false;
 		private bool useCalendarBorderStyle = false;
 		private bool overrideFontSettings = false;
-		private bool filteredByOwners = false;
+		private Owner[] filteredByOwners = null;
+		private UIElementBorderStyle borderStyleCalendar = UIElementBorderStyle.Default;
 		private int yearScrollChange = 12;
 		private DayOfWeekDisplayStyle dayOfWeekDisplayStyle = DayOfWeekDisplayStyle.FirstRow;
 		private DayOfWeekCaptionStyle dayOfWeekCaptionStyle = DayOfWeekCaptionStyle.FirstLetter;
@@ -490,8 +491,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			set { this.overrideFontSettings = value; }
 		}
 
-		/// <summary>Whether only the activities of the visible owners mark a day as having activity.</summary>
-		public bool FilteredByOwners
+		/// <summary>The owners whose activities mark a day as having activity; null for every owner's.</summary>
+		public Owner[] FilteredByOwners
 		{
 			get { return this.filteredByOwners; }
 			set { if ( this.filteredByOwners != value ) { this.filteredByOwners = value; this.OnDisplayChanged( PropertyIds.FilteredByOwners, false ); } }
@@ -525,9 +526,16 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.borderStyleMonthPopup == UIElementBorderStyle.Default ? UIElementBorderStyle.Solid : this.borderStyleMonthPopup; }
 		}
 
+		/// <summary>The border of the calendar (the combo's drop down copies it).</summary>
+		public UIElementBorderStyle BorderStyleCalendar
+		{
+			get { return this.borderStyleCalendar; }
+			set { if ( this.borderStyleCalendar != value ) { this.borderStyleCalendar = value; this.OnDisplayChanged( PropertyIds.BorderStyleCalendar, true ); } }
+		}
+
 		internal UIElementBorderStyle BorderStyleCalendarResolved
 		{
-			get { return this.CalendarControlBorderStyleResolved(); }
+			get { return this.borderStyleCalendar != UIElementBorderStyle.Default ? this.borderStyleCalendar : this.CalendarControlBorderStyleResolved(); }
 		}
 
 		/// <summary>The style of the scroll and date buttons.</summary>

@@ -52,12 +52,6 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.ScrollButtonsVisibleResolved && this.yearScrollButtonsVisible == DefaultableBoolean.True; }
 		}
 
-		/// <summary>The border style of the calendar area.</summary>
-		internal UIElementBorderStyle BorderStyleCalendar
-		{
-			get { return this.BorderStyleCalendarResolved; }
-		}
-
 		/// <summary>The scroll buttons shown, in drawing order (left ones first).</summary>
 		internal MonthViewMultiScrollButtonUIElementBase[] ScrollButtons
 		{

@@ -635,6 +635,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.ResolveGeneralAppearance( ref appearance, ref requestedProps );
 		}
 
+		/// <summary>Resolves the control's appearance when <paramref name="componentRole"/>'s resolution order uses the control's settings.</summary>
+		internal void ResolveControlAppearanceHelper( ref AppearanceData appearance, ref AppearancePropFlags requestedProps, ComponentRole componentRole )
+		{
+			if ( ComponentRole.GetResolutionOrderInfo( componentRole ).UseControlInfo )
+				this.ResolveGeneralAppearance( ref appearance, ref requestedProps );
+		}
+
 		/// <summary>Resolves the appearance of an appointment through the calendar look.</summary>
 		internal void ResolveAppointmentAppearance( Appointment appointment, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
@@ -815,7 +822,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The accessible object of an owner's column.</summary>
-		public class OwnerAccessibleObjectBase : AccessibleObject
+		public class OwnerAccessibleObjectBase : AccessibleObjectWrapper
 		{
 			private readonly UltraMonthViewSingleBase control;
 			private readonly Owner owner;

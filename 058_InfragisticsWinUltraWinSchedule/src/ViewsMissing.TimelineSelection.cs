@@ -214,6 +214,29 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			return true;
 		}
 
+		/// <summary>Unselects every activity.</summary>
+		internal void ClearAllSelectedActivities()
+		{
+			this.ClearSelectedActivities();
+		}
+
+		/// <summary>The activity area of <paramref name="owner"/>'s row (the first one when the owners share a row or none is given).</summary>
+		internal ActivityAreaUIElement GetActivityAreaUIElement( Owner owner )
+		{
+			UIElement element = this.control.UIElement;
+			if ( element == null )
+				return null;
+
+			if ( owner != null )
+			{
+				ActivityAreaUIElement ownersArea = element.GetDescendant( typeof( ActivityAreaUIElement ), new object[] { owner } ) as ActivityAreaUIElement;
+				if ( ownersArea != null )
+					return ownersArea;
+			}
+
+			return element.GetDescendant( typeof( ActivityAreaUIElement ) ) as ActivityAreaUIElement;
+		}
+
 		private void ClearSelectedActivities()
 		{
 			UltraCalendarInfo info = this.control.CalendarInfo;
@@ -297,6 +320,12 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 		/// <summary>The position of the slot in its row.</summary>
 		internal int Index { get { return this.index; } }
+
+		/// <summary>The owner of the row the slot is in.</summary>
+		internal Owner Owner
+		{
+			get { return this.GetContext( typeof( Owner ), true ) as Owner; }
+		}
 
 		private ActivityAreaUIElement ActivityArea { get { return (ActivityAreaUIElement)this.Parent; } }
 

@@ -110,3 +110,20 @@ namespace Infragistics.Win.Touch
 		}
 	}
 }
+
+namespace Infragistics.Win.Touch
+{
+	public static partial class TouchProviderManager
+	{
+		/// <summary>True when a touch provider among the components of the container that sites <paramref name="control"/> (or its form) has touch metrics on.</summary>
+		public static bool AreTouchMetricsEnabled( Control control )
+		{
+			for ( Control c = control; c != null; c = c.Parent )
+			{
+				if ( c.Site != null && AreTouchMetricsEnabled( c.Site.Container ) )
+					return true;
+			}
+			return false;
+		}
+	}
+}

@@ -59,7 +59,7 @@ namespace Infragistics.Win.Touch
 	}
 
 	/// <summary>Whether touch metrics are on for the components of a container.</summary>
-	public static class TouchProviderManager
+	public static partial class TouchProviderManager
 	{
 		public static bool AreTouchMetricsEnabled( IContainer container )
 		{

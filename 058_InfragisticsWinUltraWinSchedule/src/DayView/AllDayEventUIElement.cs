@@ -873,7 +873,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
                 bool includeEditTextElements = dayView.ShouldIncludeEditElements( editableActivity );
 
-                IEmbeddableEditorOwner embeddableEditorOwner = dayView.EmbeddableEditorOwner;
+                UltraScheduleControlBaseEmbeddableEditorOwner embeddableEditorOwner = dayView.EmbeddableEditorOwner;
 
                 // The extracted element is handed back to the editor as the one to reuse, which
                 // may return it or a new one.

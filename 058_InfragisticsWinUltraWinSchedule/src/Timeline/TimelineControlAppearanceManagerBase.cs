@@ -878,7 +878,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
             Outlook2007ColorScheme colorScheme = !isOffice2007
                 ? null
                 : owner != null
-				? owner.GetResolvedOutlook2007ColorScheme(calendarLook)
+				? owner.GetResolvedOutlook2007ColorScheme(calendarLook.Outlook2007ColorSchemes)
                 : calendarLook.Outlook2007ColorSchemes.DefaultScheme;
 
 			// Store up defaults so we can check whether they are merged

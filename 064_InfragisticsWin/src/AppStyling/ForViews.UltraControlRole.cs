@@ -38,7 +38,7 @@ namespace Infragistics.Win.AppStyling
 		}
 
 		/// <summary>The role with the id <paramref name="roleId"/>; null for an id without a name.</summary>
-		public UIRole GetRole(int roleId)
+		public override UIRole GetRole(int roleId)
 		{
 			if (this.roles == null)
 			{

@@ -19,6 +19,9 @@ namespace Infragistics.Win
 
 		private UIElementButtonState? forcedState;
 
+		/// <summary>True when the last press on the button was with the left button.</summary>
+		protected bool leftButtonDown;
+
 		/// <summary>The state the button draws in: from the mouse unless a state was set (as a drop down's button shows it pressed while dropped).</summary>
 		public virtual UIElementButtonState ButtonState
 		{
@@ -93,6 +96,7 @@ namespace Infragistics.Win
 		/// <summary>Takes the press and the capture for a left button.</summary>
 		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
+			this.leftButtonDown = e.Button == MouseButtons.Left;
 			if (e.Button != MouseButtons.Left || !this.Enabled)
 				return false;
 			this.pressed = true;
@@ -144,7 +148,7 @@ namespace Infragistics.Win
 	/// <summary>A button with an arrow that points in its scroll direction, repeating its click while held.</summary>
 	public partial class ScrollButtonUIElement : ButtonUIElementBase
 	{
-		private readonly ScrollButton scrollButtonType;
+		private ScrollButton scrollButtonType;
 		private readonly int autoRepeatDelay;
 		private readonly int initialDelay;
 		private Timer repeatTimer;
@@ -167,6 +171,7 @@ namespace Infragistics.Win
 		public ScrollButton ScrollButtonType
 		{
 			get { return this.scrollButtonType; }
+			set { this.scrollButtonType = value; this.Invalidate(); }
 		}
 
 		/// <summary>True when the arrow is sized from the system's scroll bar arrow rather than the element.</summary>

@@ -82,6 +82,12 @@ namespace Infragistics.Win
 		#region Drawing
 
 		/// <summary>Lays the element out over the client area and draws the invalid part of the tree.</summary>
+		/// <summary>Draws the element tree into <paramref name="graphics"/> (the other settings are the control's: it buffers and blends as it paints).</summary>
+		public void Draw(Graphics graphics, Rectangle invalidRectangle, bool doubleBuffer, AlphaBlendMode alphaBlendMode, bool defaultDrawFocus)
+		{
+			this.Draw(graphics, invalidRectangle);
+		}
+
 		public void Draw(Graphics graphics, Rectangle invalidRectangle)
 		{
 			this.Rect = this.control.ClientRectangle;

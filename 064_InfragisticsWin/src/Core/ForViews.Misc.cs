@@ -309,8 +309,15 @@ namespace Infragistics.Win
 		}
 	}
 
-	public partial class UIElementAccessibleObject
+	/// <summary>The accessible object of a part of a control that is no window of its own.</summary>
+	public class AccessibleObjectWrapper : AccessibleObject
 	{
+		/// <summary>The control whose thread the object's calls are made on; null for the caller's.</summary>
+		protected virtual Control GetMarshallingControl()
+		{
+			return null;
+		}
+
 		/// <summary>The object accessibility clients are handed: this one.</summary>
 		public AccessibleObject AccessibleObject
 		{
@@ -563,6 +570,74 @@ namespace Infragistics.Win
 		public static bool IsDroppedDown(Control owner)
 		{
 			return owner != null && dropDowns.ContainsKey(owner);
+		}
+	}
+}
+
+namespace Infragistics.Win
+{
+	/// <summary>The error looks that a validator gives the controls it validates.</summary>
+	public static class ValidatorManager
+	{
+		/// <summary>
+		/// Merges the error look of the value <paramref name="element"/> shows when a validator found it wrong; no
+		/// validator validates the controls of this program, so none is merged.
+		/// </summary>
+		public static void MergeErrorAppearance(UIElement element, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+		}
+	}
+
+	/// <summary>Plays the frames of animated images (GIFs) that elements show.</summary>
+	public static class AnimatedImageManager
+	{
+		/// <summary>Starts the frames of <paramref name="image"/> when it is animated; each new frame repaints <paramref name="element"/>.</summary>
+		public static void AnimateImage(Image image, UIElement element)
+		{
+			if (image == null || element == null || !ImageAnimator.CanAnimate(image))
+				return;
+			ImageAnimator.Animate(image, delegate
+			{
+				Control control = element.Control;
+				if (element.Disposed || control == null || control.IsDisposed)
+					ImageAnimator.StopAnimate(image, null);
+				else if (control.IsHandleCreated)
+					control.BeginInvoke((MethodInvoker)element.Invalidate);
+			});
+		}
+	}
+
+	public abstract partial class UIElement
+	{
+		/// <summary>True when <paramref name="element"/>'s primary context is of <paramref name="type"/>.</summary>
+		protected static bool IsContextOfType(UIElement element, Type type)
+		{
+			return element != null && element.PrimaryContext != null && type.IsInstanceOfType(element.PrimaryContext);
+		}
+	}
+
+	public abstract partial class UltraControlBase
+	{
+		/// <summary>How the control blends the alpha levels of its appearances.</summary>
+		[DefaultValue(AlphaBlendMode.Optimized)]
+		public AlphaBlendMode AlphaBlendMode { get; set; } = AlphaBlendMode.Optimized;
+	}
+}
+
+namespace Infragistics.Win.AppStyling
+{
+	public partial class ComponentRole
+	{
+		/// <summary>The resolution order of <paramref name="role"/>: the control's settings alone without one.</summary>
+		public static ResolutionOrderInfo GetResolutionOrderInfo(ComponentRole role)
+		{
+			return role == null ? ResolutionOrderInfo.ControlOnly : role.GetResolutionOrderInfo();
+		}
+
+		/// <summary>The element role numbered <paramref name="roleId"/>; a role without numbered roles has none.</summary>
+		public virtual UIRole GetRole(int roleId)
+		{
+			return null;
 		}
 	}
 }

@@ -43,7 +43,7 @@ namespace Infragistics.Win
 	/// The accessible object of an element: its role, name and description as given, its bounds the
 	/// element's rectangle on the screen, its parent the control's accessible object.
 	/// </summary>
-	public partial class UIElementAccessibleObject : AccessibleObject
+	public partial class UIElementAccessibleObject : AccessibleObjectWrapper
 	{
 		private readonly UIElement element;
 		private readonly AccessibleRole role;

@@ -148,6 +148,14 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Reports a change of the property <paramref name="propId"/>.</summary>
+		/// <summary>Reports a change under the id a sub object reported it with (an enum member; other ids are not reported).</summary>
+		protected void NotifyPropChange(object propId)
+		{
+			Enum id = propId as Enum;
+			if (id != null)
+				this.NotifyPropChange(id);
+		}
+
 		protected void NotifyPropChange(Enum propId)
 		{
 			this.NotifyPropChange(propId, null);

@@ -94,6 +94,12 @@ namespace Infragistics.Win
 	/// <summary>The drop down button of an editor's element: a click drops the editor down or closes it.</summary>
 	public class EditorWithTextBaseDropDownButtonUIElement : DropDownButtonUIElement
 	{
+		/// <summary>The width of an editor's drop down button: the system's scroll bar arrow width.</summary>
+		public static int GetButtonWidth(EmbeddableElementDisplayStyle displayStyle, UIElement element)
+		{
+			return SystemInformation.VerticalScrollBarWidth;
+		}
+
 		/// <summary>Whether the button shows pressed (while its drop down is shown).</summary>
 		public bool Pushed { get; set; }
 
@@ -153,19 +159,4 @@ namespace Infragistics.Win
 		}
 	}
 
-	/// <summary>The accessible object of a part of a control that is no window of its own.</summary>
-	public class AccessibleObjectWrapper : AccessibleObject
-	{
-		/// <summary>The control whose thread the object's calls are made on; null for the caller's.</summary>
-		protected virtual Control GetMarshallingControl()
-		{
-			return null;
-		}
-
-		/// <summary>The object accessibility clients are handed: this one.</summary>
-		public AccessibleObject AccessibleObject
-		{
-			get { return this; }
-		}
-	}
 }

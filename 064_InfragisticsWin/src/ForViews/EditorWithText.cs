@@ -173,6 +173,15 @@ namespace Infragistics.Win
 			base.OnDispose();
 		}
 
+		/// <summary>The border the element draws: the owner's, else a solid one.</summary>
+		public static UIElementBorderStyle CalculateBorderStyle(EmbeddableUIElementBase element)
+		{
+			UIElementBorderStyle style;
+			if (element.Owner != null && element.Owner.GetBorderStyle(element.OwnerContext, out style))
+				return style;
+			return UIElementBorderStyle.Solid;
+		}
+
 		/// <summary>True when the owner's format applies to the text in the text box too.</summary>
 		protected virtual bool AppliesFormatStringWhenInEditMode
 		{

@@ -91,6 +91,28 @@ namespace Infragistics.Win
 		public event EventHandler ValueChanged;
 		public event KeyEventHandler KeyDown;
 		public event MouseEventHandler MouseDown;
+		public event KeyPressEventHandler KeyPress;
+		public event KeyEventHandler KeyUp;
+
+		/// <summary>A key went down on the owner while the editor edits without the focus.</summary>
+		internal void RaiseOwnerKeyDown(KeyEventArgs e)
+		{
+			this.OnOwnerKeyDown(e);
+		}
+
+		/// <summary>A key was typed on the owner while the editor edits without the focus.</summary>
+		internal void RaiseOwnerKeyPress(KeyPressEventArgs e)
+		{
+			if (this.KeyPress != null)
+				this.KeyPress(this, e);
+		}
+
+		/// <summary>A key went up on the owner while the editor edits without the focus.</summary>
+		internal void RaiseOwnerKeyUp(KeyEventArgs e)
+		{
+			if (this.KeyUp != null)
+				this.KeyUp(this, e);
+		}
 
 		/// <summary>Raises MouseDown for a press on <paramref name="element"/>; true when a handler took it.</summary>
 		internal bool RaiseMouseDown(EmbeddableUIElementBase element, MouseEventArgs e)
@@ -375,12 +397,28 @@ namespace Infragistics.Win
 			get { return this.isDroppedDown; }
 		}
 
+		/// <summary>Raised before the drop down shows; a handler may cancel it.</summary>
+		public event CancelEventHandler BeforeDropDown;
+
+		/// <summary>Raised after the drop down shows.</summary>
+		public event EventHandler AfterDropDown;
+
+		/// <summary>Raised after the drop down closes.</summary>
+		public event EventHandler AfterCloseUp;
+
 		/// <summary>Drops the drop down of the element being edited; true when it dropped.</summary>
 		public bool DropDown()
 		{
 			if (!this.SupportsDropDown || this.isDroppedDown)
 				return false;
+			CancelEventArgs e = new CancelEventArgs();
+			if (this.BeforeDropDown != null)
+				this.BeforeDropDown(this, e);
+			if (e.Cancel)
+				return false;
 			this.isDroppedDown = this.DoDropDown();
+			if (this.isDroppedDown && this.AfterDropDown != null)
+				this.AfterDropDown(this, EventArgs.Empty);
 			return this.isDroppedDown;
 		}
 
@@ -391,6 +429,8 @@ namespace Infragistics.Win
 				return;
 			this.isDroppedDown = false;
 			this.DoCloseUp();
+			if (this.AfterCloseUp != null)
+				this.AfterCloseUp(this, EventArgs.Empty);
 		}
 
 		/// <summary>Shows the drop down; true when it is shown.</summary>
@@ -571,6 +611,12 @@ namespace Infragistics.Win
 
 	public abstract partial class EmbeddableEditorOwnerBase
 	{
+		/// <summary>Resolves the appearance of the editor; false stops the editor resolving further.</summary>
+		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool hotTracking)
+		{
+			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Default, hotTracking, null);
+		}
+
 		/// <summary>Resolves the appearance of an area of the editor; false stops the editor resolving further.</summary>
 		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking)
 		{
