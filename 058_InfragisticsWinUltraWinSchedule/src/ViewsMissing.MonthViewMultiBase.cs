@@ -1127,9 +1127,26 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			this.monthSizeInfo = null;
 			this.metricsVersion++;
-			this.AdjustSizeIfPossible();
+
+			// Sizing the control to its months sets its bounds, which measure the metrics again: that
+			// pass does not size it once more.
+			if ( !this.isAdjustingSize )
+			{
+				this.isAdjustingSize = true;
+				try
+				{
+					this.AdjustSizeIfPossible();
+				}
+				finally
+				{
+					this.isAdjustingSize = false;
+				}
+			}
+
 			this.DirtyCalendarElements();
 		}
+
+		private bool isAdjustingSize;
 
 		/// <summary>Sizes the control to its months where its resize mode asks for it.</summary>
 		protected virtual void AdjustSizeIfPossible()
