@@ -12,7 +12,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private readonly UltraDayView dayView;
 		private int width;
-		private int height;
 		private Size minuteSize;
 
 		internal bool WidthDirty = true;
@@ -62,18 +61,16 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.dayView.AdditionalTimeZoneVisible ? 2 * this.Width : this.Width; }
 		}
 
-		/// <summary>The height of the descriptor area: all the time slots.</summary>
+		/// <summary>
+		/// The height of the descriptor area that shows: the client area below the heading area, less the column
+		/// scroll bar (the time slots scroll through it).
+		/// </summary>
 		internal int Height
 		{
 			get
 			{
-				if ( this.HeightDirty )
-				{
-					this.height = this.dayView.TimeSlots.Count * this.dayView.Metrics.TimeSlotHeight;
-					this.HeightDirty = false;
-				}
-
-				return this.height;
+				DayViewMetrics metrics = this.dayView.Metrics;
+				return Math.Max( 0, this.dayView.ClientSize.Height - metrics.HeadingAreaHeight - metrics.ColumnGroupScrollBarHeightWithout( ) );
 			}
 		}
 
@@ -93,10 +90,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.MinuteSize.Width + this.DividerLineEdgePadding; }
 		}
 
-		/// <summary>How far the descriptor area is scrolled: the time slots above the first visible one.</summary>
+		/// <summary>
+		/// The space above the descriptors within their area: none (the descriptors scroll with the first visible time
+		/// slot, which their elements lay out from).
+		/// </summary>
 		internal int VerticalOffset
 		{
-			get { return this.dayView.FirstVisibleTimeSlotIndex * this.dayView.Metrics.TimeSlotHeight; }
+			get { return 0; }
 		}
 	}
 
@@ -276,7 +276,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		private int ColumnGroupScrollBarHeightWithout()
+		internal int ColumnGroupScrollBarHeightWithout()
 		{
 			return this.NeedColumnGroupScrollBar ? SystemInformation.HorizontalScrollBarHeight : 0;
 		}

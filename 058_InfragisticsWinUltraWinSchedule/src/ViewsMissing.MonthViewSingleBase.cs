@@ -408,7 +408,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			bool twelveHour = info.ShortTimePattern.IndexOf( 'h' ) >= 0;
 			string format = twelveHour
 				? ( omitZeroMinutes && time.Minute == 0 ? "h tt" : "h:mm tt" )
-				: ( omitZeroMinutes && time.Minute == 0 ? "H" : "H:mm" );
+				: ( omitZeroMinutes && time.Minute == 0 ? "%H" : "H:mm" );
 
 			return time.ToString( format, info ).Trim();
 		}

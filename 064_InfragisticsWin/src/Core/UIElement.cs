@@ -359,12 +359,21 @@ namespace Infragistics.Win
 			this.DirtyChildElements(true);
 		}
 
-		/// <summary>Marks the children for a new layout, and repaints when <paramref name="invalidate"/>.</summary>
+		/// <summary>Marks the children and theirs for a new layout, and repaints when <paramref name="invalidate"/>.</summary>
 		public virtual void DirtyChildElements(bool invalidate)
 		{
-			this.childElementsDirty = true;
+			this.MarkDescendantsDirty();
 			if (invalidate)
 				this.Invalidate();
+		}
+
+		/// <summary>Marks this element and every element under it for a new layout (children that stay reuse it).</summary>
+		private void MarkDescendantsDirty()
+		{
+			this.childElementsDirty = true;
+			if (this.childElementsCollection != null)
+				foreach (UIElement child in this.childElementsCollection)
+					child.MarkDescendantsDirty();
 		}
 
 		/// <summary>Lays the children out if they are dirty.</summary>
