@@ -66,6 +66,33 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal Infragistics.Win.UltraWinSpellChecker.IUltraSpellChecker GetSpellChecker( IEditableActivity activity ) { return this.implementation.GetSpellChecker( activity ); }
 
+		/// <summary>The text the editor shows for the activity (the owner context): the control's text of it.</summary>
+		public override object GetValue( object ownerContext )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			return activity != null ? this.implementation.GetActivityText( activity ) : null;
+		}
+
+		/// <summary>The control whose activities the editor edits.</summary>
+		public override Control GetControl( object ownerContext )
+		{
+			return this.implementation as Control;
+		}
+
+		/// <summary>True when the activity's text wraps.</summary>
+		public override bool IsMultiLine( object ownerContext )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			return activity != null && this.implementation.WrapActivityText( activity );
+		}
+
+		/// <summary>True when the activity may not be changed.</summary>
+		public override bool IsReadOnly( object ownerContext )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			return activity != null && activity.IsReadOnly;
+		}
+
 		/// <summary>Resolves the appearance of the editor from the activity it edits.</summary>
 		public override bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea )
 		{

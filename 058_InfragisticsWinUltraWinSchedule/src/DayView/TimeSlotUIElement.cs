@@ -892,6 +892,11 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				if ( dayUIElement == null )
 					return null;
 
+				// Days that are not grouped by owner show the unassigned owner's time slots.
+				UltraScheduleControlBase control = this.Control as UltraScheduleControlBase;
+				if ( dayUIElement.Owner == null && control != null && control.CalendarInfo != null )
+					return control.CalendarInfo.Owners.UnassignedOwner;
+
 				return dayUIElement.Owner;
 			}
 		}
