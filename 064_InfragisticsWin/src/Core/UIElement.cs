@@ -148,7 +148,8 @@ namespace Infragistics.Win
 			this.VerifyChildElements();
 			if (this.childElementsCollection == null)
 				return null;
-			foreach (UIElement child in this.childElementsCollection)
+			// a snapshot: laying a child out may lay this element out again
+			foreach (UIElement child in this.childElementsCollection.ToArray())
 			{
 				if (type.IsInstanceOfType(child) && child.HasContexts(contexts))
 					return child;
