@@ -570,22 +570,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	/// <summary>
-	/// The user actions of the timeline view that it notifies about.
-	/// </summary>
-	internal enum TimelineViewUINotification
-	{
-		Scroll = 0,
-		ColumnResizing,
-		ColumnResized,
-		ColumnAutoSizing,
-		ColumnAutoSized,
-		RowResizing,
-		RowResized,
-		KeyActionPerforming,
-		KeyActionPerformed,
-	}
-
-	/// <summary>
 	/// How the multi-month view captions the days of the week.
 	/// </summary>
 	public enum DayOfWeekCaptionStyle
@@ -641,6 +625,22 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.Section508
 namespace Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification
 {
 	/// <summary>
+	/// The user actions of the timeline view that it notifies about.
+	/// </summary>
+	public enum TimelineViewUINotification
+	{
+		Scroll = 0,
+		ColumnResizing,
+		ColumnResized,
+		ColumnAutoSizing,
+		ColumnAutoSized,
+		RowResizing,
+		RowResized,
+		KeyActionPerforming,
+		KeyActionPerformed,
+	}
+
+	/// <summary>
 	/// The phase of the resizing of an element of the timeline view.
 	/// </summary>
 	public enum TimelineViewAdjustableElementResizingPhase
@@ -688,6 +688,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 		SelectedAppointments = 0x1000000,
 		AutoAppointmentDialogEnabled = 0x2000000,
 		NoSelectedActivities = 0x4000000,
+		DayLast = 0x8000000,
 	}
 
 	/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -49,12 +50,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal bool YearScrollButtonsVisibleResolved
 		{
 			get { return this.ScrollButtonsVisibleResolved && this.yearScrollButtonsVisible == DefaultableBoolean.True; }
-		}
-
-		/// <summary>The border style of the calendar area.</summary>
-		internal UIElementBorderStyle BorderStyleCalendar
-		{
-			get { return this.BorderStyleCalendarResolved; }
 		}
 
 		/// <summary>The scroll buttons shown, in drawing order (left ones first).</summary>

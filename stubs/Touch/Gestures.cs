@@ -90,7 +90,40 @@ namespace Infragistics.Win.Touch
 	/// <summary>A gesture ended.</summary>
 	public class GestureCompletedEventArgs : EventArgs
 	{
-		public GestureCompletedEventArgs( Gesture gesture ) { this.Gesture = gesture; }
+		public GestureCompletedEventArgs( Gesture gesture, Point location ) { this.Gesture = gesture; this.Location = location; }
 		public Gesture Gesture { get; private set; }
+		public Point Location { get; private set; }
+	}
+}
+
+namespace Infragistics.Win.Touch
+{
+	public static partial class TouchUtilities
+	{
+		/// <summary>
+		/// An extent (a width when <paramref name="adjustByWidth"/>, else a height) half as large again when touch
+		/// metrics are on, less the padding it holds, which does not grow.
+		/// </summary>
+		public static int AdjustForTouchMode( bool touchEnabled, int extent, bool adjustByWidth, int padding )
+		{
+			return touchEnabled ? ( extent - padding ) * 3 / 2 + padding : extent;
+		}
+	}
+}
+
+namespace Infragistics.Win.Touch
+{
+	public static partial class TouchProviderManager
+	{
+		/// <summary>True when a touch provider among the components of the container that sites <paramref name="control"/> (or its form) has touch metrics on.</summary>
+		public static bool AreTouchMetricsEnabled( Control control )
+		{
+			for ( Control c = control; c != null; c = c.Parent )
+			{
+				if ( c.Site != null && AreTouchMetricsEnabled( c.Site.Container ) )
+					return true;
+			}
+			return false;
+		}
 	}
 }

@@ -59,7 +59,7 @@ namespace Infragistics.Win.Touch
 	}
 
 	/// <summary>Whether touch metrics are on for the components of a container.</summary>
-	public static class TouchProviderManager
+	public static partial class TouchProviderManager
 	{
 		public static bool AreTouchMetricsEnabled( IContainer container )
 		{
@@ -76,7 +76,7 @@ namespace Infragistics.Win.Touch
 	}
 
 	/// <summary>Sizes for touch: half as large again when touch metrics are on.</summary>
-	public static class TouchUtilities
+	public static partial class TouchUtilities
 	{
 		public static Size AdjustForTouchMode( bool touchEnabled, Size size )
 		{

@@ -5,8 +5,49 @@ namespace Infragistics.Win
 {
 	// Button, header and accessibility base classes that the schedule views (058) derive from.
 
-	/// <summary>A push button element: it draws its text and image in its button look, and gets OnClick when clicked.</summary>
-	public class ButtonUIElement : ButtonUIElementBase
+	/// <summary>A button that draws a text in its button look.</summary>
+	public abstract class ButtonWithTextUIElementBase : ButtonUIElementBase
+	{
+		private string text = string.Empty;
+		private HAlign textHAlign = HAlign.Center;
+		private VAlign textVAlign = VAlign.Middle;
+
+		protected ButtonWithTextUIElementBase(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public string Text
+		{
+			get { return this.text; }
+			set { this.text = value ?? string.Empty; this.Invalidate(); }
+		}
+
+		public HAlign TextHAlign
+		{
+			get { return this.textHAlign; }
+			set { this.textHAlign = value; this.Invalidate(); }
+		}
+
+		public VAlign TextVAlign
+		{
+			get { return this.textVAlign; }
+			set { this.textVAlign = value; this.Invalidate(); }
+		}
+
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			base.DrawForeground(ref drawParams);
+			if (this.text.Length == 0)
+				return;
+			using (StringFormat format = DrawUtility.CreateStringFormat(this.textHAlign, this.textVAlign, TextTrimming.EllipsisCharacter, false, false))
+			using (SolidBrush brush = new SolidBrush(this.Enabled ? drawParams.AppearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : drawParams.AppearanceData.ForeColor : SystemColors.GrayText))
+				drawParams.Graphics.DrawString(this.text, drawParams.Font, brush, this.RectInsideBorders, format);
+		}
+	}
+
+	/// <summary>A push button element: it draws its text in its button look, and gets OnClick when clicked.</summary>
+	public class ButtonUIElement : ButtonWithTextUIElementBase
 	{
 		public ButtonUIElement(UIElement parent)
 			: base(parent)
@@ -53,6 +94,15 @@ namespace Infragistics.Win
 	/// <summary>The drop down button of an editor's element: a click drops the editor down or closes it.</summary>
 	public class EditorWithTextBaseDropDownButtonUIElement : DropDownButtonUIElement
 	{
+		/// <summary>The width of an editor's drop down button: the system's scroll bar arrow width.</summary>
+		public static int GetButtonWidth(EmbeddableElementDisplayStyle displayStyle, UIElement element)
+		{
+			return SystemInformation.VerticalScrollBarWidth;
+		}
+
+		/// <summary>Whether the button shows pressed (while its drop down is shown).</summary>
+		public bool Pushed { get; set; }
+
 		public EditorWithTextBaseDropDownButtonUIElement(EmbeddableUIElementBase parent)
 			: base(parent)
 		{
@@ -109,19 +159,4 @@ namespace Infragistics.Win
 		}
 	}
 
-	/// <summary>The accessible object of a part of a control that is no window of its own.</summary>
-	public class AccessibleObjectWrapper : AccessibleObject
-	{
-		/// <summary>The control whose thread the object's calls are made on; null for the caller's.</summary>
-		protected virtual Control GetMarshallingControl()
-		{
-			return null;
-		}
-
-		/// <summary>The object accessibility clients are handed: this one.</summary>
-		public AccessibleObject AccessibleObject
-		{
-			get { return this; }
-		}
-	}
 }

@@ -38,7 +38,49 @@ namespace Infragistics.Win
 
 	public abstract partial class EmbeddableEditorBase
 	{
+		private readonly EmbeddableEditorOwnerBase defaultOwner;
 		private EmbeddableUIElementBase elementBeingEdited;
+
+		protected EmbeddableEditorBase()
+		{
+		}
+
+		/// <summary>Creates an editor that answers its own questions through <paramref name="defaultOwner"/> when it has no other owner.</summary>
+		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
+		{
+			this.defaultOwner = defaultOwner;
+		}
+
+		/// <summary>The owner the editor was created with.</summary>
+		public EmbeddableEditorOwnerBase DefaultOwner
+		{
+			get { return this.defaultOwner; }
+		}
+
+		/// <summary>Takes the settings of <paramref name="source"/> (as a clone does).</summary>
+		protected internal virtual void InitializeFrom(EmbeddableEditorBase source)
+		{
+			this.DataFilter = source.DataFilter;
+		}
+
+		/// <summary>Gives the edit control the focus; false when the editor has none.</summary>
+		public virtual bool Focus()
+		{
+			return false;
+		}
+
+		/// <summary>Raises ValueChanged.</summary>
+		protected void RaiseValueChangedEvent()
+		{
+			this.OnValueChanged();
+		}
+
+		/// <summary><paramref name="value"/> converted to the owner's data type.</summary>
+		protected object ValueToDataValue(object value, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			bool isValid;
+			return this.GetAutoConvertedDestinationValue(ConversionDirection.EditorToOwner, value, owner.GetDataType(ownerContext), out isValid, owner, ownerContext);
+		}
 		private object editValue;
 		private bool isValid = true;
 
@@ -48,6 +90,37 @@ namespace Infragistics.Win
 		public event EventHandler AfterExitEditMode;
 		public event EventHandler ValueChanged;
 		public event KeyEventHandler KeyDown;
+		public event MouseEventHandler MouseDown;
+		public event KeyPressEventHandler KeyPress;
+		public event KeyEventHandler KeyUp;
+
+		/// <summary>A key went down on the owner while the editor edits without the focus.</summary>
+		internal void RaiseOwnerKeyDown(KeyEventArgs e)
+		{
+			this.OnOwnerKeyDown(e);
+		}
+
+		/// <summary>A key was typed on the owner while the editor edits without the focus.</summary>
+		internal void RaiseOwnerKeyPress(KeyPressEventArgs e)
+		{
+			if (this.KeyPress != null)
+				this.KeyPress(this, e);
+		}
+
+		/// <summary>A key went up on the owner while the editor edits without the focus.</summary>
+		internal void RaiseOwnerKeyUp(KeyEventArgs e)
+		{
+			if (this.KeyUp != null)
+				this.KeyUp(this, e);
+		}
+
+		/// <summary>Raises MouseDown for a press on <paramref name="element"/>; true when a handler took it.</summary>
+		internal bool RaiseMouseDown(EmbeddableUIElementBase element, MouseEventArgs e)
+		{
+			if (this.MouseDown != null)
+				this.MouseDown(element, e);
+			return false;
+		}
 
 		/// <summary>The type of the element the editor draws with.</summary>
 		public virtual Type GetEmbeddableElementType()
@@ -71,9 +144,14 @@ namespace Infragistics.Win
 		public virtual EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
 			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement)
 		{
-			EmbeddableUIElementBase element = previousElement != null && previousElement.GetType() == this.GetEmbeddableElementType() && previousElement.Editor == this
-				? previousElement : this.CreateEmbeddableElement(parentElement, owner, ownerContext);
-			element.Initialize(parentElement, owner, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
+			if (previousElement != null && previousElement.GetType() == this.GetEmbeddableElementType() && previousElement.Editor == this)
+			{
+				previousElement.SetParent(parentElement);
+				previousElement.Initialize(owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
+				return previousElement;
+			}
+			EmbeddableUIElementBase element = this.CreateEmbeddableElement(parentElement, owner, ownerContext);
+			element.Initialize(owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
 			return element;
 		}
 
@@ -319,12 +397,28 @@ namespace Infragistics.Win
 			get { return this.isDroppedDown; }
 		}
 
+		/// <summary>Raised before the drop down shows; a handler may cancel it.</summary>
+		public event CancelEventHandler BeforeDropDown;
+
+		/// <summary>Raised after the drop down shows.</summary>
+		public event EventHandler AfterDropDown;
+
+		/// <summary>Raised after the drop down closes.</summary>
+		public event EventHandler AfterCloseUp;
+
 		/// <summary>Drops the drop down of the element being edited; true when it dropped.</summary>
 		public bool DropDown()
 		{
 			if (!this.SupportsDropDown || this.isDroppedDown)
 				return false;
+			CancelEventArgs e = new CancelEventArgs();
+			if (this.BeforeDropDown != null)
+				this.BeforeDropDown(this, e);
+			if (e.Cancel)
+				return false;
 			this.isDroppedDown = this.DoDropDown();
+			if (this.isDroppedDown && this.AfterDropDown != null)
+				this.AfterDropDown(this, EventArgs.Empty);
 			return this.isDroppedDown;
 		}
 
@@ -335,6 +429,8 @@ namespace Infragistics.Win
 				return;
 			this.isDroppedDown = false;
 			this.DoCloseUp();
+			if (this.AfterCloseUp != null)
+				this.AfterCloseUp(this, EventArgs.Empty);
 		}
 
 		/// <summary>Shows the drop down; true when it is shown.</summary>
@@ -406,6 +502,19 @@ namespace Infragistics.Win
 				isValidConversion = false;
 				return null;
 			}
+		}
+
+		/// <summary><paramref name="value"/> converted the way <paramref name="direction"/> says; null when it is not valid.</summary>
+		public object GetDataFilteredDestinationValue(object value, ConversionDirection direction, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			bool isValidConversion;
+			return this.GetDataFilteredDestinationValue(value, direction, out isValidConversion, owner, ownerContext);
+		}
+
+		/// <summary>The text being edited converted the way <paramref name="direction"/> says.</summary>
+		public object GetDataFilteredDestinationValue(ConversionDirection direction, out bool isValidConversion, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return this.GetDataFilteredDestinationValue(this.CurrentEditText, direction, out isValidConversion, owner, ownerContext);
 		}
 
 		/// <summary><paramref name="value"/> converted the way <paramref name="direction"/> says and checked; null when it is not valid.</summary>
@@ -502,6 +611,18 @@ namespace Infragistics.Win
 
 	public abstract partial class EmbeddableEditorOwnerBase
 	{
+		/// <summary>Resolves the appearance of the editor; false stops the editor resolving further.</summary>
+		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool hotTracking)
+		{
+			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Default, hotTracking, null);
+		}
+
+		/// <summary>Resolves the appearance of an area of the editor; false stops the editor resolving further.</summary>
+		public bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking)
+		{
+			return this.ResolveAppearance(ownerContext, ref appearance, ref requestedProps, area, hotTracking, null);
+		}
+
 		/// <summary>The value the editor shows for <paramref name="ownerContext"/>.</summary>
 		public virtual object GetValue(object ownerContext) { return null; }
 
@@ -575,7 +696,7 @@ namespace Infragistics.Win
 	/// <summary>The element of an embeddable editor: it draws the owner's value for its owner context.</summary>
 	public abstract class EmbeddableUIElementBase : UIElement
 	{
-		private readonly EmbeddableEditorBase editor;
+		private EmbeddableEditorBase editor;
 		private EmbeddableEditorOwnerBase owner;
 		private object ownerContext;
 		private bool includeEditElements;
@@ -589,6 +710,13 @@ namespace Infragistics.Win
 			this.ownerContext = ownerContext;
 		}
 
+		protected EmbeddableUIElementBase(UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext,
+			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
+			: base(parentElement)
+		{
+			this.Initialize(owner, editor, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip);
+		}
+
 		public EmbeddableEditorBase Editor { get { return this.editor; } }
 		public EmbeddableEditorOwnerBase Owner { get { return this.owner; } }
 		public object OwnerContext { get { return this.ownerContext; } }
@@ -600,22 +728,69 @@ namespace Infragistics.Win
 			get { return this.editor != null && this.editor.ElementBeingEdited == this; }
 		}
 
+		private bool isToolTip;
+		private bool reserveSpaceForEditElements;
+
+		/// <summary>True while the mouse is over the element.</summary>
+		public bool IsHotTracking
+		{
+			get { return this.IsMouseOverElement; }
+		}
+
+		/// <summary>True for an element that shows the value in a tool tip.</summary>
+		public bool IsToolTip
+		{
+			get { return this.isToolTip; }
+		}
+
+		/// <summary>Whether the element draws its outer borders.</summary>
+		public bool DrawOuterBorders
+		{
+			get { return this.drawOuterBorders; }
+		}
+
+		/// <summary>Whether the element keeps room for its buttons when it does not show them.</summary>
+		public bool ReserveSpaceForEditElements
+		{
+			get { return this.reserveSpaceForEditElements; }
+		}
+
+		/// <summary>Raises the editor's MouseDown for a press on the element; true when a handler took the press.</summary>
+		protected internal bool RaiseMouseDownEvent(EmbeddableUIElementBase element, MouseEventArgs e, bool leftButton)
+		{
+			return this.editor != null && this.editor.RaiseMouseDown(element, e);
+		}
+
+		/// <summary>Sets into the appearance the defaults of the display style the owner gives.</summary>
+		protected void MergeDisplayStyleAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			if (this.owner == null)
+				return;
+			EmbeddableElementDisplayStyle style = this.owner.GetDisplayStyle(this.ownerContext);
+			if ((style == EmbeddableElementDisplayStyle.Office2007 || style == EmbeddableElementDisplayStyle.Office2010) && (requestedProps & AppearancePropFlags.BorderColor) != 0 && appearance.BorderColor.IsEmpty)
+			{
+				appearance.BorderColor = SystemColors.ControlDark;
+				requestedProps &= ~AppearancePropFlags.BorderColor;
+			}
+		}
+
 		/// <summary>False when the value does not fit in the element.</summary>
 		public virtual bool IsDataFullyVisible
 		{
 			get { return true; }
 		}
 
-		/// <summary>Takes the element for another owner context or parent, as the editor hands it out again.</summary>
-		public virtual void Initialize(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
+		/// <summary>Takes the element for another owner context, as the editor hands it out again.</summary>
+		public void Initialize(EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext,
 			bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip)
 		{
-			if (parentElement != this.Parent)
-				this.SetParent(parentElement);
+			this.editor = editor;
 			this.owner = owner;
 			this.ownerContext = ownerContext;
 			this.includeEditElements = includeEditElements;
+			this.reserveSpaceForEditElements = reserveSpaceForEditElements;
 			this.drawOuterBorders = drawOuterBorders;
+			this.isToolTip = isToolTip;
 			this.DirtyChildElements(false);
 		}
 
@@ -659,6 +834,12 @@ namespace Infragistics.Win
 		public EmbeddableEditorBase Editor { get { return this.editor; } }
 		public EmbeddableEditorOwnerBase Owner { get { return this.owner; } }
 		public object OwnerContext { get { return this.ownerContext; } }
+
+		/// <summary>The element the editor draws the owner context's value with.</summary>
+		public UIElement UIElement
+		{
+			get { return this.owner.GetEditorElement(this.ownerContext); }
+		}
 
 		public override AccessibleObject Parent
 		{
