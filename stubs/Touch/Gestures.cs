@@ -90,7 +90,23 @@ namespace Infragistics.Win.Touch
 	/// <summary>A gesture ended.</summary>
 	public class GestureCompletedEventArgs : EventArgs
 	{
-		public GestureCompletedEventArgs( Gesture gesture ) { this.Gesture = gesture; }
+		public GestureCompletedEventArgs( Gesture gesture, Point location ) { this.Gesture = gesture; this.Location = location; }
 		public Gesture Gesture { get; private set; }
+		public Point Location { get; private set; }
+	}
+}
+
+namespace Infragistics.Win.Touch
+{
+	public static partial class TouchUtilities
+	{
+		/// <summary>
+		/// An extent (a width when <paramref name="adjustByWidth"/>, else a height) half as large again when touch
+		/// metrics are on, less the padding it holds, which does not grow.
+		/// </summary>
+		public static int AdjustForTouchMode( bool touchEnabled, int extent, bool adjustByWidth, int padding )
+		{
+			return touchEnabled ? ( extent - padding ) * 3 / 2 + padding : extent;
+		}
 	}
 }

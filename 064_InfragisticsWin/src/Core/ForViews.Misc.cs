@@ -34,10 +34,19 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The deepest element at (<paramref name="x"/>, <paramref name="y"/>), in client coordinates.</summary>
-		public UIElement HitTest(int x, int y)
+		/// <summary>
+		/// The accessible object at the screen point (<paramref name="x"/>, <paramref name="y"/>): that of the deepest
+		/// accessible element there, from this element down; null when the point is not on it.
+		/// </summary>
+		public AccessibleObject HitTest(int x, int y)
 		{
-			return this.ElementFromPoint(new Point(x, y));
+			Control control = this.Control;
+			if (control == null)
+				return null;
+			UIElement element = this.ElementFromPoint(control.PointToClient(new Point(x, y)));
+			while (element != null && element != this && !element.IsAccessibleElement)
+				element = element.Parent;
+			return element == null ? null : element.AccessibilityInstance;
 		}
 
 		/// <summary>Inverts the colors of <paramref name="rect"/> on the screen (the bar that shows where a border is dragged to); a second call restores them.</summary>
@@ -485,6 +494,75 @@ namespace Infragistics.Win.AppStyling
 		public bool Enabled
 		{
 			get { UltraControlBase control = this.Component as UltraControlBase; return control != null && control.UseAppStyling; }
+		}
+	}
+}
+
+namespace Infragistics.Win
+{
+	public abstract partial class UIElement
+	{
+		/// <summary>True when nothing of the element is clipped by its parents.</summary>
+		public bool IsFullyVisible
+		{
+			get { return this.ClipRect == this.Rect; }
+		}
+	}
+}
+
+namespace Infragistics.Win
+{
+	public static partial class DropDownManager
+	{
+		private static readonly System.Collections.Generic.Dictionary<Control, ToolStripDropDown> dropDowns = new System.Collections.Generic.Dictionary<Control, ToolStripDropDown>();
+
+		/// <summary>
+		/// Drops <paramref name="dropDownControl"/> down for <paramref name="owner"/> at the screen <paramref name="location"/>
+		/// with the given size (to the left of it when <paramref name="alignRight"/>); a click outside it or
+		/// <see cref="CloseDropDown"/> closes it, and then <paramref name="closeUpHandler"/> is called.
+		/// <paramref name="dropDownHandler"/> is called once it is shown; <paramref name="excludeRect"/> is the screen
+		/// area of the element it drops from.
+		/// </summary>
+		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
+			Rectangle excludeRect, Size size, Point location, bool alignRight)
+		{
+			CloseDropDown(owner);
+			ToolStripDropDown dropDown = new ToolStripDropDown();
+			dropDown.AutoSize = false;
+			dropDown.Padding = Padding.Empty;
+			dropDownControl.Size = size;
+			ToolStripControlHost host = new ToolStripControlHost(dropDownControl);
+			host.AutoSize = false;
+			host.Margin = Padding.Empty;
+			host.Padding = Padding.Empty;
+			host.Size = size;
+			dropDown.Items.Add(host);
+			dropDown.Size = size;
+			dropDown.Closed += delegate
+			{
+				dropDowns.Remove(owner);
+				host.Control.Parent = null;
+				if (closeUpHandler != null)
+					closeUpHandler(owner, EventArgs.Empty);
+			};
+			dropDowns[owner] = dropDown;
+			dropDown.Show(alignRight ? new Point(location.X - size.Width, location.Y) : location);
+			if (dropDownHandler != null)
+				dropDownHandler(owner, EventArgs.Empty);
+		}
+
+		/// <summary>Closes what is dropped down for <paramref name="owner"/>.</summary>
+		public static void CloseDropDown(Control owner)
+		{
+			ToolStripDropDown dropDown;
+			if (owner != null && dropDowns.TryGetValue(owner, out dropDown))
+				dropDown.Close();
+		}
+
+		/// <summary>True while something is dropped down for <paramref name="owner"/>.</summary>
+		public static bool IsDroppedDown(Control owner)
+		{
+			return owner != null && dropDowns.ContainsKey(owner);
 		}
 	}
 }
