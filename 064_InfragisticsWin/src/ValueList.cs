@@ -116,7 +116,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>A list of values with their display texts, which drop down editors show.</summary>
-	public class ValueList : SubObjectBase, IValueList
+	public partial class ValueList : SubObjectBase, IValueList
 	{
 		private readonly ValueListItemsCollection valueListItems = new ValueListItemsCollection();
 

@@ -234,12 +234,12 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		/// <summary>
 		/// Returns the current ViewStyle setting of the control.
 		/// </summary>
-        private ViewStyle ViewStyle
+        private UltraWinSchedule.ViewStyle ViewStyle
         {
             get
             {
                 UltraDayView dayView = this.DayView;
-                return dayView != null ? dayView.ViewStyleResolved : ViewStyle.Office2003;
+                return dayView != null ? dayView.ViewStyleResolved : UltraWinSchedule.ViewStyle.Office2003;
             }
         }
 
@@ -318,7 +318,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			{
 				switch ( this.ViewStyle )
 				{
-					case ViewStyle.Office2007:
+					case UltraWinSchedule.ViewStyle.Office2007:
 						return defaultBackColorNormalOffice2007;
 					default:
 						return defaultBackColorNormal;
@@ -335,7 +335,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			{
 				switch ( this.ViewStyle )
 				{
-					case ViewStyle.Office2007:
+					case UltraWinSchedule.ViewStyle.Office2007:
 						return defaultBackColorHotTrackingOffice2007;
 					default:
 						// Outside Office2007 hot tracking does not change the back color.

@@ -134,7 +134,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 this.childElementsCollection = null;
 
             UltraMonthViewSingleBase element = this.ScheduleControl;
-            if (element.ViewStyleResolved == ViewStyle.Office2007)
+            if (element.ViewStyleResolved == UltraWinSchedule.ViewStyle.Office2007)
             {
                 bool displayContinueGlyph = false;
                 bool displayResumeGlyph = false;

@@ -4,7 +4,7 @@ using System.Drawing.Design;
 namespace Infragistics.Win
 {
 	/// <summary>A list of values that an editor offers (a column's or a cell's drop-down list).</summary>
-	public interface IValueList
+	public partial interface IValueList
 	{
 	}
 
