@@ -505,6 +505,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.owningCalendarInfo.Outlook2007ColorSchemeManager.GetColorScheme( this, colorSchemes );
 		}
 
+		/// <summary>
+		/// Returns the owner's color scheme, or the one of <paramref name="calendarLook"/>'s schemes that the calendar
+		/// assigns to it.
+		/// </summary>
+		internal Outlook2007ColorScheme GetResolvedOutlook2007ColorScheme( UltraCalendarLook calendarLook )
+		{
+			return this.GetResolvedOutlook2007ColorScheme( calendarLook != null ? calendarLook.Outlook2007ColorSchemes : null );
+		}
+
 		#endregion // Public Properties
 
 		#region Time Slot Settings
