@@ -25,6 +25,7 @@ namespace Infragistics.Win.Touch
 	public class UltraTouchProvider : Component, ITouchProvider, ISupportInitialize
 	{
 		private bool enabled = true;
+		private bool initializing;
 		private ContainerControl containingControl;
 
 		// The providers alive, which a control asks whether one of its containers turns touch metrics on.
@@ -51,8 +52,9 @@ namespace Infragistics.Win.Touch
 				if ( this.enabled == value )
 					return;
 				this.enabled = value;
+				// The containing control hears of it once it is built (its designer code sets it between BeginInit and EndInit).
 				ISupportTouchMetrics target = this.containingControl as ISupportTouchMetrics;
-				if ( target != null )
+				if ( target != null && !this.initializing )
 					target.OnTouchProviderStateChange( true );
 			}
 		}
@@ -63,9 +65,21 @@ namespace Infragistics.Win.Touch
 			set { this.containingControl = value; }
 		}
 
-		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.BeginInit() { this.initializing = true; }
 
-		void ISupportInitialize.EndInit() { }
+		// Once built, the containing control lays itself out for the provider's state when its window is created.
+		void ISupportInitialize.EndInit()
+		{
+			this.initializing = false;
+			if ( this.containingControl is ISupportTouchMetrics && !this.containingControl.IsHandleCreated )
+				this.containingControl.HandleCreated += this.OnContainingControlHandleCreated;
+		}
+
+		private void OnContainingControlHandleCreated( object sender, System.EventArgs e )
+		{
+			this.containingControl.HandleCreated -= this.OnContainingControlHandleCreated;
+			( (ISupportTouchMetrics)this.containingControl ).OnTouchProviderStateChange( false );
+		}
 	}
 
 	/// <summary>Whether touch metrics are on for the components of a container.</summary>

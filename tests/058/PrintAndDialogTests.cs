@@ -114,7 +114,10 @@ namespace Tests
 			UltraCalendarInfo info = new UltraCalendarInfo();
 			Appointment appointment = info.Appointments.Add(new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 0, 0), "Standup");
 
-			using (RecurrenceDialog dialog = new RecurrenceDialog(appointment, new AppointmentRecurrence(), true, false, false))
+			// As the appointment dialog opens it: a new recurrence starts from the appointment.
+			AppointmentRecurrence pattern = new AppointmentRecurrence();
+			pattern.InitializeFromAppointment(appointment);
+			using (RecurrenceDialog dialog = new RecurrenceDialog(appointment, pattern, true, false, false))
 			{
 				dialog.Show();
 				((RadioButton)Find(dialog, "optWeekly")).Checked = true;
