@@ -208,13 +208,12 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
 			// A user may have specified a different color to use for the
 			// particular time slot. 
-			// A day view that does not group by owner has no owner in its days.
-			if ( this.Owner != null && this.Owner.ListOfColorsByTimeSlot.Count > this.timeSlotIndex 
+			if ( this.Owner.ListOfColorsByTimeSlot.Count > this.timeSlotIndex 
 				 && this.Owner.ListOfColorsByTimeSlot[ this.timeSlotIndex ] != Color.Transparent )
 			{
 				emptyTimeSlotAreaColor = this.Owner.ListOfColorsByTimeSlot[ this.timeSlotIndex ];
 			}
-			else if ( this.Owner != null )
+			else
 			{
 				// When the slot has no cached color, the SetupBackgroundColor hook is raised. Its
 				// start time is the resolved date plus the index times the interval in minutes,
