@@ -1,6 +1,6 @@
 // Stand-in for the touch library (`Infragistics.Win.Touch`, a namespace no part of this repository declares) as
 // 058's dialogs and calendar info call it: a touch provider component that a form holds, the question whether a
-// container's provider (or the one holding a control) turns touch metrics on, and sizes enlarged for touch when it does.
+// container's provider turns touch metrics on, and sizes enlarged for touch when it does.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -28,20 +28,10 @@ namespace Infragistics.Win.Touch
 		private bool initializing;
 		private ContainerControl containingControl;
 
-		// The providers alive, which a control asks whether one of its containers turns touch metrics on.
-		internal static readonly System.Collections.Generic.List<UltraTouchProvider> Providers = new System.Collections.Generic.List<UltraTouchProvider>( );
-
 		public UltraTouchProvider( IContainer container )
 		{
 			if ( container != null )
 				container.Add( this );
-			Providers.Add( this );
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			Providers.Remove( this );
-			base.Dispose( disposing );
 		}
 
 		public bool Enabled
@@ -93,18 +83,6 @@ namespace Infragistics.Win.Touch
 			{
 				ITouchProvider provider = component as ITouchProvider;
 				if ( provider != null && provider.Enabled )
-					return true;
-			}
-			return false;
-		}
-
-		/// <summary>True when an enabled provider's containing control holds <paramref name="control"/>.</summary>
-		public static bool AreTouchMetricsEnabled( Control control )
-		{
-			foreach ( UltraTouchProvider provider in UltraTouchProvider.Providers )
-			{
-				ContainerControl container = provider.ContainingControl;
-				if ( provider.Enabled && container != null && control != null && ( container == control || container.Contains( control ) ) )
 					return true;
 			}
 			return false;
