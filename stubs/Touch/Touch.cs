@@ -67,19 +67,7 @@ namespace Infragistics.Win.Touch
 
 		void ISupportInitialize.BeginInit() { this.initializing = true; }
 
-		// Once built, the containing control lays itself out for the provider's state when its window is created.
-		void ISupportInitialize.EndInit()
-		{
-			this.initializing = false;
-			if ( this.containingControl is ISupportTouchMetrics && !this.containingControl.IsHandleCreated )
-				this.containingControl.HandleCreated += this.OnContainingControlHandleCreated;
-		}
-
-		private void OnContainingControlHandleCreated( object sender, System.EventArgs e )
-		{
-			this.containingControl.HandleCreated -= this.OnContainingControlHandleCreated;
-			( (ISupportTouchMetrics)this.containingControl ).OnTouchProviderStateChange( false );
-		}
+		void ISupportInitialize.EndInit() { this.initializing = false; }
 	}
 
 	/// <summary>Whether touch metrics are on for the components of a container.</summary>
