@@ -1,4 +1,3 @@
-#if SCHEDULE058_MODEL
 using System;
 using System.IO;
 using Infragistics.Win.UltraWinSchedule;
@@ -523,4 +522,3 @@ namespace Tests
 		}
 	}
 }
-#endif

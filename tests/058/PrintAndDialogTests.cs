@@ -1,4 +1,3 @@
-#if SCHEDULE058_PRINT
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -159,4 +158,3 @@ namespace Tests
 		}
 	}
 }
-#endif
