@@ -7,7 +7,6 @@ using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinSchedule.TaskUI;
 using System.Drawing.Drawing2D;
 using Infragistics.Win;
-using Infragistics.Win.DrawFilters;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using Infragistics.Win.UltraWinSchedule.TimelineView;
@@ -475,8 +474,8 @@ namespace Infragistics.Win.UltraWinGanttView.UIElements
                                 end,
                                 startOffset,
                                 positioningHelpers,
-                                ref startHelper,
-                                ref endHelper,
+                                out startHelper,
+                                out endHelper,
                                  out startFound,
                                  out endFound);
 

@@ -9,8 +9,6 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Security.Permissions;
 
-using log4net;
-
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
@@ -26,7 +24,6 @@ using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.Touch;
 
 using Velneto.RISr2.r2Common.Utils;
-using Velneto.RISr2.r2Common.Login;
 using Velneto.RISr2.r2Common.ControlIntercept;
 
 namespace Infragistics.Win.UltraWinSchedule
@@ -2168,7 +2165,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// An existing appointment without changes needs no saving.
 			//
-			if ( null != appointment && null != appointment.CalendarInfo && ! contentsChanged )
+			if ( null != this.appointment && null != this.appointment.CalendarInfo && ! contentsChanged )
 			{
 				if ( closeAfterSave )
 					this.Close( );
@@ -2203,7 +2200,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Verify alert time
 			if ( this.chkReminder.Checked )
 			{
-				SnoozeTimeItem alert = null;
+				SnoozeTimeItem alert = default( SnoozeTimeItem );
 				
 				try
 				{

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-using Infragistics.Win.UltraWinSchedule.Design;
 using Infragistics.Win.UltraWinSchedule.TimelineView.Design;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 
@@ -1074,9 +1073,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{ 
-				// Default resolves to OnHover.
+				// Default resolves to ShowOnFirstAndLastHeader.
 				return this.dateNavigationButtonVisibility == TimelineViewDateNavigationButtonVisibility.Default 
-					? TimelineViewDateNavigationButtonVisibility.OnHover
+					? TimelineViewDateNavigationButtonVisibility.ShowOnFirstAndLastHeader
 					: this.dateNavigationButtonVisibility;
 			}
 		}
@@ -1151,9 +1150,9 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             get
             { 
-                // Default resolves to SelectNextOrPreviousRange.
+                // Default resolves to ScrollByInterval.
                 return this.dateNavigationButtonAction == TimelineViewDateNavigationButtonAction.Default 
-                    ? TimelineViewDateNavigationButtonAction.SelectNextOrPreviousRange
+                    ? TimelineViewDateNavigationButtonAction.ScrollByInterval
                     : this.dateNavigationButtonAction;
             }
         }
@@ -1244,8 +1243,8 @@ namespace Infragistics.Win.UltraWinSchedule
                         this.control.CalendarInfo.IsInWorkingHoursHelper(startTime.Date, null, null, owner, out inWorkDay, out inWorkingHours);
 
 					return inWorkDay 
-						? TimeSlotAppearanceResolutionContext.Work 
-						: TimeSlotAppearanceResolutionContext.Nonwork;
+						? TimeSlotAppearanceResolutionContext.WorkDay
+						: TimeSlotAppearanceResolutionContext.NonWorkDay;
 				case TimeScaleResolution.Week:
 					return TimeSlotAppearanceResolutionContext.Week;
 				case TimeScaleResolution.Month:

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
+using Velneto.RISr2.r2Common.Controls;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Velneto.RISr2.r2Common.Controls;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

@@ -10,7 +10,6 @@ using Infragistics.Win.Touch;
 using Infragistics.Shared.Serialization;
 
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Infragistics.Win.CalcEngine;
 using System.Runtime.InteropServices;
 using Infragistics.Shared;
 using Infragistics.Win.AppStyling;
@@ -246,7 +245,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// The owner's color scheme is only used when the view is grouped. Without
 				// grouping, and for holidays, the default scheme is used.
-				Owner owner = apt != null && this.GroupingStyle != DayViewGroupingStyle.None ? apt.Owner : null;
+				Owner owner = apt != null && this.GroupingStyle != DayViewGroupingStyle.NoGrouping ? apt.Owner : null;
 
 				Outlook2007ColorSchemeCollection col = look.Outlook2007ColorSchemes;
 				Outlook2007ColorScheme colorScheme = owner != null ? owner.GetResolvedOutlook2007ColorScheme(col) : col.DefaultScheme;
@@ -424,8 +423,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty)
 				requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 
-			if ((requestedProps & AppearancePropFlags.BorderColor3D) != AppearancePropFlags.Empty )
-				requestedProps &= ~AppearancePropFlags.BorderColor3D;
+			if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty )
+				requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 
 			this.ResolveControlAppearanceHelper( ref appearance, ref requestedProps, role );
 		}
@@ -496,7 +495,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (((long)requestedProps & (long)flag) == (long)flag)
 						requestedProps &= ~flag;
 
-					flag = AppearancePropFlags.BorderColor3D; 
+					flag = AppearancePropFlags.BorderColor3DBase; 
 					if (((long)requestedProps & (long)flag) == (long)flag)
 						requestedProps &= ~flag;
 
@@ -893,8 +892,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty)
 					requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 
-				if ((requestedProps & AppearancePropFlags.BorderColor3D) != AppearancePropFlags.Empty)
-					requestedProps &= ~AppearancePropFlags.BorderColor3D;
+				if ((requestedProps & AppearancePropFlags.BorderColor3DBase) != AppearancePropFlags.Empty)
+					requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
 			}
 			
 			// setting the remaining defaults

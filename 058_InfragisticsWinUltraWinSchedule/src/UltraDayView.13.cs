@@ -9,12 +9,9 @@ using Infragistics.Win;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinSchedule.DayView;
-using Infragistics.Win.UltraWinSchedule.MonthView;
-using Infragistics.Win.UltraWinSchedule.ViewInfo;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinEditors;
 
-using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.Touch;
 
 #endregion Using directives
@@ -36,7 +33,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class UltraDayView
 				: ControlWithActivityBase,
 				IUltraLicensedComponent,
-				Infragistics.Win.UltraWinSchedule.ISelectionManager,
+				Infragistics.Win.ISelectionManager,
 				ISilentTextBoxOwner,
 				IEmbeddableEditorOwner,
 				IValidatorClient,
@@ -814,7 +811,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             get
             {
-                ScheduleMetrics metrics = this.Metrics;
+                DayViewMetrics metrics = this.Metrics;
 
                 int visibleHeight = metrics.TimeSlotDescriptorAreaMetrics.Height;
 

@@ -29,10 +29,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// UltraDayView is a lightweight control that displays a graphical, structured representation of year, month, and day views for Microsoft&reg; Outlook&reg; calendar information.        
 	/// </summary>
 	[Designer("Infragistics.Win.UltraWinSchedule.UltraDayViewDesigner, Infragistics4.Win.v17.1.Design, Version=17.1.20171.2108, Culture=neutral")]
-	[ToolboxBitmap(typeof(UltraCalendarInfo), "ToolboxBitmaps.CLR2.UltraDayView.png")]
-    [DefaultProperty("TimeSlotInterval")]
-    [DefaultEvent("BeforeTimeSlotSelectionChanged")]	
-	[LocalizedDescription("LD_UltraDayView")]	
 	public partial class UltraDayView : ControlWithActivityBase, Infragistics.Shared.IUltraLicensedComponent, ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner, IValidatorClient, IGestureConsumer   
 	{       
         #region ISelectionManager Members
@@ -693,7 +689,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool ShouldIncludeEditElements( IEditableActivity activity )
 		{
-			if ( this.ShowEditorButtons == Infragistics.Win.UltraWinSchedule.ShowEditorButtons.EditModeOnly )
+			if ( this.ShowEditorButtons == Infragistics.Win.ShowEditorButtons.EditModeOnly )
 			{
 				// In EditModeOnly mode, editor buttons appear only for the activity entering or
 				// already in edit mode.
@@ -972,8 +968,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			catch (Exception ex)
 			{
-				if (this.logger.IsErrorEnabled)
-					this.logger.Error("OnPaintBackground Exception!", ex);
+				if (logger.IsErrorEnabled)
+					logger.Error("OnPaintBackground Exception!", ex);
 			}
 		}
 
@@ -1165,7 +1161,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // resolution order.
             UIRole controlRole = componentRole != null ? componentRole.GetRole( DayViewApplicationStylingRole.DayViewControlArea ) : null;
             RoleState roleState = RoleState.Normal;
-            ResolutionOrderInfo order = ( componentRole != null ? componentRole.GetResolutionOrderInfo() : new ResolutionOrderInfo( ResolutionOrder.ControlOnly ) ) as ResolutionOrderInfo;
+            ResolutionOrderInfo order = ( componentRole != null ? componentRole.GetResolutionOrderInfo() : new ResolutionOrderInfo( ResolutionOrder.ControlOnly ) );
 
             // Get HeaderAppearance from role
             if ( controlRole != null && order.UseStyleBefore )

@@ -19,7 +19,6 @@ using Infragistics.Win.AppStyling.Definitions;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 using Infragistics.Win.UltraWinSchedule.MonthViewSingle;
-using Infragistics.Win.UltraWinSchedule.YearView;
 using Infragistics.Win.UltraWinToolTip;
 
 namespace Infragistics.Win.UltraWinSchedule
@@ -29,7 +28,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Base class for the schedule controls.
 	/// </summary>
-	public abstract class UltraScheduleControlBase : UltraControlBase, System.ComponentModel.ISupportInitialize
+	public abstract partial class UltraScheduleControlBase : UltraControlBase, System.ComponentModel.ISupportInitialize
 	{
 		#region Constants
 
@@ -1265,10 +1264,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// id's bits all fall inside the mask. An id that passes any mask does not dirty the
 		/// elements.
 		/// </summary>
-		internal static bool ShouldDirtyElementsOnAppearancePropChange( AppearancePropIds propId )
+		internal static bool ShouldDirtyElementsOnAppearancePropChange( AppearancePropFlags propId )
 		{
 			int id = (int)propId;
-			// These masks are bit patterns compared against AppearancePropIds values.
+			// These masks are bit patterns compared against AppearancePropFlags values.
 			int[] masks = new int[] { 16, 1, 23, 17, 22, 19, 3, 27, 2, 21, 18, 15, 13, 14, 28 };
 
 			foreach ( int mask in masks )
@@ -1446,6 +1445,14 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				return SystemColors.Highlight;
 			}
+		}
+
+		/// <summary>
+		/// Lets the control's elements and views notify accessibility clients of an event of a child.
+		/// </summary>
+		internal void AccessibilityNotifyClientsInternal( System.Windows.Forms.AccessibleEvents accEvent, int childID )
+		{
+			this.AccessibilityNotifyClients( accEvent, childID );
 		}
 
 		internal UltraScheduleControlRoleBase ScheduleControlRole

@@ -16,8 +16,7 @@ using Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification;
 using Infragistics.Win.Touch;
 using Infragistics.Win.UIActionNotification;
 
-using PropIDAttribute = Infragistics.Shared.PropertyIDAttribute;
-using PropertyIds = Infragistics.Win.UltraWinSchedule.TimelineView.TimelineViewPropertyIds;
+using PropertyIds = Infragistics.Win.UltraWinSchedule.TimelineViewPropertyIds;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
@@ -568,7 +567,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal static bool ColumnResizingHelper(Infragistics.Win.UltraWinSchedule.Timeline.ITimelineControl timelineControl,
 			AdjustableUIElement element, RectDelegate invertRectImpl, TimelineViewAdjustableElementResizingPhase phase, UIAction action, 
-			int? lastWidth, int? newWidth )
+			int? lastWidth = null, int? newWidth = null )
 		{
 			TimelineMetricsBase metrics = timelineControl.Metrics;
 			Rectangle columnHeaderResizeArea = metrics.TimelineColumnHeaderResizeArea;
@@ -911,7 +910,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// We should exclude logical timespans. There is no real 'last' logical timespan in the logical cases 
 			// since it is simply a fast forward into the future.
 			//
-			if (newEnsuredDate != null && interval.TimeScaleResolution >= DateTimeIntervalScales.Days && buttonAction == TimelineViewDateNavigationButtonAction.ScrollByInterval)
+			if (newEnsuredDate != null && interval.TimeScaleResolution >= TimeScaleResolution.Day && buttonAction == TimelineViewDateNavigationButtonAction.ScrollByInterval)
 			{
 				DateTime logicalNewEnsuredDateStart = newEnsuredDate.Value;
 				DateTime logicalNewEnsuredDateEnd = newEnsuredDate.Value;
@@ -952,7 +951,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region ControlWithActivityBase
 
 
-		internal override Infragistics.Win.UltraWinSchedule.KeyActionMappingsBase GetKeyActionMappings()
+		internal override Infragistics.Win.KeyActionMappingsBase GetKeyActionMappings()
 		{
 			return this.KeyActionMappings;
 		}

@@ -126,12 +126,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (TimelineViewActivityToolTipVisibility.Default != toolTipVisibility)
 					return toolTipVisibility;
 
-				// Default resolves by view style: rich text tooltips for Office2007, plain text
-				// without appearances otherwise.
+				// Default shows the tool tips in every view style.
 				return
 					this.ViewStyleResolved == ViewStyle.Office2007
-					    ? TimelineViewActivityToolTipVisibility.RichText
-					    : TimelineViewActivityToolTipVisibility.PlainTextNoAppearances;
+					    ? TimelineViewActivityToolTipVisibility.Always
+					    : TimelineViewActivityToolTipVisibility.Always;
 			}
 		}
 
@@ -397,8 +396,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// without appearances otherwise.
 				return
 				    this.ViewStyleResolved == ViewStyle.Office2007
-					? TimelineViewActivityToolTipVisibility.RichText
-					: TimelineViewActivityToolTipVisibility.PlainTextNoAppearances;
+					? TimelineViewActivityToolTipVisibility.Always
+					: TimelineViewActivityToolTipVisibility.Always;
 			}
 		}
 
@@ -477,7 +476,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// Hook into the property change notifications using a private
 					// method.
 					//
-					this.hScrollSettings.SubObjectPropChanged += new Infragistics.Win.PropertyChangedEventHandler(this.SubObjectPropChangeHandler);
+					this.hScrollSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				return this.hScrollSettings;
 			}
@@ -619,12 +618,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+				return this.GetAppearance(OwnerHeaderAppearanceIndex);
 			}
 			set
 			{
 				bool changed
-					= this.SetAppearance(TimelineViewAppearanceIndex.OwnerHeader, value);
+					= this.SetAppearance(OwnerHeaderAppearanceIndex, value);
 
 				// SetAppearance reports whether anything changed, and the notification is raised
 				// only then.
@@ -644,7 +643,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetHasAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+				return this.GetHasAppearance(OwnerHeaderAppearanceIndex);
 			}
 		}
 
@@ -654,7 +653,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		protected bool ShouldSerializeOwnerHeaderAppearance()
 		{
-			return this.GetShouldSerializeAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+			return this.GetShouldSerializeAppearance(OwnerHeaderAppearanceIndex);
 		}
 
 		/// <summary>
@@ -663,7 +662,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetOwnerHeaderAppearance()
 		{
-			this.ResetAppearance(TimelineViewAppearanceIndex.OwnerHeader);
+			this.ResetAppearance(OwnerHeaderAppearanceIndex);
 		}
 
 		#endregion // OwnerHeaderAppearance
@@ -736,7 +735,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.ownerHeaderImageSize;
 
 				if (null == imageSize)
-					return this.DefaultImageSize;
+					return UltraTimelineView.DefaultImageSize;
 
 				// An explicit (0,0) means no image, not the default size.
 				if (null != imageSize && imageSize.Value.IsEmpty)
@@ -746,8 +745,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// for that dimension but use the specified size for the non zero dimension. Thus, both
 				// (0,5) and (5,0) will result in an image size of (5,5).
 				//
-				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : this.DefaultImageSize.Width;
-				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : this.DefaultImageSize.Height;
+				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : UltraTimelineView.DefaultImageSize.Width;
+				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : UltraTimelineView.DefaultImageSize.Height;
 
 				// Now actually set the image size using the defaults if not set.
 				//
@@ -1004,7 +1003,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size? imageSize = this.columnHeaderImageSize;
 
 				if (null == imageSize)
-					return this.DefaultImageSize;
+					return UltraTimelineView.DefaultImageSize;
 
 				// An explicit (0,0) means no image, not the default size.
 				if (imageSize != null && imageSize.Value.IsEmpty)
@@ -1014,8 +1013,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// for that dimension but use the specified size for the non zero dimension. Thus, both
 				// (0,5) and (5,0) will result in an image size of (5,5).
 				//
-				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : this.DefaultImageSize.Width;
-				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : this.DefaultImageSize.Height;
+				int height = imageSize.Value.Height > 0 ? imageSize.Value.Height : UltraTimelineView.DefaultImageSize.Width;
+				int width = imageSize.Value.Width > 0 ? imageSize.Value.Width : UltraTimelineView.DefaultImageSize.Height;
 
 				// Now actually set the image size using the defaults if not set.
 				//
@@ -1301,12 +1300,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+				return this.GetAppearance(ColumnHeaderAppearanceIndex);
 			}
 			set
 			{
 				bool changed 
-					= this.SetAppearance(TimelineViewAppearanceIndex.ColumnHeader, value);
+					= this.SetAppearance(ColumnHeaderAppearanceIndex, value);
 
 				if (changed)
 				{
@@ -1324,7 +1323,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				return this.GetHasAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+				return this.GetHasAppearance(ColumnHeaderAppearanceIndex);
 			}
 		}
 
@@ -1334,7 +1333,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		protected bool ShouldSerializeColumnHeaderAppearance()
 		{
-			return this.GetShouldSerializeAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+			return this.GetShouldSerializeAppearance(ColumnHeaderAppearanceIndex);
 		}
 
 		/// <summary>
@@ -1343,7 +1342,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetColumnHeaderAppearance()
 		{
-			this.ResetAppearance(TimelineViewAppearanceIndex.ColumnHeader);
+			this.ResetAppearance(ColumnHeaderAppearanceIndex);
 		}
 
 		#endregion // ColumnHeaderAppearance

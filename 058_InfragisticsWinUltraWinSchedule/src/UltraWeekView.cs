@@ -22,12 +22,26 @@ namespace Infragistics.Win.UltraWinSchedule
 	[ DefaultProperty("Name") ]
 	[ DefaultEvent("Click") ]
 	[ LocalizedDescription("LD_UltraWeekView") ]
-	public class UltraWeekView : UltraMonthViewSingleBase, Infragistics.Shared.IUltraLicensedComponent 
+	public partial class UltraWeekView : UltraMonthViewSingleBase, Infragistics.Shared.IUltraLicensedComponent 
 	{
 		#region members
 
 		private UIElement									mainElement = null;						// the main element of the view
 		private Week										week        = null;						// Current week
+		private DateTime									previousActiveDay = DateTime.MinValue;	// the active day last shown, kept across calendar info changes
+		private ToolTip										scrollTipValue = null;					// the tip that shows the date while the scroll thumb is dragged
+
+		/// <summary>The tip that shows the date the week would scroll to while the scroll thumb is dragged.</summary>
+		private ToolTip scrollTip
+		{
+			get
+			{
+				if ( this.scrollTipValue == null )
+					this.scrollTipValue = new ToolTip( this );
+
+				return this.scrollTipValue;
+			}
+		}
 		private UIElementBorderStyle						borderStyleDayHeader;						// The border style for the day headers
 		private const UIElementBorderStyle					defaultBorderStyleDayHeader     = UIElementBorderStyle.Default;			// Default value for BorderStyleDayHeader
 		
@@ -117,24 +131,24 @@ namespace Infragistics.Win.UltraWinSchedule
 				UltraWeekViewState state = 0;
 
 				if ( this.CalendarInfo.ActiveDay != null )
-					state |= UltraWeekViewState.ActiveDay;
-
-				if ( this.EditorInfoProvider.IsInEditMode )
-					state |= UltraWeekViewState.IsInEditMode;
-
-				if ( this.pivotItem is Day )
 					state |= UltraWeekViewState.Day;
 
+				if ( this.EditorInfoProvider.IsInEditMode )
+					state |= UltraWeekViewState.ActivityInEditMode;
+
+				if ( this.pivotItem is Day )
+					state |= UltraWeekViewState.PivotItemIsDay;
+
 				if ( !( this.pivotItem is Day ) && this.pivotItem != null )
-					state |= UltraWeekViewState.Activity;
+					state |= UltraWeekViewState.PivotItemIsActivity;
 
 				// FirstDayInWeek and LastDayInWeek compare dates only, so the time part of the
 				// active day does not matter.
 				if ( this.RemoveTime( this.GetFirstVisibleDayAsDateTime() ) == this.RemoveTime( this.CalendarInfo.ActiveDay.Date ) )
-					state |= UltraWeekViewState.FirstDayInWeek;
+					state |= UltraWeekViewState.DayFirst;
 
 				if ( this.RemoveTime( this.GetLastVisibleDayAsDateTime() ) == this.RemoveTime( this.CalendarInfo.ActiveDay.Date ) )
-					state |= UltraWeekViewState.LastDayInWeek;
+					state |= UltraWeekViewState.DayLast;
 
 				if ( this.pivotItem is Day )
 				{
@@ -154,33 +168,33 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 
 				if ( this.CalendarInfo.SelectedAppointments.Count > 0 )
-					state |= UltraWeekViewState.AppointmentsSelected;
+					state |= UltraWeekViewState.SelectedAppointments;
 
 				if ( this.CalendarInfo.SelectedAppointments.Count == 0 &&
 					this.CalendarInfo.SelectedHolidays.Count == 0 &&
 					this.CalendarInfo.SelectedNotes.Count == 0 )
-					state |= UltraWeekViewState.NoActivitiesSelected;
+					state |= UltraWeekViewState.NoSelectedActivities;
 
 				if ( this.AutoAppointmentDialog )
-					state |= UltraWeekViewState.AutoAppointmentDialog;
+					state |= UltraWeekViewState.AutoAppointmentDialogEnabled;
 
 				if ( this.pivotItem is Appointment )
 				{
 					if ( ((Appointment)this.pivotItem).LockedResolved )
-						state |= UltraWeekViewState.ActivityLocked;
+						state |= UltraWeekViewState.ActivityIsLocked;
 				}
 
 				if ( this.pivotItem is Note )
 				{
 					if ( ((Note)this.pivotItem).LockedResolved )
-						state |= UltraWeekViewState.ActivityLocked;
+						state |= UltraWeekViewState.ActivityIsLocked;
 				}
 
 				if ( this.CalendarInfo.NextDayIsInMinMaxRange )
-					state |= UltraWeekViewState.NextDayInMinMaxRange;
+					state |= UltraWeekViewState.NextDayIsInMinMaxRange;
 
 				if ( this.CalendarInfo.PreviousDayIsInMinMaxRange )
-					state |= UltraWeekViewState.PreviousDayInMinMaxRange;
+					state |= UltraWeekViewState.PreviousDayIsInMinMaxRange;
 
 				if ( this.EditorInfoProvider.IsInEditMode )
 				{
@@ -225,7 +239,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Returns the main element of the control.
 		/// </summary>
-		protected override Infragistics.Win.UltraWinSchedule.ControlUIElementBase ControlUIElement
+		protected override Infragistics.Win.ControlUIElementBase ControlUIElement
 		{
 			get { return (UltraWeekViewUIElement)this.mainElement; }
 		}

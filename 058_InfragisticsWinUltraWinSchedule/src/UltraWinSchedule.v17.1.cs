@@ -376,12 +376,12 @@ namespace Infragistics.Win.UltraWinSchedule {
 
 		System.Drawing.Size ITimelineControl.ColumnHeaderTextPadding
 		{
-			get { return this.ColumnHeaderTextPadding; }
+			get { return UltraTimelineView.ColumnHeaderTextPadding; }
 		}
 
 		System.Drawing.Size ITimelineControl.HeaderImagePadding
 		{
-			get { return this.HeaderImagePadding; }
+			get { return UltraTimelineView.HeaderImagePadding; }
 		}
 
 		Nullable<TimelineViewHeaderTextFormatStyle> ITimelineControl.DefaultHeaderTextFormatStyle
@@ -950,10 +950,10 @@ namespace Infragistics.Win.UltraWinSchedule {
 		{
 			get 
 			{
-				// Default resolves to Rebook, so dragging is allowed unless NotAllowed is set
+				// Default resolves to AcrossOwners, so dragging is allowed unless NotAllowed is set
 				// explicitly.
 				return this.appointmentDragMode != TimelineViewAppointmentDragMode.Default 
-					? this.appointmentDragMode : TimelineViewAppointmentDragMode.Rebook; 
+					? this.appointmentDragMode : TimelineViewAppointmentDragMode.AcrossOwners; 
 			}
 		}
 

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using Infragistics.Win.AppStyling.Definitions;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.AppStyling.Design;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
@@ -111,6 +110,12 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	internal class CalendarComboRoleInfoCollection : WinScheduleRoleInfoCollectionBase
 	{
+		// The base class's Populate adds one role per member of this enum.
+		protected override Type RoleEnumType
+		{
+			get { return typeof( CalendarComboApplicationStylingRole ); }
+		}
+
 		// Overrides from base
 		protected override string[] GetSpecificRoleNames()
 		{

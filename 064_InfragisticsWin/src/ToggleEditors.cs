@@ -10,7 +10,7 @@ namespace Infragistics.Win
 	public enum GlyphStyle { Default, Standard, Office2007 }
 
 	/// <summary>The part of an embeddable editor an appearance is resolved for.</summary>
-	public enum EmbeddableEditorArea { Default, Text, Button, Custom }
+	public enum EmbeddableEditorArea { Default, Text, Button, Custom, DisabledText, SpinButton, DropDownList }
 
 	/// <summary>Draws the glyph of a toggle editor (the box or circle) for a check state.</summary>
 	[Serializable]
@@ -120,17 +120,13 @@ namespace Infragistics.Win
 		public static RadioButtonGlyphInfo Office2007RadioButtonGlyphInfo { get { return office2007RadioButtonGlyphInfo; } }
 	}
 
-	/// <summary>An editor that an owner (a control, a grid cell) hosts and draws its value with.</summary>
-	public abstract class EmbeddableEditorBase : IDisposable
+	/// <summary>An editor that an owner (a control, a grid cell) hosts and draws its value with; its settings report their changes.</summary>
+	public abstract partial class EmbeddableEditorBase : Infragistics.Shared.SubObjectBase
 	{
-		/// <summary>Frees the editor's resources.</summary>
-		public virtual void Dispose()
-		{
-		}
 	}
 
 	/// <summary>The owner of an embeddable editor: answers the editor's questions about the value and its look.</summary>
-	public abstract class EmbeddableEditorOwnerBase
+	public abstract partial class EmbeddableEditorOwnerBase
 	{
 		/// <summary>Resolves the appearance of an area of the editor; false stops the editor resolving further.</summary>
 		public virtual bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea)
@@ -243,7 +239,7 @@ namespace Infragistics.Win
 	/// is reported under the id of its slot.
 	/// </summary>
 	[Serializable]
-	public class AppearancesManager : SubObjectBase
+	public partial class AppearancesManager : SubObjectBase
 	{
 		private readonly Enum[] propIds;
 		private readonly AppearanceBase[] appearances;

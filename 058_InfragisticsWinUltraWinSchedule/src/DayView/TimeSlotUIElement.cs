@@ -698,11 +698,11 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		/// <summary>
 		/// Returns the associated DayView.
 		/// </summary>
-		internal DayView.UltraDayView DayView
+		internal UltraDayView DayView
 		{
 			get
 			{
-				return (DayView.UltraDayView)this.Control;
+				return (UltraDayView)this.Control;
 			}
 		}
 
@@ -892,6 +892,11 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				if ( dayUIElement == null )
 					return null;
 
+				// Days that are not grouped by owner show the unassigned owner's time slots.
+				UltraScheduleControlBase control = this.Control as UltraScheduleControlBase;
+				if ( dayUIElement.Owner == null && control != null && control.CalendarInfo != null )
+					return control.CalendarInfo.Owners.UnassignedOwner;
+
 				return dayUIElement.Owner;
 			}
 		}
@@ -907,7 +912,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		{
 			get
 			{
-				Infragistics.Win.UltraWinSchedule.DayView.UltraDayView dayView = this.DayView;
+				Infragistics.Win.UltraWinSchedule.UltraDayView dayView = this.DayView;
 				
 				if ( null != dayView )
 				{

@@ -9,7 +9,6 @@ using Infragistics.Win;
 using Infragistics.Shared;
 
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
-using Infragistics.Win.UIElementStyles;
 using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
@@ -1384,7 +1383,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
 				// Convert them to an ArrayList.
 				// 
-				Collections.ArrayList weeksArrayList = new Collections.ArrayList(weeks);
+				System.Collections.ArrayList weeksArrayList = new System.Collections.ArrayList(weeks);
 
 				// Get the Count of the ArrayList.
 				int weekCount = weeksArrayList.Count;
@@ -1396,7 +1395,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 				DayUIElement[] dayElements = weekUIElement.VisibleDayElements;
 
 				// Convert them to an ArrayList.
-				Collections.ArrayList dayElementsArrayList = new Collections.ArrayList(dayElements);
+				System.Collections.ArrayList dayElementsArrayList = new System.Collections.ArrayList(dayElements);
 
 				// Get the Count of the ArrayList.
 				int dayElementCount = dayElementsArrayList.Count;
@@ -1604,7 +1603,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                 // Need the calendar for the selection operations.
                 //
-                MonthViewMulti.UltraMonthViewMultiBase calendar = this.DayUIElement.monthViewMulti;
+                UltraMonthViewMultiBase calendar = this.DayUIElement.monthViewMulti;
 
                 // Get the Selectable object for this day.
                 //

@@ -1,4 +1,5 @@
 using System;
+using Infragistics.Win.UltraWinSchedule.ViewInfo;
 using System.Collections;
 using System.Drawing;
 using System.Resources;
@@ -12,8 +13,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinSchedule.DayView;
 using Infragistics.Win.UltraWinSchedule.WeekView;
-using Infragistics.Win.UltraWinSchedule.MonthView;
-using Infragistics.Win.UltraWinSchedule.Resource;
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 
 namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
@@ -330,7 +329,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 					// Save off whether this is a weekend day
 					//
-					bool isWeekendDay = thisDate.DayOfWeek == DayOfWeek.Saturday || thisDate.DayOfWeek == DayOfWeek.Sunday;
+					bool isWeekendDay = thisDate.DayOfWeek == System.DayOfWeek.Saturday || thisDate.DayOfWeek == System.DayOfWeek.Sunday;
 
 					if (compressWeekends && isWeekendDay)
 					{
@@ -474,7 +473,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 							{
 								for ( int k = dayElements.Length - 1; k >= 0; k-- )
 								{
-									if ( dayElements[k].Date.DayOfWeek != DayOfWeek.Saturday )
+									if ( dayElements[k].Date.DayOfWeek != System.DayOfWeek.Saturday )
 										continue;
 
 									if (futureSkipActivityRect.Right > dayElements[k].Rect.Left &&
@@ -624,7 +623,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 								if (dayIter > dayElements.GetUpperBound(0))
 									break;
 
-								if ( compressWeekends == true && dayElements[dayIter].Date.DayOfWeek == DayOfWeek.Sunday)
+								if ( compressWeekends == true && dayElements[dayIter].Date.DayOfWeek == System.DayOfWeek.Sunday)
 									continue;
 
 								if (appointment == null || appointment != control.clickToAddAppointment)
@@ -689,8 +688,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 					dayTop = dayElement.MultiDayActivityArea.Top;
 
-					if ( !dayElement.Date.DayOfWeek.Equals(DayOfWeek.Saturday) && 
-						 !dayElement.Date.DayOfWeek.Equals(DayOfWeek.Sunday))
+					if ( !dayElement.Date.DayOfWeek.Equals(System.DayOfWeek.Saturday) && 
+						 !dayElement.Date.DayOfWeek.Equals(System.DayOfWeek.Sunday))
 						continue;
 
 					// We are in the weekends now, we need to be handling the IsMultiDay activity for
@@ -698,9 +697,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 					// can go beyond the weekend and continue, whereas on weekdays, the multidays are
 					// handled before this point and the code never reaches in this part.
 					//
-					bool isSaturday = dayElement.Date.DayOfWeek == DayOfWeek.Saturday;
+					bool isSaturday = dayElement.Date.DayOfWeek == System.DayOfWeek.Saturday;
 					ArrayList dayActivities = activities.GetActivitiesForDate( dayElement.Date, 
-						isSaturday, (dayElement.Date.DayOfWeek == DayOfWeek.Sunday) );
+						isSaturday, (dayElement.Date.DayOfWeek == System.DayOfWeek.Sunday) );
 
 					if ( dayActivities == null )
 						continue;
@@ -877,7 +876,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				{
 					dayHeight = rectBound.Height / 2;
 					
-					if (currDate.DayOfWeek == DayOfWeek.Saturday)
+					if (currDate.DayOfWeek == System.DayOfWeek.Saturday)
 					{
 						top = rectBound.Top;
 
@@ -893,7 +892,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						currDate = control.GetNextVisibleDay( currDate );
 					}
 
-					if (currDate.DayOfWeek == DayOfWeek.Sunday)
+					if (currDate.DayOfWeek == System.DayOfWeek.Sunday)
 					{
 						top = rectBound.Top + dayHeight;
 						
@@ -1500,7 +1499,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				//
 				Infragistics.Win.UltraWinSchedule.Day activeDay = ctrl.CalendarInfo.ActiveDay;
 
-				Infragistics.Win.UltraWinSchedule.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.DayUIElement;
+				Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement;
 
 				if ( null != dayUIElem )
 					return dayUIElem.AccessibilityInstance.GetFocused();
@@ -1526,7 +1525,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				//
 				Infragistics.Win.UltraWinSchedule.Day activeDay = ctrl.CalendarInfo.ActiveDay;
 
-				Infragistics.Win.UltraWinSchedule.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.DayUIElement;
+				Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement dayUIElem = this.weekUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement ), activeDay ) as Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement;
 
 				if ( null != dayUIElem )
 					return dayUIElem.AccessibilityInstance.GetSelected();
@@ -1657,7 +1656,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				{
 					AccessibleStates state = AccessibleStates.None;
 
-					Infragistics.Win.UltraWinSchedule.Internal.UltraMonthViewSingleBase monthView = weekUIElement.Control as Infragistics.Win.UltraWinSchedule.Internal.UltraMonthViewSingleBase;
+					Infragistics.Win.UltraWinSchedule.UltraMonthViewSingleBase monthView = weekUIElement.Control as Infragistics.Win.UltraWinSchedule.UltraMonthViewSingleBase;
 					if ( null == monthView )
 						return state;
 

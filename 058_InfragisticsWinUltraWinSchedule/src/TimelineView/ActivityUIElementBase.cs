@@ -9,6 +9,7 @@ using Infragistics.Shared;
 using Infragistics.Win;
 
 using Infragistics.Win.UltraWinSchedule.Timeline;
+using Infragistics.Win.UltraWinSchedule.TimelineView.Section508;
 
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
@@ -193,22 +194,22 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				{
 					// Round the corners on the sides where the activity starts or ends.
 					//
-					UltraWinSchedule.Corners corners = UltraWinSchedule.Corners.None;
+					Corners corners = Corners.None;
 					// Only sides where the activity really starts or ends are rounded; a side cut
 					// off by the visible range stays square.
 					if (this.startTimeVisible)
 					{
-						corners |= UltraWinSchedule.Corners.UpperLeft;
-						corners |= UltraWinSchedule.Corners.LowerLeft;
+						corners |= Corners.TopLeft;
+						corners |= Corners.BottomLeft;
 					}
 					if (this.endTimeVisible)
 					{
-						corners |= UltraWinSchedule.Corners.UpperRight;
-						corners |= UltraWinSchedule.Corners.LowerRight;
+						corners |= Corners.TopRight;
+						corners |= Corners.BottomRight;
 					}
 
 					// Built from rectValue with the same radius of 4 used for the rounded border.
-					return Infragistics.Win.UltraWinSchedule.DrawUtility.CreateRoundedRegion(this.rectValue,
+					return Infragistics.Win.DrawUtility.CreateRoundedRegion(this.rectValue,
 						UltraWinSchedule.TimelineView.ActivityUIElementBase.RoundingRadius, corners);
 				}
 
@@ -277,7 +278,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		{
 			get
 			{
-				UltraWinSchedule.TimelineView.UltraTimelineView timelineView = this.TimelineView;
+				UltraWinSchedule.UltraTimelineView timelineView = this.TimelineView;
 				UltraWinSchedule.ViewStyle viewStyle = timelineView.ViewStyleResolved;
 				bool isSelected = this.IsSelected;
 

@@ -12,15 +12,11 @@ using Infragistics.Win.Design;
 
 using Infragistics.Win.AppStyling;
 
-using Runtime=Infragistics.Win.UltraWinSchedule.TimelineView;
+using Runtime=Infragistics.Win.UltraWinSchedule;
 using UIAction=Infragistics.Win.UIActionNotification.UIAction;
-using UIActionPath=Infragistics.Win.UIActionNotification.UIActionPath;
-using MenuClickedInfo = Infragistics.Win.UIActionNotification.MenuSystem.MenuClickedInfo;
 using Infragistics.Win.UltraWinSchedule.Timeline;
 using DrawUtility = Infragistics.Win.DrawUtility;
 using Infragistics.Win.UIActionNotification;
-using Infragistics.Win.UIActionNotification.MenuSystem;
-using Infragistics.Win.UltraWinSchedule.CalendarCore;
 
 namespace Infragistics.Win.UltraWinSchedule.TimelineView
 {
@@ -84,7 +80,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 					TimelineScrollManagerBase.ColumnPositioningHelper positioner = positioners[i];
 					int currentStep = i;
 
-					Border3DSide borderSides = Border3DSide.None;
+					Border3DSide borderSides = 0;
 					// Every header after the first in a row gets a left border, so adjacent
 					// headers in the same row share a single divider line.
 					if (currentStep > 0)

@@ -2,6 +2,7 @@
 
 using Infragistics.Win.UltraWinSchedule.DayView;
 using System;
+using Infragistics.Win.UltraWinSchedule.ViewInfo;
 using System.Diagnostics;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
@@ -9,6 +10,7 @@ using System.Collections;
 using Infragistics.Shared;
 using System.Drawing;
 using Infragistics.Win.UltraWinSchedule.MonthViewSingle;
+using AppointmentSelectedUIElement = Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentSelectedUIElement;
 using System.Globalization;
 using System.Windows.Forms;
 

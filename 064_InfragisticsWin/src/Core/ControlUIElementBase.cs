@@ -82,6 +82,12 @@ namespace Infragistics.Win
 		#region Drawing
 
 		/// <summary>Lays the element out over the client area and draws the invalid part of the tree.</summary>
+		/// <summary>Draws the element tree into <paramref name="graphics"/> (the other settings are the control's: it buffers and blends as it paints).</summary>
+		public void Draw(Graphics graphics, Rectangle invalidRectangle, bool doubleBuffer, AlphaBlendMode alphaBlendMode, bool defaultDrawFocus)
+		{
+			this.Draw(graphics, invalidRectangle);
+		}
+
 		public void Draw(Graphics graphics, Rectangle invalidRectangle)
 		{
 			this.Rect = this.control.ClientRectangle;
@@ -171,6 +177,7 @@ namespace Infragistics.Win
 		/// <summary>The mouse left the control.</summary>
 		public void ProcessMouseLeave()
 		{
+			this.HideToolTip();
 			UIElement old = this.lastElementEntered;
 			this.lastElementEntered = null;
 			if (old != null)
@@ -181,7 +188,10 @@ namespace Infragistics.Win
 		public void ProcessMouseHover()
 		{
 			if (this.lastElementEntered != null)
+			{
 				this.lastElementEntered.InternalMouseHover();
+				this.ShowToolTip(this.lastElementEntered);
+			}
 		}
 
 		/// <summary>True when a button up ends an element's capture.</summary>
@@ -207,9 +217,11 @@ namespace Infragistics.Win
 				capture.InternalCaptureAborted();
 		}
 
-		/// <summary>A key went down on the control; the base does nothing with it.</summary>
+		/// <summary>A key went down on the control: the actions its key action mappings give it are performed.</summary>
 		public virtual void ProcessKeyDown(KeyEventArgs e)
 		{
+			if (this.ProcessMappedKey(e))
+				e.Handled = true;
 		}
 
 		/// <summary>The control lost the capture while an element held it.</summary>

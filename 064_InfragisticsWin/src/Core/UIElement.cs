@@ -99,7 +99,7 @@ namespace Infragistics.Win
 		/// Finds in <paramref name="elements"/> the first element of <paramref name="type"/> whose
 		/// primary context is <paramref name="context"/>.
 		/// </summary>
-		public static UIElement ExtractExistingElement(ArrayList elements, Type type, object context, bool removeFromCollection)
+		public static UIElement ExtractExistingElement(ArrayList elements, Type type, bool removeFromCollection, object context)
 		{
 			if (elements == null)
 				return null;
@@ -148,7 +148,8 @@ namespace Infragistics.Win
 			this.VerifyChildElements();
 			if (this.childElementsCollection == null)
 				return null;
-			foreach (UIElement child in this.childElementsCollection)
+			// a snapshot: laying a child out may lay this element out again
+			foreach (UIElement child in this.childElementsCollection.ToArray())
 			{
 				if (type.IsInstanceOfType(child) && child.HasContexts(contexts))
 					return child;
@@ -266,21 +267,24 @@ namespace Infragistics.Win
 
 		private int BorderWidth
 		{
-			get
+			get { return GetBorderWidth(this.BorderStyle); }
+		}
+
+		/// <summary>The width of one side of a border of the given style.</summary>
+		internal static int GetBorderWidth(UIElementBorderStyle borderStyle)
+		{
+			switch (borderStyle)
 			{
-				switch (this.BorderStyle)
-				{
-					case UIElementBorderStyle.Default:
-					case UIElementBorderStyle.None:
-						return 0;
-					case UIElementBorderStyle.Inset:
-					case UIElementBorderStyle.Raised:
-					case UIElementBorderStyle.Etched:
-					case UIElementBorderStyle.Rounded4Thick:
-						return 2;
-					default:
-						return 1;
-				}
+				case UIElementBorderStyle.Default:
+				case UIElementBorderStyle.None:
+					return 0;
+				case UIElementBorderStyle.Inset:
+				case UIElementBorderStyle.Raised:
+				case UIElementBorderStyle.Etched:
+				case UIElementBorderStyle.Rounded4Thick:
+					return 2;
+				default:
+					return 1;
 			}
 		}
 
@@ -331,7 +335,7 @@ namespace Infragistics.Win
 		/// <summary>The deepest element under <paramref name="point"/>.</summary>
 		public virtual UIElement ElementFromPoint(Point point, bool ignoreClipping)
 		{
-			if (!this.PointInElement(point))
+			if (!this.Contains(point, ignoreClipping))
 				return null;
 			this.VerifyChildElements();
 			if (this.childElementsCollection != null)
@@ -356,12 +360,21 @@ namespace Infragistics.Win
 			this.DirtyChildElements(true);
 		}
 
-		/// <summary>Marks the children for a new layout, and repaints when <paramref name="invalidate"/>.</summary>
+		/// <summary>Marks the children and theirs for a new layout, and repaints when <paramref name="invalidate"/>.</summary>
 		public virtual void DirtyChildElements(bool invalidate)
 		{
-			this.childElementsDirty = true;
+			this.MarkDescendantsDirty();
 			if (invalidate)
 				this.Invalidate();
+		}
+
+		/// <summary>Marks this element and every element under it for a new layout (children that stay reuse it).</summary>
+		private void MarkDescendantsDirty()
+		{
+			this.childElementsDirty = true;
+			if (this.childElementsCollection != null)
+				foreach (UIElement child in this.childElementsCollection)
+					child.MarkDescendantsDirty();
 		}
 
 		/// <summary>Lays the children out if they are dirty.</summary>
@@ -429,16 +442,18 @@ namespace Infragistics.Win
 			this.InitAppearance(ref appearance, ref requestedProps);
 		}
 
-		/// <summary>The border the element draws.</summary>
+		/// <summary>The border the element draws; the base draws none and keeps no setting (elements that keep one override it).</summary>
 		public virtual UIElementBorderStyle BorderStyle
 		{
 			get { return UIElementBorderStyle.None; }
+			set { }
 		}
 
-		/// <summary>The sides on which the border is drawn.</summary>
+		/// <summary>The sides on which the border is drawn: all; the base keeps no setting (elements that keep one override it).</summary>
 		public virtual Border3DSide BorderSides
 		{
 			get { return Border3DSide.All; }
+			set { }
 		}
 
 		/// <summary>True when the element is enabled; an element under a disabled one is disabled too.</summary>
@@ -446,12 +461,24 @@ namespace Infragistics.Win
 		{
 			get
 			{
+				if (!this.enabled)
+					return false;
 				if (this.parentElement != null)
 					return this.parentElement.Enabled;
 				Control control = this.Control;
 				return control == null || control.Enabled;
 			}
+			set
+			{
+				if (this.enabled != value)
+				{
+					this.enabled = value;
+					this.Invalidate();
+				}
+			}
 		}
+
+		private bool enabled = true;
 
 		/// <summary>False for an element that only holds others and draws nothing itself.</summary>
 		public virtual bool IsElementDrawn
@@ -535,6 +562,7 @@ namespace Infragistics.Win
 			if (!parentParams.InvalidRect.IntersectsWith(this.rect))
 				return;
 
+			this.OnBeforeDraw();
 			this.VerifyChildElements();
 
 			AppearanceData appearance = new AppearanceData();
@@ -560,10 +588,10 @@ namespace Infragistics.Win
 				{
 					if (!this.DrawTheme(ref drawParams))
 					{
-						if (!Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
+						if (this.DrawsBackColor && !Filter(filter, phases, DrawPhase.BeforeDrawBackColor, ref drawParams))
 							this.DrawBackColor(ref drawParams);
 						Filter(filter, phases, DrawPhase.AfterDrawBackColor, ref drawParams);
-						if (!Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
+						if (this.DrawsImageBackground && !Filter(filter, phases, DrawPhase.BeforeDrawImageBackground, ref drawParams))
 							this.DrawImageBackground(ref drawParams);
 						Filter(filter, phases, DrawPhase.AfterDrawImageBackground, ref drawParams);
 						if (!Filter(filter, phases, DrawPhase.BeforeDrawBorders, ref drawParams))
@@ -580,24 +608,7 @@ namespace Infragistics.Win
 
 				if (this.childElementsCollection != null && this.childElementsCollection.Count > 0
 					&& !Filter(filter, phases, DrawPhase.BeforeDrawChildElements, ref drawParams))
-				{
-					GraphicsState state = null;
-					if (this.ClipChildren)
-					{
-						state = drawParams.Graphics.Save();
-						drawParams.Graphics.IntersectClip(this.RectInsideBorders);
-					}
-					try
-					{
-						foreach (UIElement child in this.childElementsCollection.ToArray())
-							child.DrawElement(ref drawParams);
-					}
-					finally
-					{
-						if (state != null)
-							drawParams.Graphics.Restore(state);
-					}
-				}
+					this.DrawChildElements(ref drawParams);
 				Filter(filter, phases, DrawPhase.AfterDrawChildElements, ref drawParams);
 			}
 			Filter(filter, phases, DrawPhase.AfterDrawElement, ref drawParams);
@@ -662,7 +673,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Repaints the element's rectangle, and updates at once when <paramref name="update"/>.</summary>
-		public void Invalidate(bool update)
+		public virtual void Invalidate(bool update)
 		{
 			this.Invalidate();
 			Control control = this.Control;
