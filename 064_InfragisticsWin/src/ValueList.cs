@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Runtime.Serialization;
 using Infragistics.Shared;
 
 namespace Infragistics.Win
@@ -9,7 +10,7 @@ namespace Infragistics.Win
 
 	/// <summary>An item of a value list: the value it stands for and the text shown for it.</summary>
 	[Serializable]
-	public class ValueListItem
+	public class ValueListItem : ISerializable
 	{
 		private object dataValue;
 		private string displayText;
@@ -24,6 +25,20 @@ namespace Infragistics.Win
 		{
 			this.dataValue = dataValue;
 			this.displayText = displayText;
+		}
+
+		/// <summary>Restores an item from its serialized value and text.</summary>
+		protected ValueListItem(SerializationInfo info, StreamingContext context)
+		{
+			this.dataValue = info.GetValue("DataValue", typeof(object));
+			this.displayText = info.GetString("DisplayText");
+		}
+
+		/// <summary>Writes the item's value and text.</summary>
+		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			info.AddValue("DataValue", this.dataValue);
+			info.AddValue("DisplayText", this.displayText);
 		}
 
 		/// <summary>The value the item stands for.</summary>

@@ -48,5 +48,23 @@ namespace Tests
             Assert.True(info.PreferredLabelSize.Width < info.PreferredCellSize.Width);
             Assert.Equal(new Size(100, 20), column.Band.Columns["City"].RowLayoutColumnInfo.PreferredCellSize);
         }
+
+        [Fact]
+        public void DraggingTheCardLabelAreaSetsTheLabelWidth()
+        {
+            var grid = new UltraGrid();
+            UltraGridBand band = NameColumn(grid).Band;
+            band.CardView = true;
+            UIElement main = grid.DisplayLayout.UIElementInternal;
+            var cardArea = new CardAreaUIElement(main, band);
+            var labelArea = new CardLabelAreaUIElement(cardArea) { Rect = new Rectangle(0, 0, 100, 60) };
+            main.VerifyChildElements();
+
+            labelArea.ApplyAdjustment(new Point(15, 3));
+
+            Assert.Equal(115, band.CardSettings.LabelWidth);
+            labelArea.ApplyAdjustment(new Point(-15, 0));
+            Assert.Equal(85, band.CardSettings.LabelWidth);
+        }
     }
 }
