@@ -338,13 +338,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region Methods
 
 		/// <summary>
-		/// Returns the day (1 to the number of days) of the month; null when it does not exist yet
-		/// and createIfNull is false.
+		/// Returns the day (1 to the number of days) of the month; null when it does not exist yet,
+		/// createIfNull is false and no activity falls on it (the views skip such days).
 		/// </summary>
 		public Day GetDay( int day, bool createIfNull )
 		{
 			if ( day < 1 || day > this.DaysInMonth )
 				throw new ArgumentOutOfRangeException( "day", day, SR.GetString( "LER_Exception_364", 1, this.DaysInMonth ) );
+
+			createIfNull = createIfNull || this.DoesDayHaveActivity( this.FirstDate.AddDays( day - 1 ), true );
 
 			if ( this.days == null )
 			{
