@@ -173,7 +173,7 @@ namespace Tests
 			}
 		}
 
-		[Fact( Skip = "the month view draws its days alike in the Standard and Office 2007 styles: its day appearance takes no view style colours" )]
+		[Fact]
 		public void LookViewStyleChangesHowTheViewDraws( )
 		{
 			using ( Form form = new Form( ) )
@@ -182,16 +182,20 @@ namespace Tests
 				view.CalendarInfo = NewInfo( );
 				view.CalendarLook = new UltraCalendarLook( );
 				view.CalendarLook.ViewStyle = ViewStyle.Standard;
-				Color standard;
-				using ( Bitmap bitmap = Draw( form, view ) )
-					standard = bitmap.GetPixel( bitmap.Width / 2, bitmap.Height / 2 );
-
-				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
-				Assert.Equal( ViewStyle.Office2007, view.ViewStyleResolved );
-				using ( Bitmap bitmap = new Bitmap( view.Width, view.Height ) )
+				using ( Bitmap standard = Draw( form, view ) )
 				{
-					view.DrawToBitmap( bitmap, new Rectangle( Point.Empty, view.Size ) );
-					Assert.NotEqual( standard.ToArgb( ), bitmap.GetPixel( bitmap.Width / 2, bitmap.Height / 2 ).ToArgb( ) );
+					view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+					Assert.Equal( ViewStyle.Office2007, view.ViewStyleResolved );
+					using ( Bitmap bitmap = new Bitmap( view.Width, view.Height ) )
+					{
+						view.DrawToBitmap( bitmap, new Rectangle( Point.Empty, view.Size ) );
+						// the day cells stay white in both styles; the day headers and borders change
+						bool differs = false;
+						for ( int x = 0; x < bitmap.Width && !differs; x++ )
+							for ( int y = 0; y < bitmap.Height && !differs; y++ )
+								differs = standard.GetPixel( x, y ) != bitmap.GetPixel( x, y );
+						Assert.True( differs );
+					}
 				}
 			}
 		}
