@@ -23,6 +23,12 @@ namespace Infragistics.Win.UltraWinSchedule
 	[DefaultEvent( "ValueChanged" )]
 	public partial class UltraCalendarCombo : UltraMonthViewMultiBase
 	{
+		/// <summary>The combo's size when none is set: one line of text in the editor's borders.</summary>
+		protected override Size DefaultSize
+		{
+			get { return new Size( 121, Control.DefaultFont.Height + 7 ); }
+		}
+
 		#region ComboMetricsClass
 
 		/// <summary>

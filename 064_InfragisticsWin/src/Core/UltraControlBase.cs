@@ -214,11 +214,10 @@ namespace Infragistics.Win
 			base.OnPaint(e);
 		}
 
-		/// <summary>The main element draws the background too.</summary>
+		/// <summary>The control's back colour goes under the elements: some draw no back colour of their own.</summary>
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			if (this.ControlUIElement == null)
-				base.OnPaintBackground(e);
+			base.OnPaintBackground(e);
 		}
 
 		/// <summary>Lays the element tree out again for the new size.</summary>
