@@ -140,11 +140,9 @@ namespace Infragistics.Win
 			return brush;
 		}
 
-		/// <summary>The color with the appearance's AlphaLevel when its alpha says to use it.</summary>
+		/// <summary>The color with the appearance's AlphaLevel when its alpha says to use it (a transparent back color leaves the pens and text alone).</summary>
 		public Color GetAlphaBlendColor(Color color)
 		{
-			if (this.AppearanceData.BackColorAlpha == Alpha.Transparent)
-				return Color.Transparent;
 			if (this.AppearanceData.BackColorAlpha == Alpha.UseAlphaLevel && this.AppearanceData.AlphaLevel > 0)
 				return Color.FromArgb(Math.Min(255, (int)this.AppearanceData.AlphaLevel), color);
 			return color;
