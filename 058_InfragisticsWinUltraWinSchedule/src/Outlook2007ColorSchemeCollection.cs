@@ -798,29 +798,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region DefaultScheme
 
 		/// <summary>
-		/// Returns the default scheme.
+		/// Returns the default scheme (the blue one), which the views use where no owner gives a scheme.
 		/// <seealso cref="BaseColorBlue"/></seealso>
-		/// </summary>		
-		/// <returns>Always returns <see langword="null" />, since members of this object's <see cref="Outlook2007ColorScheme"/>-typed
-		/// elements are accessed via the indexer.</returns>
-		/// <remarks>
-		/// <para class="body">
-		/// As of version 6.1 this object no longer uses a definition of a 'default' color scheme (which is determined from a base color). 
-		/// Legacy usage of this object accessed the "default" scheme via <see cref="DefaultScheme"/>;
-		/// this property is retained, but always returns <see langword="null" />, since members of
-		/// this object's <see cref="Outlook2007ColorScheme"/>-typed elements are accessed via the indexer.
-		/// Legacy usage of this object accessed "hard-coded elements" of this object via that
-		/// property/indexer; these pre-defined array-style elements of this object are no longer available.
-		/// </para>
-		/// </remarks>
-		/// <example>
-		/// <code>ultraCalendarInfo.CalendarLookOffice2007.Outlook2007ColorSchemes[ultraCalendarInfo.CalendarLookOffice2007.Outlook2007ColorSchemes.BaseColorBlue]</code>
-		/// </example>
+		/// </summary>
 		public Outlook2007ColorScheme DefaultScheme
 		{
 			get
 			{
-				return null;
+				return Outlook2007ColorSchemeCollection.DefaultColorScheme;
 			}
 		}
 		#endregion //DefaultScheme

@@ -23,7 +23,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	public class VisibleDay : SubObjectBase, ISelectableItem
 	{
 		private DateTime date;
-		private string text = null;
+		private string text = string.Empty;
 		private UltraDayView dayView = null;
 
 		internal VisibleDay( DateTime date )
@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public DateTime Date { get { return this.date; } }
 
 		/// <summary>The text the day's header displays; the formatted date when it is empty.</summary>
-		[DefaultValue( null )]
+		[DefaultValue( "" )]
 		public string Text
 		{
 			get { return this.text; }

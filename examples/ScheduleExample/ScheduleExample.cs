@@ -23,6 +23,7 @@ namespace ScheduleExample
 			info.Appointments.Add( today.AddDays( 1 ).AddHours( 14 ), today.AddDays( 1 ).AddHours( 15 ), "Call" ).OwnerKey = anna.Key;
 
 			UltraCalendarLook look = new UltraCalendarLook();
+			look.ViewStyle = ViewStyle.Office2007;
 
 			TabControl tabs = new TabControl();
 			tabs.Dock = DockStyle.Fill;
