@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Infragistics.Win
 {
 	/// <summary>The base of the color tables that give the controls the colors of a Microsoft look.</summary>
-	public abstract class MicrosoftColorTable
+	public abstract partial class MicrosoftColorTable
 	{
 		/// <summary>Mixes <paramref name="amount"/> (0 to 1) of <paramref name="over"/> into <paramref name="color"/>.</summary>
 		internal static Color Blend(Color color, Color over, double amount)

@@ -22,9 +22,11 @@ namespace Tests
             public Control Content { get { return this.ContentControl; } }
             public Padding ContentMargin { get { return new Padding(4); } }
             public Rectangle ExclusionRect { get { return new Rectangle(100, 100, 50, 20); } }
-            public Control Owner { get { return null; } }
+            public Control OwnerControl;
+            public int Closings;
+            public Control Owner { get { return this.OwnerControl; } }
             public PeekLocation PreferredLocation { get { return PeekLocation.Default; } }
-            public void OnPeekClosed() { }
+            public void OnPeekClosed() { this.Closings++; }
             public event EventHandler UpdatePeek { add { } remove { } }
             public void ResolvePeekAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps, UIRole uiRole) { }
             public void ResolvePeekCaptionAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps, UIRole uiRole)
@@ -55,6 +57,26 @@ namespace Tests
                     Assert.Equal(Color.Yellow.ToArgb(), bitmap.GetPixel(caption.Right - 3, caption.Top + 2).ToArgb());
                     Assert.Equal(SystemColors.ControlDark.ToArgb(), bitmap.GetPixel(0, peek.Height / 2).ToArgb());
                 }
+            }
+        }
+
+        [Fact]
+        public void PeekDropsDownForItsOwnersControlAndTellsTheOwnerOnceWhenItCloses()
+        {
+            using (Form form = new Form())
+            using (PeekControl peek = new PeekControl(null, "Peek", "PeekCaption"))
+            {
+                form.Show();
+                FakeOwner owner = new FakeOwner { OwnerControl = form };
+                peek.ShowPeek(owner);
+                Assert.True(DropDownManager.IsDroppedDown(form));
+                Assert.True(peek.Visible);
+                Assert.Equal(new Point(100, 120), peek.PointToScreen(Point.Empty));
+                Assert.Same(peek, owner.ContentControl.Parent);
+
+                DropDownManager.CloseDropDown(form);
+                Assert.False(DropDownManager.IsDroppedDown(form));
+                Assert.Equal(1, owner.Closings);
             }
         }
     }

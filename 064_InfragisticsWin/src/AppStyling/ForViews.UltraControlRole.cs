@@ -8,20 +8,12 @@ namespace Infragistics.Win.AppStyling
 	/// </summary>
 	public abstract class UltraControlRole : ComponentRole
 	{
-		private readonly string componentRoleName;
 		private UIRole[] roles;
 		private int propertiesCacheCount;
 
 		protected UltraControlRole(UltraControlBase control, string componentRoleName)
-			: base(control)
+			: base(control, componentRoleName)
 		{
-			this.componentRoleName = componentRoleName;
-		}
-
-		/// <summary>The name the control's role has in a style library.</summary>
-		public string ComponentRoleName
-		{
-			get { return this.componentRoleName; }
 		}
 
 		/// <summary>The number of resolved properties the role keeps for the control.</summary>
@@ -29,12 +21,6 @@ namespace Infragistics.Win.AppStyling
 		{
 			get { return this.propertiesCacheCount; }
 			set { this.propertiesCacheCount = value; }
-		}
-
-		/// <summary>The names of the control's element roles, in the order of their ids.</summary>
-		protected virtual string[] GetRoleNames()
-		{
-			return new string[0];
 		}
 
 		/// <summary>The role with the id <paramref name="roleId"/>; null for an id without a name.</summary>
@@ -54,7 +40,7 @@ namespace Infragistics.Win.AppStyling
 		public event EventHandler StyleChanged;
 
 		/// <summary>The style changed: the roles are looked up again, and StyleChanged is raised.</summary>
-		protected virtual void OnStyleChanged()
+		protected override void OnStyleChanged()
 		{
 			this.roles = null;
 			if (this.StyleChanged != null)

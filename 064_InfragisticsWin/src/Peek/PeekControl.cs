@@ -1,5 +1,4 @@
 using System;
-using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -19,7 +18,7 @@ namespace Infragistics.Win.Peek
 	}
 
 	/// <summary>The buttons on one side of a peek's caption.</summary>
-	public class PeekCaptionButtonsCollection : Collection<PeekCaptionButton>
+	public class PeekCaptionButtonsCollection : Infragistics.Win.UltraWinEditors.EditorButtonsCollection
 	{
 	}
 
@@ -46,7 +45,7 @@ namespace Infragistics.Win.Peek
 
 	/// <summary>
 	/// The window of a peek: a caption over the owner's content control, placed beside the owner's
-	/// exclusion area. ShowPeek sizes and places it; whoever shows it (a drop-down) makes it visible.
+	/// exclusion area. ShowPeek sizes and places it, and drops it down for the owner's control.
 	/// </summary>
 	public partial class PeekControl : UltraControlBase
 	{
@@ -120,7 +119,8 @@ namespace Infragistics.Win.Peek
 		/// <summary>
 		/// Takes <paramref name="owner"/>'s content and caption, sizes the peek to them and places it
 		/// (in screen coordinates) by the owner's preferred location: below its exclusion area by
-		/// default, above it when there is no room below.
+		/// default, above it when there is no room below. It drops down for the owner's control, when
+		/// the owner has one, until the drop-down closes.
 		/// </summary>
 		public void ShowPeek(IPeekOwner owner)
 		{
@@ -155,6 +155,18 @@ namespace Infragistics.Win.Peek
 			}
 			this.Bounds = new Rectangle(location, size);
 			this.LayOut();
+			if (owner.Owner != null)
+			{
+				// the drop-down stands at the location; the peek fills it from its corner
+				this.Location = Point.Empty;
+				DropDownManager.DropDown(owner.Owner, this, null, this.OnCloseUp, exclusion, size, location, false);
+			}
+		}
+
+		/// <summary>Tells the owner the peek closed.</summary>
+		private void OnCloseUp(object sender, EventArgs e)
+		{
+			this.peekOwner.OnPeekClosed();
 		}
 
 		private void OnUpdatePeek(object sender, EventArgs e)
@@ -222,14 +234,6 @@ namespace Infragistics.Win.Peek
 			defaults.TextVAlign = VAlign.Middle;
 			defaults.FontData.Bold = DefaultableBoolean.True;
 			AppearanceData.Merge(ref appearance, ref defaults, ref requestedProps);
-		}
-
-		/// <summary>Tells the owner the peek closed.</summary>
-		protected override void OnVisibleChanged(EventArgs e)
-		{
-			base.OnVisibleChanged(e);
-			if (!this.Visible && this.peekOwner != null && this.IsHandleCreated)
-				this.peekOwner.OnPeekClosed();
 		}
 	}
 }
