@@ -13,7 +13,8 @@ namespace Tests
         private class FakeOwner : IPeekOwner
         {
             public Control ContentControl = new Panel { Size = new Size(120, 60), BackColor = Color.Red };
-            public int AutoHideDelay { get { return 0; } }
+            public int Delay;
+            public int AutoHideDelay { get { return this.Delay; } }
             public UIElementButtonStyle ButtonStyle { get { return UIElementButtonStyle.Default; } }
             public string Caption { get { return "Peek"; } }
             public PeekCaptionButtonsCollection CaptionButtonsLeft { get { return new PeekCaptionButtonsCollection(); } }
@@ -61,7 +62,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PeekDropsDownForItsOwnersControlAndTellsTheOwnerOnceWhenItCloses()
+        public void PeekDropsDownForItsOwnersControlAndTellsTheOwnerOnceWhenItClosesOrHidesByItself()
         {
             using (Form form = new Form())
             using (PeekControl peek = new PeekControl(null, "Peek", "PeekCaption"))
@@ -77,6 +78,17 @@ namespace Tests
                 DropDownManager.CloseDropDown(form);
                 Assert.False(DropDownManager.IsDroppedDown(form));
                 Assert.Equal(1, owner.Closings);
+
+                // with an auto hide delay it closes by itself once the mouse is not over it
+                owner.Delay = 50;
+                peek.ShowPeek(owner);
+                for (int i = 0; i < 100 && DropDownManager.IsDroppedDown(form); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.False(DropDownManager.IsDroppedDown(form));
+                Assert.Equal(2, owner.Closings);
             }
         }
     }

@@ -55,6 +55,7 @@ namespace Infragistics.Win.Peek
 		private PeekUIElement element;
 		private Rectangle captionRect;
 		private Rectangle contentRect;
+		private Timer autoHideTimer;
 
 		public PeekControl(ComponentRole componentRole, string peekRoleName, string captionRoleName)
 		{
@@ -160,13 +161,42 @@ namespace Infragistics.Win.Peek
 				// the drop-down stands at the location; the peek fills it from its corner
 				this.Location = Point.Empty;
 				DropDownManager.DropDown(owner.Owner, this, null, this.OnCloseUp, exclusion, size, location, false);
+				if (owner.AutoHideDelay > 0)
+				{
+					if (this.autoHideTimer == null)
+					{
+						this.autoHideTimer = new Timer();
+						this.autoHideTimer.Tick += this.OnAutoHideTick;
+					}
+					this.autoHideTimer.Interval = owner.AutoHideDelay;
+					this.autoHideTimer.Start();
+				}
 			}
+		}
+
+		/// <summary>
+		/// The owner's auto hide delay passed: the peek closes, unless the mouse is over it, when it
+		/// stays for another delay.
+		/// </summary>
+		private void OnAutoHideTick(object sender, EventArgs e)
+		{
+			if (!this.RectangleToScreen(this.ClientRectangle).Contains(Control.MousePosition))
+				DropDownManager.CloseDropDown(this.peekOwner.Owner);
 		}
 
 		/// <summary>Tells the owner the peek closed.</summary>
 		private void OnCloseUp(object sender, EventArgs e)
 		{
+			if (this.autoHideTimer != null)
+				this.autoHideTimer.Stop();
 			this.peekOwner.OnPeekClosed();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.autoHideTimer != null)
+				this.autoHideTimer.Dispose();
+			base.Dispose(disposing);
 		}
 
 		private void OnUpdatePeek(object sender, EventArgs e)
