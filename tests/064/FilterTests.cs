@@ -1,6 +1,7 @@
 using System.Drawing;
 using Infragistics.Win;
 using Infragistics.Win.UltraColorPalette;
+using Infragistics.Win.UltraColorPalette.UIElements;
 using Xunit;
 
 namespace Tests
@@ -33,15 +34,17 @@ namespace Tests
         [Fact]
         public void DrawFilterTakesOverAPhaseAndCreationFilterAddsAChild()
         {
-            using (UltraColorPalette palette = new UltraColorPalette { Size = new Size(100, 20), BackColor = Color.White })
+            using (UltraColorPalette palette = new UltraColorPalette { BackColor = Color.White })
             {
                 palette.PaletteInfo.InsertCustomColor(0, Color.Red);
+                palette.Size = palette.PreferredSize;
                 palette.DrawFilter = new GreenBack();
                 palette.CreationFilter = new AddText();
                 using (Bitmap bitmap = palette.UIElement.DrawToBitmap())
                 {
-                    Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(50, 10).ToArgb());
-                    Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(8, 10).ToArgb());
+                    Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(3, 3).ToArgb());
+                    Rectangle well = palette.UIElement.GetDescendant(typeof(CustomPaletteUIElement)).GetDescendant(typeof(ColorWellUIElement)).Rect;
+                    Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(well.X + 4, well.Y + 4).ToArgb());
                 }
                 Assert.IsType<TextUIElement>(palette.UIElement.ElementFromPoint(new Point(70, 10)));
             }

@@ -140,6 +140,12 @@ namespace Infragistics.Win.AppStyling
 			this.resolved = false;
 		}
 
+		/// <summary>A cache of the role named <paramref name="roleName"/> of the control <paramref name="element"/> is on.</summary>
+		public UIRoleCache(UIElement element, string roleName)
+			: this(element.Control is UltraControlBase ? ((UltraControlBase)element.Control).ComponentRole : null, roleName)
+		{
+		}
+
 		/// <summary>True for a cache that names no role yet.</summary>
 		public bool IsEmpty
 		{

@@ -233,7 +233,7 @@ namespace Infragistics.Win
 		public Image ImageBackground { get { return this.data.ImageBackground; } set { this.Set(ref this.data.ImageBackground, value, AppearancePropFlags.ImageBackground); } }
 		public ImageBackgroundStyle ImageBackgroundStyle { get { return this.data.ImageBackgroundStyle; } set { this.Set(ref this.data.ImageBackgroundStyle, value, AppearancePropFlags.ImageBackgroundStyle); } }
 		public ImageBackgroundOrigin ImageBackgroundOrigin { get { return this.data.ImageBackgroundOrigin; } set { this.Set(ref this.data.ImageBackgroundOrigin, value, AppearancePropFlags.ImageBackgroundOrigin); } }
-		public Padding ImageBackgroundStretchMargins { get { return this.data.ImageBackgroundStretchMargins; } set { this.Set(ref this.data.ImageBackgroundStretchMargins, value, AppearancePropFlags.ImageBackgroundStretchMargins); } }
+		public Margins ImageBackgroundStretchMargins { get { return this.data.ImageBackgroundStretchMargins; } set { this.Set(ref this.data.ImageBackgroundStretchMargins, value, AppearancePropFlags.ImageBackgroundStretchMargins); } }
 		public Image ImageBackgroundDisabled { get { return this.data.ImageBackgroundDisabled; } set { this.Set(ref this.data.ImageBackgroundDisabled, value, AppearancePropFlags.ImageBackgroundDisabled); } }
 		public HAlign TextHAlign { get { return this.data.TextHAlign; } set { this.Set(ref this.data.TextHAlign, value, AppearancePropFlags.TextHAlign); } }
 		public VAlign TextVAlign { get { return this.data.TextVAlign; } set { this.Set(ref this.data.TextVAlign, value, AppearancePropFlags.TextVAlign); } }

@@ -36,7 +36,7 @@ namespace Infragistics.Win
 		public Image ImageBackground;
 		public ImageBackgroundStyle ImageBackgroundStyle;
 		public ImageBackgroundOrigin ImageBackgroundOrigin;
-		public Padding ImageBackgroundStretchMargins;
+		public Margins ImageBackgroundStretchMargins;
 		public Image ImageBackgroundDisabled;
 		public HAlign TextHAlign;
 		public VAlign TextVAlign;
@@ -99,7 +99,7 @@ namespace Infragistics.Win
 			if (this.ImageBackground != null) f |= AppearancePropFlags.ImageBackground;
 			if (this.ImageBackgroundStyle != ImageBackgroundStyle.Default) f |= AppearancePropFlags.ImageBackgroundStyle;
 			if (this.ImageBackgroundOrigin != ImageBackgroundOrigin.Default) f |= AppearancePropFlags.ImageBackgroundOrigin;
-			if (this.ImageBackgroundStretchMargins != Padding.Empty) f |= AppearancePropFlags.ImageBackgroundStretchMargins;
+			if (this.ImageBackgroundStretchMargins != null) f |= AppearancePropFlags.ImageBackgroundStretchMargins;
 			if (this.ImageBackgroundDisabled != null) f |= AppearancePropFlags.ImageBackgroundDisabled;
 			if (this.TextHAlign != HAlign.Default) f |= AppearancePropFlags.TextHAlign;
 			if (this.TextVAlign != VAlign.Default) f |= AppearancePropFlags.TextVAlign;

@@ -88,7 +88,7 @@ namespace Infragistics.Win
 	public enum ImageBackgroundStyle { Default, Centered, Stretched, Tiled }
 
 	/// <summary>What the background image's position is taken from.</summary>
-	public enum ImageBackgroundOrigin { Default, Element, Client, Form, Container }
+	public enum ImageBackgroundOrigin { Default, Element, Client, Form, Container, Relative }
 
 	/// <summary>The border an element draws.</summary>
 	public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, InsetSoft, RaisedSoft, Dotted, Dashed, Etched, Rounded1, Rounded1Etched, Rounded3, Rounded4, Rounded4Thick, TwoColor, WindowsVista, FilledDark }

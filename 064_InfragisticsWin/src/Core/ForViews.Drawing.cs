@@ -96,7 +96,11 @@ namespace Infragistics.Win
 		public static GdiDrawStringFlags GetGdiDrawStringFlags(Control control)
 		{
 			UltraControlBase ultraControl = control as UltraControlBase;
-			TextRenderingMode mode = ultraControl == null ? TextRenderingMode.Default : ultraControl.TextRenderingMode;
+			return GetGdiDrawStringFlags(ultraControl == null ? TextRenderingMode.Default : ultraControl.TextRenderingMode);
+		}
+
+		private static GdiDrawStringFlags GetGdiDrawStringFlags(TextRenderingMode mode)
+		{
 			if (mode == TextRenderingMode.GDI)
 				return GdiDrawStringFlags.TextRendererGDI;
 			if (mode == TextRenderingMode.GDIPlus || useGDIPlusTextRendering)
@@ -107,7 +111,8 @@ namespace Infragistics.Win
 		/// <summary>The text flags of the control an element is on.</summary>
 		public static GdiDrawStringFlags GetGdiDrawStringFlags(UIElement element)
 		{
-			return GetGdiDrawStringFlags(element == null ? null : element.Control);
+			ControlUIElementBase controlElement = element == null ? null : element.ControlElement;
+			return controlElement == null ? GetGdiDrawStringFlags((Control)null) : GetGdiDrawStringFlags(controlElement.TextRenderingMode);
 		}
 
 		/// <summary>A graphics to measure with on the control; hand it back with <see cref="ReleaseCachedGraphics"/>.</summary>

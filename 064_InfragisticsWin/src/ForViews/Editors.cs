@@ -694,7 +694,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The element of an embeddable editor: it draws the owner's value for its owner context.</summary>
-	public abstract class EmbeddableUIElementBase : UIElement
+	public abstract partial class EmbeddableUIElementBase : UIElement
 	{
 		private EmbeddableEditorBase editor;
 		private EmbeddableEditorOwnerBase owner;
