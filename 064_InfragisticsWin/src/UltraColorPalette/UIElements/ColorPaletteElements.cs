@@ -144,7 +144,7 @@ namespace Infragistics.Win.UltraColorPalette.UIElements
 			frame.Width--;
 			frame.Height--;
 			drawParams.Graphics.DrawRectangle(SystemPens.ControlDark, frame);
-			if (this.color == this.ColorPalette.Color || this.IsMouseOver)
+			if (this.color.ToArgb() == this.ColorPalette.Color.ToArgb() && !this.ColorPalette.Color.IsEmpty || this.IsMouseOver)
 			{
 				frame.Inflate(-1, -1);
 				drawParams.Graphics.DrawRectangle(Pens.White, frame);
