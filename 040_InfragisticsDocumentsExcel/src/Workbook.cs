@@ -155,7 +155,7 @@ namespace Infragistics.Documents.Excel
 	/// <summary>
 	/// A named cell style of a workbook.
 	/// </summary>
-	public class WorkbookStyle
+	public partial class WorkbookStyle
 	{
 		internal WorkbookStyle( Workbook workbook, string name )
 		{

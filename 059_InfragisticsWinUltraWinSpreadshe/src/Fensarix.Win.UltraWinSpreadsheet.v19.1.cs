@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
         /// names, and names not listed, raise no change notice. Each case string must match the
         /// engine's property name exactly, or that change goes unreported.
         /// </summary>
-        private void OnImplementation_PropertyChangedImpl(object sender, PropertyChangedEventArgs e)
+        private void OnImplementation_PropertyChangedImpl(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             // The string is read once so the null check and the switch test the same value.
             string propertyName = e.PropertyName;
@@ -121,32 +121,32 @@ namespace Infragistics.Win.UltraWinSpreadsheet
         /// Every gesture override below follows this pattern: the base gesture handling runs only
         /// while EventManager has that gesture's id enabled.
         /// </summary>
-        protected internal override void OnPanGesture(PanGestureEventArgs e)
+        protected override void OnPanGesture(PanGestureEventArgs e)
         {
             this.RaiseEvent<PanGestureEventArgs>(UltraSpreadsheetEventIds.PanGesture, e, tempArgs => base.OnPanGesture(tempArgs));
         }
 
-        protected internal override void OnPressAndHoldGesture(PressAndHoldGestureEventArgs e)
+        protected override void OnPressAndHoldGesture(PressAndHoldGestureEventArgs e)
         {
             this.RaiseEvent<PressAndHoldGestureEventArgs>(UltraSpreadsheetEventIds.PressAndHoldGesture, e, tempArgs => base.OnPressAndHoldGesture(tempArgs));
         }
 
-        protected internal override void OnPressAndTapGesture(PressAndTapGestureEventArgs e)
+        protected override void OnPressAndTapGesture(PressAndTapGestureEventArgs e)
         {
             this.RaiseEvent<PressAndTapGestureEventArgs>(UltraSpreadsheetEventIds.PressAndTapGesture, e, tempArgs => base.OnPressAndTapGesture(tempArgs));
         }
 
-        protected internal override void OnRotateGesture(RotateGestureEventArgs e)
+        protected override void OnRotateGesture(RotateGestureEventArgs e)
         {
             this.RaiseEvent<RotateGestureEventArgs>(UltraSpreadsheetEventIds.RotateGesture, e, tempArgs => base.OnRotateGesture(tempArgs));
         }
 
-        protected internal override void OnTwoFingerTapGesture(TwoFingerTapGestureEventArgs e)
+        protected override void OnTwoFingerTapGesture(TwoFingerTapGestureEventArgs e)
         {
             this.RaiseEvent<TwoFingerTapGestureEventArgs>(UltraSpreadsheetEventIds.TwoFingerTapGesture, e, tempArgs => base.OnTwoFingerTapGesture(tempArgs));
         }
 
-        protected internal override void OnZoomGesture(ZoomGestureEventArgs e)
+        protected override void OnZoomGesture(ZoomGestureEventArgs e)
         {
             this.RaiseEvent<ZoomGestureEventArgs>(UltraSpreadsheetEventIds.ZoomGesture, e, tempArgs => base.OnZoomGesture(tempArgs));
         }

@@ -540,9 +540,9 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 
                 ScrollBarUIElement scrollBarElement = null;
                 scrollBarElement = spreadsheetAreaUIElement.GetScrollBar(cellResult.Pane.ColumnScrollRegion.Implementation.ScrollInfo);
-                var horizontalScrollBarInfo = scrollBarElement?.ScrollInfo;
+                var horizontalScrollBarInfo = scrollBarElement?.ScrollBarInfo;
                 scrollBarElement = spreadsheetAreaUIElement.GetScrollBar(cellResult.Pane.RowScrollRegion.Implementation.ScrollInfo);
-                var verticalScrollBarInfo = scrollBarElement?.ScrollInfo;
+                var verticalScrollBarInfo = scrollBarElement?.ScrollBarInfo;
 
                 GestureModes gestureMode =
                     GestureModes.Pan |

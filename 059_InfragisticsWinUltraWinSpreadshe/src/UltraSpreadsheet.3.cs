@@ -163,7 +163,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
         /// Only direct children of the cell value container are visited. If the pane has no
         /// UIElement panel or no container, nothing is added.
         /// </summary>
-        void ISpreadsheetView.AddCellTextLocations(Dictionary<Infragistics.Controls.Grids.Core.SpreadsheetCell, Infragistics.Portable.Rect> cellTextLocations, SpreadsheetPane pane)
+        void ISpreadsheetView.AddCellTextLocations(Dictionary<Infragistics.Controls.Grids.Core.SpreadsheetCell, Infragistics.Portable.Rect> cellTextLocations, Infragistics.Controls.Grids.Core.SpreadsheetPane pane)
         {
             var paneElement = pane.Panel as UIElement;
 
@@ -279,7 +279,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
             return true;
         }
 
-        bool ISpreadsheetView.ShowCellDropDown( SpreadsheetPane pane, Infragistics.Portable.Rect cellRect, List<string> dropdownItems, int initialSelectedIndex, Action<int> onSelected)
+        bool ISpreadsheetView.ShowCellDropDown( Infragistics.Controls.Grids.Core.SpreadsheetPane pane, Infragistics.Portable.Rect cellRect, List<string> dropdownItems, int initialSelectedIndex, Action<int> onSelected)
         {
             var paneElement = pane.Panel as UIElement;
 
@@ -311,7 +311,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 			this.ShowContextMenu(SpreadsheetContextMenuArea.SelectAllButton, this.SelectAllContextMenu, selectAllButton, relativePoint);
 		}
 
-		void ISpreadsheetView.ShowContextMenu(SpreadsheetPane pane, SpreadsheetSelectionContextMenuArea area, PointF relativePoint)
+		void ISpreadsheetView.ShowContextMenu(Infragistics.Controls.Grids.Core.SpreadsheetPane pane, SpreadsheetSelectionContextMenuArea area, PointF relativePoint)
 		{
             var paneElement = pane.Panel as UIElement;
 
@@ -382,7 +382,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 		/// Separator visibility is checked only after the items have been initialized, since it
 		/// depends on which items ended up visible.
 		/// </summary>
-		bool ISpreadsheetView.ShowFilterMenu(SpreadsheetPane pane, SpreadsheetDropDownButton button)
+		bool ISpreadsheetView.ShowFilterMenu(Infragistics.Controls.Grids.Core.SpreadsheetPane pane, SpreadsheetDropDownButton button)
 		{
 			var filterMenu = AutoFilterMenu;
 			filterMenu.TargetCell = new SpreadsheetCell( button.RowIndex, button.ColumnIndex );
@@ -550,7 +550,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 				: Infragistics.Portable.Rect.Empty;
 		}
 
-		Infragistics.Portable.Rect ISpreadsheetView.GetPaneRect(SpreadsheetPane pane)
+		Infragistics.Portable.Rect ISpreadsheetView.GetPaneRect(Infragistics.Controls.Grids.Core.SpreadsheetPane pane)
 		{
 			// The pane element is matched by the pane's ExternalObject. Rect.Empty is returned
 			// when there is no spreadsheet area or no match.

@@ -618,7 +618,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
         {
             get
             {
-                return ScrollBarLook.GetVerticalScrollBarWidthResolved(scrollbarLook, this.ComponentRole);
+                return Infragistics.Win.UltraWinScrollBar.ScrollBarLook.GetVerticalScrollBarWidthResolved(scrollbarLook, this.ComponentRole);
             }
         }
 

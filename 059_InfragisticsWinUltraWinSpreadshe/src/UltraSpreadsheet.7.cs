@@ -360,33 +360,33 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 				return item;
 			}
 
-			private MenuItem CreateItem(Controls.Grids.Core.SpreadsheetCommandType action, string caption)
+			private MenuItem CreateItem(Infragistics.Controls.Grids.Core.SpreadsheetCommandType action, string caption)
 			{
 				CachedImages? img = null;
 
 				switch (action)
 				{
-					case Controls.Grids.Core.SpreadsheetCommandType.Cut:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.Cut:
 						img = CachedImages.ContextMenu_Cut;
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.Copy:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.Copy:
 						img = CachedImages.ContextMenu_Copy;
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.Paste:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.Paste:
 						img = CachedImages.ContextMenu_Paste;
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.OpenHyperlink:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.OpenHyperlink:
 						img = CachedImages.ContextMenu_OpenHyperlink;
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.RemoveHyperlinks:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.RemoveHyperlinks:
 						img = CachedImages.ContextMenu_RemoveHyperlinks;
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.DeleteWorksheets:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.DeleteWorksheets:
 						img = CachedImages.ContextMenu_Delete;
 						break;
 				}
@@ -406,117 +406,117 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 			/// Maps commands to this control's resource strings. Unlisted commands, or a missing or
 			/// empty resource, return null so the caller falls back to the base caption.
 			/// </summary>
-			private string GetLegacyWFCaption(Controls.Grids.Core.SpreadsheetCommandType action)
+			private string GetLegacyWFCaption(Infragistics.Controls.Grids.Core.SpreadsheetCommandType action)
 			{
 				string resourceString;
 
 				switch (action)
 				{
-					case Controls.Grids.Core.SpreadsheetCommandType.Cut:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.Cut:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Cut";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.Copy:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.Copy:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Copy";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.Paste:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.Paste:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Paste";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.InsertCellsShiftRight:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.InsertCellsShiftRight:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_ShiftCellsRight";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.InsertCellsShiftDown:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.InsertCellsShiftDown:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_ShiftCellsDown";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.InsertRows:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.InsertRows:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_EntireRow";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.InsertColumns:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.InsertColumns:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_EntireColumn";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.DeleteCellsShiftLeft:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.DeleteCellsShiftLeft:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_ShiftCellsLeft";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.DeleteCellsShiftUp:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.DeleteCellsShiftUp:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_ShiftCellsUp";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.DeleteRows:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.DeleteRows:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_EntireRow";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.DeleteColumns:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.DeleteColumns:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_EntireColumn";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.ClearContents:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.ClearContents:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_ClearContents";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.OpenHyperlink:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.OpenHyperlink:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_OpenHyperlink";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.RemoveHyperlinks:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.RemoveHyperlinks:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_RemoveHyperlinks";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.InsertCells:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.InsertCells:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Insert";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.DeleteCells:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.DeleteCells:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Delete";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.HideColumns:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.HideColumns:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Hide";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.UnhideColumns:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.UnhideColumns:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Unhide";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.AutoFitColumnWidth:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.AutoFitColumnWidth:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_AutoFitColumnWidth";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.HideRows:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.HideRows:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Hide";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.UnhideRows:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.UnhideRows:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Unhide";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.AutoFitRowHeight:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.AutoFitRowHeight:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_AutoFitRowHeight";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.InsertNewWorksheets:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.InsertNewWorksheets:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Insert";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.DeleteWorksheets:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.DeleteWorksheets:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Delete";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.RenameWorksheet:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.RenameWorksheet:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Rename";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.SelectAllWorksheets:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.SelectAllWorksheets:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_SelectAllSheets";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetCommandType.UnselectWorksheets:
+					case Infragistics.Controls.Grids.Core.SpreadsheetCommandType.UnselectWorksheets:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_UngroupSheets";
 						break;
 
@@ -535,17 +535,17 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 			/// Only the Insert and Delete cells submenus have control-specific captions; every
 			/// other submenu returns null.
 			/// </summary>
-			private string GetLegacyWFCaption(Controls.Grids.Core.SpreadsheetContextMenuSubItem subItemType)
+			private string GetLegacyWFCaption(Infragistics.Controls.Grids.Core.SpreadsheetContextMenuSubItem subItemType)
 			{
 				string resourceString;
 
 				switch (subItemType)
 				{
-					case Controls.Grids.Core.SpreadsheetContextMenuSubItem.InsertCells:
+					case Infragistics.Controls.Grids.Core.SpreadsheetContextMenuSubItem.InsertCells:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Insert";
 						break;
 
-					case Controls.Grids.Core.SpreadsheetContextMenuSubItem.DeleteCells:
+					case Infragistics.Controls.Grids.Core.SpreadsheetContextMenuSubItem.DeleteCells:
 						resourceString = "UltraSpreadsheet_ContextMenuItem_Delete";
 						break;
 

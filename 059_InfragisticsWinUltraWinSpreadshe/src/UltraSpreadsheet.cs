@@ -1069,7 +1069,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 		/// per-event setting can then apply to them. The base handler is passed in as a delegate
 		/// rather than called directly.
 		/// </summary>
-		protected internal override void OnGestureCompleted(GestureCompletedEventArgs e)
+		protected override void OnGestureCompleted(GestureCompletedEventArgs e)
 		{
 			this.RaiseEvent<GestureCompletedEventArgs>(UltraSpreadsheetEventIds.GestureCompleted, e, args => base.OnGestureCompleted(args));
 		}
@@ -1077,7 +1077,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 		/// <summary>
 		/// This is routed the same way as GestureCompleted, under the GestureQueryStatus event id.
 		/// </summary>
-		protected internal override void OnGestureQueryStatus(GestureQueryStatusEventArgs e)
+		protected override void OnGestureQueryStatus(GestureQueryStatusEventArgs e)
 		{
 			this.RaiseEvent<GestureQueryStatusEventArgs>(UltraSpreadsheetEventIds.GestureQueryStatus, e, args => base.OnGestureQueryStatus(args));
 		}
@@ -1085,7 +1085,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
 		/// <summary>
 		/// This is routed the same way as GestureCompleted, under the GestureStarting event id.
 		/// </summary>
-		protected internal override void OnGestureStarting(GestureStartingEventArgs e)
+		protected override void OnGestureStarting(GestureStartingEventArgs e)
 		{
 			this.RaiseEvent<GestureStartingEventArgs>(UltraSpreadsheetEventIds.GestureStarting, e, args => base.OnGestureStarting(args));
 		}

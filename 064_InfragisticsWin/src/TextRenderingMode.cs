@@ -23,6 +23,10 @@ namespace Infragistics.Win
 		ExcludeAntiAlias = 64,
 		/// <summary>Only whole lines are measured.</summary>
 		LineLimit = 128,
+		/// <summary>Draws with ClearType smoothing (GDI).</summary>
+		ClearType = 256,
+		/// <summary>Draws with anti-aliasing (GDI+).</summary>
+		AntiAlias = 512,
 	}
 }
 

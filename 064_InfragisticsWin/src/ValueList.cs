@@ -63,7 +63,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The items of a value list; an owner hears of every change through <see cref="Changed"/>.</summary>
-	public class ValueListItemsCollection : IEnumerable
+	public partial class ValueListItemsCollection : IEnumerable
 	{
 		private readonly ArrayList items = new ArrayList();
 

@@ -36,6 +36,14 @@ namespace Infragistics.Win.FormattedLinkLabel
 			this.text = System.Net.WebUtility.HtmlDecode(plain + Tag.Replace(value.Substring(last), string.Empty));
 		}
 
+		/// <summary>Parses formatted text; the error is given back rather than thrown.</summary>
+		public static ParsedFormattedTextValue ParseFormattedText(string value, out Exception error)
+		{
+			error = null;
+			try { return new ParsedFormattedTextValue(value); }
+			catch (ArgumentException e) { error = e; return null; }
+		}
+
 		/// <summary>The text without markup.</summary>
 		public string Text { get { return this.text; } }
 

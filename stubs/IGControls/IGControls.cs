@@ -10,6 +10,7 @@ namespace Infragistics.Win.IGControls
 	{
 		Default = 0,
 		OfficeXP,
+		Office2007,
 	}
 
 	public class IGContextMenu : ContextMenu
@@ -25,6 +26,16 @@ namespace Infragistics.Win.IGControls
 
 	public class IGMenuItem : MenuItem
 	{
-		public Image Image { get; set; }
+		public IGMenuItem() { }
+
+		public IGMenuItem(string text) : base(text) { }
+
+		public IGMenuItem(string text, System.EventHandler onClick) : base(text, onClick) { }
+
+		/// <summary>The image beside the text: an Image, or an index into the menu's image list.</summary>
+		public object Image { get; set; }
+
+		/// <summary>Whether the image's transparent color is drawn transparent.</summary>
+		public bool MakeImageTransparent { get; set; }
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win.Touch
 	/// <summary>The gesture events a control raises.</summary>
 	public enum GestureEventIds
 	{
-		GestureQueryStatus, GestureStarting, GestureCompleted, PanGesture, ZoomGesture, RotateGesture,
+		GestureQueryStatus, QueryStatus = GestureQueryStatus, GestureStarting, GestureCompleted, PanGesture, ZoomGesture, RotateGesture,
 		PressAndTapGesture, TwoFingerTapGesture, PressAndHoldGesture,
 	}
 
@@ -69,7 +69,10 @@ namespace Infragistics.Win.Touch
 	/// <summary>A finger held down.</summary>
 	public class PressAndHoldGestureEventArgs : GestureEventArgs
 	{
-		public PressAndHoldGestureEventArgs( Point location ) : base( Gesture.PressAndHold, location ) { }
+		public PressAndHoldGestureEventArgs( Point location ) : base( Gesture.PressAndHold, location ) { this.ShowIndicator = true; }
+
+		/// <summary>Whether the press-and-hold indicator is shown.</summary>
+		public bool ShowIndicator { get; set; }
 	}
 
 	/// <summary>The question whether a gesture is supported at a point.</summary>
@@ -78,13 +81,18 @@ namespace Infragistics.Win.Touch
 		public GestureQueryStatusEventArgs( Point location ) { this.Location = location; }
 		public Point Location { get; private set; }
 		public bool Supported { get; set; }
+
+		/// <summary>How long, in milliseconds, a press must be held to be a press-and-hold.</summary>
+		public int PressAndHoldDelay { get; set; }
 	}
 
 	/// <summary>A gesture is recognized: a handler may cancel it.</summary>
 	public class GestureStartingEventArgs : System.ComponentModel.CancelEventArgs
 	{
 		public GestureStartingEventArgs( Gesture gesture ) { this.Gesture = gesture; }
+		public GestureStartingEventArgs( Gesture gesture, Point location ) : this( gesture ) { this.Location = location; }
 		public Gesture Gesture { get; private set; }
+		public Point Location { get; private set; }
 	}
 
 	/// <summary>A gesture ended.</summary>

@@ -27,6 +27,11 @@ namespace Infragistics.Win.UltraMessageBox
 			return MessageBox.Show( text, caption, buttons, icon, defaultButton );
 		}
 
+		public static DialogResult Show( IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton )
+		{
+			return MessageBox.Show( owner, text, caption, buttons, icon, defaultButton );
+		}
+
 		public static DialogResult Show( IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon )
 		{
 			return MessageBox.Show( owner, text, caption, buttons, icon );

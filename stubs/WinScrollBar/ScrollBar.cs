@@ -10,7 +10,7 @@ using Infragistics.Shared.Serialization;
 
 namespace Infragistics.Win.UltraWinScrollBar
 {
-	public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2013, VisualStudio2013 }
+	public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2013, VisualStudio2013, WindowsLiveMail }
 
 	/// <summary>The settings of the scroll bar look that a change is reported under.</summary>
 	public enum ScrollBarLookPropertyId { ViewStyle, ShowMinMaxButtons, Appearance, ButtonAppearance, TrackAppearance, ThumbAppearanceVertical }

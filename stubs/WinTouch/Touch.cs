@@ -11,6 +11,7 @@ namespace Infragistics.Win.Touch
 	public enum GestureModes
 	{
 		None = 0, Pan = 1, Zoom = 2, Rotate = 4, TwoFingerTap = 8, PressAndTap = 16, PressAndHold = 32,
+		PanShortestScrollDistance = 64, Tap = 128, TapRightClick = 256,
 		All = Pan | Zoom | Rotate | TwoFingerTap | PressAndTap | PressAndHold, AllowAll = All, Default = All,
 	}
 
@@ -18,7 +19,7 @@ namespace Infragistics.Win.Touch
 	public enum SupportedPanningActions
 	{
 		None = 0, PanningEnabled = 1, HorizontalPan = 2, VerticalPan = 4, HorizontalScroll = 8, VerticalScroll = 16,
-		DragSelection = 32, SelectArbitrary = 64,
+		DragSelection = 32, SelectArbitrary = 64, PanShortestScrollDistance = 128, PanTime = 256,
 		Horizontal = HorizontalPan | HorizontalScroll, Vertical = VerticalPan | VerticalScroll,
 	}
 

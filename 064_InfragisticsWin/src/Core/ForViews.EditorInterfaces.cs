@@ -10,7 +10,7 @@ namespace Infragistics.Win
 	/// <summary>How an editor's element draws its borders and buttons.</summary>
 	public enum EmbeddableElementDisplayStyle
 	{
-		Default, Standard, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, WindowsVista, Office2010, Office2013,
+		Default, Standard, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, WindowsVista, Office2010, Office2013, WebServer,
 	}
 
 	/// <summary>Whether an editor shows the button that opens the ink input panel.</summary>

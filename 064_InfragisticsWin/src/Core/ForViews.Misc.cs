@@ -18,7 +18,7 @@ namespace Infragistics.Win
 	public enum FontDataPropIds { Name, SizeInPoints, Bold, Italic, Underline, Strikeout }
 
 	/// <summary>The settings of a control whose changes are reported.</summary>
-	public enum UltraControlPropIds { Appearance, AppearanceResolved, BorderStyle, BorderStyleResolved, Font, StyleLibraryName, StyleSetName, UseAppStyling }
+	public enum UltraControlPropIds { Appearance, AppearanceResolved, BorderStyle, BorderStyleResolved, Font, StyleLibraryName, StyleSetName, UseAppStyling, ComponentRole }
 
 	public abstract partial class UIElement
 	{

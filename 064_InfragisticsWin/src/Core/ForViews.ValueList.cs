@@ -50,11 +50,11 @@ namespace Infragistics.Win
 				this.activeOwner = null;
 		}
 
-		public void DropDown(Rectangle editAreaScreenRect, int selectedIndex, string editAreaText)
+		public bool DropDown(Rectangle editAreaScreenRect, int selectedIndex, string editAreaText)
 		{
 			IValueListOwner owner = this.activeOwner;
 			if (owner == null || owner.Control == null)
-				return;
+				return false;
 			ListBox list = new ListBox();
 			list.IntegralHeight = false;
 			list.BorderStyle = BorderStyle.FixedSingle;
@@ -85,6 +85,7 @@ namespace Infragistics.Win
 				this.listBox = null;
 				owner.OnCloseUp();
 			}, editAreaScreenRect, new Size(width, height), new Point(editAreaScreenRect.Left, editAreaScreenRect.Bottom), false);
+			return true;
 		}
 
 		public void CloseUp()

@@ -16,7 +16,7 @@ namespace Infragistics.Win
 		void DeActivate(IValueListOwner owner);
 
 		/// <summary>Drops the list down under the screen rectangle <paramref name="editAreaScreenRect"/> with the item at <paramref name="selectedIndex"/> (or the one whose text is <paramref name="editAreaText"/>) selected.</summary>
-		void DropDown(System.Drawing.Rectangle editAreaScreenRect, int selectedIndex, string editAreaText);
+		bool DropDown(System.Drawing.Rectangle editAreaScreenRect, int selectedIndex, string editAreaText);
 
 		/// <summary>Closes the list.</summary>
 		void CloseUp();

@@ -8,7 +8,7 @@ namespace Infragistics.Win
 	/// The text editor: its element draws the owner's value as text, and in edit mode a text box over the element
 	/// edits it (Enter keeps the text unless the owner takes Enter, Escape drops it, leaving the box keeps it).
 	/// </summary>
-	public class EditorWithText : EmbeddableEditorBase
+	public partial class EditorWithText : EmbeddableEditorBase
 	{
 		private EmbeddableTextBox textBox;
 		private bool acceptsReturn;
@@ -23,7 +23,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The text box that edits the text while in edit mode; null otherwise.</summary>
-		protected EmbeddableTextBox TextBox
+		public EmbeddableTextBox TextBox
 		{
 			get { return this.textBox; }
 		}

@@ -310,15 +310,18 @@ namespace Infragistics.Win
 			if (owner.IsReadOnly(element.OwnerContext) || !owner.IsEnabled(element.OwnerContext))
 				return false;
 			this.elementBeingEdited = element;
+			this.IsEnteringEditMode = true;
 			bool cancel = false;
 			this.OnBeforeEnterEditMode(ref cancel);
 			if (cancel)
 			{
 				this.elementBeingEdited = null;
+				this.IsEnteringEditMode = false;
 				return false;
 			}
 			this.editValue = owner.GetValue(element.OwnerContext);
 			this.OnEnterEditMode(element);
+			this.IsEnteringEditMode = false;
 			element.Invalidate();
 			this.OnAfterEnterEditMode();
 			return true;

@@ -45,6 +45,9 @@ namespace Infragistics.Portable
         public double Width;
         public double Height;
 
+        /// <summary>The rectangle of no place and no size (059's spreadsheet gives it for a pane it does not show).</summary>
+        public static readonly Rect Empty = new Rect();
+
         public static explicit operator Rect(System.Drawing.RectangleF rect)
         {
             return new Rect(rect.X, rect.Y, rect.Width, rect.Height);
