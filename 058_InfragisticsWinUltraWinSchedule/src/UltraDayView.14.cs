@@ -420,6 +420,7 @@ namespace Infragistics.Win.UltraWinSchedule
                                 {
                                     appt = this.appointmentPivot != null ? this.appointmentPivot : this.CalendarInfo.SelectedAppointments[0];
                                 }
+                                this.InPlaceApptEditManager.StartEdit(appt, dayElem.Date, true);
                             }
                         }
                     }
@@ -837,8 +838,8 @@ namespace Infragistics.Win.UltraWinSchedule
 								}
 							}
 
-							// Without an active owner the drop is cancelled.
-							if (this.ActiveOwner == null)
+							// With grouping, a drop outside every owner (no active owner) is cancelled.
+							if (this.groupingStyle != DayViewGroupingStyle.NoGrouping && this.ActiveOwner == null)
 							{
 								cancelled = true;
 							}

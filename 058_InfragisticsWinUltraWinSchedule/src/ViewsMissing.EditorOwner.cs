@@ -58,7 +58,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool IsActivityInEditMode( IEditableActivity activity ) { return this.implementation.IsActivityInEditMode( activity ); }
 
-		internal bool OnEditorBeforeEnterEditMode( EmbeddableEditorBase editor, IEditableActivity activity ) { return this.implementation.OnEditorBeforeEnterEditMode( editor, activity ); }
+		/// <summary>The control hooks the editor's events before it edits the activity (the owner context).</summary>
+		public override bool OnEditorBeforeEnterEditMode( EmbeddableEditorBase editor, object ownerContext )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			return activity == null || this.implementation.OnEditorBeforeEnterEditMode( editor, activity );
+		}
 
 		internal void OnActivityDoubleClick( IEditableActivity activity ) { this.implementation.OnActivityDoubleClick( activity ); }
 

@@ -1,6 +1,7 @@
 // The library's example (PLAN.md "Layout"): one form hosting the schedule views over one UltraCalendarInfo with a
 // few owners and appointments, drawn with one UltraCalendarLook. Its project comes with the views' build (README).
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
@@ -44,6 +45,8 @@ namespace ScheduleExample
 
 		private void AddView( TabControl tabs, string title, UltraScheduleControlBase view, UltraCalendarInfo info, UltraCalendarLook look )
 		{
+			// as a designer's InitializeComponent does: EndInit scrolls the day view to the working day's start
+			( (ISupportInitialize)view ).BeginInit();
 			view.CalendarInfo = info;
 			view.CalendarLook = look;
 			view.Dock = DockStyle.Fill;
@@ -51,6 +54,7 @@ namespace ScheduleExample
 			TabPage page = new TabPage( title );
 			page.Controls.Add( view );
 			tabs.TabPages.Add( page );
+			( (ISupportInitialize)view ).EndInit();
 		}
 
 		[STAThread]

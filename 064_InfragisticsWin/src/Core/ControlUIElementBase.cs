@@ -125,6 +125,7 @@ namespace Infragistics.Win
 			UIElement target = this.captureElement != null ? this.captureElement : over;
 			if (target != null)
 				target.InternalMouseMove(e);
+			this.PassToSelectionStrategy(e, MouseMessageType.Move);
 		}
 
 		/// <summary>Passes a button down to the element under the point; the element may take the capture.</summary>
@@ -136,7 +137,7 @@ namespace Infragistics.Win
 				return false;
 			UIElement capture = null;
 			bool handled = element.InternalMouseDown(e, ref capture);
-			if (capture != null)
+			if (capture != null || this.selectionStrategy != null)
 			{
 				this.captureElement = capture;
 				this.control.Capture = true;
@@ -159,6 +160,7 @@ namespace Infragistics.Win
 					this.control.Capture = false;
 			}
 			bool handled = target != null && target.InternalMouseUp(e);
+			this.PassToSelectionStrategy(e, MouseMessageType.Up);
 			UIElement down = this.mouseDownElement;
 			this.mouseDownElement = null;
 			if (down != null && over != null && over.GetAncestor(down.GetType()) == down && e.Button == MouseButtons.Left)

@@ -772,7 +772,8 @@ namespace Infragistics.Win
 					return true;
 			}
 			AdjustableUIElement adjustable = this as AdjustableUIElement;
-			return this.OnMouseDown(e, adjustable != null && adjustable.PointInAdjustableArea(new Point(e.X, e.Y)), ref capture);
+			return this.OnMouseDown(e, adjustable != null && adjustable.PointInAdjustableArea(new Point(e.X, e.Y)), ref capture)
+				|| this.SelectOnMouseDown(e);
 		}
 		internal bool InternalMouseUp(MouseEventArgs e) { return this.OnMouseUp(e); }
 		internal void InternalMouseMove(MouseEventArgs e) { this.OnMouseMove(e); }

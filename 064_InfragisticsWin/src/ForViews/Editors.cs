@@ -307,7 +307,8 @@ namespace Infragistics.Win
 			if (this.IsInEditMode && !this.ExitEditMode(false, true))
 				return false;
 			EmbeddableEditorOwnerBase owner = element.Owner;
-			if (owner.IsReadOnly(element.OwnerContext) || !owner.IsEnabled(element.OwnerContext))
+			if (owner.IsReadOnly(element.OwnerContext) || !owner.IsEnabled(element.OwnerContext)
+				|| !owner.OnEditorBeforeEnterEditMode(this, element.OwnerContext))
 				return false;
 			this.elementBeingEdited = element;
 			bool cancel = false;
@@ -661,6 +662,9 @@ namespace Infragistics.Win
 		public virtual ShowInkButton GetShowInkButton(object ownerContext) { return ShowInkButton.Default; }
 		public virtual DefaultableBoolean DrawAsActive(object ownerContext) { return DefaultableBoolean.Default; }
 		public virtual bool DesignMode { get { return false; } }
+
+		/// <summary>The editor is about to edit the value of <paramref name="ownerContext"/> (before its BeforeEnterEditMode); false keeps it from editing.</summary>
+		public virtual bool OnEditorBeforeEnterEditMode(EmbeddableEditorBase editor, object ownerContext) { return true; }
 
 		/// <summary>The border the element draws; false when the owner leaves it to the editor.</summary>
 		public virtual bool GetBorderStyle(object ownerContext, out UIElementBorderStyle borderStyle)
