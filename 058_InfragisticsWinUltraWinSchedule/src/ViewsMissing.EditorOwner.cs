@@ -65,7 +65,16 @@ namespace Infragistics.Win.UltraWinSchedule
 			return activity == null || this.implementation.OnEditorBeforeEnterEditMode( editor, activity );
 		}
 
-		internal void OnActivityDoubleClick( IEditableActivity activity ) { this.implementation.OnActivityDoubleClick( activity ); }
+		/// <summary>A double click on an activity's text goes to the control (the appointment dialog).</summary>
+		public override bool OnEditorDoubleClick( object ownerContext )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			if ( activity == null )
+				return false;
+
+			this.implementation.OnActivityDoubleClick( activity );
+			return true;
+		}
 
 		internal bool WrapActivityText( IEditableActivity activity ) { return this.implementation.WrapActivityText( activity ); }
 

@@ -533,6 +533,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			return day != null ? (DateTime?)day.Date : null;
 		}
 
+		private ToolTip toolTipComponent;
+
+		/// <summary>The control's tool tip (activities, days, scroll buttons), created on first use.</summary>
+		protected internal override ToolTip ToolTipComponent
+		{
+			get
+			{
+				if ( this.toolTipComponent == null )
+					this.toolTipComponent = new ToolTip( this );
+				return this.toolTipComponent;
+			}
+		}
+
 		/// <summary>Shows the tool tip text over the rectangle.</summary>
 		internal void ShowToolTip( string toolTipText, Rectangle rect )
 		{

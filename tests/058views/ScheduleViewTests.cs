@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGanttView;
@@ -88,6 +89,107 @@ namespace Tests
 			}
 		}
 
+		/// <summary>Passes a left button message to the control as Windows Forms does (its own OnMouseDown, OnMouseMove or OnMouseUp).</summary>
+		private static void Mouse( Control control, string method, Point point )
+		{
+			typeof( Control ).GetMethod( method, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( control, new object[] { new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) } );
+		}
+
+		private static void Click( Control control, Point point )
+		{
+			Mouse( control, "OnMouseDown", point );
+			Mouse( control, "OnMouseUp", point );
+		}
+
+		[Fact]
+		public void DayViewDragsAnAppointmentTwoHoursLaterWithTheMouse( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+				view.EnsureTimeSlotVisible( 9, 0, true );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				Point start = Center( Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( view.UIElement )[0].Rect );
+				List<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement> slots = Find<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>( view.UIElement );
+				int slotHeight = slots[1].Rect.Top - slots[0].Rect.Top;
+				Point end = new Point( start.X, start.Y + 120 / (int)view.TimeSlotInterval * slotHeight );
+
+				// a click selects it (the strategy takes the press no element took); a press on the selected one drags it
+				Click( view, start );
+				Assert.True( standup.Selected );
+				Mouse( view, "OnMouseDown", start );
+				Mouse( view, "OnMouseMove", new Point( start.X, start.Y + slotHeight ) );
+				Mouse( view, "OnMouseMove", end );
+				Mouse( view, "OnMouseUp", end );
+
+				// without grouping the drop needs no active owner
+				Assert.Equal( Monday.AddHours( 11 ), standup.StartDateTime );
+				Assert.Equal( Monday.AddHours( 12 ), standup.EndDateTime );
+			}
+		}
+
+		[Fact]
+		public void DayViewEditsTheSubjectOfTheClickedAppointmentInPlace( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+				view.EnsureTimeSlotVisible( 9, 0, true );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+
+				// a click on the body of the one selected appointment starts the edit after the double click time
+				Click( view, Center( Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( view.UIElement )[0].Rect ) );
+				for ( DateTime until = DateTime.Now.AddSeconds( 3 ); !view.IsInEditMode && DateTime.Now < until; )
+					Application.DoEvents( );
+				Assert.True( view.IsInEditMode );
+
+				TextBox box = null;
+				foreach ( Control child in view.Controls )
+					box = child as TextBox ?? box;
+				box.Text = "Retro";
+				Assert.True( view.PerformAction( UltraDayViewAction.EndCurrentEditSaveChanges ) );
+				Assert.Equal( "Retro", standup.Subject );
+			}
+		}
+
+		[Fact]
+		public void HoveringAnAppointmentShowsItsToolTipInTheDayAndWeekViews( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				// the views show their activities' tool tips in the Office 2007 style
+				UltraCalendarLook look = new UltraCalendarLook( );
+				look.ViewStyle = ViewStyle.Office2007;
+				UltraDayView dayView = new UltraDayView( );
+				dayView.CalendarInfo = NewInfo( );
+				dayView.CalendarLook = look;
+				Draw( form, dayView ).Dispose( );
+				dayView.EnsureTimeSlotVisible( 9, 0, true );
+				string shown = null;
+				dayView.BeforeAppointmentToolTipDisplayed += ( s, e ) => shown = e.Appointment.Subject;
+				Point point = Center( Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( dayView.UIElement )[0].Rect );
+				dayView.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+				// the view sets the tip's font and disposes its own: the tip measures with its copy
+				dayView.UIElement.ProcessMouseHover( );
+				Application.DoEvents( );
+				Assert.Equal( "Standup", shown );
+
+				form.Controls.Clear( );
+				UltraWeekView weekView = new UltraWeekView( );
+				weekView.CalendarInfo = dayView.CalendarInfo;
+				weekView.CalendarLook = look;
+				Draw( form, weekView ).Dispose( );
+				point = Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( weekView.UIElement )[0].Rect );
+				weekView.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+				weekView.UIElement.ProcessMouseHover( );
+				Application.DoEvents( );
+			}
+		}
+
 		[Fact]
 		public void WeekViewShowsSevenDaysWithTheirActivities( )
 		{
@@ -117,6 +219,28 @@ namespace Tests
 
 				Assert.True( view.PerformAction( Infragistics.Win.UltraWinSchedule.MonthViewSingle.UltraMonthViewSingleAction.NextDay, false, false ) );
 				Assert.Equal( Monday.AddDays( 1 ), view.CalendarInfo.ActiveDay.Date );
+			}
+		}
+
+		[Fact]
+		public void MonthViewOpensTheAppointmentDialogOnADoubleClickOnTheAppointment( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewSingle view = new UltraMonthViewSingle( );
+				view.CalendarInfo = NewInfo( );
+				// the month view opens on today's weeks; in the Office 2007 style an appointment's text is its editor's element
+				view.CalendarInfo.Appointments.Add( DateTime.Today.AddHours( 9 ), DateTime.Today.AddHours( 10 ), "Today" ).OwnerKey = "ann";
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Draw( form, view ).Dispose( );
+				Appointment opened = null;
+				view.CalendarInfo.BeforeDisplayAppointmentDialog += ( s, e ) => { opened = e.Appointment; e.Cancel = true; };
+
+				// the editor's element hands the double click to its owner, the view
+				UIElement appointment = Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( view.UIElement )[0];
+				view.UIElement.ProcessDoubleClick( Center( Find<EditorWithTextUIElement>( appointment )[0].Rect ) );
+				Assert.Same( ( (Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement)appointment ).Appointment, opened );
 			}
 		}
 

@@ -46,11 +46,11 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The font of the text; the owning control's when none is set.</summary>
+		/// <summary>The font of the text (the tip keeps a copy: its setters dispose theirs); the owning control's when none is set.</summary>
 		public Font Font
 		{
 			get { return this.font ?? (this.owningControl != null ? this.owningControl.Font : Control.DefaultFont); }
-			set { this.font = value; }
+			set { this.font = value == null ? null : (Font)value.Clone(); }
 		}
 
 		public Color BackColor { get; set; }

@@ -666,6 +666,9 @@ namespace Infragistics.Win
 		/// <summary>The editor is about to edit the value of <paramref name="ownerContext"/> (before its BeforeEnterEditMode); false keeps it from editing.</summary>
 		public virtual bool OnEditorBeforeEnterEditMode(EmbeddableEditorBase editor, object ownerContext) { return true; }
 
+		/// <summary>The element that shows the value of <paramref name="ownerContext"/> was double clicked; true when the owner took it (its parents then do not get it).</summary>
+		public virtual bool OnEditorDoubleClick(object ownerContext) { return false; }
+
 		/// <summary>The border the element draws; false when the owner leaves it to the editor.</summary>
 		public virtual bool GetBorderStyle(object ownerContext, out UIElementBorderStyle borderStyle)
 		{
@@ -757,6 +760,13 @@ namespace Infragistics.Win
 		public bool ReserveSpaceForEditElements
 		{
 			get { return this.reserveSpaceForEditElements; }
+		}
+
+		/// <summary>A double click on the element goes to its owner; the parents get it when the owner leaves it.</summary>
+		protected override void OnDoubleClick(bool adjustableArea)
+		{
+			if (this.owner == null || !this.owner.OnEditorDoubleClick(this.ownerContext))
+				base.OnDoubleClick(adjustableArea);
 		}
 
 		/// <summary>Raises the editor's MouseDown for a press on the element; true when a handler took the press.</summary>
