@@ -949,6 +949,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			DropDownManager.CloseDropDown( this );
 		}
 
+		private ToolTip toolTipComponent;
+
+		/// <summary>The control's tool tip (days, scroll buttons), created on first use.</summary>
+		protected internal override ToolTip ToolTipComponent
+		{
+			get
+			{
+				if ( this.toolTipComponent == null )
+					this.toolTipComponent = new ToolTip( this );
+				return this.toolTipComponent;
+			}
+		}
+
 		/// <summary>
 		/// Shows the tool tip of the date (its holidays and appointments), raising the cancelable BeforeDisplayDayToolTip first.
 		/// </summary>

@@ -157,7 +157,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void HoveringAnAppointmentShowsItsToolTipInTheDayAndWeekViews( )
+		public void AppointmentsShowTheirSymbolsAndToolTipsInTheDayAndWeekViews( )
 		{
 			using ( Form form = new Form( ) )
 			{
@@ -167,6 +167,9 @@ namespace Tests
 				UltraDayView dayView = new UltraDayView( );
 				dayView.CalendarInfo = NewInfo( );
 				dayView.CalendarLook = look;
+				// an appointment with a reminder shows the views' reminder symbols
+				dayView.CalendarInfo.BeforeDisplayReminderDialog += ( s, e ) => e.Cancel = true;
+				dayView.CalendarInfo.Appointments[0].Reminder.Enabled = true;
 				Draw( form, dayView ).Dispose( );
 				dayView.EnsureTimeSlotVisible( 9, 0, true );
 				string shown = null;
@@ -187,6 +190,7 @@ namespace Tests
 				weekView.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
 				weekView.UIElement.ProcessMouseHover( );
 				Application.DoEvents( );
+				Assert.Equal( 2, Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( weekView.UIElement ).Count );
 			}
 		}
 
