@@ -453,6 +453,32 @@ namespace Infragistics.Win.UltraWinSchedule
 			return true;
 		}
 
+		/// <summary>Opens on the weeks of the calendar's active day.</summary>
+		protected override void OnCalendarInfoAttach( UltraCalendarInfo newInfo, UltraCalendarInfo oldInfo )
+		{
+			if ( newInfo != null && newInfo.ActiveDay != null )
+				this.ShowWeeksFrom( newInfo.ActiveDay.Date );
+
+			base.OnCalendarInfoAttach( newInfo, oldInfo );
+		}
+
+		/// <summary>Scrolls to a new active day that is not shown.</summary>
+		protected override void OnCalendarInfoChanged( CalendarInfoChangedEventArgs args )
+		{
+			Day active = this.CalendarInfo.ActiveDay;
+			if ( (PropertyIds)args.PropChangeInfo.PropId == PropertyIds.ActiveDay && active != null
+				&& ( active.Date < this.GetFirstVisibleDayAsDateTime() || active.Date > this.GetLastVisibleDayAsDateTime() ) )
+				this.ShowWeeksFrom( active.Date );
+
+			base.OnCalendarInfoChanged( args );
+		}
+
+		private void ShowWeeksFrom( DateTime date )
+		{
+			this.firstVisibleDate = this.GetFirstVisibleDateInWeekFromDate( date );
+			this.FirstScrollDate = this.firstVisibleDate;
+		}
+
 		protected override void InitializeScrollbar()
 		{
 		}

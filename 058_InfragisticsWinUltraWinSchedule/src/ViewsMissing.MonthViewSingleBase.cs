@@ -1424,6 +1424,21 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#region Overridables
 
+		private CalendarInfoChangedEventHandler calendarInfoChangedHandler;
+
+		/// <summary>Takes the calendar info's change notifications, as the day view does.</summary>
+		protected override void OnCalendarInfoAttach( UltraCalendarInfo newInfo, UltraCalendarInfo oldInfo )
+		{
+			base.OnCalendarInfoAttach( newInfo, oldInfo );
+
+			if ( this.calendarInfoChangedHandler == null )
+				this.calendarInfoChangedHandler = ( sender, e ) => this.OnCalendarInfoChanged( e );
+			if ( oldInfo != null )
+				oldInfo.CalendarInfoChanged -= this.calendarInfoChangedHandler;
+			if ( newInfo != null )
+				newInfo.CalendarInfoChanged += this.calendarInfoChangedHandler;
+		}
+
 		/// <summary>Raised after the calendar info's data changed.</summary>
 		protected virtual void OnCalendarInfoChanged( CalendarInfoChangedEventArgs args )
 		{

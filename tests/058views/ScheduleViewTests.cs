@@ -135,6 +135,9 @@ namespace Tests
 		{
 			using ( Form form = new Form( ) )
 			{
+				// away from the display's pointer, whose rest on a slot would leave the click-to-add box in this view
+				form.StartPosition = FormStartPosition.Manual;
+				form.Location = new Point( -2000, -2000 );
 				UltraDayView view = new UltraDayView( );
 				view.CalendarInfo = NewInfo( );
 				Draw( form, view ).Dispose( );
@@ -223,6 +226,11 @@ namespace Tests
 
 				Assert.True( view.PerformAction( Infragistics.Win.UltraWinSchedule.MonthViewSingle.UltraMonthViewSingleAction.NextDay, false, false ) );
 				Assert.Equal( Monday.AddDays( 1 ), view.CalendarInfo.ActiveDay.Date );
+
+				// it opened on the active day's week and follows the active day out of the weeks shown
+				Assert.InRange( Monday, view.FirstVisibleDay.Date, view.FirstVisibleDay.Date.AddDays( 6 ) );
+				view.CalendarInfo.ActiveDay = view.CalendarInfo.GetDay( Monday.AddMonths( 2 ), true );
+				Assert.InRange( Monday.AddMonths( 2 ), view.FirstVisibleDay.Date, view.FirstVisibleDay.Date.AddDays( 6 ) );
 			}
 		}
 
@@ -233,8 +241,7 @@ namespace Tests
 			{
 				UltraMonthViewSingle view = new UltraMonthViewSingle( );
 				view.CalendarInfo = NewInfo( );
-				// the month view opens on today's weeks; in the Office 2007 style an appointment's text is its editor's element
-				view.CalendarInfo.Appointments.Add( DateTime.Today.AddHours( 9 ), DateTime.Today.AddHours( 10 ), "Today" ).OwnerKey = "ann";
+				// the month view opens on the active day's weeks; in the Office 2007 style an appointment's text is its editor's element
 				view.CalendarLook = new UltraCalendarLook( );
 				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
 				Draw( form, view ).Dispose( );
@@ -244,7 +251,7 @@ namespace Tests
 				// the editor's element hands the double click to its owner, the view
 				UIElement appointment = Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( view.UIElement )[0];
 				view.UIElement.ProcessDoubleClick( Center( Find<EditorWithTextUIElement>( appointment )[0].Rect ) );
-				Assert.Same( ( (Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement)appointment ).Appointment, opened );
+				Assert.Same( view.CalendarInfo.Appointments[0], opened );
 			}
 		}
 
