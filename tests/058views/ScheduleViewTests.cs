@@ -268,6 +268,15 @@ namespace Tests
 				Draw( form, view ).Dispose( );
 
 				Assert.Equal( 2, view.VisibleMonths.Count );
+
+				// a click on a month scroll button scrolls the months: its OnClick reads the press, so the click comes before the release
+				Month first = view.VisibleMonths[0].Month;
+				List<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthScrollButtonUIElement> buttons = Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthScrollButtonUIElement>( view.UIElement );
+				Point point = Center( buttons[buttons.Count - 1].Rect );
+				view.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+				view.UIElement.ProcessMouseDown( new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
+				view.UIElement.ProcessMouseUp( new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
+				Assert.NotSame( first, view.VisibleMonths[0].Month );
 				Assert.True( view.PerformAction( Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthViewMultiAction.SameDayInNextWeek ) );
 				Assert.Equal( Monday.AddDays( 7 ), view.CalendarInfo.ActiveDay.Date );
 			}

@@ -159,12 +159,13 @@ namespace Infragistics.Win
 				if (this.control.Capture)
 					this.control.Capture = false;
 			}
-			bool handled = target != null && target.InternalMouseUp(e);
-			this.PassToSelectionStrategy(e, MouseMessageType.Up);
+			// the click comes while the element still shows the press (a button's OnClick reads it)
 			UIElement down = this.mouseDownElement;
 			this.mouseDownElement = null;
 			if (down != null && over != null && over.GetAncestor(down.GetType()) == down && e.Button == MouseButtons.Left)
 				down.InternalClick();
+			bool handled = target != null && target.InternalMouseUp(e);
+			this.PassToSelectionStrategy(e, MouseMessageType.Up);
 			return handled;
 		}
 
