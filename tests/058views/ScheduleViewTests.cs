@@ -2,6 +2,7 @@
 // element found at a point, an action performed.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Reflection;
@@ -99,6 +100,20 @@ namespace Tests
 		{
 			Mouse( control, "OnMouseDown", point );
 			Mouse( control, "OnMouseUp", point );
+		}
+
+		[Fact]
+		public void DayViewSetUpAsADesignerDoesOpensAtTheWorkingDayStart( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				( (ISupportInitialize)view ).BeginInit( );
+				view.CalendarInfo = NewInfo( );
+				( (ISupportInitialize)view ).EndInit( );
+				Draw( form, view ).Dispose( );
+				Assert.Equal( new TimeSpan( 8, 0, 0 ), view.FirstVisibleTimeSlot.StartTime.TimeOfDay );
+			}
 		}
 
 		[Fact]
