@@ -58,9 +58,23 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool IsActivityInEditMode( IEditableActivity activity ) { return this.implementation.IsActivityInEditMode( activity ); }
 
-		internal bool OnEditorBeforeEnterEditMode( EmbeddableEditorBase editor, IEditableActivity activity ) { return this.implementation.OnEditorBeforeEnterEditMode( editor, activity ); }
+		/// <summary>The control hooks the editor's events before it edits the activity (the owner context).</summary>
+		public override bool OnEditorBeforeEnterEditMode( EmbeddableEditorBase editor, object ownerContext )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			return activity == null || this.implementation.OnEditorBeforeEnterEditMode( editor, activity );
+		}
 
-		internal void OnActivityDoubleClick( IEditableActivity activity ) { this.implementation.OnActivityDoubleClick( activity ); }
+		/// <summary>A double click on an activity's text goes to the control (the appointment dialog).</summary>
+		public override bool OnEditorDoubleClick( object ownerContext )
+		{
+			IEditableActivity activity = ownerContext as IEditableActivity;
+			if ( activity == null )
+				return false;
+
+			this.implementation.OnActivityDoubleClick( activity );
+			return true;
+		}
 
 		internal bool WrapActivityText( IEditableActivity activity ) { return this.implementation.WrapActivityText( activity ); }
 

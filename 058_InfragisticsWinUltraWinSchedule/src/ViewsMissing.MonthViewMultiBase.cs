@@ -949,6 +949,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			DropDownManager.CloseDropDown( this );
 		}
 
+		private ToolTip toolTipComponent;
+
+		/// <summary>The control's tool tip (days, scroll buttons), created on first use.</summary>
+		protected internal override ToolTip ToolTipComponent
+		{
+			get
+			{
+				if ( this.toolTipComponent == null )
+					this.toolTipComponent = new ToolTip( this );
+				return this.toolTipComponent;
+			}
+		}
+
 		/// <summary>
 		/// Shows the tool tip of the date (its holidays and appointments), raising the cancelable BeforeDisplayDayToolTip first.
 		/// </summary>
@@ -1215,6 +1228,21 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Puts the control's own font into the appearance where the look's font is overridden.</summary>
 		protected internal virtual void InitializeFontOverride( ref AppearanceData appearance )
 		{
+		}
+
+		private CalendarInfoChangedEventHandler calendarInfoChangedHandler;
+
+		/// <summary>Takes the calendar info's change notifications, as the day view does.</summary>
+		protected override void OnCalendarInfoAttach( UltraCalendarInfo newInfo, UltraCalendarInfo oldInfo )
+		{
+			base.OnCalendarInfoAttach( newInfo, oldInfo );
+
+			if ( this.calendarInfoChangedHandler == null )
+				this.calendarInfoChangedHandler = ( sender, e ) => this.CalendarInfoChanged( e );
+			if ( oldInfo != null )
+				oldInfo.CalendarInfoChanged -= this.calendarInfoChangedHandler;
+			if ( newInfo != null )
+				newInfo.CalendarInfoChanged += this.calendarInfoChangedHandler;
 		}
 
 		/// <summary>Raised after the calendar info's data changed.</summary>

@@ -533,6 +533,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			return day != null ? (DateTime?)day.Date : null;
 		}
 
+		private ToolTip toolTipComponent;
+
+		/// <summary>The control's tool tip (activities, days, scroll buttons), created on first use.</summary>
+		protected internal override ToolTip ToolTipComponent
+		{
+			get
+			{
+				if ( this.toolTipComponent == null )
+					this.toolTipComponent = new ToolTip( this );
+				return this.toolTipComponent;
+			}
+		}
+
 		/// <summary>Shows the tool tip text over the rectangle.</summary>
 		internal void ShowToolTip( string toolTipText, Rectangle rect )
 		{
@@ -1410,6 +1423,21 @@ namespace Infragistics.Win.UltraWinSchedule
 		#endregion // IEmbeddableEditorOwner
 
 		#region Overridables
+
+		private CalendarInfoChangedEventHandler calendarInfoChangedHandler;
+
+		/// <summary>Takes the calendar info's change notifications, as the day view does.</summary>
+		protected override void OnCalendarInfoAttach( UltraCalendarInfo newInfo, UltraCalendarInfo oldInfo )
+		{
+			base.OnCalendarInfoAttach( newInfo, oldInfo );
+
+			if ( this.calendarInfoChangedHandler == null )
+				this.calendarInfoChangedHandler = ( sender, e ) => this.OnCalendarInfoChanged( e );
+			if ( oldInfo != null )
+				oldInfo.CalendarInfoChanged -= this.calendarInfoChangedHandler;
+			if ( newInfo != null )
+				newInfo.CalendarInfoChanged += this.calendarInfoChangedHandler;
+		}
 
 		/// <summary>Raised after the calendar info's data changed.</summary>
 		protected virtual void OnCalendarInfoChanged( CalendarInfoChangedEventArgs args )

@@ -2,8 +2,10 @@
 // element found at a point, an action performed.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGanttView;
@@ -88,6 +90,128 @@ namespace Tests
 			}
 		}
 
+		/// <summary>Passes a left button message to the control as Windows Forms does (its own OnMouseDown, OnMouseMove or OnMouseUp).</summary>
+		private static void Mouse( Control control, string method, Point point )
+		{
+			typeof( Control ).GetMethod( method, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( control, new object[] { new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) } );
+		}
+
+		private static void Click( Control control, Point point )
+		{
+			Mouse( control, "OnMouseDown", point );
+			Mouse( control, "OnMouseUp", point );
+		}
+
+		[Fact]
+		public void DayViewSetUpAsADesignerDoesOpensAtTheWorkingDayStart( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				( (ISupportInitialize)view ).BeginInit( );
+				view.CalendarInfo = NewInfo( );
+				( (ISupportInitialize)view ).EndInit( );
+				Draw( form, view ).Dispose( );
+				Assert.Equal( new TimeSpan( 8, 0, 0 ), view.FirstVisibleTimeSlot.StartTime.TimeOfDay );
+			}
+		}
+
+		[Fact]
+		public void DayViewDragsAnAppointmentTwoHoursLaterWithTheMouse( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+				view.EnsureTimeSlotVisible( 9, 0, true );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				Point start = Center( Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( view.UIElement )[0].Rect );
+				List<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement> slots = Find<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>( view.UIElement );
+				int slotHeight = slots[1].Rect.Top - slots[0].Rect.Top;
+				Point end = new Point( start.X, start.Y + 120 / (int)view.TimeSlotInterval * slotHeight );
+
+				// a click selects it (the strategy takes the press no element took); a press on the selected one drags it
+				Click( view, start );
+				Assert.True( standup.Selected );
+				Mouse( view, "OnMouseDown", start );
+				Mouse( view, "OnMouseMove", new Point( start.X, start.Y + slotHeight ) );
+				Mouse( view, "OnMouseMove", end );
+				Mouse( view, "OnMouseUp", end );
+
+				// without grouping the drop needs no active owner
+				Assert.Equal( Monday.AddHours( 11 ), standup.StartDateTime );
+				Assert.Equal( Monday.AddHours( 12 ), standup.EndDateTime );
+			}
+		}
+
+		[Fact]
+		public void DayViewEditsTheSubjectOfTheClickedAppointmentInPlace( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				// away from the display's pointer, whose rest on a slot would leave the click-to-add box in this view
+				form.StartPosition = FormStartPosition.Manual;
+				form.Location = new Point( -2000, -2000 );
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+				view.EnsureTimeSlotVisible( 9, 0, true );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+
+				// a click on the body of the one selected appointment starts the edit after the double click time
+				Click( view, Center( Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( view.UIElement )[0].Rect ) );
+				for ( DateTime until = DateTime.Now.AddSeconds( 3 ); !view.IsInEditMode && DateTime.Now < until; )
+					Application.DoEvents( );
+				Assert.True( view.IsInEditMode );
+
+				TextBox box = null;
+				foreach ( Control child in view.Controls )
+					box = child as TextBox ?? box;
+				box.Text = "Retro";
+				Assert.True( view.PerformAction( UltraDayViewAction.EndCurrentEditSaveChanges ) );
+				Assert.Equal( "Retro", standup.Subject );
+			}
+		}
+
+		[Fact]
+		public void AppointmentsShowTheirSymbolsAndToolTipsInTheDayAndWeekViews( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				// the views show their activities' tool tips in the Office 2007 style
+				UltraCalendarLook look = new UltraCalendarLook( );
+				look.ViewStyle = ViewStyle.Office2007;
+				UltraDayView dayView = new UltraDayView( );
+				dayView.CalendarInfo = NewInfo( );
+				dayView.CalendarLook = look;
+				// an appointment with a reminder shows the views' reminder symbols
+				dayView.CalendarInfo.BeforeDisplayReminderDialog += ( s, e ) => e.Cancel = true;
+				dayView.CalendarInfo.Appointments[0].Reminder.Enabled = true;
+				Draw( form, dayView ).Dispose( );
+				dayView.EnsureTimeSlotVisible( 9, 0, true );
+				string shown = null;
+				dayView.BeforeAppointmentToolTipDisplayed += ( s, e ) => shown = e.Appointment.Subject;
+				Point point = Center( Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( dayView.UIElement )[0].Rect );
+				dayView.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+				// the view sets the tip's font and disposes its own: the tip measures with its copy
+				dayView.UIElement.ProcessMouseHover( );
+				Application.DoEvents( );
+				Assert.Equal( "Standup", shown );
+
+				form.Controls.Clear( );
+				UltraWeekView weekView = new UltraWeekView( );
+				weekView.CalendarInfo = dayView.CalendarInfo;
+				weekView.CalendarLook = look;
+				Draw( form, weekView ).Dispose( );
+				point = Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( weekView.UIElement )[0].Rect );
+				weekView.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+				weekView.UIElement.ProcessMouseHover( );
+				Application.DoEvents( );
+				Assert.Equal( 2, Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( weekView.UIElement ).Count );
+			}
+		}
+
 		[Fact]
 		public void WeekViewShowsSevenDaysWithTheirActivities( )
 		{
@@ -117,6 +241,32 @@ namespace Tests
 
 				Assert.True( view.PerformAction( Infragistics.Win.UltraWinSchedule.MonthViewSingle.UltraMonthViewSingleAction.NextDay, false, false ) );
 				Assert.Equal( Monday.AddDays( 1 ), view.CalendarInfo.ActiveDay.Date );
+
+				// it opened on the active day's week and follows the active day out of the weeks shown
+				Assert.InRange( Monday, view.FirstVisibleDay.Date, view.FirstVisibleDay.Date.AddDays( 6 ) );
+				view.CalendarInfo.ActiveDay = view.CalendarInfo.GetDay( Monday.AddMonths( 2 ), true );
+				Assert.InRange( Monday.AddMonths( 2 ), view.FirstVisibleDay.Date, view.FirstVisibleDay.Date.AddDays( 6 ) );
+			}
+		}
+
+		[Fact]
+		public void MonthViewOpensTheAppointmentDialogOnADoubleClickOnTheAppointment( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewSingle view = new UltraMonthViewSingle( );
+				view.CalendarInfo = NewInfo( );
+				// the month view opens on the active day's weeks; in the Office 2007 style an appointment's text is its editor's element
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Draw( form, view ).Dispose( );
+				Appointment opened = null;
+				view.CalendarInfo.BeforeDisplayAppointmentDialog += ( s, e ) => { opened = e.Appointment; e.Cancel = true; };
+
+				// the editor's element hands the double click to its owner, the view
+				UIElement appointment = Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( view.UIElement )[0];
+				view.UIElement.ProcessDoubleClick( Center( Find<EditorWithTextUIElement>( appointment )[0].Rect ) );
+				Assert.Same( view.CalendarInfo.Appointments[0], opened );
 			}
 		}
 
@@ -133,6 +283,15 @@ namespace Tests
 				Draw( form, view ).Dispose( );
 
 				Assert.Equal( 2, view.VisibleMonths.Count );
+
+				// a click on a month scroll button scrolls the months: its OnClick reads the press, so the click comes before the release
+				Month first = view.VisibleMonths[0].Month;
+				List<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthScrollButtonUIElement> buttons = Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthScrollButtonUIElement>( view.UIElement );
+				Point point = Center( buttons[buttons.Count - 1].Rect );
+				view.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+				view.UIElement.ProcessMouseDown( new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
+				view.UIElement.ProcessMouseUp( new MouseEventArgs( MouseButtons.Left, 1, point.X, point.Y, 0 ) );
+				Assert.NotSame( first, view.VisibleMonths[0].Month );
 				Assert.True( view.PerformAction( Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthViewMultiAction.SameDayInNextWeek ) );
 				Assert.Equal( Monday.AddDays( 7 ), view.CalendarInfo.ActiveDay.Date );
 			}
