@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// down of the <see cref="UltraCalendarCombo"/>): the visible months, their metrics, scrolling,
 	/// day selection, the keyboard actions and the appearances the month elements resolve.
 	/// </summary>
-	public abstract partial class UltraMonthViewMultiBase : UltraScheduleControlBase
+	public abstract partial class UltraMonthViewMultiBase : UltraScheduleControlBase, ISelectionManager
 	{
 		#region MonthCalendarAction
 
@@ -777,26 +777,20 @@ namespace Infragistics.Win.UltraWinSchedule
 				return;
 			}
 
-			Day day = item as Day;
-			if ( day != null )
-			{
-				selection.Add( day.Date, clearExistingSelection );
-				return;
-			}
+			DateTime first, last;
+			if ( GetItemDates( item, out first, out last ) )
+				selection.Add( first, last, clearExistingSelection );
+		}
 
-			Week week = item as Week;
-			if ( week != null )
-			{
-				selection.Add( week.FirstDate, week.LastDate, clearExistingSelection );
-				return;
-			}
-
-			Month month = item as Month;
-			if ( month != null )
-			{
-				DateTime first = new DateTime( month.Year.YearNumber, month.MonthNumber, 1 );
-				selection.Add( first, first.AddMonths( 1 ).AddDays( -1 ), clearExistingSelection );
-			}
+		/// <summary>The first and last date of a day, week or month item (or of its alternate selectable item).</summary>
+		private static bool GetItemDates( ISelectableItem item, out DateTime first, out DateTime last )
+		{
+			Day day = item is DaySelectableItemProxy ? ( (DaySelectableItemProxy)item ).Day : item as Day;
+			Week week = item is WeekSelectableItemProxy ? ( (WeekSelectableItemProxy)item ).Week : item as Week;
+			Month month = item is MonthSelectableItemProxy ? ( (MonthSelectableItemProxy)item ).Month : item as Month;
+			first = day != null ? day.Date : week != null ? week.FirstDate : month != null ? month.FirstDate : DateTime.MinValue;
+			last = day != null ? day.Date : week != null ? week.LastDate : month != null ? month.LastDate : DateTime.MinValue;
+			return day != null || week != null || month != null;
 		}
 
 		/// <summary>
@@ -908,6 +902,119 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion // Selection and actions
+
+		#region ISelectionManager
+
+		// The mouse selects days, weeks (by their numbers) and months (by their day of week headers)
+		// through the strategy of the select type of days; each item selects its dates.
+		Control ISelectionManager.GetControl() { return this; }
+
+		ISelectionStrategy ISelectionManager.GetSelectionStrategy( ISelectableItem item )
+		{
+			if ( this.SelectionStrategy == null )
+				this.SelectionStrategy = UltraMonthViewSingleBase.CreateStrategy( this, this.SelectTypeDay );
+
+			return this.SelectionStrategy;
+		}
+
+		ISelectableItem ISelectionManager.GetPivotItem( ISelectableItem item ) { return this.PivotItem; }
+
+		void ISelectionManager.SetPivotItem( ISelectableItem item, bool isRangeSelect )
+		{
+			if ( !isRangeSelect )
+				this.PivotItem = item;
+		}
+
+		ISelectableItem ISelectionManager.ItemNearestPoint( Point point, ISelectableItem lastItem )
+		{
+			UIElement element = this.CalendarControlUIElement().ElementFromPoint( point );
+			ISelectableItem item = element != null ? element.SelectableItem : null;
+			return item != null && lastItem != null && item.GetType() == lastItem.GetType() ? item : null;
+		}
+
+		void ISelectionManager.TranslateItem( ref ISelectableItem item ) { }
+
+		bool ISelectionManager.ActivateItem( ISelectableItem item )
+		{
+			DateTime first, last;
+			if ( GetItemDates( item, out first, out last ) && first == last )
+				this.CalendarInfo.ActiveDay = this.CalendarInfo.GetDay( first, true );
+
+			return true;
+		}
+
+		bool ISelectionManager.SelectItem( ISelectableItem item, bool clearExistingSelection )
+		{
+			DateTime first, last;
+			if ( !GetItemDates( item, out first, out last ) )
+				return false;
+
+			this.SelectedDateRanges.Add( first, last, clearExistingSelection );
+			return true;
+		}
+
+		bool ISelectionManager.SelectRange( ISelectableItem item, bool clearExistingSelection )
+		{
+			DateTime first, last, pivotFirst, pivotLast;
+			if ( !GetItemDates( item, out first, out last ) )
+				return false;
+
+			if ( GetItemDates( this.PivotItem, out pivotFirst, out pivotLast ) )
+			{
+				first = pivotFirst < first ? pivotFirst : first;
+				last = pivotLast > last ? pivotLast : last;
+			}
+
+			this.SelectedDateRanges.Add( first, last, clearExistingSelection );
+			return true;
+		}
+
+		bool ISelectionManager.UnselectItem( ISelectableItem item, bool clearExistingSelection )
+		{
+			DateTime first, last;
+			if ( !GetItemDates( item, out first, out last ) )
+				return false;
+
+			this.SelectedDateRanges.Remove( first, last );
+			return true;
+		}
+
+		bool ISelectionManager.UnselectRange( ISelectableItem item, bool clearExistingSelection )
+		{
+			return ( (ISelectionManager)this ).UnselectItem( item, clearExistingSelection );
+		}
+
+		bool ISelectionManager.IsItemSelectableWithCurrentSelection( ISelectableItem item )
+		{
+			return item != null && item.IsSelectable;
+		}
+
+		bool ISelectionManager.IsMaxSelectedItemsExceeded( ISelectableItem item ) { return false; }
+
+		void ISelectionManager.SetInitialSelection( ISelectableItem item ) { }
+
+		void ISelectionManager.ClearInitialSelection() { }
+
+		void ISelectionManager.EnterSnakingMode( ISelectableItem item ) { }
+
+		bool ISelectionManager.OnDragStart( ISelectableItem item, Point mousePosition ) { return false; }
+
+		void ISelectionManager.OnDragMove( ref MouseMessageInfo msginfo ) { }
+
+		void ISelectionManager.OnDragEnd( bool cancelled ) { }
+
+		void ISelectionManager.OnMouseUp( ref MouseMessageInfo msginfo ) { }
+
+		bool ISelectionManager.DoesDragNeedScrollHorizontal( Point mouseLocation, ref int timerInterval ) { return false; }
+
+		bool ISelectionManager.DoesDragNeedScrollVertical( Point mouseLocation, ref int timerInterval ) { return false; }
+
+		void ISelectionManager.DoDragScrollHorizontal( int timerInterval ) { }
+
+		void ISelectionManager.DoDragScrollVertical( int timerInterval ) { }
+
+		#endregion // ISelectionManager
+
 
 		#region Month popup and tool tips
 

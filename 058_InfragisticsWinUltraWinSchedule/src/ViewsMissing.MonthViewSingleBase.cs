@@ -1158,13 +1158,19 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		private ISelectionStrategy CreateStrategy( SelectType type )
 		{
+			return CreateStrategy( this, type );
+		}
+
+		/// <summary>The selection strategy of the select type, for the manager (the month views').</summary>
+		internal static ISelectionStrategy CreateStrategy( ISelectionManager manager, SelectType type )
+		{
 			switch ( type )
 			{
-				case SelectType.None: return new SelectionStrategyNone( this );
-				case SelectType.Single: return new SelectionStrategySingle( this );
-				case SelectType.SingleAutoDrag: return new SelectionStrategySingleAutoDrag( this );
-				case SelectType.Extended: return new SelectionStrategyExtended( this );
-				default: return new SelectionStrategyExtendedAutoDrag( this );
+				case SelectType.None: return new SelectionStrategyNone( manager );
+				case SelectType.Single: return new SelectionStrategySingle( manager );
+				case SelectType.SingleAutoDrag: return new SelectionStrategySingleAutoDrag( manager );
+				case SelectType.Extended: return new SelectionStrategyExtended( manager );
+				default: return new SelectionStrategyExtendedAutoDrag( manager );
 			}
 		}
 

@@ -31,7 +31,9 @@ namespace ScheduleExample
 			this.AddView( tabs, "Day", new UltraDayView(), info, look );
 			this.AddView( tabs, "Week", new UltraWeekView(), info, look );
 			this.AddView( tabs, "Month", new UltraMonthViewSingle(), info, look );
-			this.AddView( tabs, "Months", new UltraMonthViewMulti(), info, look );
+			UltraMonthViewMulti months = new UltraMonthViewMulti();
+			months.WeekNumbersVisible = true;
+			this.AddView( tabs, "Months", months, info, look );
 			this.AddView( tabs, "Timeline", new UltraTimelineView(), info, look );
 
 			UltraCalendarCombo combo = new UltraCalendarCombo();

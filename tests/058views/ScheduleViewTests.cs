@@ -298,6 +298,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MultiMonthViewSelectsDaysWeeksAndMonthsWithTheMouse( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewMulti view = new UltraMonthViewMulti( );
+				view.CalendarInfo = NewInfo( );
+				view.WeekNumbersVisible = true;
+				Draw( form, view ).Dispose( );
+				SelectedDateRanges selected = view.CalendarInfo.SelectedDateRanges;
+				Func<DateTime, Point> dayAt = date => Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement>( view.UIElement ).Find( day => day.Date == date ).Rect );
+
+				// a click selects the day, a drag the days it crosses
+				Click( view, dayAt( Monday.AddDays( 2 ) ) );
+				Assert.Equal( 1, selected.SelectedDaysCount );
+				Assert.True( selected.Exists( Monday.AddDays( 2 ) ) );
+				Mouse( view, "OnMouseDown", dayAt( Monday ) );
+				Mouse( view, "OnMouseMove", dayAt( Monday.AddDays( 9 ) ) );
+				Mouse( view, "OnMouseUp", dayAt( Monday.AddDays( 9 ) ) );
+				Assert.Equal( 10, selected.SelectedDaysCount );
+
+				// a week number selects its week, a month's day of week header the month
+				Infragistics.Win.UltraWinSchedule.MonthViewMulti.WeekNumberUIElement weekNumber = Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.WeekNumberUIElement>( view.UIElement )[1];
+				Click( view, Center( weekNumber.Rect ) );
+				Assert.Equal( 7, selected.SelectedDaysCount );
+				Click( view, Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayOfWeekHeaderUIElement>( view.UIElement )[0].Rect ) );
+				Assert.Equal( DateTime.DaysInMonth( 2024, 3 ), selected.SelectedDaysCount );
+			}
+		}
+
+		[Fact]
 		public void TimelineShowsOwnersAsRowsWithTheirActivities( )
 		{
 			using ( Form form = new Form( ) )
