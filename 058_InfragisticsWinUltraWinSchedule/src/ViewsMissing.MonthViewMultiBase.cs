@@ -1099,7 +1099,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			bool trailing = visibleMonth != null && date.Month != visibleMonth.Month.MonthNumber;
 			bool alternate = this.UseAlternateMonthAppearances && VisibleMonth.IsMonthAlternate( date.Month );
 			Day active = this.CalendarInfo.ActiveDay;
-			this.CalendarLook.ResolveDayAppearance( this.ScheduleControlRole, date, ref appearance, ref requestedProps, this.IsDateSelected( date ), active != null && active.Date == date.Date, trailing, alternate, this.CalendarInfo, completelyResolve );
+			bool selected = this.IsDateSelected( date );
+			this.CalendarLook.ResolveDayAppearance( this.ScheduleControlRole, date, ref appearance, ref requestedProps, selected, active != null && active.Date == date.Date, trailing, alternate, this.CalendarInfo, completelyResolve );
+
+			// a selected day the look gives no back color takes the selection's, as in the month view
+			if ( selected && ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
+			{
+				appearance.BackColor = this.DefaultSelectedDateBackColor;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
 		}
 
 		/// <summary>Resolves the appearance of a month through the calendar look.</summary>

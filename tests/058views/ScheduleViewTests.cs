@@ -307,12 +307,18 @@ namespace Tests
 				view.WeekNumbersVisible = true;
 				Draw( form, view ).Dispose( );
 				SelectedDateRanges selected = view.CalendarInfo.SelectedDateRanges;
-				Func<DateTime, Point> dayAt = date => Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement>( view.UIElement ).Find( day => day.Date == date ).Rect );
+				Func<DateTime, Rectangle> dayRect = date => Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement>( view.UIElement ).Find( day => day.Date == date ).Rect;
+				Func<DateTime, Point> dayAt = date => Center( dayRect( date ) );
 
-				// a click selects the day, a drag the days it crosses
+				// a click selects the day, which draws in the selection's color; a drag selects the days it crosses
 				Click( view, dayAt( Monday.AddDays( 2 ) ) );
 				Assert.Equal( 1, selected.SelectedDaysCount );
 				Assert.True( selected.Exists( Monday.AddDays( 2 ) ) );
+				using ( Bitmap bitmap = new Bitmap( view.Width, view.Height ) )
+				{
+					view.DrawToBitmap( bitmap, new Rectangle( Point.Empty, view.Size ) );
+					Assert.Equal( view.DefaultSelectedDateBackColor.ToArgb( ), bitmap.GetPixel( dayRect( Monday.AddDays( 2 ) ).Left + 2, dayRect( Monday.AddDays( 2 ) ).Top + 2 ).ToArgb( ) );
+				}
 				Mouse( view, "OnMouseDown", dayAt( Monday ) );
 				Mouse( view, "OnMouseMove", dayAt( Monday.AddDays( 9 ) ) );
 				Mouse( view, "OnMouseUp", dayAt( Monday.AddDays( 9 ) ) );

@@ -61,9 +61,10 @@ namespace Infragistics.Win
 			set { this.textVAlign = value; }
 		}
 
-		/// <summary>Draws no back color of its own: the parent's shows through.</summary>
-		protected override void DrawBackColor(ref UIElementDrawParams drawParams)
+		/// <summary>Draws no back color of its own unless a derived element asks for it: the parent's shows through.</summary>
+		protected override bool DrawsBackColor
 		{
+			get { return false; }
 		}
 
 		/// <summary>Draws no background image of its own.</summary>
