@@ -159,6 +159,21 @@ namespace Infragistics.Win.UltraWinSchedule
 			return instance;
 		}
 
+		/// <summary>
+		/// Takes the element from the control that goes away, so the next control to show it reads no
+		/// element of that one.
+		/// </summary>
+		internal static void ReleaseFrom( Control control )
+		{
+			if ( instance == null || instance.parentElement == null || instance.Control != control )
+				return;
+
+			instance.parentElement.ChildElements.Remove( instance );
+			if ( UltraScheduleControlBase.clickToAddAppointmentElementParent == instance.parentElement )
+				UltraScheduleControlBase.clickToAddAppointmentElementParent = null;
+			instance.parentElement = null;
+		}
+
 		#endregion //Constructor
 
 		#region Base Overrides

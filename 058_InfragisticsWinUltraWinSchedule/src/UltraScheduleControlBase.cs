@@ -1049,6 +1049,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				try
 				{
 					this.isDisposing = true;
+					ClickToAddAppointmentUIElement.ReleaseFrom( this );
 
 					if ( this.calendarLook != null )
 					{

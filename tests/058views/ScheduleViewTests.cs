@@ -212,6 +212,39 @@ namespace Tests
 			}
 		}
 
+		/// <summary>Rests the mouse on the day view's first empty time slot: the view shows its click-to-add box there.</summary>
+		private static void HoverOverAnEmptySlot( UltraDayView view )
+		{
+			Point point = Center( Find<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>( view.UIElement )[0].Rect );
+			view.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+			view.UIElement.ProcessMouseHover( );
+		}
+
+		[Fact]
+		public void ClickToAddBoxOfADisposedViewLeavesTheNextViewWorking( )
+		{
+			// the views share one click-to-add box: a view that goes away while it shows the box lets it go
+			UltraCalendarInfo info = NewInfo( );
+			using ( Form first = new Form( ) )
+			{
+				UltraDayView dayView = new UltraDayView( );
+				dayView.CalendarInfo = info;
+				Draw( first, dayView ).Dispose( );
+				Point point = Center( Find<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>( dayView.UIElement )[0].Rect );
+				dayView.UIElement.ProcessMouseMove( new MouseEventArgs( MouseButtons.None, 0, point.X, point.Y, 0 ) );
+				dayView.UIElement.ProcessMouseHover( );
+				Assert.Single( Find<ClickToAddAppointmentUIElement>( dayView.UIElement ) );
+			}
+
+			using ( Form form = new Form( ) )
+			{
+				UltraWeekView weekView = new UltraWeekView( );
+				weekView.CalendarInfo = info;
+				Draw( form, weekView ).Dispose( );
+				Assert.Equal( 7, Find<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>( weekView.UIElement ).Count );
+			}
+		}
+
 		[Fact]
 		public void WeekViewShowsSevenDaysWithTheirActivities( )
 		{
