@@ -97,8 +97,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				else if (sourceType == typeof(SelectedDateRanges))
 				{
 					PropertyIds prop = (source == (object)this.SelectedDateRanges ? 
-						PropertyIds.SelectedDateRanges : 
-						PropertyIds.SelectedActivities);
+						PropertyIds.SelectedDays : 
+						PropertyIds.AlternateSelectedDays);
 					FireCalendarInfoChangedEventHelper(propChangeInfo, prop);
 				}
 				else if (sourceType == typeof(SelectedAppointmentsCollection))

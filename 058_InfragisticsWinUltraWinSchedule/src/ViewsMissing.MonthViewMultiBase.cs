@@ -157,7 +157,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				Size month = this.MaxMonthAreaSize;
 				Size borders = this.BorderWidth( this.control.BorderStyleCalendarResolved, false );
 				columns = month.Width > 0 ? ( width - borders.Width ) / month.Width : 0;
-				rows = month.Height > 0 ? ( height - borders.Height ) / month.Height : 0;
+
+				// as GetPotentialControlSize measures them: with the headers in the first row only, the other rows are a header row shorter
+				int header = this.control.DayOfWeekDisplayStyle == DayOfWeekDisplayStyle.FirstRow ? this.DaySize.Height : 0;
+				rows = month.Height - header > 0 ? ( height - borders.Height - header ) / ( month.Height - header ) : 0;
 				return month;
 			}
 

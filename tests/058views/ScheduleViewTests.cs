@@ -77,6 +77,10 @@ namespace Tests
 				using ( Bitmap bitmap = Draw( form, view ) )
 					Assert.Equal( view.Width, bitmap.Width );
 
+				// the view shows the days the calendar info selects
+				view.CalendarInfo.SelectedDateRanges.Add( Monday, Monday.AddDays( 2 ), true );
+				Assert.Equal( 3, Find<Infragistics.Win.UltraWinSchedule.DayView.DayHeaderUIElement>( view.UIElement ).Count );
+
 				view.EnsureTimeSlotVisible( 9, 0, true );
 				List<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement> appointments = Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( view.UIElement );
 				Assert.NotEmpty( appointments );
@@ -339,6 +343,10 @@ namespace Tests
 				view.CalendarInfo = NewInfo( );
 				view.WeekNumbersVisible = true;
 				Draw( form, view ).Dispose( );
+				// sized to its months, the view keeps its size
+				Size size = view.Size;
+				view.Size = size;
+				Assert.Equal( size, view.Size );
 				SelectedDateRanges selected = view.CalendarInfo.SelectedDateRanges;
 				Func<DateTime, Rectangle> dayRect = date => Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement>( view.UIElement ).Find( day => day.Date == date ).Rect;
 				Func<DateTime, Point> dayAt = date => Center( dayRect( date ) );
