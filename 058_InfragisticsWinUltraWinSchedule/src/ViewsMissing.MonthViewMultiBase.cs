@@ -113,13 +113,14 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.DaySize = new Size( digits.Width + 6, digits.Height + 2 );
 				this.WeekNumberSize = new Size( this.ShowWeekNumberArea ? (int)( this.DaySize.Width * WeekNumberPercent ) : 0, this.DaySize.Height );
 				this.DayAreaExtraPaddingOnRight = this.ShowWeekNumberArea ? this.WeekNumberSize.Width : 0;
-				this.WeekAreaSize = new Size( this.DaySize.Width * visibleDays, this.DaySize.Height );
-				this.MonthHeaderSize = c.MonthHeadersVisible ? new Size( this.WeekNumberSize.Width + this.WeekAreaSize.Width + this.DayAreaExtraPaddingOnRight, digits.Height + 2 * this.MonthHeaderPadding.Height ) : Size.Empty;
+				// a week's row holds its number and its days
+				this.WeekAreaSize = new Size( this.WeekNumberSize.Width + this.DaySize.Width * visibleDays, this.DaySize.Height );
+				this.MonthHeaderSize = c.MonthHeadersVisible ? new Size( this.WeekAreaSize.Width + this.DayAreaExtraPaddingOnRight, digits.Height + 2 * this.MonthHeaderPadding.Height ) : Size.Empty;
 				this.ScrollButtonSize = new Size( this.MonthHeaderSize.Height, this.MonthHeaderSize.Height );
 
 				// six weeks hold every month, whatever day it starts on
 				int dayOfWeekHeaderHeight = c.DayOfWeekDisplayStyle == DayOfWeekDisplayStyle.None ? 0 : this.DaySize.Height;
-				this.SingleMonthWithoutHeader = new Size( this.WeekNumberSize.Width + this.WeekAreaSize.Width + this.DayAreaExtraPaddingOnRight, dayOfWeekHeaderHeight + 6 * this.WeekAreaSize.Height );
+				this.SingleMonthWithoutHeader = new Size( this.WeekAreaSize.Width + this.DayAreaExtraPaddingOnRight, dayOfWeekHeaderHeight + 6 * this.WeekAreaSize.Height );
 				this.MaxMonthAreaSize = new Size( this.SingleMonthWithoutHeader.Width, this.MonthHeaderSize.Height + this.SingleMonthWithoutHeader.Height );
 
 				Size dims = c.MonthDimensionsResolved;

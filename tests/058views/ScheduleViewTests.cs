@@ -343,6 +343,9 @@ namespace Tests
 				view.CalendarInfo = NewInfo( );
 				view.WeekNumbersVisible = true;
 				Draw( form, view ).Dispose( );
+				// each weekday has its header beside the week numbers
+				Assert.All( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayOfWeekHeaderUIElement>( view.UIElement ), header => Assert.True( header.Rect.Width > 0 ) );
+
 				// sized to its months, the view keeps its size
 				Size size = view.Size;
 				view.Size = size;
