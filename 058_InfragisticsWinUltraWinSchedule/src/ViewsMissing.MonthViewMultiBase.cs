@@ -1007,7 +1007,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		void ISelectionManager.OnDragEnd( bool cancelled ) { }
 
-		void ISelectionManager.OnMouseUp( ref MouseMessageInfo msginfo ) { }
+		void ISelectionManager.OnMouseUp( ref MouseMessageInfo msginfo )
+		{
+			// a day picked in the calendar combo's drop down becomes its value
+			if ( this is UltraCalendarCombo )
+				( (UltraCalendarCombo)this ).PerformAction( CalendarCombo.CalendarComboAction.UpdateValue, false, false );
+		}
 
 		bool ISelectionManager.DoesDragNeedScrollHorizontal( Point mouseLocation, ref int timerInterval ) { return false; }
 

@@ -409,6 +409,15 @@ namespace Tests
 				combo.Value = new DateTime( 2025, 1, 1 );
 				Assert.Equal( 1, errors );
 				Assert.Equal( Monday.AddDays( 3 ), combo.Value );
+
+				// a day clicked in the drop down's month becomes the value
+				ControlUIElementBase dropDown = combo.CalendarControlUIElement( );
+				combo.InternalCalendarDropDownControl.Size = new Size( 300, 300 );
+				dropDown.Rect = new Rectangle( 0, 0, 300, 300 );
+				dropDown.VerifyChildElements( true );
+				Point day = Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement>( dropDown ).Find( element => element.Date == Monday.AddDays( 8 ) ).Rect );
+				Click( combo.InternalCalendarDropDownControl, day );
+				Assert.Equal( Monday.AddDays( 8 ), combo.Value );
 			}
 		}
 

@@ -24,6 +24,7 @@ namespace Infragistics.Win
 				throw new ArgumentNullException("control");
 			this.control = control;
 			this.ultraControl = ultraControl;
+			this.TakeMouseOf(control);
 		}
 
 		/// <summary>The control this element is the main element of.</summary>

@@ -13,8 +13,9 @@ namespace Infragistics.Win
 		/// <summary>Passes the press to the selection strategy of the nearest selectable item; true when it took it.</summary>
 		internal bool SelectOnMouseDown(MouseEventArgs e)
 		{
+			// the manager is the control the main element belongs to (a drop down's is its owner's)
 			ControlUIElementBase controlElement = this.ControlElement;
-			ISelectionManager manager = this.Control as ISelectionManager;
+			ISelectionManager manager = controlElement == null ? null : controlElement.UltraControl as ISelectionManager ?? this.Control as ISelectionManager;
 			if (controlElement == null || manager == null)
 				return false;
 
