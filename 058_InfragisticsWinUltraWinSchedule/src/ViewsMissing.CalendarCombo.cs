@@ -308,7 +308,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>The format string of the date shown; the culture's short date pattern when empty.</summary>
 		public string Format
 		{
-			get { return this.format; }
+			get { return string.IsNullOrEmpty( this.format ) ? "d" : this.format; }
 			set { this.format = value; this.controlElementDirty(); }
 		}
 
@@ -972,7 +972,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				if ( this.value is DateTime )
-					return ( (DateTime)this.value ).ToString( string.IsNullOrEmpty( this.format ) ? "d" : this.format, this.DateTimeFormatInfoResolved );
+					return ( (DateTime)this.value ).ToString( this.Format, this.DateTimeFormatInfoResolved );
 
 				return this.nullDateLabel;
 			}

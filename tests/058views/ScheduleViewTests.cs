@@ -323,6 +323,8 @@ namespace Tests
 
 				combo.Value = Monday.AddDays( 3 );
 				Assert.Equal( Monday.AddDays( 3 ), combo.Value );
+				combo.Refresh( );
+				Assert.Equal( Monday.AddDays( 3 ).ToString( "d" ), Find<EditorWithTextUIElement>( combo.UIElement )[0].Text );
 
 				int errors = 0;
 				combo.DateValidationError += ( s, e ) => errors++;
