@@ -227,6 +227,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DayHeaderLaysTheDayNumberBesideTheWeekdayName( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Draw( form, view ).Dispose( );
+
+				// the header's raw appearance masks ask for the text alignment the layout reads
+				DayOfWeekTextUIElement weekday = Find<DayOfWeekTextUIElement>( view.UIElement )[0];
+				Assert.Equal( HAlign.Center, weekday.TextHAlign );
+				foreach ( UIElement number in weekday.Parent.ChildElements )
+					if ( number != weekday && number is TextUIElement )
+						Assert.False( number.Rect.IntersectsWith( weekday.Rect ) );
+			}
+		}
+
+		[Fact]
 		public void MonthViewFindsTheDayAtAPointAndSelectsTheNextDay( )
 		{
 			using ( Form form = new Form( ) )
