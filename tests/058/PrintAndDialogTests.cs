@@ -108,6 +108,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AppointmentDialogShowsTheStartDateBesideItsTime()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo();
+			Appointment appointment = info.Appointments.Add(new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 0, 0), "Standup");
+
+			using (AppointmentDialog dialog = new AppointmentDialog(info, appointment, true))
+			{
+				Control startDate = (Control)typeof(AppointmentDialog).GetField("calStartTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+				Assert.Equal(appointment.StartDateTime.ToString("ddd " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern), startDate.Text);
+			}
+		}
+
+		[Fact]
 		public void RecurrenceDialogYieldsThePatternChosen()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo();
