@@ -108,16 +108,20 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AppointmentDialogShowsTheStartDateBesideItsTime()
+		public void DialogsShowTheDateInTheirDateCombos()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo();
 			Appointment appointment = info.Appointments.Add(new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 0, 0), "Standup");
+			string date = appointment.StartDateTime.ToString("ddd " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
+			BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
 
 			using (AppointmentDialog dialog = new AppointmentDialog(info, appointment, true))
-			{
-				Control startDate = (Control)typeof(AppointmentDialog).GetField("calStartTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-				Assert.Equal(appointment.StartDateTime.ToString("ddd " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern), startDate.Text);
-			}
+				Assert.Equal(date, ((Control)typeof(AppointmentDialog).GetField("calStartTime", field).GetValue(dialog)).Text);
+
+			AppointmentRecurrence pattern = new AppointmentRecurrence();
+			pattern.InitializeFromAppointment(appointment);
+			using (RecurrenceDialog dialog = new RecurrenceDialog(appointment, pattern, true, false, false))
+				Assert.Equal(date, ((Control)typeof(RecurrenceDialog).GetField("calRangeStartDate", field).GetValue(dialog)).Text);
 		}
 
 		[Fact]
