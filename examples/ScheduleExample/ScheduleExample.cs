@@ -32,7 +32,9 @@ namespace ScheduleExample
 			this.AddView( tabs, "Week", new UltraWeekView(), info, look );
 			this.AddView( tabs, "Month", new UltraMonthViewSingle(), info, look );
 			this.AddView( tabs, "Months", new UltraMonthViewMulti(), info, look );
-			this.AddView( tabs, "Timeline", new UltraTimelineView(), info, look );
+			UltraTimelineView timeline = new UltraTimelineView();
+			timeline.AdditionalIntervals.Add( new DateInterval( 1, DateIntervalUnits.Days ) );
+			this.AddView( tabs, "Timeline", timeline, info, look );
 
 			UltraCalendarCombo combo = new UltraCalendarCombo();
 			combo.CalendarInfo = info;

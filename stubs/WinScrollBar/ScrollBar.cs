@@ -336,7 +336,8 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 	/// <summary>
 	/// The element of a scroll bar: two arrow buttons and the track with the thumb between them. A click on an arrow
-	/// scrolls a small change, on the track a large change, and the thumb may be dragged.
+	/// scrolls a small change, on the track a large change, and the thumb may be dragged (ThumbTrack while it moves,
+	/// ThumbPosition and EndScroll at its release).
 	/// </summary>
 	public class ScrollBarUIElement : UIElement
 	{
@@ -452,6 +453,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 			if (this.dragOffset < 0 || this.info == null)
 				return false;
 			this.dragOffset = -1;
+			this.info.PerformScroll(ScrollEventType.ThumbPosition, this.info.Value);
 			this.info.PerformScroll(ScrollEventType.EndScroll, this.info.Value);
 			return true;
 		}

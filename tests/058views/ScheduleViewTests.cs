@@ -312,6 +312,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineThumbReleasedAtTheEndOfItsTrackIsDraggedOnward( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				DateTime start = view.VisibleDateTimeRange.StartDateTime;
+				for ( int drag = 0; drag < 2; drag++ )
+				{
+					// the thumb dragged to the end of its track scrolls later; released there, it is dragged further
+					Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement bar = Find<Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement>( view.UIElement ).Find( b => b.Orientation == Orientation.Horizontal );
+					Rectangle thumb = (Rectangle)bar.GetType( ).GetProperty( "ThumbRect", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( bar, null );
+					Point end = new Point( bar.Rect.Right - 1, Center( thumb ).Y );
+					Mouse( view, "OnMouseDown", Center( thumb ) );
+					Mouse( view, "OnMouseMove", end );
+					Mouse( view, "OnMouseUp", end );
+					Assert.True( view.VisibleDateTimeRange.StartDateTime > start );
+					start = view.VisibleDateTimeRange.StartDateTime;
+				}
+			}
+		}
+
+		[Fact]
 		public void CalendarComboTakesDatesAndRefusesOnesPastMaxDate( )
 		{
 			using ( Form form = new Form( ) )
