@@ -34,7 +34,9 @@ namespace ScheduleExample
 			UltraMonthViewMulti months = new UltraMonthViewMulti();
 			months.WeekNumbersVisible = true;
 			this.AddView( tabs, "Months", months, info, look );
-			this.AddView( tabs, "Timeline", new UltraTimelineView(), info, look );
+			UltraTimelineView timeline = new UltraTimelineView();
+			timeline.AdditionalIntervals.Add( new DateInterval( 1, DateIntervalUnits.Days ) );
+			this.AddView( tabs, "Timeline", timeline, info, look );
 
 			UltraCalendarCombo combo = new UltraCalendarCombo();
 			combo.CalendarInfo = info;

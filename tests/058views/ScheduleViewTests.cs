@@ -264,6 +264,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DayHeaderLaysTheDayNumberBesideTheWeekdayName( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Draw( form, view ).Dispose( );
+
+				// the header's raw appearance masks ask for the text alignment the layout reads
+				DayOfWeekTextUIElement weekday = Find<DayOfWeekTextUIElement>( view.UIElement )[0];
+				Assert.Equal( HAlign.Center, weekday.TextHAlign );
+				foreach ( UIElement number in weekday.Parent.ChildElements )
+					if ( number != weekday && number is TextUIElement )
+						Assert.False( number.Rect.IntersectsWith( weekday.Rect ) );
+			}
+		}
+
+		[Fact]
 		public void MonthViewFindsTheDayAtAPointAndSelectsTheNextDay( )
 		{
 			using ( Form form = new Form( ) )
@@ -392,6 +412,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineThumbReleasedAtTheEndOfItsTrackIsDraggedOnward( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				DateTime start = view.VisibleDateTimeRange.StartDateTime;
+				for ( int drag = 0; drag < 2; drag++ )
+				{
+					// the thumb dragged to the end of its track scrolls later; released there, it is dragged further
+					Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement bar = Find<Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement>( view.UIElement ).Find( b => b.Orientation == Orientation.Horizontal );
+					Rectangle thumb = (Rectangle)bar.GetType( ).GetProperty( "ThumbRect", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( bar, null );
+					Point end = new Point( bar.Rect.Right - 1, Center( thumb ).Y );
+					Mouse( view, "OnMouseDown", Center( thumb ) );
+					Mouse( view, "OnMouseMove", end );
+					Mouse( view, "OnMouseUp", end );
+					Assert.True( view.VisibleDateTimeRange.StartDateTime > start );
+					start = view.VisibleDateTimeRange.StartDateTime;
+				}
+			}
+		}
+
+		[Fact]
 		public void CalendarComboTakesDatesAndRefusesOnesPastMaxDate( )
 		{
 			using ( Form form = new Form( ) )
@@ -403,6 +448,8 @@ namespace Tests
 
 				combo.Value = Monday.AddDays( 3 );
 				Assert.Equal( Monday.AddDays( 3 ), combo.Value );
+				combo.Refresh( );
+				Assert.Equal( Monday.AddDays( 3 ).ToString( "d" ), Find<EditorWithTextUIElement>( combo.UIElement )[0].Text );
 
 				int errors = 0;
 				combo.DateValidationError += ( s, e ) => errors++;
