@@ -203,6 +203,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			this.value = normalized;
 
+			// the edit box shows the new date
+			if ( this.editor.IsInEditMode )
+				this.editor.SetEditorValueInternal( editorValue );
+
 			if ( normalized is DateTime && this.autoSelect && this.SelectTypeDay != SelectType.None )
 				this.SelectedDateRanges.Add( (DateTime)normalized, true );
 
@@ -876,6 +880,13 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.dropDownAppearance.Appearance.MergeData( ref appearance, ref requestedProps );
 
 			this.ResolveGeneralAppearance( ref appearance, ref requestedProps );
+
+			// the drop down fills its area (its control paints no background of its own)
+			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 && !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
+			{
+				appearance.BackColor = this.dropDownControl.BackColor;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
 		}
 
 		/// <summary>Resolves the appearance of the date buttons.</summary>

@@ -469,6 +469,44 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CalendarComboDayPickedInItsDropDownClosesItAndShowsTheDate( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraCalendarCombo combo = new UltraCalendarCombo( );
+				combo.CalendarInfo = NewInfo( );
+				combo.Value = Monday;
+				Draw( form, combo ).Dispose( );
+
+				Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboEditorUIElement edit = Find<Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboEditorUIElement>( combo.UIElement )[0];
+				combo.Editor.EnterEditMode( edit );
+				combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.DropDown, false, false );
+				Assert.True( DropDownManager.IsDroppedDown( combo ) );
+
+				ControlUIElementBase dropDown = combo.CalendarControlUIElement( );
+				dropDown.VerifyChildElements( true );
+				Point day = Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement>( dropDown ).Find( element => element.Date == Monday.AddDays( 2 ) ).Rect );
+				Click( combo.InternalCalendarDropDownControl, day );
+				Assert.False( DropDownManager.IsDroppedDown( combo ) );
+				Assert.Equal( Monday.AddDays( 2 ), combo.Editor.Value );
+			}
+		}
+
+		[Fact]
+		public void CalendarComboDropDownFillsItsWholeArea( )
+		{
+			UltraCalendarCombo combo = new UltraCalendarCombo( );
+			combo.CalendarInfo = NewInfo( );
+			combo.InternalCalendarDropDownControl.Size = combo.RequiredDropDownSize;
+
+			// a popup shows what lay under it wherever it draws nothing
+			using ( Bitmap bitmap = combo.CalendarControlUIElement( ).DrawToBitmap( ) )
+				for ( int x = 0; x < bitmap.Width; x++ )
+					for ( int y = 0; y < bitmap.Height; y++ )
+						Assert.Equal( 255, bitmap.GetPixel( x, y ).A );
+		}
+
+		[Fact]
 		public void LookViewStyleChangesHowTheViewDraws( )
 		{
 			using ( Form form = new Form( ) )

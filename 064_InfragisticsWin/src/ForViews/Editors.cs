@@ -431,8 +431,10 @@ namespace Infragistics.Win
 		{
 			if (!this.isDroppedDown)
 				return;
-			this.isDroppedDown = false;
 			this.DoCloseUp();
+			if (!this.isDroppedDown)
+				return;
+			this.isDroppedDown = false;
 			if (this.AfterCloseUp != null)
 				this.AfterCloseUp(this, EventArgs.Empty);
 		}
