@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
 	[DefaultProperty( "Value" )]
 	[DefaultEvent( "ValueChanged" )]
-	public partial class UltraCalendarCombo : UltraMonthViewMultiBase
+	public partial class UltraCalendarCombo : UltraMonthViewMultiBase, IProvidesEmbeddableEditor
 	{
 		/// <summary>The combo's size when none is set: one line of text in the editor's borders.</summary>
 		protected override Size DefaultSize
@@ -491,7 +491,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region Drop down
 
 		/// <summary>The editor that shows the date and opens the drop down.</summary>
-		internal EmbeddableEditorBase Editor { get { return this.editor; } }
+		public EmbeddableEditorBase Editor { get { return this.editor; } }
 
 		/// <summary>The owner through which the editor reads the combo's settings.</summary>
 		internal CalendarComboEmbeddableOwner EmbeddableOwner { get { return this.embeddableOwner; } }

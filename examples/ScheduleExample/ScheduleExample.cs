@@ -42,6 +42,9 @@ namespace ScheduleExample
 			combo.CalendarInfo = info;
 			combo.CalendarLook = look;
 			combo.Dock = DockStyle.Top;
+			combo.SpinButtonsVisible = true;
+			combo.DateButtons.Add( DateButtonType.Today );
+			combo.DateButtons.Add( DateButtonType.NullDate );
 
 			this.Controls.Add( tabs );
 			this.Controls.Add( combo );

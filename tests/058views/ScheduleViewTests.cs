@@ -489,6 +489,38 @@ namespace Tests
 				Click( combo.InternalCalendarDropDownControl, day );
 				Assert.False( DropDownManager.IsDroppedDown( combo ) );
 				Assert.Equal( Monday.AddDays( 2 ), combo.Editor.Value );
+
+				// the edit box leaves the drop down button to its clicks
+				Point button = Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.CalendarDropDownButtonUIElement>( combo.UIElement )[0].Rect );
+				Assert.NotEmpty( combo.Controls );
+				foreach ( Control child in combo.Controls )
+					Assert.True( child.Right <= button.X );
+			}
+		}
+
+		[Fact]
+		public void CalendarComboDateButtonsShowTheirCaptionsAndSetTheDate( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraCalendarCombo combo = new UltraCalendarCombo( );
+				combo.CalendarInfo = NewInfo( );
+				combo.Value = Monday;
+				combo.DateButtons.Add( DateButtonType.Today );
+				combo.DateButtons.Add( DateButtonType.NullDate );
+				Draw( form, combo ).Dispose( );
+				combo.Editor.EnterEditMode( Find<Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboEditorUIElement>( combo.UIElement )[0] );
+				combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.DropDown, false, false );
+
+				ControlUIElementBase dropDown = combo.CalendarControlUIElement( );
+				dropDown.VerifyChildElements( true );
+				List<Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButtonUIElement> buttons = Find<Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButtonUIElement>( dropDown );
+				Assert.Equal( new[] { "Today", "None" }, buttons.ConvertAll( button => button.DateButton.Caption ) );
+				Click( combo.InternalCalendarDropDownControl, Center( buttons[1].Rect ) );
+				Assert.Null( combo.Value );
+				Assert.False( DropDownManager.IsDroppedDown( combo ) );
+				// the drop down stays in its popup (out of it, it painted without end under Mono)
+				Assert.NotNull( combo.InternalCalendarDropDownControl.Parent );
 			}
 		}
 
@@ -504,6 +536,24 @@ namespace Tests
 				for ( int x = 0; x < bitmap.Width; x++ )
 					for ( int y = 0; y < bitmap.Height; y++ )
 						Assert.Equal( 255, bitmap.GetPixel( x, y ).A );
+		}
+
+		[Fact]
+		public void CalendarComboColumnCellTakesAnEditedDate( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				DataGridView grid = new DataGridView( );
+				grid.Columns.Add( new Infragistics.Win.UltraDataGridView.UltraCalendarComboColumn( ) );
+				grid.Rows.Add( Monday );
+				Draw( form, grid ).Dispose( );
+
+				grid.CurrentCell = grid.Rows[0].Cells[0];
+				Assert.True( grid.BeginEdit( true ) );
+				grid.EditingControl.Text = Monday.AddDays( 1 ).ToString( "d" );
+				Assert.True( grid.EndEdit( ) );
+				Assert.Equal( Monday.AddDays( 1 ), grid.Rows[0].Cells[0].Value );
+			}
 		}
 
 		[Fact]

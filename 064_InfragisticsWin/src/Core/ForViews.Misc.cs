@@ -548,7 +548,6 @@ namespace Infragistics.Win
 			dropDown.Closed += delegate
 			{
 				dropDowns.Remove(owner);
-				host.Control.Parent = null;
 				if (closeUpHandler != null)
 					closeUpHandler(owner, EventArgs.Empty);
 			};

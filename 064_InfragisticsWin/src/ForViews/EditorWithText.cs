@@ -110,7 +110,7 @@ namespace Infragistics.Win
 			Font font = appearance.CreateFont(control.Font);
 			if (font != null)
 				this.textBox.Font = font;
-			this.textBox.Bounds = element.RectInsideBorders;
+			this.textBox.Bounds = (this.EditorWithTextUIElement ?? element).RectInsideBorders;
 			this.textBox.KeyDown += this.OnTextBoxKeyDown;
 			this.textBox.Leave += this.OnTextBoxLeave;
 			this.textBox.TextChanged += this.OnTextBoxTextChanged;
