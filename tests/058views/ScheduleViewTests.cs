@@ -550,7 +550,10 @@ namespace Tests
 
 				grid.CurrentCell = grid.Rows[0].Cells[0];
 				Assert.True( grid.BeginEdit( true ) );
-				grid.EditingControl.Text = Monday.AddDays( 1 ).ToString( "d" );
+				// the cell edits in a calendar combo, whose date becomes the cell's
+				Infragistics.Win.UltraDataGridView.UltraCalendarComboEditingControl combo = Assert.IsType<Infragistics.Win.UltraDataGridView.UltraCalendarComboEditingControl>( grid.EditingControl );
+				Assert.Equal( Monday, combo.Value );
+				combo.Value = Monday.AddDays( 1 );
 				Assert.True( grid.EndEdit( ) );
 				Assert.Equal( Monday.AddDays( 1 ), grid.Rows[0].Cells[0].Value );
 			}

@@ -36,10 +36,12 @@ namespace Infragistics.Win.UltraDataGridView
         #region Constructor
         public UltraCalendarComboColumn() 
         {
+            this.CellTemplate = new UltraCalendarComboCell();
         }
 
         public UltraCalendarComboColumn( System.ComponentModel.IContainer container ) : base( container )
         {
+            this.CellTemplate = new UltraCalendarComboCell();
         }
         #endregion Constructor
 	
