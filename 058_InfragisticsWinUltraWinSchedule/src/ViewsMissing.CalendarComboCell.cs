@@ -16,6 +16,18 @@ namespace Infragistics.Win.UltraDataGridView
 		{
 			// (the text box cell's would take the editing control for its text box)
 			UltraCalendarComboEditingControl combo = (UltraCalendarComboEditingControl)this.DataGridView.EditingControl;
+			// the combo edits with the column's settings, and its drop down raises the column's events
+			UltraCalendarComboColumn column = combo.Column = this.OwningColumn as UltraCalendarComboColumn;
+			if ( column != null )
+			{
+				combo.BorderStyleDropDown = column.BorderStyleDropDown;
+				combo.DateButtonAppearance = column.HasDateButtonAppearance ? column.DateButtonAppearance : null;
+				combo.DateButtonAreaAppearance = column.HasDateButtonAreaAppearance ? column.DateButtonAreaAppearance : null;
+				combo.DropDownAppearance = column.HasDropDownAppearance ? column.DropDownAppearance : null;
+				combo.SpinButtonIncrement = column.SpinButtonIncrement;
+				combo.SpinButtonIncrementValue = column.SpinButtonIncrementValue;
+				combo.SpinButtonsVisible = column.SpinButtonsVisible;
+			}
 			combo.Value = this.GetValue( rowIndex );
 			combo.EditingControlValueChanged = false;
 		}
@@ -32,7 +44,13 @@ namespace Infragistics.Win.UltraDataGridView
 				if ( this.EditingControlDataGridView != null )
 					this.EditingControlDataGridView.NotifyCurrentCellDirty( true );
 			};
+			this.BeforeDropDown += delegate( object sender, System.ComponentModel.CancelEventArgs e ) { if ( this.Column != null ) this.Column.CalendarComboEditor_BeforeDropDown( sender, e ); };
+			this.AfterDropDown += delegate( object sender, EventArgs e ) { if ( this.Column != null ) this.Column.CalendarComboEditor_AfterDropDown( sender, e ); };
+			this.AfterCloseUp += delegate( object sender, EventArgs e ) { if ( this.Column != null ) this.Column.CalendarComboEditor_AfterCloseUp( sender, e ); };
 		}
+
+		/// <summary>The column of the cell being edited.</summary>
+		internal UltraCalendarComboColumn Column { get; set; }
 
 		public DataGridView EditingControlDataGridView { get; set; }
 

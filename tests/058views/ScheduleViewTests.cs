@@ -544,7 +544,11 @@ namespace Tests
 			using ( Form form = new Form( ) )
 			{
 				DataGridView grid = new DataGridView( );
-				grid.Columns.Add( new Infragistics.Win.UltraDataGridView.UltraCalendarComboColumn( ) );
+				Infragistics.Win.UltraDataGridView.UltraCalendarComboColumn column = new Infragistics.Win.UltraDataGridView.UltraCalendarComboColumn( );
+				column.SpinButtonsVisible = true;
+				int droppedDown = 0;
+				column.AfterDropDown += delegate { droppedDown++; };
+				grid.Columns.Add( column );
 				grid.Rows.Add( Monday );
 				Draw( form, grid ).Dispose( );
 
@@ -553,6 +557,13 @@ namespace Tests
 				// the cell edits in a calendar combo, whose date becomes the cell's
 				Infragistics.Win.UltraDataGridView.UltraCalendarComboEditingControl combo = Assert.IsType<Infragistics.Win.UltraDataGridView.UltraCalendarComboEditingControl>( grid.EditingControl );
 				Assert.Equal( Monday, combo.Value );
+				// the combo takes the column's settings, and its drop down raises the column's event
+				Assert.True( combo.SpinButtonsVisible );
+				combo.UIElement.VerifyChildElements( true );
+				combo.Editor.EnterEditMode( Find<Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboEditorUIElement>( combo.UIElement )[0] );
+				combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.DropDown, false, false );
+				Assert.Equal( 1, droppedDown );
+				combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.CloseUp, false, false );
 				combo.Value = Monday.AddDays( 1 );
 				Assert.True( grid.EndEdit( ) );
 				Assert.Equal( Monday.AddDays( 1 ), grid.Rows[0].Cells[0].Value );

@@ -575,17 +575,17 @@ namespace Infragistics.Win.UltraDataGridView
 		/// <summary>
 		/// Re-raises the event with this column as the sender instead of the editor.
 		/// </summary>
-		private void CalendarComboEditor_AfterCloseUp(object sender, EventArgs e)
+		internal void CalendarComboEditor_AfterCloseUp(object sender, EventArgs e)
 		{
 			this.OnAfterCloseUp( e );
 		}
 
-		private void CalendarComboEditor_AfterDropDown(object sender, EventArgs e)
+		internal void CalendarComboEditor_AfterDropDown(object sender, EventArgs e)
 		{
 			this.OnAfterDropDown( e );
 		}
 
-		private void CalendarComboEditor_BeforeDropDown(object sender, CancelEventArgs e)
+		internal void CalendarComboEditor_BeforeDropDown(object sender, CancelEventArgs e)
 		{
 			this.OnBeforeDropDown( e );
 		}		
