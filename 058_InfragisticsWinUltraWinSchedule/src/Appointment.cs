@@ -2424,13 +2424,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		public byte[] Save( bool serializeDatesAsUniversalTime )
 		{
-			using ( MemoryStream stream = new MemoryStream( ) )
-			{
-				BinaryFormatter formatter = new BinaryFormatter( );
-				formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-				formatter.Serialize( stream, new AppointmentSurrogate( this, serializeDatesAsUniversalTime ) );
-				return stream.ToArray( );
-			}
+			return ScheduleBytes.Save( new AppointmentSurrogate( this, serializeDatesAsUniversalTime ) );
 		}
 
 		/// <summary>
@@ -2443,29 +2437,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal static Appointment FromBytes( byte[] bytes, SerializationBinder binder )
 		{
-			if ( bytes == null || bytes.Length == 0 )
-				return null;
+			Appointment appointment = ScheduleBytes.FromBytes<Appointment>( bytes, binder );
+			if ( appointment != null )
+				appointment.ConvertDeserializedDates( );
 
-			try
-			{
-				using ( MemoryStream stream = new MemoryStream( bytes ) )
-				{
-					BinaryFormatter formatter = new BinaryFormatter( );
-					formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-					if ( binder != null )
-						formatter.Binder = binder;
-
-					Appointment appointment = formatter.Deserialize( stream ) as Appointment;
-					if ( appointment != null )
-						appointment.ConvertDeserializedDates( );
-
-					return appointment;
-				}
-			}
-			catch ( SerializationException )
-			{
-				return null;
-			}
+			return appointment;
 		}
 
 		/// <summary>
@@ -2702,4 +2678,45 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	#endregion // Appointment
+
+	/// <summary>
+	/// Saves an activity to bytes and reads it back, as the activities' Save and FromBytes do.
+	/// </summary>
+	internal static class ScheduleBytes
+	{
+		internal static byte[] Save( object graph )
+		{
+			using ( MemoryStream stream = new MemoryStream( ) )
+			{
+				BinaryFormatter formatter = new BinaryFormatter( );
+				formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+				formatter.Serialize( stream, graph );
+				return stream.ToArray( );
+			}
+		}
+
+		/// <summary>The object of the bytes, or null where there are none or they can't be read as one.</summary>
+		internal static T FromBytes<T>( byte[] bytes, SerializationBinder binder ) where T : class
+		{
+			if ( bytes == null || bytes.Length == 0 )
+				return null;
+
+			try
+			{
+				using ( MemoryStream stream = new MemoryStream( bytes ) )
+				{
+					BinaryFormatter formatter = new BinaryFormatter( );
+					formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+					if ( binder != null )
+						formatter.Binder = binder;
+
+					return formatter.Deserialize( stream ) as T;
+				}
+			}
+			catch ( SerializationException )
+			{
+				return null;
+			}
+		}
+	}
 }

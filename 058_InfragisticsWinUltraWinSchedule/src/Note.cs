@@ -736,36 +736,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		public byte[] Save( )
 		{
-			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( ) )
-			{
-				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter( );
-				formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-				formatter.Serialize( stream, this );
-				return stream.ToArray( );
-			}
+			return ScheduleBytes.Save( this );
 		}
 
 		internal static Note FromBytes( byte[] bytes, SerializationBinder binder )
 		{
-			if ( bytes == null || bytes.Length == 0 )
-				return null;
-
-			try
-			{
-				using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( bytes ) )
-				{
-					System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter( );
-					formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-					if ( binder != null )
-						formatter.Binder = binder;
-
-					return formatter.Deserialize( stream ) as Note;
-				}
-			}
-			catch ( SerializationException )
-			{
-				return null;
-			}
+			return ScheduleBytes.FromBytes<Note>( bytes, binder );
 		}
 
 		#endregion // Save/Load
