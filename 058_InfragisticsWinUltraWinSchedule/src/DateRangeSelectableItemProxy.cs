@@ -83,6 +83,24 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			return anyDay;
 		}
+
+		/// <summary>
+		/// Selects the days from first to last in the ranges, or removes the selected ones of them.
+		/// </summary>
+		internal static void SetSelected( SelectedDateRanges ranges, DateTime first, DateTime last, bool select )
+		{
+			if ( select )
+			{
+				ranges.Add( first.Date, last.Date );
+				return;
+			}
+
+			for ( DateTime date = first; date <= last; date = date.AddDays( 1 ) )
+			{
+				if ( ranges.Exists( date ) )
+					ranges.Remove( date );
+			}
+		}
 	}
 
 	#endregion // DateRangeSelection

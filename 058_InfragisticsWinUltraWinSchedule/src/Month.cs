@@ -256,7 +256,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool Selected
 		{
 			get { return DateRangeSelection.IsSelected( this.CalendarInfo, this.FirstDate, this.LastDate, false ); }
-			set { this.SetSelected( this.CalendarInfo.SelectedDateRanges, value ); }
+			set { DateRangeSelection.SetSelected( this.CalendarInfo.SelectedDateRanges, this.FirstDate, this.LastDate, value ); }
 		}
 
 		/// <summary>
@@ -267,22 +267,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool SelectedInAlternateDateRanges
 		{
 			get { return DateRangeSelection.IsSelected( this.CalendarInfo, this.FirstDate, this.LastDate, true ); }
-			set { this.SetSelected( this.CalendarInfo.AlternateSelectedDateRanges, value ); }
-		}
-
-		private void SetSelected( SelectedDateRanges ranges, bool select )
-		{
-			if ( select )
-			{
-				ranges.Add( this.FirstDate.Date, this.LastDate.Date );
-				return;
-			}
-
-			for ( DateTime date = this.FirstDate; date <= this.LastDate; date = date.AddDays( 1 ) )
-			{
-				if ( ranges.Exists( date ) )
-					ranges.Remove( date );
-			}
+			set { DateRangeSelection.SetSelected( this.CalendarInfo.AlternateSelectedDateRanges, this.FirstDate, this.LastDate, value ); }
 		}
 
 		#endregion // Selected
