@@ -264,14 +264,10 @@ namespace Infragistics.Documents.Excel
 			{
 				this.VerifyIsMutable();
 
-				// Setting the same address only switches the link back to string mode. The cell
-				// and region are dropped and re-resolved from _sourceAddress on the next
-				// SetWorksheet.
-				if ( this.SourceAddress == value )
+				// Setting the same address leaves an attached link as it was. An unattached link
+				// goes back to string mode below and is resolved on the next SetWorksheet.
+				if ( _worksheet != null && this.SourceAddress == value )
 				{
-					_isSourceSpecifiedAsString = true;
-					_sourceCell = null;
-					_sourceRegion = null;
 					return;
 				}
 

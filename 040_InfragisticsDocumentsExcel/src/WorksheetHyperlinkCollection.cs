@@ -135,10 +135,10 @@ namespace Infragistics.Documents.Excel
 				throw new ArgumentException( Utilities.GetString( "LE_ArgumentException_HyperlinkAlreadyOwned" ), "hyperlink" );
 			}
 
-			// The link is stored before SetWorksheet writes into the sheet. If that step throws,
-			// the link remains listed.
-			_hyperlinks.Insert( index, hyperlink );
+			// The link is stored only after SetWorksheet has resolved its source, so a link the
+			// sheet refuses is not listed.
 			hyperlink.SetWorksheet( _worksheet );
+			_hyperlinks.Insert( index, hyperlink );
 		}
 
 		/// <summary>

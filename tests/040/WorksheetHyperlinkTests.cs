@@ -70,6 +70,34 @@ namespace Tests
             Assert.Contains("another workbook", ex.Message);
             Assert.Throws<ArgumentException>(() => hyperlink.SourceAddress = "not an address");
         }
+
+        [Fact]
+        public void ALinkWhoseSourceTheSheetRefusesIsNotListed()
+        {
+            Worksheet sheet = new Workbook().Worksheets.Add("Sheet1");
+            var hyperlink = new WorksheetHyperlink("ZZZZ9", "x");
+
+            Assert.Throws<ArgumentException>(() => sheet.Hyperlinks.Add(hyperlink));
+            Assert.Empty(sheet.Hyperlinks);
+            Assert.Null(hyperlink.Worksheet);
+        }
+
+        [Fact]
+        public void SettingTheAddressALinkHasLeavesItAttached()
+        {
+            var workbook = new Workbook();
+            Worksheet sheet = workbook.Worksheets.Add("Sheet1");
+            WorksheetCell cell = sheet.Rows[1].Cells[1];
+            var hyperlink = new WorksheetHyperlink(cell, "http://localhost/docs");
+            sheet.Hyperlinks.Add(hyperlink);
+
+            hyperlink.SourceAddress = hyperlink.SourceAddress;
+
+            Assert.Equal("B2", hyperlink.SourceAddress);
+            Assert.Equal(1, hyperlink.SourceCell.RowIndex);
+            Assert.True(sheet.Hyperlinks.Remove(hyperlink));
+            Assert.Same(workbook.Styles.NormalStyle, cell.CellFormat.Style);
+        }
     }
 
     public class WorksheetElementResizeContextTests
