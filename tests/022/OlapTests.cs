@@ -82,6 +82,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ColumnValueSorterOrdersNumericValuesByTheirNumber()
+        {
+            Result result = CreateResult();
+            foreach (Cell cell in result.Cells)
+                cell.Properties["Value"] = double.Parse((string)cell.Properties["Value"]);
+            var sorter = new ResultColumnValueSorter(result, true, true,
+                new[] { new TupleSortDirection { MemberNames = new[] { "[Measures].[Amount]" }, SortDirection = SortDirection.Ascending } });
+            Assert.Equal(new[] { "All", "Bikes", "Clothing", "Accessories" }, Rows(sorter.Sort()));
+        }
+
+        [Fact]
         public void HeaderFactoriesGiveEachCellItsRowColumnAndSpan()
         {
             Axis rows = CreateResult().Axes[1];

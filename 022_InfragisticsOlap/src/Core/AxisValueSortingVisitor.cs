@@ -107,11 +107,11 @@ namespace Infragistics.Olap.Core
             {
                 double xn;
                 // A value that fails to parse leaves zero, so non-numeric and empty cells sort as
-                // 0. A non-string value makes the cast throw.
-                double.TryParse((string)x, out xn);
+                // 0. A number sorts by its value.
+                double.TryParse(Convert.ToString(x), out xn);
 
                 double yn;
-                double.TryParse((string)y, out yn);
+                double.TryParse(Convert.ToString(y), out yn);
 
                 return xn.CompareTo(yn);
             }
