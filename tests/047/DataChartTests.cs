@@ -93,5 +93,29 @@ namespace Tests
             Assert.Equal(new[] { "BrushSelectionMode:Select->Interpolate" }, updates);
             Assert.Equal(Ig.BrushSelectionMode.Interpolate, scale.Implementation.BrushSelectionMode);
         }
+
+        [Fact]
+        public void EachBrushScaleHandlerHearsAChangeOnce()
+        {
+            CustomPaletteBrushScale scale = new CustomPaletteBrushScale();
+            List<string> heard = new List<string>();
+            scale.PropertyChanged += (sender, e) => heard.Add("changed 1");
+            scale.PropertyChanged += (sender, e) => heard.Add("changed 2");
+            scale.PropertyUpdated += (sender, e) => heard.Add("updated 1");
+            scale.PropertyUpdated += (sender, e) => heard.Add("updated 2");
+            scale.BrushSelectionMode = BrushSelectionMode.Interpolate;
+            Assert.Equal(new[] { "changed 1", "changed 2", "updated 1", "updated 2" }, heard);
+        }
+
+        [Fact]
+        public void AResetBrushScaleHandsItsNewBrushesToTheEngine()
+        {
+            CustomPaletteBrushScale scale = new CustomPaletteBrushScale();
+            scale.Brushes.Add(new Infragistics.Win.DataVisualization.Brush(Color.Red));
+            scale.ResetBrushes();
+            Assert.Null(scale.GetBrush(0));
+            scale.Brushes.Add(new Infragistics.Win.DataVisualization.Brush(Color.Blue));
+            Assert.Equal(Color.Blue.ToArgb(), scale.GetBrush(0).Color.ToArgb());
+        }
     }
 }

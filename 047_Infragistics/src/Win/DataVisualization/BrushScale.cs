@@ -138,9 +138,8 @@ namespace Infragistics.Win.DataVisualization
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetBrushes()
         {
-            // Replaces only the local wrapper collection. The engine's Brushes property is not
-            // assigned here.
-            _brushes = new BrushCollection();
+            // The new, empty collection replaces the engine's brushes too.
+            this.Brushes = new BrushCollection();
         }
         #endregion //Public Properties
         #endregion //Properties
@@ -183,10 +182,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			add
 			{
-				// The engine is hooked after the first handler is stored. At line 505 it is
-				// unhooked once the last handler is removed.
+				// The engine is hooked once, with the first handler, and unhooked once the last
+				// handler is removed.
+				bool hooked = _brushScalePropertyChanged != null;
 				_brushScalePropertyChanged += value;
-				if(_brushScalePropertyChanged != null)
+				if(!hooked && _brushScalePropertyChanged != null)
 				{
 					this.Implementation.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(RaiseBrushScalePropertyChanged);
 				}
@@ -222,10 +222,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			add
 			{
+				bool hooked = _brushScalePropertyUpdated != null;
 				_brushScalePropertyUpdated += value;
 				// Same forwarding scheme as PropertyChanged, using the engine's PropertyUpdated
 				// event.
-				if(_brushScalePropertyUpdated != null)
+				if(!hooked && _brushScalePropertyUpdated != null)
 				{
 					this.Implementation.PropertyUpdated += new Infragistics.Controls.Charts.PropertyUpdatedEventHandler(RaiseBrushScalePropertyUpdated);
 				}
