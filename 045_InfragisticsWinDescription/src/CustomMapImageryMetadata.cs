@@ -16,8 +16,12 @@ namespace Infragistics.Win.Description
                 // Filled before the event-args type is registered, so the map is complete before
                 // any nested registration runs.
                 FillMetadata(context, _metadata);
-                GetTileImageUriArgsDescriptionMetadata.Register(context);
             }
+            // A context marks each map it visits, so maps that refer to each other stop.
+            if (context.HasMetadata(_metadata))
+                return;
+            context.MarkSeen(_metadata);
+            GetTileImageUriArgsDescriptionMetadata.Register(context);
         }
         internal static void FillMetadata(TypeDescriptionContext context, Dictionary<string, string> metadata)
         {

@@ -11,12 +11,14 @@ namespace Infragistics.Win.Description
             {
                 _metadata = new Dictionary<string, string>();
                 FillMetadata(context, _metadata);
-                // Nested part and event-args types are registered after this map is cached, so a
-                // cycle back to this class finds _metadata set and stops.
-                ValueBrushScaleDescriptionMetadata.Register(context);
-                ContourValueResolverDescriptionMetadata.Register(context);
-                TriangulationStatusEventArgsDescriptionMetadata.Register(context);
             }
+            // A context marks each map it visits, so maps that refer to each other stop.
+            if (context.HasMetadata(_metadata))
+                return;
+            context.MarkSeen(_metadata);
+            ValueBrushScaleDescriptionMetadata.Register(context);
+            ContourValueResolverDescriptionMetadata.Register(context);
+            TriangulationStatusEventArgsDescriptionMetadata.Register(context);
         }
         internal static void FillMetadata(TypeDescriptionContext context, Dictionary<string, string> metadata)
         {

@@ -11,9 +11,13 @@ namespace Infragistics.Win.Description
             {
                 _metadata = new Dictionary<string, string>();
                 FillMetadata(context, _metadata);
-                // Registers the event-args type the progressive load hook refers to.
-                ProgressiveLoadStatusEventArgsDescriptionMetadata.Register(context);
             }
+            // A context marks each map it visits, so maps that refer to each other stop.
+            if (context.HasMetadata(_metadata))
+                return;
+            context.MarkSeen(_metadata);
+            // Registers the event-args type the progressive load hook refers to.
+            ProgressiveLoadStatusEventArgsDescriptionMetadata.Register(context);
         }
         internal static void FillMetadata(TypeDescriptionContext context, Dictionary<string, string> metadata)
         {

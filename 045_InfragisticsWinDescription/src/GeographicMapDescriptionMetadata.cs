@@ -20,12 +20,14 @@ namespace Infragistics.Win.Description
             {
                 _metadata = new Dictionary<string, string>();
                 FillMetadata(context, _metadata);
-                // Axis and event-args types are registered after the map is cached so the nested
-                // calls don't recurse back here.
-                NumericXAxisDescriptionMetadata.Register(context);
-                NumericYAxisDescriptionMetadata.Register(context);
-                ImageTilesReadyEventArgsDescriptionMetadata.Register(context);
             }
+            // A context marks each map it visits, so maps that refer to each other stop.
+            if (context.HasMetadata(_metadata))
+                return;
+            context.MarkSeen(_metadata);
+            NumericXAxisDescriptionMetadata.Register(context);
+            NumericYAxisDescriptionMetadata.Register(context);
+            ImageTilesReadyEventArgsDescriptionMetadata.Register(context);
         }
         internal static void FillMetadata(TypeDescriptionContext context, Dictionary<string, string> metadata)
         {

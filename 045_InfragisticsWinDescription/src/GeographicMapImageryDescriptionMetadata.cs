@@ -10,14 +10,16 @@ namespace Infragistics.Win.Description
             {
                 _metadata = new Dictionary<string, string>();
                 FillMetadata(context, _metadata);
-                // Registering GeographicMap here can reach imagery types again; this map is
-                // already cached by then, so the chain ends.
-                GeographicMapDescriptionMetadata.Register(context);
-                ImageTilesReadyEventArgsDescriptionMetadata.Register(context);
-                ImagesChangedEventArgsDescriptionMetadata.Register(context);
-                CancellingMultiScaleImageEventArgsDescriptionMetadata.Register(context);
-                DownloadingMultiScaleImageEventArgsDescriptionMetadata.Register(context);
             }
+            // A context marks each map it visits, so maps that refer to each other stop.
+            if (context.HasMetadata(_metadata))
+                return;
+            context.MarkSeen(_metadata);
+            GeographicMapDescriptionMetadata.Register(context);
+            ImageTilesReadyEventArgsDescriptionMetadata.Register(context);
+            ImagesChangedEventArgsDescriptionMetadata.Register(context);
+            CancellingMultiScaleImageEventArgsDescriptionMetadata.Register(context);
+            DownloadingMultiScaleImageEventArgsDescriptionMetadata.Register(context);
         }
         internal static void FillMetadata(TypeDescriptionContext context, Dictionary<string, string> metadata)
         {

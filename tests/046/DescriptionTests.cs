@@ -60,5 +60,26 @@ namespace Tests
             }
             Assert.True(registered > 40, registered.ToString());
         }
+
+        [Fact]
+        public void EachContextGetsTheTypesThatTheGeographicMetadataRelateTo()
+        {
+            var related = new (Action<TypeDescriptionContext> Register, string Type)[]
+            {
+                (GeographicMapDescriptionMetadata.Register, "NumericXAxis"),
+                (CustomMapImageryMetadata.Register, "GetTileImageUriArgs"),
+                (GeographicContourLineSeriesDescriptionMetadata.Register, "TriangulationStatusEventArgs"),
+                (GeographicHighDensityScatterSeriesDescriptionMetadata.Register, "ProgressiveLoadStatusEventArgs"),
+                (GeographicMapImageryDescriptionMetadata.Register, "ImagesChangedEventArgs"),
+                (GeographicPolylineSeriesDescriptionMetadata.Register, "StyleShapeEventArgs"),
+            };
+            foreach (var pair in related)
+            {
+                pair.Register(new TypeDescriptionContext());
+                TypeDescriptionContext second = new TypeDescriptionContext();
+                pair.Register(second);
+                Assert.True(second.GetMetadata(pair.Type) != null, pair.Type);
+            }
+        }
     }
 }
