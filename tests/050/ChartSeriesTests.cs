@@ -94,5 +94,22 @@ namespace Tests
             table.Rows[0].Delete();
             Assert.Single(chart.Invalidations);
         }
+
+        [Fact]
+        public void ASeriesBoundToAnotherTableNoLongerFollowsTheOldOne()
+        {
+            DataTable old = new DataTable();
+            old.Columns.Add("X", typeof(double));
+            Chart chart = new Chart();
+            XYZSeries series = new XYZSeries(chart);
+            series.Data.DataSource = old;
+            series.DataBind();
+
+            series.Data.DataSource = old.Clone();
+            series.DataBind();
+            chart.Invalidations.Clear();
+            old.Rows.Add(1.0);
+            Assert.Empty(chart.Invalidations);
+        }
     }
 }

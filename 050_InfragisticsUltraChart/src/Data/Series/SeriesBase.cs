@@ -34,6 +34,7 @@ namespace Infragistics.UltraChart.Data.Series
         /// the data source changes in between.
         /// </summary>
         System.Collections.ArrayList ListChangedDelegates = new System.Collections.ArrayList();
+        DataView ListChangedView;
 
         #endregion Fields
 
@@ -241,15 +242,16 @@ namespace Infragistics.UltraChart.Data.Series
                 {
                     dataView.ListChanged += value;
                     this.ListChangedDelegates.Add(value);
+                    this.ListChangedView = dataView;
                 }
             }
             remove
             {
-                DataView dataView = this.GetSourceDataView();
+                DataView dataView = this.ListChangedView;
                 if (dataView != null)
                 {
-                    // Removes from the current source's view; a handler hooked to an earlier
-                    // source stays attached there.
+                    // Removes from the view the handler was hooked to, even after the source
+                    // changed.
                     dataView.ListChanged -= value;
                     this.ListChangedDelegates.Remove(value);
                 }
@@ -262,9 +264,9 @@ namespace Infragistics.UltraChart.Data.Series
 
         internal void ClearListChangedEventHandlers()
         {
-            // Handlers are unhooked only from the current view, but the record list is always
-            // emptied.
-            DataView dataView = this.GetSourceDataView();
+            // Handlers are unhooked from the view they were hooked to, and the record list is
+            // always emptied.
+            DataView dataView = this.ListChangedView;
 
             if (dataView != null)
             {
