@@ -340,7 +340,7 @@ namespace Infragistics.Win.UltraWinEditors
 
         internal override void DoCheck()
         {
-            // Click cycle: Unchecked goes to Checked, Indeterminate goes to Checked, and Checked
+            // Click cycle: Unchecked goes to Checked, Indeterminate goes to Unchecked, and Checked
             // goes to Indeterminate with ThreeState or to Unchecked without it. Any other value
             // falls to the default branch.
             switch (this.CheckState)
@@ -349,7 +349,7 @@ namespace Infragistics.Win.UltraWinEditors
                     this.CheckState = CheckState.Checked;
                     break;
                 case CheckState.Indeterminate:
-                    this.CheckState = CheckState.Checked;
+                    this.CheckState = CheckState.Unchecked;
                     break;
                 default:
                     this.CheckState = this.ThreeState ? CheckState.Indeterminate : CheckState.Unchecked;

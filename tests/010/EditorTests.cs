@@ -32,7 +32,7 @@ namespace Tests
                 Click(check);
                 Assert.Equal(CheckState.Indeterminate, check.CheckState);
                 Click(check);
-                Assert.Equal(CheckState.Checked, check.CheckState);
+                Assert.Equal(CheckState.Unchecked, check.CheckState);
                 Assert.Equal(5, changes);
             }
         }
