@@ -423,14 +423,12 @@ namespace Infragistics.Win.Misc
         /// </summary>
         public void Reset()
         {
-            // ZoomFactor is reset before the limits, so its value is clamped against the old
-            // range. For example, with a range of 3 to 5, a reset to 1 first gives 3, and
-            // resetting the minimum to 1 then leaves 3 in place.
-            this.ResetZoomFactor();
             // The minimum is reset before the maximum. Resetting the maximum to 10 first could
-            // fail if the minimum were above 10.
+            // fail if the minimum were above 10. ZoomFactor follows the limits, so it is clamped
+            // against the default range.
             this.ResetMinZoomFactor();
             this.ResetMaxZoomFactor();
+            this.ResetZoomFactor();
             this.ResetAllowZoomingWithGestures();
             this.ResetAllowPanningWithGestures();
             this.ResetAllowZoomingWithMouseWheel();

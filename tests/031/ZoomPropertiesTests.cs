@@ -27,6 +27,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ResetPutsTheFactorAndItsLimitsBackToTheirDefaults()
+        {
+            ZoomProperties zoom = new ZoomProperties();
+            zoom.MaxZoomFactor = 5f;
+            zoom.MinZoomFactor = 3f;
+
+            zoom.Reset();
+            Assert.Equal(1f, zoom.ZoomFactor);
+            Assert.False(zoom.ShouldSerialize());
+        }
+
+        [Fact]
         public void TheLicenceProviderRefusesTheZoomPanelButNotThePanel()
         {
             Assert.Throws<LicenseException>(() => new UltraZoomPanel());
