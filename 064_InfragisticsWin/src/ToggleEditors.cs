@@ -241,13 +241,14 @@ namespace Infragistics.Win
 	[Serializable]
 	public partial class AppearancesManager : SubObjectBase
 	{
-		private readonly Enum[] propIds;
+		// held as objects: under Mono a binary stream gives no Enum[] back whose enums lie outside mscorlib
+		private readonly object[] propIds;
 		private readonly AppearanceBase[] appearances;
 
 		/// <summary>Creates slots for <paramref name="propIds"/>, the id reported for each.</summary>
 		public AppearancesManager(Enum[] propIds)
 		{
-			this.propIds = propIds;
+			this.propIds = Array.ConvertAll<Enum, object>(propIds, id => id);
 			this.appearances = new AppearanceBase[propIds.Length];
 		}
 
@@ -269,7 +270,7 @@ namespace Infragistics.Win
 			this.appearances[index] = appearance;
 			if (appearance != null)
 				appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-			this.NotifyPropChange(this.propIds[index]);
+			this.NotifyPropChange((Enum)this.propIds[index]);
 		}
 
 		/// <summary>True when slot <paramref name="index"/> holds an appearance.</summary>
@@ -303,7 +304,7 @@ namespace Infragistics.Win
 		{
 			int index = Array.IndexOf(this.appearances, propChange.Source);
 			if (index >= 0)
-				this.NotifyPropChange(this.propIds[index], propChange);
+				this.NotifyPropChange((Enum)this.propIds[index], propChange);
 		}
 	}
 

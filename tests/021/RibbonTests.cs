@@ -54,6 +54,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ARibbonKeepsItsCaptionAreaLooksThroughABinaryRoundTrip()
+        {
+            using (UltraToolbarsManager manager = new UltraToolbarsManager())
+            {
+                manager.Ribbon.CaptionAreaAppearance.BackColor = Color.Navy;
+
+                Ribbon copy = RoundTrip(manager.Ribbon);
+                Assert.Equal(Color.Navy, copy.CaptionAreaAppearance.BackColor);
+            }
+        }
+
+        [Fact]
         public void ACaptionButtonTakesItsHotTrackLookBeforeItsToolLookAndTheDefaultsLast()
         {
             using (UltraToolbarsManager manager = new UltraToolbarsManager())
