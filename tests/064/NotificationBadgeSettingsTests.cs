@@ -75,6 +75,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AnAppearanceChangeIsNoticedAfterABinaryRoundTrip()
+        {
+            NotificationBadgeSettings settings = new NotificationBadgeSettings();
+            settings.Appearance.ForeColor = Color.Yellow;
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
+            formatter.Serialize(stream, settings);
+            stream.Position = 0;
+            NotificationBadgeSettings read = (NotificationBadgeSettings)formatter.Deserialize(stream);
+            List<PropChangeInfo> notices = new List<PropChangeInfo>();
+            read.SubObjectPropChanged += notices.Add;
+
+            read.Appearance.BackColor = Color.Blue;
+            Assert.Equal(NotificationSettingsPropertyIds.Appearance, Assert.Single(notices).PropId);
+        }
+
+        [Fact]
         public void ResolvedValuesComeFromTheNearestOwnerThenTheDefaults()
         {
             Owner root = new Owner { Settings = new NotificationBadgeSettings() };

@@ -59,10 +59,10 @@ namespace Infragistics.Win.Notifications
                         this.BorderStyle = (UIElementBorderStyle)Utils.DeserializeProperty(entry, typeof(UIElementBorderStyle), this.BorderStyle);
                         break;
                     case "Appearance":
-                        // This assigns the field directly, so the restored holder is not hooked to
-                        // SubObjectPropChangeHandler at this point. The Appearance getter only
-                        // subscribes when it has to create a new holder.
+                        // The restored holder is hooked to SubObjectPropChangeHandler as the
+                        // Appearance getter hooks a holder it creates.
                         this.appearanceHolder = (AppearanceHolder)Utils.DeserializeProperty(entry, typeof(AppearanceHolder), this.appearanceHolder);
+                        this.appearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
                         break;
                     case "PreferredDisplayArea":
                         this.PreferredDisplayArea = (DisplayArea)Utils.DeserializeProperty(entry, typeof(DisplayArea), this.PreferredDisplayArea);
