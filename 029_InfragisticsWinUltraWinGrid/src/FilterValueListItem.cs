@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <remarks>
 	/// <p>A FilterValueListItem provides access to the DataValue, DisplayText, EditorTag, Disabled, Appearance, ToolTipText, and Visible properties and allows these properties to be specified when the object is in a list of items.</p>
 	/// </remarks>
+	[Serializable]
 	public class FilterValueListItem : ValueListItem
 	{
 		#region Constructors

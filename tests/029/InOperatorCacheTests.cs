@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
@@ -26,6 +28,19 @@ namespace Tests
 
             column.DataType = typeof(string);
             Assert.False(cache.IsValid(lastValue, false, typeof(int)));
+        }
+
+        [Fact]
+        public void AFilterValueListItemSurvivesABinaryRoundTrip()
+        {
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
+            formatter.Serialize(stream, new FilterValueListItem(5, "five"));
+            stream.Position = 0;
+
+            FilterValueListItem read = (FilterValueListItem)formatter.Deserialize(stream);
+            Assert.Equal(5, read.DataValue);
+            Assert.Equal("five", read.DisplayText);
         }
     }
 }
