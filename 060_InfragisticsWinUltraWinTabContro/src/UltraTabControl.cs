@@ -171,6 +171,8 @@ namespace Infragistics.Win.UltraWinTabControl
 		{
 			this.tabs.Remove(tab);
 			tab.Attach(null);
+			if (tab.TabPage != null)
+				tab.TabPage.Visible = false;
 			this.owner.OnTabsChanged();
 		}
 

@@ -42,5 +42,26 @@ namespace Tests
                 Assert.Same(page2, common.Parent);
             }
         }
+
+        [Fact]
+        public void RemovingTheSelectedTabShowsTheNewlySelectedTabsPage()
+        {
+            using (Form form = new Form())
+            {
+                UltraTabControl tabs = new UltraTabControl { Dock = DockStyle.Fill };
+                UltraTabPageControl page1 = new UltraTabPageControl(), page2 = new UltraTabPageControl();
+                tabs.Controls.Add(page1);
+                tabs.Controls.Add(page2);
+                UltraTab tab1 = new UltraTab { TabPage = page1 }, tab2 = new UltraTab { TabPage = page2 };
+                tabs.Tabs.AddRange(new UltraTab[] { tab1, tab2 });
+                form.Controls.Add(tabs);
+                form.Show();
+
+                tabs.Tabs.Remove(tab1);
+                Assert.Same(tab2, tabs.SelectedTab);
+                Assert.False(page1.Visible);
+                Assert.True(page2.Visible);
+            }
+        }
     }
 }
