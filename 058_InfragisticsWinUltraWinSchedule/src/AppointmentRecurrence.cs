@@ -1494,7 +1494,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						if (patternInterval == 1)
 						{
-							intervalString = SR.GetString("Recurrence_Every_Quantifier", SR.GetString("LOC_Month", 1));
+							intervalString = SR.GetString("Recurrence_Every_Quantifier", SR.GetString("LOC_Month", string.Empty).Trim());
 						}
 						else
 						{
@@ -1513,7 +1513,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					string monthIntervalString;
 					if (patternInterval == 1)
 					{
-						monthIntervalString = SR.GetString("Recurrence_Every_Quantifier", SR.GetString("LOC_Month", 1));
+						monthIntervalString = SR.GetString("Recurrence_Every_Quantifier", SR.GetString("LOC_Month", string.Empty).Trim());
 					}
 					else
 					{

@@ -81,6 +81,10 @@ namespace Infragistics.Win.UltraWinGanttView
 		private readonly bool percentCompleteBarVisible;
 		private readonly int percentCompleteBarHeight;
 		private readonly PercentCompleteBarAlignment percentCompleteBarAlignment;
+		private readonly BarTextField barTextInside;
+		private readonly BarTextField barTextLeft;
+		private readonly BarTextField barTextRight;
+		private readonly string barTextDateTimeFormat;
 
 		internal ResolvedTaskSettings( Task task, TimelineSettings settings )
 		{
@@ -108,6 +112,10 @@ namespace Infragistics.Win.UltraWinGanttView
 			this.percentCompleteBarHeight = bar != null && bar.PercentCompleteBarHeight > 0 ? bar.PercentCompleteBarHeight : Math.Max( 3, this.barHeight / 3 );
 			this.percentCompleteBarAlignment = bar != null && bar.PercentCompleteBarAlignment != PercentCompleteBarAlignment.Default
 				? bar.PercentCompleteBarAlignment : PercentCompleteBarAlignment.Middle;
+			this.barTextInside = bar != null && bar.BarTextInside != BarTextField.Default ? bar.BarTextInside : BarTextField.None;
+			this.barTextLeft = source != null && source.BarTextLeft != BarTextField.Default ? source.BarTextLeft : BarTextField.None;
+			this.barTextRight = source != null && source.BarTextRight != BarTextField.Default ? source.BarTextRight : BarTextField.None;
+			this.barTextDateTimeFormat = source != null ? source.BarTextDateTimeFormat : string.Empty;
 		}
 
 		public int BarHeight { get { return this.barHeight; } }
@@ -119,11 +127,15 @@ namespace Infragistics.Win.UltraWinGanttView
 		public bool PercentCompleteBarVisible { get { return this.percentCompleteBarVisible; } }
 		public int PercentCompleteBarHeight { get { return this.percentCompleteBarHeight; } }
 		public PercentCompleteBarAlignment PercentCompleteBarAlignment { get { return this.percentCompleteBarAlignment; } }
+		public BarTextField BarTextInside { get { return this.barTextInside; } }
+		public BarTextField BarTextLeft { get { return this.barTextLeft; } }
+		public BarTextField BarTextRight { get { return this.barTextRight; } }
+		public string BarTextDateTimeFormat { get { return this.barTextDateTimeFormat; } }
 	}
 
 	/// <summary>
 	/// Resolves the colors of the Gantt view's task elements: bars in the highlight color (darker when selected),
-	/// percent complete bars, indicators and links in the control's fore color.
+	/// percent complete bars, indicators and links in the control's fore color (links without a back color).
 	/// </summary>
 	public class GanttViewAppearanceManager
 	{
@@ -173,6 +185,11 @@ namespace Infragistics.Win.UltraWinGanttView
 					break;
 				case TaskElement.DeadlineIndicator:
 					back = Color.Green;
+					break;
+				case TaskElement.LinkLine:
+				case TaskElement.LinkArrowLeft:
+				case TaskElement.LinkArrowRight:
+					back = Color.Empty;
 					break;
 				default:
 					back = fore;
@@ -626,7 +643,8 @@ namespace Infragistics.Win.UltraWinGanttView.UIElements
 	}
 
 	/// <summary>
-	/// The bar of one task (a diamond for a milestone) with its percent complete bar.
+	/// The bar of one task (a diamond for a milestone) with its percent complete bar and the texts of its bar text
+	/// fields: inside the bar, left of it and right of it.
 	/// </summary>
 	public class TaskBarUIElement : UIElement
 	{
@@ -673,6 +691,7 @@ namespace Infragistics.Win.UltraWinGanttView.UIElements
 						g.FillRectangle( brush, rect );
 				}
 
+				this.DrawBarTexts( g, view, view.GetResolvedTaskSettings( this.task ) );
 				return;
 			}
 
@@ -711,6 +730,38 @@ namespace Infragistics.Win.UltraWinGanttView.UIElements
 
 			using ( Pen pen = new Pen( appearance.BorderColor ) )
 				g.DrawRectangle( pen, rect.Left, rect.Top, rect.Width - 1, rect.Height - 1 );
+
+			this.DrawBarTexts( g, view, settings );
+		}
+
+		// The texts are centred on the bar's middle, as high as the view's font: inside the bar centred, left of it
+		// up to the task area's left edge, right of it up to the area's right edge.
+		private void DrawBarTexts( Graphics g, UltraGanttView view, ResolvedTaskSettings settings )
+		{
+			Rectangle rect = this.Rect;
+			Rectangle area = this.Parent.RectInsideBorders;
+			int top = rect.Top + ( rect.Height - view.Font.Height ) / 2;
+
+			this.DrawBarText( g, view, settings, settings.BarTextInside, new Rectangle( rect.Left, top, rect.Width, view.Font.Height ), StringAlignment.Center );
+			this.DrawBarText( g, view, settings, settings.BarTextLeft, new Rectangle( area.Left, top, rect.Left - area.Left - 2, view.Font.Height ), StringAlignment.Far );
+			this.DrawBarText( g, view, settings, settings.BarTextRight, new Rectangle( rect.Right + 2, top, area.Right - rect.Right - 2, view.Font.Height ), StringAlignment.Near );
+		}
+
+		private void DrawBarText( Graphics g, UltraGanttView view, ResolvedTaskSettings settings, BarTextField field, Rectangle rect, StringAlignment alignment )
+		{
+			if ( field == BarTextField.None || rect.Width <= 0 )
+				return;
+
+			string text = this.task.GetBarTextFieldText( field, settings.BarTextDateTimeFormat );
+
+			using ( StringFormat format = new StringFormat( StringFormatFlags.NoWrap ) )
+			using ( Brush brush = new SolidBrush( view.ForeColor ) )
+			{
+				format.Alignment = alignment;
+				format.LineAlignment = StringAlignment.Center;
+				format.Trimming = StringTrimming.EllipsisCharacter;
+				g.DrawString( text, view.Font, brush, rect, format );
+			}
 		}
 	}
 

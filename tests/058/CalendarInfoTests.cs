@@ -94,6 +94,30 @@ namespace Tests
 			Assert.Equal( new DateTime( 2024, 3, 4, 9, 0, 0 ), other.Appointments[0].StartDateTime );
 		}
 
+		[Fact]
+		public void SaveAsXmlKeepsEnumValues()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Appointment a = info.Appointments.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Weekly" );
+			a.Reminder.DisplayInterval = 2;
+			a.Reminder.DisplayIntervalUnits = DisplayIntervalUnits.Hours;
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Weekly;
+			r.PatternDaysOfWeek = RecurrencePatternDaysOfWeek.Monday | RecurrencePatternDaysOfWeek.Friday;
+			r.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			r.RangeMaxOccurrences = 4;
+			a.Recurrence = r;
+			MemoryStream xml = new MemoryStream( );
+			info.SaveAsXml( xml, CalendarInfoCategories.Appointments );
+			xml.Position = 0;
+			UltraCalendarInfo other = new UltraCalendarInfo( );
+			other.LoadFromXml( xml, CalendarInfoCategories.Appointments );
+			Assert.Equal( DisplayIntervalUnits.Hours, other.Appointments[0].Reminder.DisplayIntervalUnits );
+			var occ = other.GetAppointmentsInRange( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 4, 30 ) );
+			Assert.Equal( 4, occ.Count );
+			Assert.Equal( new DateTime( 2024, 3, 15, 9, 0, 0 ), occ[3].StartDateTime );
+		}
+
 		private static Appointment Recurring( UltraCalendarInfo info, DateTime start, AppointmentRecurrence r )
 		{
 			Appointment a = info.Appointments.Add( start, start.AddHours( 1 ), "R" );
@@ -133,6 +157,22 @@ namespace Tests
 			Assert.Equal( 3, occ.Count );
 			Assert.Equal( new DateTime( 2024, 2, 23, 8, 0, 0 ), occ[1].StartDateTime );
 			Assert.Equal( new DateTime( 2024, 3, 29, 8, 0, 0 ), occ[2].StartDateTime );
+		}
+
+		[Fact]
+		public void MonthlyRecurrenceDescribesItsPattern()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Monthly;
+			r.PatternType = RecurrencePatternType.Explicit;
+			r.PatternDayOfMonth = 15;
+			Recurring( info, new DateTime( 2024, 1, 15 ), r );
+			Assert.StartsWith( "Occurs day 15 of every month", r.Description );
+			r.PatternType = RecurrencePatternType.Calculated;
+			r.PatternOccurrenceOfDayInMonth = RecurrencePatternOccurrenceOfDayInMonth.Last;
+			r.PatternDaysOfWeek = RecurrencePatternDaysOfWeek.Friday;
+			Assert.StartsWith( "Occurs the last Friday of every month", r.Description );
 		}
 
 		[Fact]

@@ -597,6 +597,17 @@ namespace Tests
 			}
 		}
 
+		/// <summary>A project's two tasks, the second (Test) waiting for the first (Build) to finish.</summary>
+		private static UltraCalendarInfo LinkedTasks( )
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Project project = info.Projects.Add( "P", Monday );
+			Task build = info.Tasks.Add( Monday, TimeSpan.FromDays( 2 ), "Build", project.Key );
+			Task test = info.Tasks.Add( Monday.AddDays( 2 ), TimeSpan.FromDays( 1 ), "Test", project.Key );
+			test.Dependencies.Add( build, TaskDependencyType.FinishToStart );
+			return info;
+		}
+
 		[Fact]
 		public void GanttDrawsMilestoneDiamondsAndDependencyArrows( )
 		{
@@ -606,11 +617,7 @@ namespace Tests
 				Assert.Equal( new RectangleF( 0, -1, 9, 10 ), path.GetBounds( ) );
 			}
 
-			UltraCalendarInfo info = new UltraCalendarInfo( );
-			Project project = info.Projects.Add( "P", Monday );
-			Task build = info.Tasks.Add( Monday, TimeSpan.FromDays( 2 ), "Build", project.Key );
-			Task test = info.Tasks.Add( Monday.AddDays( 2 ), TimeSpan.FromDays( 1 ), "Test", project.Key );
-			test.Dependencies.Add( build, TaskDependencyType.FinishToStart );
+			UltraCalendarInfo info = LinkedTasks( );
 
 			using ( Form form = new Form( ) )
 			{
@@ -620,8 +627,58 @@ namespace Tests
 
 				List<TaskDependencyArrowUIElement> arrows = Find<TaskDependencyArrowUIElement>( view.UIElement );
 				Assert.Single( arrows );
-				Assert.Same( build, arrows[0].Predecessor );
+				Assert.Same( info.Tasks[0], arrows[0].Predecessor );
 				Assert.Equal( TaskDependencyArrowUIElement.ElementSize, arrows[0].Rect.Size );
+			}
+		}
+
+		[Fact]
+		public void GanttDrawsTheDependencyArrowheadAsATriangle( )
+		{
+			UltraCalendarInfo info = LinkedTasks( );
+
+			using ( Form form = new Form( ) )
+			{
+				UltraGanttView view = new UltraGanttView( );
+				view.CalendarInfo = info;
+
+				using ( Bitmap bitmap = Draw( form, view ) )
+				{
+					Rectangle arrow = Find<TaskDependencyArrowUIElement>( view.UIElement )[0].Rect;
+					// the corner beside the tip is outside the triangle; the triangle's middle is in the fore color
+					Assert.Equal( view.BackColor.ToArgb( ), bitmap.GetPixel( arrow.Right - 1, arrow.Top ).ToArgb( ) );
+					Assert.Equal( view.ForeColor.ToArgb( ), bitmap.GetPixel( arrow.Left + 5, arrow.Top + arrow.Height / 2 ).ToArgb( ) );
+				}
+			}
+		}
+
+		[Fact]
+		public void GanttDrawsTheBarTextOfItsField( )
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Project project = info.Projects.Add( "P", Monday );
+			Task build = info.Tasks.Add( Monday, TimeSpan.FromDays( 2 ), "Build", project.Key );
+			int asked = 0;
+			info.TaskBarTextNeeded += ( s, e ) => { asked++; e.Text = "WWWWWW"; };
+
+			using ( Form form = new Form( ) )
+			{
+				UltraGanttView view = new UltraGanttView( );
+				view.CalendarInfo = info;
+				view.TimelineSettings.BarSettings.BarTextInside = BarTextField.Name;
+
+				using ( Bitmap bitmap = Draw( form, view ) )
+				{
+					Assert.True( asked > 0 );
+					Rectangle bar = Find<TaskBarUIElement>( view.UIElement )[0].Rect;
+					bool text = false;
+
+					for ( int x = bar.Left + 1; x < bar.Right - 1; x++ )
+						for ( int y = bar.Top + 1; y < bar.Bottom - 1; y++ )
+							text |= bitmap.GetPixel( x, y ).GetBrightness( ) < 0.2f;
+
+					Assert.True( text );
+				}
 			}
 		}
 	}

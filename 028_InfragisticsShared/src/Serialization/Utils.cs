@@ -15,7 +15,9 @@ namespace Infragistics.Shared.Serialization
 		/// </summary>
 		public static void SerializeProperty( SerializationInfo info, string name, object value )
 		{
-			info.AddValue( name, ToSerializedValue( value ) );
+			// An enum is written as its name: Mono's SoapFormatter reads an enum member back inside an
+			// ISerializable object as 0. DeserializeProperty parses it back by the type it is read as.
+			info.AddValue( name, value is Enum ? value.ToString( ) : ToSerializedValue( value ) );
 		}
 
 		// A DateTime is written as its round-trip ("o") text: Mono's SoapFormatter can't read a DateTime
