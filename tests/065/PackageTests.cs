@@ -9,7 +9,9 @@ using System.Windows.Forms;
 using Infragistics.VSExtension;
 using Infragistics.VSExtension.Properties;
 using Infragistics.VSExtension.Utilities;
+using Infragistics.Win.UltraWinProgressBar;
 using Infragistics.Wrapper.Core.InfoObjects.PackageObjects;
+using Infragistics.Wrapper.Interface;
 using Infragistics.Wrapper.Interface.UI;
 using Infragistics.Wrapper.Interface.UI.User_Controls;
 using Infragistics.Wrapper.Interface.Utilities;
@@ -137,6 +139,32 @@ namespace Tests
                 yield return child;
                 foreach (Control descendant in Descendants(child))
                     yield return descendant;
+            }
+        }
+    }
+
+    /// <summary>The manual check's window where the update server has no Packages.xml.</summary>
+    public class NoCatalogTests
+    {
+        [Fact]
+        public void TheManualCheckWithNoCatalogEndsAsWithNothingInstalled()
+        {
+            string packages = Settings.Default.PackagesXmlUrl;
+            Settings.Default.PackagesXmlUrl = new Uri(Path.Combine(Path.GetTempPath(), "no-server-" + Guid.NewGuid().ToString("N"), "Packages.xml")).AbsoluteUri;
+            Settings.Default.TestConnectionPingHost = "127.0.0.1";
+            try
+            {
+                UpdateCheckLauncher.StartSplash(true);
+                InitializationForm progress = (InitializationForm)typeof(UpdateCheckLauncher).GetField("splashScreen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                UltraProgressBar bar = (UltraProgressBar)typeof(InitializationForm).GetField("prgInitialize", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(progress);
+                SitedPackage.PumpUntil(() => bar.Value == bar.Maximum);
+                Assert.Equal(SR.GetString("VSE_NoIGProductsInstalled"), ((Control)typeof(InitializationForm).GetField("lblAction", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(progress)).Text);
+                Assert.Equal(bar.Maximum, bar.Value);
+                progress.Close();
+            }
+            finally
+            {
+                Settings.Default.PackagesXmlUrl = packages;
             }
         }
     }

@@ -289,6 +289,7 @@ namespace Infragistics.Wrapper.Interface.Utilities
             string packagesXmlUrl = Settings.Default.PackagesXmlUrl;
 
             string tempPackagesConfigurationFile = Path.Combine(Path.GetTempPath(), "Packages_" + Guid.NewGuid().ToString() + ".xml");
+            VersionlessSettings.WrapperInputInitializer = new WrapperInputVersionless();
             try
             {
                 var downloader = new IgWebClient();
@@ -303,7 +304,6 @@ namespace Infragistics.Wrapper.Interface.Utilities
             // The stream must be closed before the temp file can be deleted below.
             using (FileStream fsSource = new FileStream(tempPackagesConfigurationFile, FileMode.Open))
             {
-                VersionlessSettings.WrapperInputInitializer = new WrapperInputVersionless();
                 VersionlessSettings.WrapperInputInitializer.LoadDocument(fsSource);
                 VersionlessSettings.WrapperInputInitializer.Parse();
             }
