@@ -21,9 +21,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		ref AppearancePropFlags requestedPropFlags,
 		Infragistics.Win.AppStyling.RoleState appointmentState )
 		{
-			// Initialize the state of the appointment... active, hot tracked...
+			// Initialize the state of the appointment... active (selected), hot tracked...
 			//
-			bool active			= appointmentState.HasFlag( Infragistics.Win.AppStyling.RoleState.Active );
+			bool active			= appointmentState.HasFlag( Infragistics.Win.AppStyling.RoleState.Selected );
 			// Hover and active are independent flags; an appointment may be both, and then both
 			// blocks run in order.
 			bool hover			= appointmentState.HasFlag( Infragistics.Win.AppStyling.RoleState.HotTracked);

@@ -661,6 +661,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.ResolveAppointmentAppearance( appointment, ref appearance, ref requestedProps, false );
 		}
 
+		/// <summary>Resolves the appearance of an appointment through the calendar look; with HideSelection set, as unselected.</summary>
+		protected internal override void ResolveAppointmentAppearance( Appointment appointment, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool isClickToAddIndicator )
+		{
+			this.CalendarLook.ResolveAppointmentAppearance( this.ScheduleControlRole, appointment, ref appearance, ref requestedProps, !this.HideSelection && appointment.Selected );
+		}
+
 		/// <summary>Resolves the appearance of a holiday through the calendar look.</summary>
 		internal void ResolveHolidayAppearance( Holiday holiday, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
@@ -1275,11 +1281,39 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		void ISelectionManager.EnterSnakingMode( ISelectableItem item ) { }
 
-		bool ISelectionManager.OnDragStart( ISelectableItem item, Point mousePosition ) { return false; }
+		/// <summary>A press on a selected appointment starts a drag of the selected appointments from the day pressed.</summary>
+		bool ISelectionManager.OnDragStart( ISelectableItem item, Point mousePosition )
+		{
+			DateTime? date = item is Appointment ? this.DateTimeFromPoint( mousePosition ) : null;
+			if ( date == null )
+				return false;
 
-		void ISelectionManager.OnDragMove( ref MouseMessageInfo msginfo ) { }
+			this.activityDragInfo = new ActivityDragInfo( this );
+			this.activityDragInfo.StartDragDate = date.Value;
+			this.activityDragInfo.LastDragDate = date.Value;
+			this.activityDragInfo.SetAppointmentTimes( this.CalendarInfo.SelectedAppointments );
+			return true;
+		}
 
-		void ISelectionManager.OnDragEnd( bool cancelled ) { }
+		/// <summary>Moves the dragged appointments by the days between the day pressed and the day under the mouse.</summary>
+		void ISelectionManager.OnDragMove( ref MouseMessageInfo msginfo )
+		{
+			DateTime? date = this.DateTimeFromPoint( msginfo.Location );
+			if ( this.activityDragInfo == null || date == null || date.Value == this.activityDragInfo.LastDragDate )
+				return;
+
+			this.activityDragInfo.LastDragDate = date.Value;
+			this.activityDragInfo.OffsetAppointmentTimes( date.Value );
+		}
+
+		/// <summary>Ends the drag; a cancelled one puts the appointments back on the days they started on.</summary>
+		void ISelectionManager.OnDragEnd( bool cancelled )
+		{
+			if ( this.activityDragInfo != null && cancelled )
+				this.activityDragInfo.OffsetAppointmentTimes( this.activityDragInfo.StartDragDate );
+
+			this.activityDragInfo = null;
+		}
 
 		void ISelectionManager.OnMouseUp( ref MouseMessageInfo msginfo ) { }
 
@@ -1299,6 +1333,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal Infragistics.Shared.UltraLicense license = null;
 		internal IEditableActivity editModeActivity = null;
 		internal ISelectableItem pivotItem = null;
+		private ActivityDragInfo activityDragInfo = null;
 		internal int lastScrollValue = 0;
 		internal bool isDraggingScrollThumb = false;
 		internal bool scrollActionCanceled = false;

@@ -624,5 +624,89 @@ namespace Tests
 				Assert.Equal( TaskDependencyArrowUIElement.ElementSize, arrows[0].Rect.Size );
 			}
 		}
+
+		#region Week and month views: appearance, selection and drag; the calendar combo's date buttons
+
+		[Fact]
+		public void WeekViewDrawsAnAppointmentsAppearanceAndItsSelection( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraWeekView view = new UltraWeekView( );
+				view.CalendarInfo = NewInfo( );
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.SelectedAppointmentAppearance.BackColor = Color.Yellow;
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				standup.Appearance.BackColor = Color.Red;
+				Draw( form, view ).Dispose( );
+
+				// right of the text, inside the border
+				Func<Color> drawn = ( ) =>
+				{
+					Rectangle rect = Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( view.UIElement ).Find( element => element.Appointment == standup ).Rect;
+					using ( Bitmap bitmap = new Bitmap( view.Width, view.Height ) )
+					{
+						view.DrawToBitmap( bitmap, new Rectangle( Point.Empty, view.Size ) );
+						return bitmap.GetPixel( rect.Right - 8, Center( rect ).Y );
+					}
+				};
+				Assert.Equal( Color.Red.ToArgb( ), drawn( ).ToArgb( ) );
+				view.CalendarInfo.SelectedAppointments.Add( standup );
+				Assert.Equal( Color.Yellow.ToArgb( ), drawn( ).ToArgb( ) );
+			}
+		}
+
+		[Fact]
+		public void WeekViewDragsAnAppointmentTwoDaysLaterWithTheMouse( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraWeekView view = new UltraWeekView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				Point start = Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( view.UIElement ).Find( element => element.Appointment == standup ).Rect );
+				Point end = Center( Find<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>( view.UIElement ).Find( day => day.Date == Monday.AddDays( 2 ) ).Rect );
+
+				// a click selects it; a press on the selected one drags it to the day of the drop
+				Click( view, start );
+				Assert.True( standup.Selected );
+				Mouse( view, "OnMouseDown", start );
+				Mouse( view, "OnMouseMove", new Point( start.X, start.Y + 10 ) );
+				Mouse( view, "OnMouseMove", end );
+				Mouse( view, "OnMouseUp", end );
+
+				Assert.Equal( Monday.AddDays( 2 ).AddHours( 9 ), standup.StartDateTime );
+				Assert.Equal( Monday.AddDays( 2 ).AddHours( 10 ), standup.EndDateTime );
+			}
+		}
+
+		[Fact]
+		public void CalendarComboDropDownDrawnWithDateButtonsAsksForNoRepaint( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraCalendarCombo combo = new UltraCalendarCombo( );
+				combo.CalendarInfo = NewInfo( );
+				combo.DateButtons.Add( DateButtonType.Today );
+				Draw( form, combo ).Dispose( );
+				combo.Editor.EnterEditMode( Find<Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboEditorUIElement>( combo.UIElement )[0] );
+				combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.DropDown, false, false );
+
+				// once laid out and drawn, a paint that invalidates the drop down paints it again without end
+				Control dropDown = combo.InternalCalendarDropDownControl;
+				int invalidated = 0;
+				using ( Bitmap bitmap = new Bitmap( dropDown.Width, dropDown.Height ) )
+				{
+					dropDown.DrawToBitmap( bitmap, new Rectangle( Point.Empty, dropDown.Size ) );
+					dropDown.Invalidated += delegate { invalidated++; };
+					dropDown.DrawToBitmap( bitmap, new Rectangle( Point.Empty, dropDown.Size ) );
+				}
+				combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.CloseUp, false, false );
+				Assert.Equal( 0, invalidated );
+			}
+		}
+
+		#endregion // Week and month views: appearance, selection and drag; the calendar combo's date buttons
 	}
 }

@@ -26,13 +26,13 @@ namespace Infragistics.Win
 		public HAlign TextHAlign
 		{
 			get { return this.textHAlign; }
-			set { this.textHAlign = value; this.Invalidate(); }
+			set { if (this.textHAlign == value) return; this.textHAlign = value; this.Invalidate(); }
 		}
 
 		public VAlign TextVAlign
 		{
 			get { return this.textVAlign; }
-			set { this.textVAlign = value; this.Invalidate(); }
+			set { if (this.textVAlign == value) return; this.textVAlign = value; this.Invalidate(); }
 		}
 
 		protected override void DrawForeground(ref UIElementDrawParams drawParams)
