@@ -13,7 +13,8 @@ namespace WebSite
 {
     /// <summary>
     /// The example page: a drop-down bound to a table, an image viewer bound to a list, a splitter
-    /// with two panes, a tree with drag and drop, and a menu, a grid bound to the same table and sorted by name, the cities with their orders in a hierarchical grid, and a text editor, each with client events.
+    /// with two panes, a tree with drag and drop, and a menu, a grid bound to the same table and sorted by name, the cities with their orders in a hierarchical grid, and a text editor, each with client events;
+    /// a clicked menu item or tree node, and a sorted column, show as the editor's tool tip.
     /// </summary>
     public class DefaultPage : Page
     {
@@ -58,6 +59,11 @@ namespace WebSite
 
             this.Tree.DragDropSettings.EnableDragDrop = true;
             this.Tree.ClientEvents.NodeClick = "nodeClicked";
+            DataTreeNode root = new DataTreeNode { Text = "Cities" };
+            root.Nodes.Add(new DataTreeNode { Text = "Oslo" });
+            root.Nodes.Add(new DataTreeNode { Text = "Lima" });
+            this.Tree.Nodes.Add(root);
+            this.Tree.NodeClick += (s, args) => this.Editor.ToolTip = args.Node.Text;
 
             DataMenuItem file = new DataMenuItem("File");
             file.Items.Add(new DataMenuItem("Open"));
@@ -65,6 +71,7 @@ namespace WebSite
             this.Menu.Items.Add(new DataMenuItem("Edit"));
             this.Menu.ItemClick += (s, args) => this.Editor.ToolTip = args.Item.Text;
 
+            this.Grid.ColumnSorted += (s, args) => this.Editor.ToolTip = args.Column.Key;
             if (!this.IsPostBack)
                 this.Grid.Behaviors.GetBehavior<Sorting>().Sort = "Name";
             this.Grid.DataSource = table;

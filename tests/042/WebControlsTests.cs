@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.EditorControls;
@@ -179,6 +181,45 @@ namespace Tests
             Assert.False(settings.IsEmpty);
             Assert.Equal(DragDropMode.Copy, settings.DragDropMode);
             Assert.Contains("\"T13\":true", tree.SaveClientState());
+        }
+
+        [Fact]
+        public void DataTreeRendersItsNodesAndRaisesNodeClickForAClickPostedInItsClientState()
+        {
+            WebDataTree tree = new WebDataTree { ID = "Tree" };
+            DataTreeNodeClickEventArgs clicked = null;
+            tree.NodeClick += (s, e) => clicked = e;
+            // The page reads the posted click before its Load adds the nodes; the tree waits until it loads.
+            Assert.False(((IPostBackDataHandler)tree).LoadPostData("Tree", new NameValueCollection { { "Tree$clientState", "[[{},{},[],[],[[\"0.0\",13,0]]]]" } }));
+            DataTreeNode cities = new DataTreeNode { Text = "Cities" };
+            cities.Nodes.Add(new DataTreeNode { Text = "Oslo" });
+            tree.Nodes.Add(cities);
+            typeof(WebDataTree).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { EventArgs.Empty });
+            Assert.Same(cities.Nodes[0], clicked.Node);
+
+            string html = Render(tree);
+            Assert.Contains("<li adr=\"0\">Cities<ul>", html);
+            Assert.Contains("<li adr=\"0.0\">Oslo</li>", html);
+            Assert.Contains("&quot;Oslo&quot;", html);
+        }
+
+        [Fact]
+        public void TextEditorRendersItsTextInAnInputAndRaisesValueChangedForADifferentPostedText()
+        {
+            WebTextEditor editor = new WebTextEditor { ID = "Editor", Text = "Ada" };
+            Assert.Contains("<input id=\"Editor_text\" name=\"Editor\" type=\"text\" value=\"Ada\" />", Render(editor));
+            editor.MultiLine.Rows = 4;
+            Assert.Contains("<textarea id=\"Editor_text\" name=\"Editor\" rows=\"4\" cols=\"20\">Ada</textarea>", Render(editor));
+
+            TextEditorValueChangedEventArgs changed = null;
+            editor.ValueChanged += (s, e) => changed = e;
+            IPostBackDataHandler handler = editor;
+            Assert.False(handler.LoadPostData("Editor", new NameValueCollection { { "Editor", "Ada" } }));
+            Assert.True(handler.LoadPostData("Editor", new NameValueCollection { { "Editor", "Grace" } }));
+            handler.RaisePostDataChangedEvent();
+            Assert.Equal("Ada", changed.OldValue);
+            Assert.Equal("Grace", changed.NewValue);
+            Assert.Contains(">Grace</textarea>", Render(editor));
         }
     }
 }

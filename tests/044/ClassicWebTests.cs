@@ -160,5 +160,17 @@ namespace Tests
             ClientStateXmlParser.ProcessXmlData(new Panel(), doc.DocumentElement, exact);
             Assert.Equal(0, exact.Count);
         }
+
+        [Fact]
+        public void ClassicWebTextEditTakesTheTextPostedInItsInput()
+        {
+            Infragistics.WebUI.WebDataInput.WebTextEdit edit = new Infragistics.WebUI.WebDataInput.WebTextEdit { ID = "Name", Text = "Ada" };
+            string name = System.Text.RegularExpressions.Regex.Match(Render(edit), "name=\"([^\"]*)\"").Groups[1].Value;
+
+            ((IPostBackDataHandler)edit).LoadPostData(name, new System.Collections.Specialized.NameValueCollection { { name, "Grace" } });
+
+            Assert.Equal("Grace", edit.Text);
+            Assert.Contains("value=\"Grace\"", Render(edit));
+        }
     }
 }

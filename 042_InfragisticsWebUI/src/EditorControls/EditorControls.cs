@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Globalization;
 using System.Web.UI;
 using Infragistics.Web.UI.Framework;
 
@@ -43,12 +45,23 @@ namespace Infragistics.Web.UI.EditorControls
 	}
 
 	/// <summary>
-	/// A text editor.
+	/// A text editor: its text in an input, a text area where MultiLine is set; a different text posted in
+	/// the input becomes its text and raises ValueChanged.
 	/// </summary>
 	public class WebTextEditor : ControlMain
 	{
 		private TextEditorAutoPostBackFlags _autoPostBackFlags = new TextEditorAutoPostBackFlags();
 		private MultiLine _multiLine;
+		private string _oldText;
+
+		public event EventHandler<TextEditorValueChangedEventArgs> ValueChanged;
+
+		[DefaultValue("")]
+		public string Text
+		{
+			get { return this.ViewState["Text"] as string ?? string.Empty; }
+			set { this.ViewState["Text"] = value; }
+		}
 
 		public TextEditorAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
 
@@ -67,6 +80,49 @@ namespace Infragistics.Web.UI.EditorControls
 		protected override ClientEventsBase CreateClientEvents()
 		{
 			return new TextEditorClientEvents(this, this.IsTrackingViewState);
+		}
+
+		protected override bool LoadPostData(NameValueCollection postCollection)
+		{
+			bool changed = base.LoadPostData(postCollection);
+			string text = postCollection[this.UniqueID];
+			if (text == null || text == this.Text)
+				return changed;
+			_oldText = this.Text;
+			this.Text = text;
+			return true;
+		}
+
+		public override void RaisePostDataChangedEvent()
+		{
+			base.RaisePostDataChangedEvent();
+			if (_oldText != null && this.ValueChanged != null)
+				this.ValueChanged(this, new TextEditorValueChangedEventArgs(this.Text, _oldText));
+			_oldText = null;
+		}
+
+		/// <summary>
+		/// Writes the input after the client state field, named so that the page posts its text back to the editor.
+		/// </summary>
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			base.RenderContents(writer);
+			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + "_text");
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, this.UniqueID);
+			if (this.MultiLine.IsEmpty)
+			{
+				writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
+				writer.AddAttribute(HtmlTextWriterAttribute.Value, this.Text);
+				writer.RenderBeginTag(HtmlTextWriterTag.Input);
+			}
+			else
+			{
+				writer.AddAttribute(HtmlTextWriterAttribute.Rows, this.MultiLine.Rows.ToString(CultureInfo.InvariantCulture));
+				writer.AddAttribute(HtmlTextWriterAttribute.Cols, this.MultiLine.Columns.ToString(CultureInfo.InvariantCulture));
+				writer.RenderBeginTag(HtmlTextWriterTag.Textarea);
+				writer.WriteEncodedText(this.Text);
+			}
+			writer.RenderEndTag();
 		}
 	}
 

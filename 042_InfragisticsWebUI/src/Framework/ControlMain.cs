@@ -518,7 +518,7 @@ namespace Infragistics.Web.UI.Framework
 		/// <summary>
 		/// Raises the server events that the posted state queued.
 		/// </summary>
-		public void RaisePostDataChangedEvent()
+		public virtual void RaisePostDataChangedEvent()
 		{
 			this.RunBot.HandleRaisePostDataChangedEvent();
 		}
@@ -544,6 +544,14 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+		{
+			return this.LoadPostData(postCollection);
+		}
+
+		/// <summary>
+		/// Reads what the page posted for the control, its client state; answers whether it queued server events.
+		/// </summary>
+		protected virtual bool LoadPostData(NameValueCollection postCollection)
 		{
 			return this.LoadClientState(postCollection[this.UniqueID + "$clientState"]);
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Web.UI;
 
 namespace Infragistics.Web.UI.Framework
 {
@@ -17,6 +18,53 @@ namespace Infragistics.Web.UI.Framework
 		{
 			get { return _fullAddress; }
 			internal set { _fullAddress = value; }
+		}
+
+		public string Text { get { return this.GetValue(1, string.Empty); } set { this.SetValue(1, value); } }
+
+		/// <summary>
+		/// The items under this one.
+		/// </summary>
+		internal abstract IList ChildItems { get; }
+
+		/// <summary>
+		/// <paramref name="items"/> and the items under them, depth first, each given its address.
+		/// </summary>
+		internal static ArrayList AllItems(IList items)
+		{
+			ArrayList all = new ArrayList();
+			AddItems(all, items, string.Empty);
+			return all;
+		}
+
+		private static void AddItems(ArrayList all, IList items, string parentAddress)
+		{
+			for (int i = 0; i < items.Count; i++)
+			{
+				NavItem item = (NavItem)items[i];
+				item.FullAddress = parentAddress.Length == 0 ? i.ToString() : parentAddress + "." + i;
+				all.Add(item);
+				AddItems(all, item.ChildItems, item.FullAddress);
+			}
+		}
+
+		/// <summary>
+		/// Writes <paramref name="items"/> as a list, each with its address, its text and the list of the items under it.
+		/// </summary>
+		internal static void RenderItems(HtmlTextWriter writer, IList items)
+		{
+			if (items.Count == 0)
+				return;
+			writer.RenderBeginTag(HtmlTextWriterTag.Ul);
+			foreach (NavItem item in items)
+			{
+				writer.AddAttribute("adr", item.FullAddress);
+				writer.RenderBeginTag(HtmlTextWriterTag.Li);
+				writer.WriteEncodedText(item.Text);
+				RenderItems(writer, item.ChildItems);
+				writer.RenderEndTag();
+			}
+			writer.RenderEndTag();
 		}
 
 		internal void CallLoadClientProperties(object[] props)

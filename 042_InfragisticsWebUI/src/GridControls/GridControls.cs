@@ -374,6 +374,7 @@ namespace Infragistics.Web.UI.GridControls
 			behavior.Grid = _grid;
 			behavior.OwnerCollection = this;
 			behavior.RegisterRoles(_grid.RunBot.StyleBot);
+			_grid.TrackBehaviorViewState(behavior);
 			base.Add(behavior);
 		}
 

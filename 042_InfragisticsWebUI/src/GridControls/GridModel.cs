@@ -349,6 +349,15 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
+		/// <summary>
+		/// While the grid has no columns yet (a page that binds in its Load generates them there), the posted
+		/// state waits until the grid loads, so the columns it names are found.
+		/// </summary>
+		protected override bool DeferLoadPostDataProcessing
+		{
+			get { return ((WebDataGrid)this.ControlMain).Columns.Count == 0; }
+		}
+
 		protected override AppStyleInfo AppStyleInfo()
 		{
 			return new AppStyleInfo("WebDataGrid", "ig_datagrid.css", "igg_", new RoleInfo[] {
@@ -681,6 +690,43 @@ namespace Infragistics.Web.UI.GridControls
 			foreach (GridBehavior behavior in _behaviors)
 				behavior.CallOnUnload();
 			base.OnUnload(e);
+		}
+
+		/// <summary>
+		/// Starts tracking the view state of <paramref name="behavior"/> where the grid tracks its own.
+		/// </summary>
+		internal void TrackBehaviorViewState(GridBehavior behavior)
+		{
+			if (this.IsTrackingViewState)
+				((IStateManager)behavior).TrackViewState();
+		}
+
+		protected override void TrackViewState()
+		{
+			base.TrackViewState();
+			foreach (GridBehavior behavior in _behaviors)
+				this.TrackBehaviorViewState(behavior);
+		}
+
+		/// <summary>
+		/// The grid's view state, then its behaviors', in their order.
+		/// </summary>
+		protected override object SaveViewState()
+		{
+			object[] behaviors = new object[_behaviors.Count];
+			for (int i = 0; i < behaviors.Length; i++)
+				behaviors[i] = ((IStateManager)_behaviors[i]).SaveViewState();
+			return new Pair(base.SaveViewState(), behaviors);
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			Pair state = (Pair)savedState;
+			base.LoadViewState(state.First);
+			object[] behaviors = (object[])state.Second;
+			for (int i = 0; i < behaviors.Length && i < _behaviors.Count; i++)
+				if (behaviors[i] != null)
+					((IStateManager)_behaviors[i]).LoadViewState(behaviors[i]);
 		}
 
 		protected override void RenderContents(HtmlTextWriter writer)

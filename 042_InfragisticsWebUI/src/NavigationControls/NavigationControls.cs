@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web.UI;
@@ -57,11 +58,10 @@ namespace Infragistics.Web.UI.NavigationControls
 	/// <summary>
 	/// A node of a tree.
 	/// </summary>
-	public class DataTreeNode : CollectionUIObject
+	public class DataTreeNode : NavItem
 	{
 		private DataTreeNodeCollection _nodes;
 
-		public string Text { get { return this.GetValue(1, string.Empty); } set { this.SetValue(1, value); } }
 		public string Value { get { return this.GetValue(2, string.Empty); } set { this.SetValue(2, value); } }
 
 		public DataTreeNodeCollection Nodes
@@ -74,6 +74,8 @@ namespace Infragistics.Web.UI.NavigationControls
 			}
 		}
 
+		internal override IList ChildItems { get { return this.Nodes; } }
+
 		protected override int PropCount { get { return 3; } }
 	}
 
@@ -82,13 +84,15 @@ namespace Infragistics.Web.UI.NavigationControls
 	}
 
 	/// <summary>
-	/// A tree.
+	/// A tree: its nodes are written as nested lists, and a click that the client posts on a node raises NodeClick.
 	/// </summary>
-	public class WebDataTree : ControlMain
+	public class WebDataTree : ControlMain, INavItemOwner
 	{
 		private DataTreeAutoPostBackFlags _autoPostBackFlags = new DataTreeAutoPostBackFlags();
 		private DataTreeNodeCollection _nodes = new DataTreeNodeCollection();
 		private DragDropSettings _dragDropSettings;
+
+		public event EventHandler<DataTreeNodeClickEventArgs> NodeClick;
 
 		public DataTreeAutoPostBackFlags AutoPostBackFlags { get { return _autoPostBackFlags; } }
 
@@ -106,9 +110,77 @@ namespace Infragistics.Web.UI.NavigationControls
 			}
 		}
 
+		/// <summary>
+		/// Every node, depth first, each given its address.
+		/// </summary>
+		internal ArrayList AllNodes { get { return NavItem.AllItems(_nodes); } }
+
+		IEnumerable INavItemOwner.AllNavItems { get { return this.AllNodes; } }
+
+		internal void OnNodeClick(DataTreeNodeClickEventArgs e)
+		{
+			if (this.NodeClick != null)
+				this.NodeClick(this, e);
+		}
+
+		protected override RunBot CreateRunBot()
+		{
+			return new DataTreeBot(this);
+		}
+
 		protected override ClientEventsBase CreateClientEvents()
 		{
 			return new DataTreeClientEvents(this, this.IsTrackingViewState);
+		}
+
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			base.RenderContents(writer);
+			NavItem.RenderItems(writer, _nodes);
+		}
+	}
+
+	/// <summary>
+	/// The run bot of a tree: the nodes go to the client as a collection, and a click posted on a node
+	/// (its property 13, as on a menu item, with the mouse button as the value) raises NodeClick.
+	/// </summary>
+	internal class DataTreeBot : NavBot
+	{
+		private const int ClickedID = 13;
+		private WebDataTree _tree;
+
+		public DataTreeBot(WebDataTree tree) : base(tree)
+		{
+			_tree = tree;
+		}
+
+		protected override void SaveClientCollections(ArrayList collectionList)
+		{
+			base.SaveClientCollections(collectionList);
+			collectionList.Add(_tree.AllNodes);
+		}
+
+		protected override bool FormatCollectionEvent(NavItem item, int propIndex, object value)
+		{
+			if (propIndex != ClickedID)
+				return base.FormatCollectionEvent(item, propIndex, value);
+			this.EventList.Add(new Pair(ClickedID, new DataTreeNodeClickEventArgs((DataTreeNode)item, Convert.ToInt32(value))));
+			return true;
+		}
+
+		protected override void RaisePostDataChangedEvent()
+		{
+			foreach (Pair eventItem in this.EventList)
+				_tree.OnNodeClick((DataTreeNodeClickEventArgs)eventItem.Second);
+		}
+
+		/// <summary>
+		/// While the tree has no nodes yet (a page adds them in its Load), the posted state waits until
+		/// the tree loads, so the nodes it names are found.
+		/// </summary>
+		protected override bool DeferLoadPostDataProcessing
+		{
+			get { return _tree.Nodes.Count == 0; }
 		}
 	}
 

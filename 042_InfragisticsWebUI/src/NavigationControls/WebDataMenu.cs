@@ -54,9 +54,9 @@ namespace Infragistics.Web.UI.NavigationControls
 			this.Text = text;
 		}
 
-		public string Text { get { return this.GetValue(1, string.Empty); } set { this.SetValue(1, value); } }
-
 		public List<DataMenuItem> Items { get { return _items; } }
+
+		internal override IList ChildItems { get { return _items; } }
 
 		public DataMenuGroupSettings GroupSettings { get { return _groupSettings; } }
 
@@ -141,27 +141,9 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// <summary>
 		/// Every item, depth first, each given its address.
 		/// </summary>
-		internal ArrayList Allitems
-		{
-			get
-			{
-				ArrayList all = new ArrayList();
-				AddItems(all, _items, string.Empty);
-				return all;
-			}
-		}
+		internal ArrayList Allitems { get { return NavItem.AllItems(_items); } }
 
 		IEnumerable INavItemOwner.AllNavItems { get { return this.Allitems; } }
-
-		private static void AddItems(ArrayList all, List<DataMenuItem> items, string parentAddress)
-		{
-			for (int i = 0; i < items.Count; i++)
-			{
-				items[i].FullAddress = parentAddress.Length == 0 ? i.ToString() : parentAddress + "." + i;
-				all.Add(items[i]);
-				AddItems(all, items[i].Items, items[i].FullAddress);
-			}
-		}
 
 		internal void OnItemSelected(DataMenuItemEventArgs e)
 		{
@@ -188,23 +170,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
 			base.RenderContents(writer);
-			RenderItems(writer, _items);
-		}
-
-		private static void RenderItems(HtmlTextWriter writer, List<DataMenuItem> items)
-		{
-			if (items.Count == 0)
-				return;
-			writer.RenderBeginTag(HtmlTextWriterTag.Ul);
-			foreach (DataMenuItem item in items)
-			{
-				writer.AddAttribute("adr", item.FullAddress);
-				writer.RenderBeginTag(HtmlTextWriterTag.Li);
-				writer.WriteEncodedText(item.Text);
-				RenderItems(writer, item.Items);
-				writer.RenderEndTag();
-			}
-			writer.RenderEndTag();
+			NavItem.RenderItems(writer, _items);
 		}
 	}
 }

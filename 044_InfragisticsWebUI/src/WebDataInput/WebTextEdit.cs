@@ -1,6 +1,7 @@
 namespace Infragistics.WebUI.WebDataInput
 {
 	using System;
+	using System.Collections.Specialized;
 	using System.ComponentModel;
 	using System.Web;
 	using System.Web.UI;
@@ -39,10 +40,10 @@ namespace Infragistics.WebUI.WebDataInput
 
 	/// <summary>
 	/// A text editor that renders as an input element, keeping its text, its client events and
-	/// its buttons' appearance in view state.
+	/// its buttons' appearance in view state; the text posted in the input becomes its text.
 	/// </summary>
 	[ToolboxData( "<{0}:WebTextEdit runat=server></{0}:WebTextEdit>" )]
-	public class WebTextEdit : WebControl
+	public class WebTextEdit : WebControl, IPostBackDataHandler
 	{
 		private ClientSideEvents clientSideEvents;
 		private ButtonsAppearance buttonsAppearance;
@@ -136,6 +137,26 @@ namespace Infragistics.WebUI.WebDataInput
 		protected override void Render( HtmlTextWriter writer )
 		{
 			new RenderDownLevel( this ).Render( writer );
+		}
+
+		protected override void OnInit( EventArgs e )
+		{
+			base.OnInit( e );
+			if ( this.Page != null )
+				this.Page.RegisterRequiresPostBack( this );
+		}
+
+		/// <summary>Takes the text posted in the input, which is named by <see cref="htmlID"/>.</summary>
+		bool IPostBackDataHandler.LoadPostData( string postDataKey, NameValueCollection postCollection )
+		{
+			string text = postCollection[this.htmlID];
+			if ( text != null )
+				this.Text = text;
+			return false;
+		}
+
+		void IPostBackDataHandler.RaisePostDataChangedEvent()
+		{
 		}
 
 		protected override void TrackViewState()
