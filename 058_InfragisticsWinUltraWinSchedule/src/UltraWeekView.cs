@@ -74,6 +74,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			this.mainElement = new UltraWeekViewUIElement( this );
 
+			// The scroll bar of the weeks: its scrolls and value changes go to OnInternalScroll and OnScrollValueChanged.
+			this.VerticalScrollBar = new ScrollBarInfo( this, Orientation.Vertical, this.Appearances );
+			this.VerticalScrollBar.Scroll += ( sender, e ) => this.OnInternalScroll( e );
+			this.VerticalScrollBar.ValueChanged += ( sender, e ) => this.OnScrollValueChanged( );
+
 			// Gives the control a default size of 300 by 225 before it is first laid out.
 			this.SetBoundsCore(0,0,300,225, BoundsSpecified.All);
 		}
@@ -229,6 +234,17 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 		#endregion OnGotFocus
 
+		#region OnCreateControl
+		/// <summary>
+		/// Sets up the scroll bar of the weeks once the control is created: its middle stands for the week shown.
+		/// </summary>
+		protected override void OnCreateControl( )
+		{
+			base.OnCreateControl( );
+			this.InitializeScrollbar( );
+		}
+		#endregion OnCreateControl
+
 		#region Overridden Virtual Property
 
 		#region ControlUIElement
@@ -294,11 +310,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			UIElement container = null;
 
-			// With appointment grouping the days sit under the owner area, otherwise they sit
-			// under the week area.
+			// With appointment grouping the days sit under the owner area where one is laid out,
+			// otherwise they sit under the week area.
 			if (this.IsAppointmentGroupingInEffect)
 				container = this.ControlUIElement.GetDescendant(typeof(OwnerAreaUIElement));
-			else
+			if (container == null)
 				container = this.ControlUIElement.GetDescendant(typeof(WeekAreaUIElement));
 
 			if (container == null)				

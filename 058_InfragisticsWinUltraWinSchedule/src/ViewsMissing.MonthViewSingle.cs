@@ -381,10 +381,17 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#region Visible dates and scrolling
 
-		/// <summary>The first day of the week that holds the date, by the calendar's first day of the week.</summary>
+		/// <summary>
+		/// The first day of the week that holds the date, by the calendar's first day of the week; with compressed
+		/// weekends a week starts after Sunday, as the day of week headers do.
+		/// </summary>
 		protected internal override DateTime GetFirstVisibleDateInWeekFromDate( DateTime date )
 		{
-			int first = (int)this.GetFirstVisibleDay().DayOfTheWeek;
+			DayOfWeek firstDay = this.GetFirstVisibleDay();
+			if ( this.WeekendDisplayStyleResolved == WeekendDisplayStyleEnum.Compressed && ( firstDay.DayOfTheWeek == DayOfWeekEnum.Saturday || firstDay.DayOfTheWeek == DayOfWeekEnum.Sunday ) )
+				firstDay = this.GetNextVisibleDay( DayOfWeekEnum.Sunday );
+
+			int first = (int)firstDay.DayOfTheWeek;
 			int offset = ( (int)date.DayOfWeek - first + 7 ) % 7;
 			return date.Date.AddDays( -offset );
 		}
@@ -473,10 +480,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			base.OnCalendarInfoChanged( args );
 		}
 
+		/// <summary>Shows the weeks from the date's week on; the date is kept, so its week follows a change of the week's first day.</summary>
 		private void ShowWeeksFrom( DateTime date )
 		{
-			this.firstVisibleDate = this.GetFirstVisibleDateInWeekFromDate( date );
-			this.FirstScrollDate = this.firstVisibleDate;
+			this.firstVisibleDate = date.Date;
+			this.FirstScrollDate = this.GetFirstVisibleDayAsDateTime();
 		}
 
 		protected override void InitializeScrollbar()

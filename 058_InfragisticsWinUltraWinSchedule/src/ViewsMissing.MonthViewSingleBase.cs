@@ -911,7 +911,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/// <summary>The vertical scroll bar of the weeks, which the derived view creates in InitializeScrollbar.</summary>
+		/// <summary>The vertical scroll bar of the weeks, which the week view creates and its InitializeScrollbar sets up.</summary>
 		internal ScrollBarInfo VerticalScrollBar
 		{
 			get { return this.verticalScrollBar; }

@@ -1,12 +1,15 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinSchedule.WeekView;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
 	/// <summary>
 	/// The main element of the <see cref="UltraWeekView"/>: it lays out the week area of the week
-	/// that holds the first visible day, and routes the keys to the view's key action mappings.
+	/// that holds the first visible day beside the scroll bar of the weeks, and routes the keys to the
+	/// view's key action mappings.
 	/// </summary>
 	public class UltraWeekViewUIElement : ControlUIElementBase
 	{
@@ -57,7 +60,20 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( weekArea == null || weekArea.Week != week )
 				weekArea = new WeekAreaUIElement( this, week );
 
-			weekArea.Rect = this.RectInsideBorders;
+			// The scroll bar of the weeks stands at the right, beside the week area.
+			Rectangle rect = this.RectInsideBorders;
+			if ( weekView.ScrollbarVisible )
+			{
+				ScrollBarUIElement scrollBar = UIElement.ExtractExistingElement( oldElements, typeof( ScrollBarUIElement ), true ) as ScrollBarUIElement;
+				if ( scrollBar == null )
+					scrollBar = new ScrollBarUIElement( this, weekView.VerticalScrollBar );
+
+				rect.Width -= SystemInformation.VerticalScrollBarWidth;
+				scrollBar.Rect = new Rectangle( rect.Right, rect.Top, SystemInformation.VerticalScrollBarWidth, rect.Height );
+				this.ChildElements.Add( scrollBar );
+			}
+
+			weekArea.Rect = rect;
 			this.ChildElements.Add( weekArea );
 		}
 	}

@@ -47,12 +47,34 @@ namespace Tests
 			return form.Controls.Find(name, true)[0];
 		}
 
-		private static void AddAppointments(UIElement element, List<Appointment> appointments)
+		private static void Add<T>(UIElement element, List<T> found) where T : UIElement
 		{
-			if (element is AppointmentUIElement)
-				appointments.Add(((AppointmentUIElement)element).Appointment);
+			if (element is T)
+				found.Add((T)element);
 			foreach (UIElement child in element.ChildElements)
-				AddAppointments(child, appointments);
+				Add(child, found);
+		}
+
+		private static UltraSchedulePrintDocument NewDocument(SchedulePrintStyle style)
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo();
+			info.Appointments.Add(new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 4, 10, 0, 0), "Standup");
+			info.Appointments.Add(new DateTime(2024, 3, 9, 13, 0, 0), new DateTime(2024, 3, 9, 15, 0, 0), "Saturday");
+
+			UltraSchedulePrintDocument document = new UltraSchedulePrintDocument();
+			document.CalendarInfo = info;
+			document.PrintStyle = style;
+			document.PrintRange = SchedulePrintRange.Custom;
+			document.StartDate = document.EndDate = new DateTime(2024, 3, 4);
+			return document;
+		}
+
+		private static BitmapPrintController Print(UltraSchedulePrintDocument document, Action<int> pagePrinted)
+		{
+			BitmapPrintController controller = new BitmapPrintController();
+			controller.PagePrinted = pagePrinted;
+			PrintRunner.Print(document, controller);
+			return controller;
 		}
 
 		[Fact]
@@ -74,12 +96,87 @@ namespace Tests
 			BitmapPrintController controller = new BitmapPrintController();
 			controller.PagePrinted = n =>
 			{
-				AddAppointments(dayView.UIElement, drawn);
+				List<AppointmentUIElement> elements = new List<AppointmentUIElement>();
+				Add(dayView.UIElement, elements);
+				drawn.AddRange(elements.ConvertAll(element => element.Appointment));
 			};
 			PrintRunner.Print(document, controller);
 
 			Assert.Equal(1, controller.Pages.Count);
 			Assert.Equal(new[] { standup }, drawn.ToArray());
+		}
+
+		[Fact]
+		public void PrintedMonthShowsItsDaysAndAppointmentsInTheirWeekdayColumns()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Monthly);
+			UltraMonthViewSingle view = null;
+			document.InitializeMonthViewSingle += (s, e) => view = e.Control;
+			List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement> days = new List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement>();
+			List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement> appointments = new List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>();
+			Print(document, n =>
+			{
+				Add(view.UIElement, days);
+				Add(view.UIElement, appointments);
+			});
+
+			// Monday the 4th, Friday the 8th and Saturday the 9th stand left to right, each day with its number, up to the 31st
+			Assert.Contains(days, day => day.Date == new DateTime(2024, 3, 31));
+			Rectangle monday = days.Find(day => day.Date == new DateTime(2024, 3, 4)).Rect;
+			Rectangle friday = days.Find(day => day.Date == new DateTime(2024, 3, 8)).Rect;
+			Rectangle saturday = days.Find(day => day.Date == new DateTime(2024, 3, 9)).Rect;
+			Assert.True(monday.Right <= friday.Left && friday.Right <= saturday.Left);
+			Assert.NotEmpty(days[0].ChildElements);
+			Assert.Equal(new[] { "Standup", "Saturday" }, appointments.ConvertAll(element => element.Appointment.Subject).ToArray());
+		}
+
+		[Fact]
+		public void PrintedTriFoldEndsAndGivesBackTheActiveDay()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.TriFold);
+			UltraCalendarInfo info = document.CalendarInfo;
+			Infragistics.Win.UltraWinSchedule.Day active = info.ActiveDay = info.GetDay(new DateTime(2024, 5, 20), true);
+			Assert.Equal(1, Print(document, null).Pages.Count);
+			Assert.Same(active, info.ActiveDay);
+		}
+
+		[Fact]
+		public void PrintedTimelineShowsItsSpanPageAfterPage()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Timeline);
+			UltraTimelineView view = null;
+			document.InitializeTimelineView += (s, e) => view = e.Control;
+			List<DateTimeRange> shown = new List<DateTimeRange>();
+			List<Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement> appointments = new List<Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement>();
+			Print(document, n =>
+			{
+				shown.Add(new DateTimeRange(view.VisibleDateTimeRange.StartDateTime, view.VisibleDateTimeRange.EndDateTime));
+				Add(view.UIElement, appointments);
+			});
+
+			// each page goes on where the one before ended, from the day's start to its end
+			Assert.Equal(new DateTime(2024, 3, 4), shown[0].StartDateTime);
+			for (int i = 1; i < shown.Count; i++)
+				Assert.True(shown[i].StartDateTime > shown[i - 1].StartDateTime && shown[i].StartDateTime <= shown[i - 1].EndDateTime.AddSeconds(1));
+			Assert.True(shown[shown.Count - 1].EndDateTime >= new DateTime(2024, 3, 4, 23, 59, 59));
+			Assert.Contains(appointments, element => element.Appointment.Subject == "Standup");
+		}
+
+		[Fact]
+		public void PrintedYearShowsItsTwelveMonths()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Yearly);
+			UltraMonthViewMulti view = null;
+			document.InitializeMonthViewMulti += (s, e) => view = e.Control;
+			List<Month> months = new List<Month>();
+			Print(document, n =>
+			{
+				for (int i = 0; i < view.VisibleMonths.Count; i++)
+					months.Add(view.VisibleMonths[i].Month);
+			});
+
+			Assert.Equal(12, months.Count);
+			Assert.Equal(new[] { 2024, 1, 2024, 12 }, new[] { months[0].Year.YearNumber, months[0].MonthNumber, months[11].Year.YearNumber, months[11].MonthNumber });
 		}
 
 		[Fact]

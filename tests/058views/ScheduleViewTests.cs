@@ -624,5 +624,29 @@ namespace Tests
 				Assert.Equal( TaskDependencyArrowUIElement.ElementSize, arrows[0].Rect.Size );
 			}
 		}
+
+		// The week view's scroll bar: it scrolls the weeks and follows the active day.
+
+		[Fact]
+		public void WeekViewFollowsTheActiveDayAndScrollsWithItsScrollBar( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraWeekView view = new UltraWeekView( );
+				UltraCalendarInfo info = NewInfo( );
+				view.CalendarInfo = info;
+				Draw( form, view ).Dispose( );
+
+				// a day out of the shown week becomes active: the view shows its week
+				info.ActiveDay = info.GetDay( Monday.AddDays( 30 ), true );
+				Assert.Equal( info.GetWeek( Monday.AddDays( 30 ) ), view.VisibleWeek );
+
+				// a click on the scroll bar's down arrow shows the next week
+				view.UIElement.VerifyChildElements( );
+				Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement bar = Find<Infragistics.Win.UltraWinScrollBar.ScrollBarUIElement>( view.UIElement )[0];
+				Click( view, new Point( bar.Rect.X + bar.Rect.Width / 2, bar.Rect.Bottom - 2 ) );
+				Assert.Equal( info.GetWeek( Monday.AddDays( 37 ) ), view.VisibleWeek );
+			}
+		}
 	}
 }

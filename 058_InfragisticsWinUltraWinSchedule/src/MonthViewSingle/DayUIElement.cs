@@ -349,11 +349,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 		protected override void PositionChildElements()
 		{
 			// Skips layout while the control is hidden, has no form, or sits in an MDI child that
-			// is not active.
+			// is not active; a control that prints is laid out without a form.
 			Form form = this.Control.FindForm();
-			if ( false == this.Control.Visible ||
+			if ( false == ((UltraScheduleControlBase)this.Control).IsPrint &&
+				(false == this.Control.Visible ||
 				null == form ||
-				(null != form.MdiParent && form.MdiParent.ActiveMdiChild != form) )
+				(null != form.MdiParent && form.MdiParent.ActiveMdiChild != form)) )
 			{
 				// Do not position elements because the control cannot be seen. When the control comes back into view, its
 				// elements will be dirty and get repositioned at that point.

@@ -307,6 +307,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					break;
 				case SchedulePrintStyle.Timeline:
 					this.timelineInfo = new TimelinePrintInfo(start, end.AddDays(1));
+					// The first page's range; each page drawn adds the next one (AddNextTimelineRange).
 					this.timelineInfo.PrintRanges = new List<DateTimeRange>();
 					this.timelineInfo.PrintRanges.Add(this.timelineInfo.FullRange);
 					this.timelineInfo.PageInfoCalculated = true;
@@ -433,6 +434,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				g.Restore(state);
 			}
 
+			if (this.document.PrintStyle == SchedulePrintStyle.Timeline)
+				this.AddNextTimelineRange();
+
 			e.HasMorePages = this.HasMorePages;
 		}
 
@@ -458,6 +462,11 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				case SchedulePrintStyle.Memo:
 					// These go on while activities are left; their page builders move the index.
 					info.HasMorePagesToPrint = info.AppointmentIndex < info.Appointments.Length;
+					return;
+				case SchedulePrintStyle.Timeline:
+					// The timeline goes on while ranges of its span are left.
+					this.timelineInfo.CurrentPageIndex++;
+					info.HasMorePagesToPrint = this.timelineInfo.CurrentPageIndex < this.timelineInfo.PrintRanges.Count;
 					return;
 			}
 
@@ -500,6 +509,8 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					case SchedulePrintStyle.CalendarDetails:
 					case SchedulePrintStyle.Memo:
 						return info.AppointmentIndex < info.Appointments.Length;
+					case SchedulePrintStyle.Timeline:
+						return this.timelineInfo.CurrentPageIndex + 1 < this.timelineInfo.PrintRanges.Count;
 				}
 
 				if (this.document.PrintStyle == SchedulePrintStyle.TriFold && info.CurrentOwnerIndex < info.CurrentPageLastOwnerIndex)
@@ -698,7 +709,15 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			}
 
 			if (style == SchedulePrintStyle.Yearly || (style == SchedulePrintStyle.TriFold && this.IsTriFoldStyle(TriFoldSectionStyle.Yearly)))
+			{
+				// A year shows its twelve months, three across; a tri-fold section the months that fit.
+				if (style == SchedulePrintStyle.Yearly)
+				{
+					this.MonthViewMulti.ResizeMode = ResizeMode.UseMonthDimensions;
+					this.MonthViewMulti.MonthDimensions = new Size(3, 4);
+				}
 				this.MonthViewMulti.FirstMonth = calendarInfo.GetMonth(start);
+			}
 
 			if (style == SchedulePrintStyle.Timeline)
 			{
@@ -710,6 +729,21 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				if (top < this.owners.Length)
 					view.EnsureOwnerVisible(this.owners[top], true, false);
 			}
+		}
+
+		/// <summary>
+		/// Once a timeline page is drawn, the span goes on, on the next page, from the first column the page did
+		/// not show whole.
+		/// </summary>
+		private void AddNextTimelineRange()
+		{
+			UltraTimelineView view = this.TimelineView;
+			DateTime scrollPosition;
+			int columns, firstColumnOffset, lastColumnRemainder;
+			DateTimeRange shown = view.ScrollManager.GetVisibleDateTimeRange(out scrollPosition, out columns, out firstColumnOffset, out lastColumnRemainder);
+			DateTime next = view.PrimaryInterval.GetNextDate(shown.StartDateTime, Math.Max(1, lastColumnRemainder > 0 ? columns - 1 : columns));
+			if (next < this.timelineInfo.FullRange.EndDateTime)
+				this.timelineInfo.PrintRanges.Add(new DateTimeRange(next, this.timelineInfo.FullRange.EndDateTime));
 		}
 
 		private bool IsTriFoldStyle(TriFoldSectionStyle sectionStyle)
