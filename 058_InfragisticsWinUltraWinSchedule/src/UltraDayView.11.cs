@@ -431,7 +431,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (this.AppointmentResizeData.ResizingFromBottom)
 			{
 				// Create a new DateTime value
-				DateTime newEndDateTime = selectableTimeSlot.EndDateTime.AddMinutes(1);
+				DateTime newEndDateTime = UltraCalendarInfo.RemoveSeconds(selectableTimeSlot.EndDateTime).AddMinutes(1);
 
 				// Correct the value to always be at least five minutes after the start
 				TimeSpan lengthOfAppointment = newEndDateTime.Subtract(this.AppointmentResizeData.Appointment.StartDateTime);

@@ -859,9 +859,9 @@ namespace Infragistics.Win.UltraWinSchedule
                 owner = ownerElement.Owner;
 
             // Activating anything other than a time slot is treated as a selection when the active
-            // owner is set.
+            // owner is set; an activity's activation keeps the selected activities it joined.
             bool selecting = (ts == null);
-            bool canceled = SetActiveOwnerHelper(owner, UIAction.Select, DefaultableBoolean.Default, selecting, true);
+            bool canceled = SetActiveOwnerHelper(owner, UIAction.Select, act != null ? DefaultableBoolean.False : DefaultableBoolean.Default, selecting, true);
             // SetActiveOwnerHelper reports cancellation, which is inverted to fit this method's
             // contract.
             return !canceled;

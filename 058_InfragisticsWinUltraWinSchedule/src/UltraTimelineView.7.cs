@@ -179,7 +179,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				Point p = new Point( msginfo.X, msginfo.Y );
 				// The result is null when the point is outside the time slots. Those moves are
 				// skipped, so the appointments stay at their last valid position.
-				DateTime? dtMaybe = (DateTime?)this.DateTimeFromPoint( p );
+				DateTime? dtMaybe = this.DateTimeFromPoint( p, out TimeSlotUIElement _ );
 
 				if ( dtMaybe.HasValue )
 				{
@@ -206,7 +206,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				Owner owner = this.OwnerGroupingStyleResolved == TimelineViewOwnerGroupingStyle.Separate ? this.ActiveOwner : null;
 				SelectedAppointmentsCollection appointments = this.CalendarInfo.SelectedAppointments;
-				DateTime? dtMaybe = DateTimeFromPoint( mousePosition );
+				DateTime? dtMaybe = DateTimeFromPoint( mousePosition, out TimeSlotUIElement _ );
 
 				// With an empty selection or a point outside the time slots, no drag starts and
 				// false is returned.
@@ -265,9 +265,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		bool ISelectionManager.SelectItem(ISelectableItem item, bool clearExistingSelection)
 		{
 			ISelectionManager iface = this;
-			// An item that is incompatible with the current pivot is reported as handled, so the
-			// strategy makes no further attempt to select it.
-			if ( !iface.IsItemSelectableWithCurrentSelection( item ) )
+			// An item added to a selection it is incompatible with (by the current pivot) is reported
+			// as handled, so the strategy makes no further attempt to select it.
+			if ( !clearExistingSelection && !iface.IsItemSelectableWithCurrentSelection( item ) )
 				return true;
 
 			TimeSlotDescriptor tsd = item as TimeSlotDescriptor;

@@ -1063,6 +1063,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			this.monthPopup.ClosePopup();
 			DropDownManager.CloseDropDown( this );
+
+			// the month picked in the list takes the place of the month whose caption opened it
+			Month picked = this.monthPopup.SelectedMonth;
+			if ( picked != null )
+				this.InternalScroll( ( picked.Year.YearNumber - this.FirstMonth.Year.YearNumber ) * 12 + picked.MonthNumber - this.FirstMonth.MonthNumber - this.monthPopup.OriginalVisibleMonthIndex );
 		}
 
 		private ToolTip toolTipComponent;

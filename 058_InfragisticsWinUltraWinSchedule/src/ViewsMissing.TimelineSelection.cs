@@ -245,34 +245,38 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		}
 
 		/// <summary>
-		/// Returns the activity area (layout rectangle) and, inside it, the area where a drag does
-		/// not scroll; true when the point lies between the two along the orientation.
+		/// Returns the strips along the near (left or top) and far (right or bottom) edges of the
+		/// activity area, where a drag scrolls back or on; true when the point lies in or beyond one
+		/// of them along the orientation.
 		/// </summary>
-		internal bool GetDragScrollBounds( Orientation orientation, Point location, out Rectangle layoutRect, out Rectangle scrollRect )
+		internal bool GetDragScrollBounds( Orientation orientation, Point location, out Rectangle nearScrollRect, out Rectangle farScrollRect )
 		{
 			int timerInterval = 0, preferredDistance;
-			return this.GetDragScrollBounds( orientation, location, out layoutRect, out scrollRect, ref timerInterval, out preferredDistance );
+			return this.GetDragScrollBounds( orientation, location, out nearScrollRect, out farScrollRect, ref timerInterval, out preferredDistance );
 		}
 
-		internal bool GetDragScrollBounds( Orientation orientation, Point location, out Rectangle layoutRect, out Rectangle scrollRect, ref int timerInterval )
+		internal bool GetDragScrollBounds( Orientation orientation, Point location, out Rectangle nearScrollRect, out Rectangle farScrollRect, ref int timerInterval )
 		{
 			int preferredDistance;
-			return this.GetDragScrollBounds( orientation, location, out layoutRect, out scrollRect, ref timerInterval, out preferredDistance );
+			return this.GetDragScrollBounds( orientation, location, out nearScrollRect, out farScrollRect, ref timerInterval, out preferredDistance );
 		}
 
 		/// <summary>
 		/// As the other overloads; the timer interval shortens as the point goes further out, and
-		/// <paramref name="preferredDistance"/> is how far beyond the scroll area the point lies.
+		/// <paramref name="preferredDistance"/> is how far beyond the area between the strips the point lies.
 		/// </summary>
-		internal bool GetDragScrollBounds( Orientation orientation, Point location, out Rectangle layoutRect, out Rectangle scrollRect, ref int timerInterval, out int preferredDistance )
+		internal bool GetDragScrollBounds( Orientation orientation, Point location, out Rectangle nearScrollRect, out Rectangle farScrollRect, ref int timerInterval, out int preferredDistance )
 		{
 			UIElement element = this.control.UIElement;
 			UIElement area = element != null ? element.GetDescendant( typeof( ActivityAreaUIElement ) ) : null;
-			layoutRect = area != null ? area.Rect : this.control.ClientRectangle;
-			scrollRect = Rectangle.Inflate( layoutRect, -DragScrollMargin, -DragScrollMargin );
+			Rectangle layoutRect = area != null ? area.Rect : this.control.ClientRectangle;
+			Rectangle inner = Rectangle.Inflate( layoutRect, -DragScrollMargin, -DragScrollMargin );
+			bool horizontal = orientation == Orientation.Horizontal;
+			nearScrollRect = horizontal ? Rectangle.FromLTRB( layoutRect.Left, layoutRect.Top, inner.Left, layoutRect.Bottom ) : Rectangle.FromLTRB( layoutRect.Left, layoutRect.Top, layoutRect.Right, inner.Top );
+			farScrollRect = horizontal ? Rectangle.FromLTRB( inner.Right, layoutRect.Top, layoutRect.Right, layoutRect.Bottom ) : Rectangle.FromLTRB( layoutRect.Left, inner.Bottom, layoutRect.Right, layoutRect.Bottom );
 
-			int low = orientation == Orientation.Horizontal ? scrollRect.Left - location.X : scrollRect.Top - location.Y;
-			int high = orientation == Orientation.Horizontal ? location.X - scrollRect.Right : location.Y - scrollRect.Bottom;
+			int low = horizontal ? inner.Left - location.X : inner.Top - location.Y;
+			int high = horizontal ? location.X - inner.Right : location.Y - inner.Bottom;
 			preferredDistance = Math.Max( Math.Max( low, high ), 0 );
 
 			if ( preferredDistance == 0 )

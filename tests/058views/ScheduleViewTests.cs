@@ -624,5 +624,157 @@ namespace Tests
 				Assert.Equal( TaskDependencyArrowUIElement.ElementSize, arrows[0].Rect.Size );
 			}
 		}
+
+		// the timeline's drag, resize and first click, the multi-month month list and next-month arrow, the day view's resize
+		// by the bottom edge
+
+		/// <summary>Shows a timeline of NewInfo's owners and appointments from Monday 8:00, in the style given.</summary>
+		private static UltraTimelineView ShowTimelineFromEight( Form form, ViewStyle viewStyle )
+		{
+			UltraTimelineView view = new UltraTimelineView( );
+			view.CalendarInfo = NewInfo( );
+			view.CalendarLook = new UltraCalendarLook( );
+			view.CalendarLook.ViewStyle = viewStyle;
+			Draw( form, view ).Dispose( );
+			view.EnsureDateTimeVisible( Monday.AddHours( 8 ), true );
+			view.UIElement.VerifyChildElements( true );
+			return view;
+		}
+
+		private static Rectangle TimelineAppointmentRect( UltraTimelineView view, Appointment appointment )
+		{
+			return Find<Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement>( view.UIElement ).Find( a => a.Appointment == appointment ).Rect;
+		}
+
+		/// <summary>
+		/// Drags with the left button as the mouse does: a press, a move a third of the way, the move to the end and the
+		/// release; the display's pointer follows the messages (the timeline's resize reads it) and then returns.
+		/// </summary>
+		private static void Drag( Control control, Point start, Point end )
+		{
+			Point pointer = Cursor.Position;
+			string[] messages = { "OnMouseDown", "OnMouseMove", "OnMouseMove", "OnMouseUp" };
+			Point[] points = { start, new Point( start.X + ( end.X - start.X ) / 3, start.Y + ( end.Y - start.Y ) / 3 ), end, end };
+			for ( int i = 0; i < messages.Length; i++ )
+			{
+				Cursor.Position = control.PointToScreen( points[i] );
+				Mouse( control, messages[i], points[i] );
+			}
+			Cursor.Position = pointer;
+		}
+
+		[Fact]
+		public void TimelineDragsASelectedAppointmentAnHourLater( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = ShowTimelineFromEight( form, ViewStyle.Standard );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				view.CalendarInfo.SelectedAppointments.Add( standup );
+
+				// a press on the selected appointment drags it by the columns the mouse crosses
+				List<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement> columns = Find<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement>( view.UIElement );
+				int hour = columns.Find( c => c.StartTime == Monday.AddHours( 10 ) ).Rect.Left - columns.Find( c => c.StartTime == Monday.AddHours( 9 ) ).Rect.Left;
+				Point start = Center( TimelineAppointmentRect( view, standup ) );
+				Drag( view, start, new Point( start.X + hour, start.Y ) );
+
+				Assert.Equal( Monday.AddHours( 10 ), standup.StartDateTime );
+				Assert.Equal( Monday.AddHours( 11 ), standup.EndDateTime );
+			}
+		}
+
+		[Fact]
+		public void TimelineResizesAnAppointmentByItsRightEdge( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				// the Office 2007 style draws grab handles over the ends of the selected appointments
+				UltraTimelineView view = ShowTimelineFromEight( form, ViewStyle.Office2007 );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				view.CalendarInfo.SelectedAppointments.Add( standup );
+				view.UIElement.VerifyChildElements( true );
+
+				// the right edge of the selected appointment, under its grab handle, dragged onto the 10:45 column ends it at 11:00
+				Rectangle rect = TimelineAppointmentRect( view, standup );
+				Rectangle column = Find<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement>( view.UIElement ).Find( c => c.StartTime == Monday.AddHours( 10.75 ) ).Rect;
+				Drag( view, new Point( rect.Right - 1, Center( rect ).Y ), new Point( Center( column ).X, Center( rect ).Y ) );
+				Assert.Equal( Monday.AddHours( 11 ), standup.EndDateTime );
+			}
+		}
+
+		[Fact]
+		public void TimelineSelectsAnAppointmentOnTheFirstClick( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = ShowTimelineFromEight( form, ViewStyle.Standard );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				Point point = Center( TimelineAppointmentRect( view, standup ) );
+				Rectangle bobsRow = Find<Infragistics.Win.UltraWinSchedule.TimelineView.ActivityAreaUIElement>( view.UIElement ).Find( area => area.Owner.Key == "bob" ).Rect;
+
+				// a click on an empty slot of Bob's row selects the slot; the next, on Ann's appointment, selects the appointment
+				Click( view, new Point( point.X, Center( bobsRow ).Y ) );
+				Click( view, point );
+				Assert.True( standup.Selected );
+			}
+		}
+
+		[Fact]
+		public void MultiMonthViewScrollsToTheMonthPickedInItsMonthList( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewMulti view = new UltraMonthViewMulti( );
+				view.CalendarInfo = NewInfo( );
+				view.ResizeMode = ResizeMode.UseMonthDimensions;
+				Draw( form, view ).Dispose( );
+
+				// a press on the caption opens the list of the seven months around it; the release on the last picks it
+				Mouse( view, "OnMouseDown", Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthHeaderAreaUIElement>( view.UIElement )[0].Rect ) );
+				UltraControlBase popup = (UltraControlBase)typeof( UltraMonthViewMultiBase ).GetField( "monthPopup", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( view );
+				popup.UIElement.VerifyChildElements( true );
+				Mouse( popup, "OnMouseUp", Center( Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthPopupItemUIElement>( popup.UIElement ).Find( item => item.Index == 6 ).Rect ) );
+				Assert.Equal( 6, view.VisibleMonths[0].Month.MonthNumber );
+			}
+		}
+
+		[Fact]
+		public void MultiMonthViewShowsTheNextMonthArrowBesideTheLastMonth( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewMulti view = new UltraMonthViewMulti( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+				Assert.True( view.MonthDimensionsResolved.Width > 1 );
+
+				// the right arrow lies in the caption of the last month of the first row
+				Infragistics.Win.UltraWinSchedule.MonthViewMulti.VisibleMonth last = view.VisibleMonths[0, view.MonthDimensionsResolved.Width - 1];
+				Rectangle caption = Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthUIElement>( view.UIElement ).Find( month => month.VisibleMonth == last ).Rect;
+				Rectangle arrow = Find<Infragistics.Win.UltraWinSchedule.MonthViewMulti.MonthScrollButtonUIElement>( view.UIElement ).Find( button => button.ScrollButtonType == ScrollButton.Right ).Rect;
+				Assert.InRange( arrow.Left, caption.Left, caption.Right - arrow.Width );
+			}
+		}
+
+		[Fact]
+		public void DayViewResizedByTheBottomEdgeEndsOnTheSlotBoundary( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+				view.EnsureTimeSlotVisible( 9, 0, true );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				Rectangle rect = Find<Infragistics.Win.UltraWinSchedule.DayView.AppointmentUIElement>( view.UIElement )[0].Rect;
+				List<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement> slots = Find<Infragistics.Win.UltraWinSchedule.DayView.TimeSlotUIElement>( view.UIElement );
+				int slotHeight = slots[1].Rect.Top - slots[0].Rect.Top;
+
+				// the bottom edge dragged three hours down: the appointment ends at 13:00
+				Point start = new Point( Center( rect ).X, rect.Bottom - 2 );
+				Drag( view, start, new Point( start.X, start.Y + 180 / (int)view.TimeSlotInterval * slotHeight ) );
+				Assert.Equal( Monday.AddHours( 13 ), standup.EndDateTime );
+			}
+		}
 	}
 }

@@ -260,7 +260,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                 int buttonArea = metrics.ScrollButtonSize.Width;
 
-                MonthViewMultiScrollButtonUIElementBase.PositionElementHelper(this, this.UltraMonthViewMulti, hasMonthButtons, hasYearButtons, buttonArea, hasNoOffset, rectAvail, headerBorderXAdjust, new Size(headerXPadding, headerYPadding), metrics.MaxMonthAreaSize.Width, oldChildren);
+                MonthViewMultiScrollButtonUIElementBase.PositionElementHelper(this, this.UltraMonthViewMulti, hasMonthButtons, hasYearButtons, buttonArea, hasNoOffset, rectAvail, headerBorderXAdjust, new Size(headerXPadding, headerYPadding), metrics.MaxMonthAreaSize.Width * dims2.Width, oldChildren);
             }
 		}
 

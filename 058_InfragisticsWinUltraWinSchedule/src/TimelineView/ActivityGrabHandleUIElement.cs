@@ -95,6 +95,18 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 		#endregion // InitAppearance
 
+            #region Contains
+
+        /// <summary>
+        /// Grab handles only draw, so they ignore the mouse: a press on one reaches the activity's border under it.
+        /// </summary>
+        public override bool Contains( Point point, bool ignoreClipping )
+        {
+            return false;
+        }
+
+            #endregion // Contains
+
         #endregion // Base Class Overrides
 
 		#region Internal Methods
