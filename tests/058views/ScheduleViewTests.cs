@@ -941,5 +941,26 @@ namespace Tests
 				Assert.Equal( Monday.AddHours( 13 ), standup.EndDateTime );
 			}
 		}
+
+		[Fact]
+		public void Office2007WeekViewDrawsASelectedAppointmentsBorderTwoPixelsWide( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraWeekView view = new UltraWeekView( );
+				view.CalendarInfo = NewInfo( );
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				standup.Selected = true;
+
+				// the pixel one inside the left border takes the border's colour
+				using ( Bitmap bitmap = Draw( form, view ) )
+				{
+					Rectangle rect = Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( view.UIElement ).Find( element => element.Appointment == standup ).Rect;
+					Assert.Equal( bitmap.GetPixel( rect.Left, Center( rect ).Y ), bitmap.GetPixel( rect.Left + 1, Center( rect ).Y ) );
+				}
+			}
+		}
 	}
 }

@@ -286,6 +286,11 @@ namespace Infragistics.Win
 					rect.Inflate(-1, -1);
 					this.Draw3DEdge(rect, sides, SystemColors.ControlLightLight, SystemColors.ControlDark);
 					return;
+				case UIElementBorderStyle.Rounded4Thick:
+					this.DrawBorders(UIElementBorderStyle.Rounded4, sides, borderColor, rect, clipRect);
+					rect.Inflate(-1, -1);
+					this.DrawBorders(UIElementBorderStyle.Rounded4, sides, borderColor, rect, clipRect);
+					return;
 			}
 			Pen pen = this.GetPen(DrawCache.PenType.Border, borderColor);
 			if (borderStyle == UIElementBorderStyle.Dotted)
