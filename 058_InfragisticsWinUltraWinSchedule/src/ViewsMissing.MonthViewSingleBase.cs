@@ -483,23 +483,25 @@ namespace Infragistics.Win.UltraWinSchedule
 			return new Rectangle( x, y, size.Width, size.Height );
 		}
 
-		/// <summary>Places the image element at its image's size, aligned within its rectangle.</summary>
+		/// <summary>Places the image element at its image's size, aligned within its parent's rectangle inside the borders.</summary>
 		internal void AlignImageUIElement( ImageUIElement element, ContentAlignment alignment )
 		{
 			Image image = element.Image as Image;
 			if ( image == null )
 				return;
 
-			Size size = new Size( Math.Min( image.Width, element.Rect.Width ), Math.Min( image.Height, element.Rect.Height ) );
-			element.Rect = GetAlignedRectangle( size, alignment, element.Rect );
+			Rectangle area = element.Parent.RectInsideBorders;
+			Size size = new Size( Math.Min( image.Width, area.Width ), Math.Min( image.Height, area.Height ) );
+			element.Rect = GetAlignedRectangle( size, alignment, area );
 		}
 
-		/// <summary>Places the text element at its text's size in the font, aligned within its rectangle.</summary>
+		/// <summary>Places the text element at its text's size in the font, aligned within its parent's rectangle inside the borders.</summary>
 		internal void AlignTextUIElement( TextUIElement element, Font font, ContentAlignment alignment )
 		{
 			Size text = TextRenderer.MeasureText( element.Text ?? string.Empty, font );
-			Size size = new Size( Math.Min( text.Width, element.Rect.Width ), Math.Min( text.Height, element.Rect.Height ) );
-			element.Rect = GetAlignedRectangle( size, alignment, element.Rect );
+			Rectangle area = element.Parent.RectInsideBorders;
+			Size size = new Size( Math.Min( text.Width, area.Width ), Math.Min( text.Height, area.Height ) );
+			element.Rect = GetAlignedRectangle( size, alignment, area );
 		}
 
 		/// <summary>Returns the control's main element.</summary>

@@ -941,5 +941,24 @@ namespace Tests
 				Assert.Equal( Monday.AddHours( 13 ), standup.EndDateTime );
 			}
 		}
+
+		[Fact]
+		public void MonthViewShowsTheWeekNumbersAndTheAppointmentsTimes( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewSingle view = new UltraMonthViewSingle( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				// the texts lie inside the areas their week header and time range give them
+				foreach ( UIElement parent in new UIElement[] { Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekNumberUIElement>( view.UIElement )[0], Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.SingleDayAppointmentTimeRangeUIElement>( view.UIElement )[0] } )
+				{
+					Rectangle text = Find<TextUIElement>( parent )[0].Rect;
+					Assert.False( text.IsEmpty );
+					Assert.True( parent.Rect.Contains( text ) );
+				}
+			}
+		}
 	}
 }
