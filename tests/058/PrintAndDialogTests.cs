@@ -163,6 +163,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PrintedTimelinePagesAreHeadedWithTheTimesTheyPrint()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Timeline);
+			UltraTimelineView view = null;
+			document.InitializeTimelineView += (s, e) => view = e.Control;
+			List<DateTime> starts = new List<DateTime>();
+			List<string> headers = new List<string>();
+			BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+			Print(document, n =>
+			{
+				starts.Add(view.VisibleDateTimeRange.StartDateTime);
+				object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", field).GetValue(document);
+				List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement> dates = new List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement>();
+				Add(((UltraControlBase)manager.GetType().GetField("printControl", field).GetValue(manager)).UIElement, dates);
+				headers.Add(dates[0].Text);
+			});
+
+			// each page's header runs from the page's first time to where the next page goes on
+			Assert.True(headers.Count > 1);
+			for (int i = 0; i + 1 < headers.Count; i++)
+				Assert.Contains(starts[i].ToString("HH:mm") + " - " + starts[i + 1].ToString("HH:mm"), headers[i]);
+			Assert.DoesNotContain(headers, header => header.Contains("00 - 00"));
+		}
+
+		[Fact]
 		public void PrintedYearShowsItsTwelveMonths()
 		{
 			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Yearly);

@@ -307,7 +307,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					break;
 				case SchedulePrintStyle.Timeline:
 					this.timelineInfo = new TimelinePrintInfo(start, end.AddDays(1));
-					// The first page's range; each page drawn adds the next one (AddNextTimelineRange).
+					// The first page's range; each page adds the next one (AddNextTimelineRange).
 					this.timelineInfo.PrintRanges = new List<DateTimeRange>();
 					this.timelineInfo.PrintRanges.Add(this.timelineInfo.FullRange);
 					this.timelineInfo.PageInfoCalculated = true;
@@ -425,6 +425,8 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 				ControlUIElementBase element = control.UIElement;
 				element.DirtyChildElements();
+				if (this.document.PrintStyle == SchedulePrintStyle.Timeline)
+					this.AddNextTimelineRange(element);
 				element.Draw(g, new Rectangle(Point.Empty, bounds.Size));
 
 				this.DrawPlaceHolders(g, element);
@@ -433,9 +435,6 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			{
 				g.Restore(state);
 			}
-
-			if (this.document.PrintStyle == SchedulePrintStyle.Timeline)
-				this.AddNextTimelineRange();
 
 			e.HasMorePages = this.HasMorePages;
 		}
@@ -732,16 +731,23 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		}
 
 		/// <summary>
-		/// Once a timeline page is drawn, the span goes on, on the next page, from the first column the page did
-		/// not show whole.
+		/// The span goes on, on the next page, from the first column the page does not show whole; the view takes
+		/// its place holder's size first, and the page's date header names the times of the columns it shows whole.
 		/// </summary>
-		private void AddNextTimelineRange()
+		private void AddNextTimelineRange(ControlUIElementBase element)
 		{
 			UltraTimelineView view = this.TimelineView;
+			element.Rect = element.Control.ClientRectangle;
+			UIElement placeHolder = element.GetDescendant(typeof(ScheduleControlPlaceHolderUIElement), null);
+			if (placeHolder != null)
+				view.Size = placeHolder.Rect.Size;
 			DateTime scrollPosition;
 			int columns, firstColumnOffset, lastColumnRemainder;
 			DateTimeRange shown = view.ScrollManager.GetVisibleDateTimeRange(out scrollPosition, out columns, out firstColumnOffset, out lastColumnRemainder);
 			DateTime next = view.PrimaryInterval.GetNextDate(shown.StartDateTime, Math.Max(1, lastColumnRemainder > 0 ? columns - 1 : columns));
+			this.DateHeaderInfoTimeline.StartDate = shown.StartDateTime;
+			this.DateHeaderInfoTimeline.EndDate = next.AddSeconds(-1);
+			element.DirtyChildElements();
 			if (next < this.timelineInfo.FullRange.EndDateTime)
 				this.timelineInfo.PrintRanges.Add(new DateTimeRange(next, this.timelineInfo.FullRange.EndDateTime));
 		}
