@@ -450,8 +450,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				// The week is moved only when the new calendar's active day differs from the last
 				// one shown, so attaching again keeps the week that the user scrolled to.
+				// The VisibleWeek getter then takes the active day's week, the one before for a Sunday.
 				if (previousActiveDay != newInfo.ActiveDay.Date)
-					this.VisibleWeek = newInfo.GetWeek(newInfo.ActiveDay.Date);
+				{
+					this.week = null;
+					this.DirtyControlChildElements(true);
+				}
 			}
 
 			base.OnCalendarInfoAttach(newInfo, oldInfo);

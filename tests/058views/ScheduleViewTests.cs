@@ -941,5 +941,22 @@ namespace Tests
 				Assert.Equal( Monday.AddHours( 13 ), standup.EndDateTime );
 			}
 		}
+
+		[Fact]
+		public void WeekViewAttachedToASundayActiveDayShowsThatSunday( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				// weeks start on Sunday, as under the invariant culture; the active day is Sunday 10 March
+				UltraCalendarInfo info = NewInfo( );
+				info.FirstDayOfWeek = FirstDayOfWeek.Sunday;
+				info.ActiveDay = info.GetDay( Monday.AddDays( 6 ), true );
+				UltraWeekView view = new UltraWeekView( );
+				view.CalendarInfo = info;
+				Draw( form, view ).Dispose( );
+
+				Assert.Contains( Find<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>( view.UIElement ), day => day.Date == Monday.AddDays( 6 ) );
+			}
+		}
 	}
 }
