@@ -124,9 +124,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.scrollbarVisible ? SystemInformation.VerticalScrollBarWidth : 0;
 		}
 
-		/// <summary>The width of the week headers left of the weeks.</summary>
+		/// <summary>The width of the week headers left of the weeks: a line of rotated text, or a horizontal two-digit week number.</summary>
 		internal int GetPreWeekAreaWidth()
 		{
+			if ( this.WeekHeaderDisplayStyleResolved == WeekHeaderDisplayStyle.WeekNumber )
+				return Math.Max( this.Font.Height, TextRenderer.MeasureText( "00", this.Font ).Width ) + 4;
+
 			return this.WeekHeadersVisibleResolved ? this.Font.Height + 4 : 0;
 		}
 

@@ -979,6 +979,10 @@ namespace Tests
 					Assert.False( text.IsEmpty );
 					Assert.True( parent.Rect.Contains( text ) );
 				}
+
+				// the week number column holds the whole number
+				TextUIElement weekNumber = Find<TextUIElement>( Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.WeekNumberUIElement>( view.UIElement )[0] )[0];
+				Assert.Equal( TextRenderer.MeasureText( weekNumber.Text, view.Font ).Width, weekNumber.Rect.Width );
 			}
 		}
 
