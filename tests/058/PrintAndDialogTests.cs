@@ -131,6 +131,35 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PrintedWeeksShowEveryDayOfTheRangeUnderHeadersNamingTheirDays()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Weekly);
+			document.CalendarInfo.Appointments.Add(new DateTime(2024, 3, 3, 9, 0, 0), new DateTime(2024, 3, 3, 10, 0, 0), "Sunday");
+			document.StartDate = new DateTime(2024, 3, 3);
+			document.EndDate = new DateTime(2024, 3, 9);
+			UltraWeekView view = null;
+			document.InitializeWeekView += (s, e) => view = e.Control;
+			List<string> subjects = new List<string>();
+			Print(document, n =>
+			{
+				List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> days = new List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>();
+				List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement> appointments = new List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>();
+				List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement> headers = new List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement>();
+				Add(view.UIElement, days);
+				Add(view.UIElement, appointments);
+				object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
+				Add(((UltraControlBase)manager.GetType().GetField("printControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager)).UIElement, headers);
+				days.Sort((a, b) => a.Date.CompareTo(b.Date));
+				Assert.StartsWith(days[0].Date.ToString("dd MMMM yyyy") + " -", headers[0].Text);
+				Assert.EndsWith(days[days.Count - 1].Date.ToString("dd MMMM yyyy"), headers[0].Text);
+				subjects.AddRange(appointments.ConvertAll(element => element.Appointment.Subject));
+			});
+
+			Assert.Contains("Sunday", subjects);
+			Assert.Contains("Saturday", subjects);
+		}
+
+		[Fact]
 		public void PrintedTriFoldEndsAndGivesBackTheActiveDay()
 		{
 			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.TriFold);

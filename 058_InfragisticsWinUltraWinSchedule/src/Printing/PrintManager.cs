@@ -294,7 +294,8 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 			switch (doc.PrintStyle)
 			{
 				case SchedulePrintStyle.Weekly:
-					for (DateTime date = this.GetWeekStart(start); date <= end; date = date.AddDays(7))
+					// A week view lays its weeks out from its own first day (Monday when weeks start on Sunday).
+					for (DateTime date = doc.WeeklyLayoutStyle == WeeklyLayoutStyle.WeekView ? this.WeekView.GetFirstVisibleDateInWeekFromDate(start) : this.GetWeekStart(start); date <= end; date = date.AddDays(7))
 						dates.Add(date);
 					break;
 				case SchedulePrintStyle.Monthly:
