@@ -325,8 +325,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			set { this.firstScrollDate = value; }
 		}
 
-		/// <summary>The extra height of a day's number row.</summary>
-		protected internal virtual int DayNumberHeightPadding { get { return 2; } }
+		/// <summary>The extra height of a day's number row; in Office2007 also the day number's raised border above and below.</summary>
+		protected internal virtual int DayNumberHeightPadding { get { return this.ViewStyleResolved == ViewStyle.Office2007 ? 2 + 2 * Infragistics.Win.UIElement.GetBorderWidth( UIElementBorderStyle.Raised ) : 2; } }
 
 		/// <summary>Whether activities show the symbols of their recurrence and reminder.</summary>
 		internal virtual bool ShowSymbolCharacters { get { return true; } }

@@ -1002,5 +1002,22 @@ namespace Tests
 				Assert.Contains( Find<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>( view.UIElement ), day => day.Date == Monday.AddDays( 6 ) );
 			}
 		}
+
+		[Fact]
+		public void Office2007MonthViewShowsEachDayNumberWhole( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraMonthViewSingle view = new UltraMonthViewSingle( );
+				view.CalendarInfo = NewInfo( );
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Draw( form, view ).Dispose( );
+
+				// inside the day number's raised border its text has the height it is measured at
+				TextUIElement text = Find<TextUIElement>( Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayNumberUIElement>( view.UIElement )[0] )[0];
+				Assert.InRange( text.Rect.Height, TextRenderer.MeasureText( text.Text, view.Font ).Height, int.MaxValue );
+			}
+		}
 	}
 }
