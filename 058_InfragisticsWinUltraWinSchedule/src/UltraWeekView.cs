@@ -522,9 +522,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			DayOfWeek firstVisibleDay = this.GetFirstVisibleDay();
 			if (firstVisibleDay == null)
 				return date;
-			// A weekend first day is moved to the first visible day after Sunday, so weeks line up
-			// with the view's first column rather than with a compressed weekend cell.
-			if (firstVisibleDay.DayOfTheWeek == DayOfWeekEnum.Saturday||firstVisibleDay.DayOfTheWeek == DayOfWeekEnum.Sunday)
+			// A Sunday first day is moved to the first visible day after Sunday, so weeks line up
+			// with the view's first column, as GetEffectiveFirstVisibleDayOfWeek does.
+			if (firstVisibleDay.DayOfTheWeek == DayOfWeekEnum.Sunday)
 			{
 				firstVisibleDay = this.GetNextVisibleDay(DayOfWeekEnum.Sunday);
 			}

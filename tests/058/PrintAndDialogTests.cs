@@ -160,6 +160,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PrintedWeeksStartingOnSaturdayShowTheRangeUnderHeadersNamingTheirDays()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Weekly);
+			document.CalendarInfo.FirstDayOfWeek = FirstDayOfWeek.Saturday;
+			document.StartDate = new DateTime(2024, 3, 2);
+			document.EndDate = new DateTime(2024, 3, 8);
+			UltraWeekView view = null;
+			document.InitializeWeekView += (s, e) => view = e.Control;
+			Print(document, n =>
+			{
+				List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> days = new List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>();
+				List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement> headers = new List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement>();
+				Add(view.UIElement, days);
+				object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
+				Add(((UltraControlBase)manager.GetType().GetField("printControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager)).UIElement, headers);
+				days.Sort((a, b) => a.Date.CompareTo(b.Date));
+				Assert.StartsWith(days[0].Date.ToString("dd MMMM yyyy") + " -", headers[0].Text);
+				Assert.EndsWith(days[days.Count - 1].Date.ToString("dd MMMM yyyy"), headers[0].Text);
+				Assert.Contains(days.ConvertAll(day => day.Date), date => date >= document.StartDate && date <= document.EndDate);
+			});
+		}
+
+		[Fact]
 		public void PrintedTriFoldEndsAndGivesBackTheActiveDay()
 		{
 			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.TriFold);
