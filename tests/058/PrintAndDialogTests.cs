@@ -130,6 +130,27 @@ namespace Tests
 			Assert.Equal(new[] { "Standup", "Saturday" }, appointments.ConvertAll(element => element.Appointment.Subject).ToArray());
 		}
 
+		// The text of the date header over the page being printed.
+		private static string PageHeader(UltraSchedulePrintDocument document)
+		{
+			List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement> headers = new List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement>();
+			object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
+			Add(((UltraControlBase)manager.GetType().GetField("printControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager)).UIElement, headers);
+			return headers[0].Text;
+		}
+
+		// The days the week view prints on the page, in order; the page's header names the first and the last.
+		private static List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> AssertHeaderNamesPrintedDays(UltraSchedulePrintDocument document, UltraWeekView view)
+		{
+			List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> days = new List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>();
+			Add(view.UIElement, days);
+			days.Sort((a, b) => a.Date.CompareTo(b.Date));
+			string header = PageHeader(document);
+			Assert.StartsWith(days[0].Date.ToString("dd MMMM yyyy") + " -", header);
+			Assert.EndsWith(days[days.Count - 1].Date.ToString("dd MMMM yyyy"), header);
+			return days;
+		}
+
 		[Fact]
 		public void PrintedWeeksShowEveryDayOfTheRangeUnderHeadersNamingTheirDays()
 		{
@@ -142,16 +163,9 @@ namespace Tests
 			List<string> subjects = new List<string>();
 			Print(document, n =>
 			{
-				List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> days = new List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>();
 				List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement> appointments = new List<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>();
-				List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement> headers = new List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement>();
-				Add(view.UIElement, days);
+				AssertHeaderNamesPrintedDays(document, view);
 				Add(view.UIElement, appointments);
-				object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
-				Add(((UltraControlBase)manager.GetType().GetField("printControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager)).UIElement, headers);
-				days.Sort((a, b) => a.Date.CompareTo(b.Date));
-				Assert.StartsWith(days[0].Date.ToString("dd MMMM yyyy") + " -", headers[0].Text);
-				Assert.EndsWith(days[days.Count - 1].Date.ToString("dd MMMM yyyy"), headers[0].Text);
 				subjects.AddRange(appointments.ConvertAll(element => element.Appointment.Subject));
 			});
 
@@ -170,14 +184,7 @@ namespace Tests
 			document.InitializeWeekView += (s, e) => view = e.Control;
 			Print(document, n =>
 			{
-				List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> days = new List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement>();
-				List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement> headers = new List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement>();
-				Add(view.UIElement, days);
-				object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
-				Add(((UltraControlBase)manager.GetType().GetField("printControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager)).UIElement, headers);
-				days.Sort((a, b) => a.Date.CompareTo(b.Date));
-				Assert.StartsWith(days[0].Date.ToString("dd MMMM yyyy") + " -", headers[0].Text);
-				Assert.EndsWith(days[days.Count - 1].Date.ToString("dd MMMM yyyy"), headers[0].Text);
+				List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> days = AssertHeaderNamesPrintedDays(document, view);
 				Assert.Contains(days.ConvertAll(day => day.Date), date => date >= document.StartDate && date <= document.EndDate);
 			});
 		}
@@ -222,14 +229,10 @@ namespace Tests
 			document.InitializeTimelineView += (s, e) => view = e.Control;
 			List<DateTime> starts = new List<DateTime>();
 			List<string> headers = new List<string>();
-			BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
 			Print(document, n =>
 			{
 				starts.Add(view.VisibleDateTimeRange.StartDateTime);
-				object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", field).GetValue(document);
-				List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement> dates = new List<Infragistics.Win.UltraWinSchedule.Printing.DateHeaderAreaDateUIElement>();
-				Add(((UltraControlBase)manager.GetType().GetField("printControl", field).GetValue(manager)).UIElement, dates);
-				headers.Add(dates[0].Text);
+				headers.Add(PageHeader(document));
 			});
 
 			// each page's header runs from the page's first time to where the next page goes on
