@@ -130,8 +130,9 @@ namespace ObroVik.Extensions.Design
 
 		/// <summary>
 		/// Checks only the direct bases, so a class derived through an intermediate class is not
-		/// matched. Type.GetType resolves only types in the calling or core assemblies. Names that
-		/// cannot be resolved throw, and the empty catch ignores them.
+		/// matched. Type.GetType resolves only types in the calling or core assemblies, so the base
+		/// type's own assembly is searched next. Names that cannot be resolved throw, and the empty
+		/// catch ignores them.
 		/// </summary>
 		private bool ProcessBases(CodeClass classObj, Type baseType)
 		{
@@ -148,7 +149,7 @@ namespace ObroVik.Extensions.Design
 							{
 								try
 								{
-									Type objType = Type.GetType(myBase.FullName);
+									Type objType = Type.GetType(myBase.FullName) ?? baseType.Assembly.GetType(myBase.FullName);
 									if (objType.FullName == baseType.FullName)
 										return true;
 								}
