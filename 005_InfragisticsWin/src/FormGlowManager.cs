@@ -1293,6 +1293,9 @@ namespace Infragistics.Win
 			{			
 			}
 
+			[DllImport( "gdi32.dll" )]
+			private static extern bool DeleteDC( IntPtr hdc );
+
 			protected override void WndProc( ref System.Windows.Forms.Message message )
 			{
 				switch ( message.Msg )
@@ -1441,7 +1444,7 @@ namespace Infragistics.Win
 					blend.AlphaFormat = 1; // AC_SRC_ALPHA										
 
 					hdcScreen = NativeWindowMethods.GetDC( IntPtr.Zero );
-					hbmpShadow = bitmapShadow.GetHbitmap( Color.Black );
+					hbmpShadow = bitmapShadow.GetHbitmap( Color.FromArgb( 0 ) );
 
 					hdcShadow = NativeWindowMethods.CreateCompatibleDC( hdcScreen );
 					hbmpOriginal = NativeWindowMethods.SelectObject( hdcShadow, hbmpShadow );
@@ -1453,7 +1456,7 @@ namespace Infragistics.Win
 					if ( hdcShadow != IntPtr.Zero )
                     {
 						NativeWindowMethods.SelectObject( hdcShadow, hbmpOriginal );
-                        NativeWindowMethods.DeleteObject( hdcShadow );
+                        GlowEdgeEx.DeleteDC( hdcShadow );
                     }
 
 					if ( hbmpShadow != IntPtr.Zero )
