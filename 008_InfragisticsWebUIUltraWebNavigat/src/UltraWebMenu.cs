@@ -106,6 +106,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		
 		private UltraLicense license;
 		private int[] levelCounters						= new int[30];
+		private static readonly object workingDirectoryLock = new object();
 		#endregion Private Variables
 
 		#region Constructors
@@ -1883,7 +1884,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			string s = "";
 			// ReadXmlFile resolves the file name against the application's physical path by
 			// changing the process working directory. The previous directory is restored
-			// afterwards, but only when the read does not throw outside design mode.
+			// afterwards, even when the read throws.
+			lock (workingDirectoryLock)
+			{
 			string oldwd = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 			string s2 = System.IO.Directory.GetCurrentDirectory();
 			System.IO.Directory.SetCurrentDirectory( oldwd );
@@ -1905,11 +1908,14 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				if (this.Page.Site == null || !this.Page.Site.DesignMode)
 					throw e;
 			}
-
-			if (s2.Length > 0)
-				System.IO.Directory.SetCurrentDirectory(s2);
+			finally
+			{
+				if (s2.Length > 0)
+					System.IO.Directory.SetCurrentDirectory(s2);
+			}
 
 			return nItems;
+			}
 		}
 
 		public int ReadXmlText(System.Xml.XmlTextReader xmlReader, bool bReadData, bool bReadStyles) 
@@ -1933,14 +1939,21 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			this.Items.Clear();
 			// This has the same working-directory switch as ReadXmlFile. Existing items are
 			// cleared first, so the transform output replaces them rather than appending.
+			lock (workingDirectoryLock)
+			{
 			string oldwd			   = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 			string s2				   = System.IO.Directory.GetCurrentDirectory();
 			System.IO.Directory.SetCurrentDirectory( oldwd );
-
+			try
+			{
 			XmlRead xmlRead			   = new XmlRead();
 			xmlRead.TransformXmlDocIn( xslFile, dataUrl, rp.projectProps, rp );
-
+			}
+			finally
+			{
 			System.IO.Directory.SetCurrentDirectory(s2);
+			}
+			}
 		}
 		#endregion DataSource, ReadXML
 
