@@ -3500,9 +3500,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 							this.OnNodeChanged(targetNode, (string)p3);
 							break;
 						case EventType.CheckNode:
-							bool oldChecked = targetNode.Checked;
-							// oldChecked is read after the client state has been applied, so it
-							// holds the current value rather than the value before the change.
+							bool oldChecked = !targetNode.Checked;
+							// The client state has already been applied, so the value before the
+							// change is the opposite of the current value.
 							this.OnNodeChecked(targetNode, oldChecked);
 							break;
 						case EventType.DropNode:
