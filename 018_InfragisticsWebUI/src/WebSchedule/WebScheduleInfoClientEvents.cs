@@ -25,7 +25,7 @@ namespace Infragistics.WebUI.WebSchedule
 
         /// <summary>
         /// The position of each name is part of the contract. Every property below reads and writes
-        /// its value by a fixed index, and IsAutoPostBack tests index 2 by number. The strings are
+        /// its value by a fixed index, and IsAutoPostBack tests index 1 by number. The strings are
         /// also the keys handed to GetValue and SetValue, so renaming one changes the key under
         /// which that property's value is stored. Add new names at the end rather than inserting
         /// them, so existing indexes keep pointing at the same events.
@@ -76,17 +76,16 @@ namespace Infragistics.WebUI.WebSchedule
         /// <returns></returns>
         protected override bool IsAutoPostBack(int indexOfClientEventName)
         {
-            // Index 2 is "ActivityAdding" in clientNames, so only that event can ask for a
+            // Index 1 is "ActiveDayChanged" in clientNames, so only that event can ask for a
             // postback, and only while the owning WebScheduleInfo reports that active day events
             // are registered. Moving that name to another slot would tie this check to a different
             // event without any error. The cast requires Owner to be a WebScheduleInfo: any other
             // type throws InvalidCastException here, and a null Owner throws
             // NullReferenceException on the call.
-            if (indexOfClientEventName == 2)
+            if (indexOfClientEventName == 1)
               return ((WebScheduleInfo)this.Owner).ActiveDayEventsRegistered();
             // Every other event never requests a postback from here and is handled on the client
-            // only. That includes ActiveDayChanging and ActiveDayChanged, whatever their names
-            // suggest.
+            // only. That includes ActiveDayChanging and ActivityAdding.
             return false;
         }
 
@@ -184,8 +183,8 @@ namespace Infragistics.WebUI.WebSchedule
         {
 			get
 			{
-                // Index 1 is "ActiveDayChanged". Although its neighbour at index 2 decides
-                // postback, this event never causes one.
+                // Index 1 is "ActiveDayChanged". This is the only event for which
+                // IsAutoPostBack can answer true.
                 return this.GetValue( WebScheduleInfoClientEvents.clientNames[1], string.Empty);
 			}
 			set
@@ -223,8 +222,7 @@ namespace Infragistics.WebUI.WebSchedule
         {
 			get
 			{
-				// This is the event at index 2, the only one for which IsAutoPostBack can answer
-				// true.
+				// This is the event at index 2. IsAutoPostBack never answers true for it.
 				return this.GetValue( WebScheduleInfoClientEvents.clientNames[2], string.Empty);
 			}
 			set
