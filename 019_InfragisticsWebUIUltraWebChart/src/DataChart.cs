@@ -77,7 +77,7 @@ namespace Infragistics.WebUI.UltraWebChart
         LocalizedDescription("SR_20061_TreeMap"),
         PersistenceMode(PersistenceMode.InnerProperty),
         TypeConverter(typeof(ExpandableObjectConverter)),
-        DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public TreeMapChartAppearance TreeMapChart
         {
             get
