@@ -169,9 +169,8 @@ namespace Infragistics.WebUI.UltraWebChart
 		/// <returns>A boolean value indicating whether the property will be serialized or not.</returns>
 		protected bool ShouldSerializeHeight()
 		{
-			// The test uses the stored pixel count, which the int-to-Unit conversion turns into a
-			// pixel Unit.
-			return (Unit)this.HeightInPix != Unit.Pixel( Infragistics.UltraChart.Resources.DefaultConstants.D_ChartSize.Height );
+			// The test uses the Height property itself, so non-pixel units are compared as well.
+			return this.Height != Unit.Pixel( Infragistics.UltraChart.Resources.DefaultConstants.D_ChartSize.Height );
 		}
 
 		/// <summary>
