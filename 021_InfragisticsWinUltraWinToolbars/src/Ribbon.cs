@@ -455,16 +455,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		[EditorBrowsable( EditorBrowsableState.Advanced )]
 		public AccessibleObject AccessibilityObject
 		{
-			// The instance is only cached on the path with no toolbars manager. With a manager,
-			// each read returns whatever the manager creates.
+			// The instance is created on first read, by the toolbars manager when there is one,
+			// and cached for later reads.
 			get
 			{
 				if ( null == this.accessibleObject )
 				{
 					if ( null != this.ToolbarsManager )
-						return this.ToolbarsManager.CreateAccessibilityInstance( this );
-
-					this.accessibleObject = new Ribbon.RibbonAccessibleObject( this ).AccessibleObject;
+						this.accessibleObject = this.ToolbarsManager.CreateAccessibilityInstance( this );
+					else
+						this.accessibleObject = new Ribbon.RibbonAccessibleObject( this ).AccessibleObject;
 				}
 
 				return this.accessibleObject;
