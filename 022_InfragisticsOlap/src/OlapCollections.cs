@@ -37,7 +37,7 @@ namespace Infragistics.Olap
 		/// <returns></returns>
 		public T this[string uniqueName]
 		{
-			// CreateTable runs on every read, so lookups always reflect a fresh population; a
+			// CreateTable runs on every read, so lookups always see a populated table; a
 			// missing key yields default(T), not an exception.
 			get
 			{
@@ -177,10 +177,13 @@ namespace Infragistics.Olap
 		/// </summary>
 		protected override void CreateTable()
 		{
-			// The base creates the dictionary only when null, and InitializeFrom then clears and
-			// refills it, so every read rebuilds from the stored tree.
-			base.CreateTable();
-			InitializeFrom(tree);
+			// The dictionary is created and filled from the stored tree only when null, so it is
+			// rebuilt after Initialize rather than on every read.
+			if (table == null)
+			{
+				base.CreateTable();
+				InitializeFrom(tree);
+			}
 		}
 	}
 
