@@ -472,11 +472,11 @@ namespace Infragistics.WebUI.WebDataInput
 		public void Reset()
 		{
 			// With no value bag, nothing has been set through the string, bool or enum properties.
-			if ( null == this.viewState )
-				return;
-
-			// Clearing the bag returns every simple property to its getter fallback.
-			this.viewState.Clear();
+			if ( null != this.viewState )
+			{
+				// Clearing the bag returns every simple property to its getter fallback.
+				this.viewState.Clear();
+			}
 
 			// Styles are reset in place rather than discarded, so references already handed out
 			// stay valid.
