@@ -575,13 +575,13 @@ namespace Infragistics.WebUI.WebDataInput
 		{
 			wl();
 
-			// Password mode changes only the input type; the value is still written below when the
-			// client text is not empty.
+			// Password mode changes the input type, and in that mode the value is not written
+			// below.
 			iw(owner.PasswordMode ? "<input type=\"password\"":"<input type=\"text\"");
 			// The text goes through ToElementValue before it is placed inside the double-quoted
 			// attribute. An empty result leaves out the value attribute altogether.
 			string s = WebTextEdit.ToElementValue(owner.GetClientText());
-			if (s.Length > 0)
+			if (s.Length > 0 && !owner.PasswordMode)
 			{
 				w(" value=\"");w(s);w("\"");
 			}
