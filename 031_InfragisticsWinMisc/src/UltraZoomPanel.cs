@@ -708,7 +708,7 @@ namespace Infragistics.Win.Misc
         {
             base.OnClientSizeChanged(e);
             // This reapplies the scroll minimum size, because it is derived from ClientSize.
-            this.VerifyScrollableArea(this.ZoomFactor);
+            this.VerifyScrollableArea(((IZoomProvider)this).ZoomFactor);
         }
 
         #endregion //OnClientSizeChanged
