@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinGauge
 		// <summary>
 		// The String that can be passed to the Assembly.Load method to load the GaugeDesign assembly.
 		// </summary>
-		public const string GaugeDesignDll     = "Fensarix.Win.UltraGauge.v" + Version.VersionString + ".Design, " + AssemblyVersionString;
+		public const string GaugeDesignDll     = "Fensarix.Win.UltraWinGauge.v" + Version.VersionString + ".Design, " + AssemblyVersionString;
 
 		/// <summary>
 		/// Must match the embedded resource's full name exactly, including namespace, or string
