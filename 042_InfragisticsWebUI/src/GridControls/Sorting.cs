@@ -1222,7 +1222,7 @@ namespace Infragistics.Web.UI.GridControls
                     }
                 }
                 // Index -1 means the column is found later by key, not by position.
-                this.SortedColumns.Add(new SortedColumnInfo(Grid.Fields, new IDPair(new object[] { key }, -1), direction));
+                this.SortedColumns.Add(new SortedColumnInfo(this.Grid != null ? this.Grid.Fields : null, new IDPair(new object[] { key }, -1), direction));
             }
         }
 
