@@ -158,7 +158,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             // Needs the binding to be in a collection that has a RowEditingTemplate. ControlID
             // holds the plain ID that is looked up inside the template.
-            Control c = this._parentCollection.RowEditing.FindControlInTemplate(this.ControlID);
+            Control c = (this._parentCollection != null && this._parentCollection.RowEditing != null) ? this._parentCollection.RowEditing.FindControlInTemplate(this.ControlID) : null;
             // When no control with that ID is found, cid and uid are left out and only the base
             // properties are written.
             if (c != null)
@@ -230,7 +230,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             // This constructor leaves _editRow null, so bindings in this collection have no
             // RowEditing to search.
-            this.InitStaticFields();
+            InitStaticFields();
         }
 
 
@@ -241,7 +241,7 @@ namespace Infragistics.Web.UI.GridControls
             : base()
         {
             this._editRow = editRow;
-            this.InitStaticFields();
+            InitStaticFields();
         } 
 
         #endregion //Ctor
@@ -262,7 +262,7 @@ namespace Infragistics.Web.UI.GridControls
         #region Methods
 
         #region InitStaticFields
-        private void InitStaticFields()
+        private static void InitStaticFields()
         {
             // The maps are static and built once for the whole process from the static arrays.
             // There is no lock, so two threads may both build one. Each build gives the same
@@ -314,6 +314,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             // The excluded list is checked first, so a type on both lists yields no script. The
             // lookup is by exact full name, so subclasses of a supported control are not matched.
+            InitStaticFields();
             if ( _excludedControlMap[controlTypeName] != null )
                 return string.Empty;
 
@@ -349,6 +350,7 @@ namespace Infragistics.Web.UI.GridControls
         /// <returns>The setter script, or an empty string if the control type is not supported.</returns>
         public static string JavaScriptSetter( string controlTypeName )
         {
+            InitStaticFields();
             if ( _excludedControlMap[controlTypeName] != null )
                 return string.Empty;
 
@@ -583,7 +585,7 @@ namespace Infragistics.Web.UI.GridControls
 															"System.Web.UI.WebControls.ValidationSummary",
 															};
         /// <summary>
-        /// Static and shared by every collection instance. It is filled on the first construction
+        /// Static and shared by every collection instance. It is filled on first use
         /// only.
         /// </summary>
         private static Hashtable _supportedControlMap; // list of supported controls, key=name of control, value=index of the control
