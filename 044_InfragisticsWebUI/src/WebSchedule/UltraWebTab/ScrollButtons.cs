@@ -553,6 +553,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 			this.VerticalAlign=source.VerticalAlign;
 			this.ShowPartialTabs = source.ShowPartialTabs;
 			this.AllowScrollToLastTab = source.AllowScrollToLastTab;
+			this.OuterBorderColor = source.OuterBorderColor;
 			// Source fields are passed rather than properties, so a child the source never created
 			// arrives as null and the child resets itself instead of allocating one on the source.
 			this.LeftButton.CopyFrom( source.leftButton );
@@ -584,7 +585,8 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 				this.ShowPartialTabs &&
 				!this.AllowScrollToLastTab &&
 				this.Visibility == DefVisibility &&
-				this.VerticalAlign==VerticalAlign.NotSet;
+				this.VerticalAlign==VerticalAlign.NotSet &&
+				this.OuterBorderColor.IsEmpty;
 		}
 
 		/// <summary>
@@ -889,6 +891,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 			this.HoverImage = source.HoverImage ;
 			this.PressedImage = source.PressedImage;
 			this.DisabledImage = source.DisabledImage ;
+			this.Stretch = source.Stretch;
 		}
 
 		/// <summary>
@@ -896,11 +899,12 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		/// </summary>
 		public bool IsEmpty()
 		{
-			// Only the four images are checked here.
+			// The four images and Stretch are checked here.
 			return this.Image.Length == 0 &&
 				this.HoverImage.Length == 0 &&
 				this.PressedImage.Length == 0 &&
-				this.DisabledImage.Length == 0;
+				this.DisabledImage.Length == 0 &&
+				!this.Stretch;
 		}
 
 		/// <summary>
