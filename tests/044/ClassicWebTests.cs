@@ -47,14 +47,14 @@ namespace Tests
         }
 
         [Fact]
-        public void WebScheduleInfoPostsActivityAddingBackOnlyWithAnActiveDayHandler()
+        public void WebScheduleInfoPostsActiveDayChangedBackOnlyWithAnActiveDayHandler()
         {
             Infragistics.WebUI.WebSchedule.WebScheduleInfo info = new Infragistics.WebUI.WebSchedule.WebScheduleInfo { ID = "info" };
             info.ClientEvents.ActivityAdding = "onAdd";
-            Assert.Contains("[\"ActivityAdding\",\"onAdd\",0]", Render(info));
+            Assert.Contains("[\"ActiveDayChanged\",\"\",0],[\"ActivityAdding\",\"onAdd\",0]", Render(info));
 
             info.ActiveDayChanged += delegate { };
-            Assert.Contains("[\"ActivityAdding\",\"onAdd\",1]", Render(info));
+            Assert.Contains("[\"ActiveDayChanged\",\"\",1],[\"ActivityAdding\",\"onAdd\",0]", Render(info));
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace Infragistics.WebUI.WebSchedule {
 
         /// <summary>
         /// Each property below reads and writes its handler through a fixed index into this array,
-        /// and IsAutoPostBack tests index 2, so reordering, inserting or removing an entry silently
+        /// and IsAutoPostBack tests index 1, so reordering, inserting or removing an entry silently
         /// rebinds handlers to the wrong event. New events belong at the end, with a matching
         /// property.
         /// </summary>
@@ -64,8 +64,8 @@ namespace Infragistics.WebUI.WebSchedule {
 		}
 
 		/// <summary>
-		/// The handler receives the new activity and its id; this is the one event that may post
-		/// back, see IsAutoPostBack.
+		/// The handler receives the new activity and its id; it stays purely client-side, see
+		/// IsAutoPostBack.
 		/// </summary>
 		[DefaultValue("")]
 		[NotifyParentProperty(true)]
@@ -196,13 +196,13 @@ namespace Infragistics.WebUI.WebSchedule {
 		internal WebScheduleInfoClientEvents(object owner, bool trackViewState) : base(owner, trackViewState) {
 		}
 		/// <summary>
-		/// Only ActivityAdding (index 2) ever forces a postback, and only when the owning
+		/// Only ActiveDayChanged (index 1) ever forces a postback, and only when the owning
 		/// WebScheduleInfo reports registered active-day handlers; every other handler stays purely
 		/// client-side. The cast assumes the owner passed to the constructor is a WebScheduleInfo,
 		/// so any other owner makes this throw InvalidCastException.
 		/// </summary>
 		protected override bool IsAutoPostBack(int indexOfClientEventName) {
-			return indexOfClientEventName == 2 && ((WebScheduleInfo)base.Owner).ActiveDayEventsRegistered();
+			return indexOfClientEventName == 1 && ((WebScheduleInfo)base.Owner).ActiveDayEventsRegistered();
 		}
 
 		/// <summary>
