@@ -394,6 +394,7 @@ namespace Infragistics.Portable
             get { return this._change; }
             set 
             { 
+                var previous = this._change;
                 this._change = value;
 
                 if (this._change != null)
@@ -402,7 +403,7 @@ namespace Infragistics.Portable
                 }
                 else
                 {
-                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.Change, this._change);
+                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.Change, previous);
                 }
             }
         }
@@ -444,13 +445,14 @@ namespace Infragistics.Portable
 
         /// <summary>
         /// Assigning a handler registers it with the native element through the bridge. Assigning
-        /// null goes down the remove path with the stored value.
+        /// null goes down the remove path with the previously stored value.
         /// </summary>
         public NativeUIButtonClickedEventHandler Clicked 
         {
             get { return this._clicked; }
             set 
             { 
+                var previous = this._clicked;
                 this._clicked = value;
                 
                 if (this._clicked != null)
@@ -459,7 +461,7 @@ namespace Infragistics.Portable
                 }
                 else
                 {
-                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.Clicked, this._clicked);
+                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.Clicked, previous);
                 }
             }
         }
@@ -501,6 +503,7 @@ namespace Infragistics.Portable
             get { return this._selectedValueChanged; }
             set
             {
+                var previous = this._selectedValueChanged;
                 this._selectedValueChanged = value;
 
                 if (this._selectedValueChanged != null)
@@ -509,7 +512,7 @@ namespace Infragistics.Portable
                 }
                 else
                 {
-                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.SelectedValueChanged, this._selectedValueChanged);
+                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.SelectedValueChanged, previous);
                 }
             }
         }
@@ -575,6 +578,7 @@ namespace Infragistics.Portable
             get { return this._valueChanged; }
             set 
             { 
+                var previous = this._valueChanged;
                 this._valueChanged = value;
 
                 if (this._valueChanged != null)
@@ -583,7 +587,7 @@ namespace Infragistics.Portable
                 }
                 else
                 {
-                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.ValueChanged, this._valueChanged);
+                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.ValueChanged, previous);
                 }
             }
         }
@@ -795,6 +799,7 @@ namespace Infragistics.Portable
             get { return this._changing; }
             set 
             { 
+                var previous = this._changing;
                 this._changing = value;
 
                 if (this._changing != null)
@@ -803,7 +808,7 @@ namespace Infragistics.Portable
                 }
                 else
                 {
-                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.Changing, this._changing);
+                    this.RemoveBuiltInEventHandler(NativeUIBuiltInEvents.Changing, previous);
                 }
             }
         }
