@@ -284,7 +284,7 @@ namespace Infragistics.Controls.Charts
 		private void HandleSizeChanged(double width, double height)
 		{
 			if (null != _renderContainer)
-				_renderContainer.SetSize((int)width, (int)height);
+				_renderContainer.SetSize((int)width, (int)Math.Max(10, height - 15));
 
 			// The surface is resized before the owner is notified, so the owner sees the new size.
 			_owner.OnSizeChanged();
