@@ -210,6 +210,12 @@ namespace Infragistics.Controls.Charts
 				if (this.EventProxy != null)
 					this.EventProxy.Destroy();
 
+				if (this._container != null)
+				{
+					this._container.Invalidated -= container_Invalidated;
+					this._container.SizeChanged -= container_SizeChanged;
+				}
+
                 this.BackgroundContext = null;
                 this.MainContext = null;
                 this.LabelContext = null;
