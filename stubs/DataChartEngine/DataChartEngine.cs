@@ -420,6 +420,8 @@ namespace Infragistics.Controls.Charts
     {
         public int Position { get; set; }
         public int Count { get; set; }
+        public Infragistics.Portable.Charts.FinancialCalculationDataSource DataSource { get; set; }
+        public Infragistics.Portable.Charts.FinancialCalculationSupportingCalculations SupportingCalculations { get; set; }
     }
 
     public class AssigningCategoryStyleEventArgsBase : EventArgs

@@ -18,6 +18,8 @@ namespace Infragistics.Win.DataVisualization
         internal FinancialEventArgs(Ig.FinancialEventArgs inner)
         {
             _inner = inner;
+            DataSource = inner.DataSource;
+            SupportingCalculations = inner.SupportingCalculations;
         }
 
         /// <summary>
