@@ -736,9 +736,9 @@ namespace Infragistics.Win.DataVisualization
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetBrushes()
         {
-            // This replaces only the wrapper field with a copy of the defaults. It does not go
-            // through the setter, so the engine collection is not reassigned here.
-            this._brushes = this.DefaultBrushes.CloneInternal();
+            // This assigns a copy of the defaults through the setter, so the engine collection is
+            // reassigned as well.
+            this.Brushes = this.DefaultBrushes.CloneInternal();
         }
 
 
@@ -782,9 +782,9 @@ namespace Infragistics.Win.DataVisualization
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetMarkerBrushes()
         {
-            // This replaces only the wrapper field with a copy of the default fill brushes. The
-            // setter is not used.
-            this._markerBrushes = this.DefaultBrushes.CloneInternal();
+            // This assigns a copy of the default fill brushes through the setter, so the engine
+            // is updated too.
+            this.MarkerBrushes = this.DefaultBrushes.CloneInternal();
         }
 
 
@@ -846,9 +846,9 @@ namespace Infragistics.Win.DataVisualization
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetOutlines()
         {
-            // This replaces only the wrapper field with a copy of the defaults. The setter is not
-            // used.
-            this._outlines = this.DefaultOutlines.CloneInternal();
+            // This assigns a copy of the defaults through the setter, so the engine is updated
+            // too.
+            this.Outlines = this.DefaultOutlines.CloneInternal();
         }
 
 
@@ -891,8 +891,8 @@ namespace Infragistics.Win.DataVisualization
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetMarkerOutlines()
         {
-            // This replaces only the wrapper field with a copy of the default outlines.
-            this._markerOutlines = this.DefaultOutlines.CloneInternal();
+            // This assigns a copy of the default outlines through the setter.
+            this.MarkerOutlines = this.DefaultOutlines.CloneInternal();
         }
         #endregion // Collection Management
 
