@@ -251,7 +251,7 @@ namespace Infragistics.Win.UltraWinGrid
                     //
                     if ( anyResize && newWidthForColumn > int.MinValue && autoFitAllColumns )
 					{
-                        Size resizeBy = new Size( newWidthForColumn - colSpan.Bounds.Left, colSpan.Bounds.Height );
+                        Size resizeBy = new Size( newWidthForColumn - colSpan.Bounds.Right, 0 );
 
 						// set a flag since we're already in the auto-resize process, and
 						// we don't want any other event handling for the column's resizing

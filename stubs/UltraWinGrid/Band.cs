@@ -191,15 +191,16 @@ namespace Infragistics.Win.UltraWinGrid
 			size = ( isHeader ? headerAreaDimensions : cellAreaDimensions )[item].Bounds.Size;
 		}
 
-		/// <summary>Resizes an item of the row layout by giving it the size asked for as its preferred size.</summary>
+		/// <summary>Resizes an item of the row layout by the change asked for: its laid-out width plus that change becomes its preferred width.</summary>
 		internal void ResizeLayoutItemHelper( UIElement elem, ILayoutItem item, Size containerSize, Size resizeBy, Point offset,
 			bool resizeHeight, bool autoResizing, bool fireEvents )
 		{
 			RowLayoutColumnInfo ci = item is HeaderBase ? ( (HeaderBase)item ).Column.RowLayoutColumnInfo : ( (UltraGridColumn)item ).RowLayoutColumnInfo;
+			int width = ( item is HeaderBase ? this.LayoutItemDimensionsHeaderArea : this.LayoutItemDimensionsCellArea )[item].Bounds.Width + resizeBy.Width;
 			if ( item is HeaderBase )
-				ci.PreferredLabelSize = new Size( resizeBy.Width, ci.PreferredLabelSize.Height );
+				ci.PreferredLabelSize = new Size( width, ci.PreferredLabelSize.Height );
 			else
-				ci.PreferredCellSize = new Size( resizeBy.Width, ci.PreferredCellSize.Height );
+				ci.PreferredCellSize = new Size( width, ci.PreferredCellSize.Height );
 		}
 
 		#endregion Row layout
