@@ -185,15 +185,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 
 			// If both texts are equal ignoring case, the comparison moves on to the weight.
-			// Otherwise the culture-sensitive, case-sensitive CompareTo decides the order, and it
-			// throws if this Text is null while the other is not.
+			// Otherwise the culture-sensitive, case-sensitive comparison decides the order, and a
+			// null Text sorts before a non-null one.
 			string text       = a.Text;
 			string otherText  = b.Text;
 
 			// compare by text
 			//
 			if (!string.Equals(text, otherText, StringComparison.InvariantCultureIgnoreCase))
-				return text.CompareTo(otherText);
+				return string.Compare(text, otherText);
 
 			int sortWeight       = a.SortWeight;
 			int otherSortWeight  = b.SortWeight;
