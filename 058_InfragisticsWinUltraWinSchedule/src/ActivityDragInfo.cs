@@ -199,8 +199,8 @@ namespace Infragistics.Win.UltraWinSchedule
         public void AddDuplicatedItems( )
         {
             // Builds unsaved clones of the selected appointments and notes, skipping locked ones.
-            // The array is sized by LockedResolved but filled by skipping Locked, so both must
-            // agree for an item or the slot count and the number of clones differ.
+            // The array is sized and filled by skipping LockedResolved items, so both agree for
+            // an item and the slot count matches the number of clones.
             UltraCalendarInfo calendarInfo = this.control.CalendarInfo;
 
             Appointment[] appointments = calendarInfo.SelectedAppointments.Count > 0 ? new Appointment[calendarInfo.SelectedAppointments.Count] : null;
@@ -233,7 +233,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                     for ( int i = 0; i < appointments.Length; i++ )
                     {
-                        if ( appointments[i].Locked )
+                        if ( appointments[i].LockedResolved )
                             continue;
 
                         this.duplicatedItems[index] = appointments[i].Clone( );
@@ -246,7 +246,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     this.control.CalendarInfo.SelectedNotes.CopyTo( notes, 0 );
                     for ( int i = 0; i < notes.Length; i++ )
                     {
-                        if ( notes[i].Locked )
+                        if ( notes[i].LockedResolved )
                             continue;
 
                         this.duplicatedItems[index] = notes[i].Clone( );
