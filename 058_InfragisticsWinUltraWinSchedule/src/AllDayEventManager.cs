@@ -181,11 +181,12 @@ namespace Infragistics.Win.UltraWinSchedule
         {
 			row			= new AllDayEventRow();
 			int scrollPos = this.ScrollPos;
-			// The row index is checked against the cached array before Rows is read, because Rows
-			// may rebuild and replace that array.
-			if (this.rows != null && scrollPos >= 0 && scrollPos < this.rows.Length)
+			// Rows is read once, since it may rebuild and replace the array, and the row index is
+			// checked against that same array.
+			AllDayEventRow[] allRows = this.Rows;
+			if (allRows != null && scrollPos >= 0 && scrollPos < allRows.Length)
 			{
-				row = this.Rows[scrollPos];
+				row = allRows[scrollPos];
 			}
             return Events;
         }
