@@ -2675,6 +2675,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			TimeSpan duration = appointment.EndDateTime.Subtract( appointment.StartDateTime );
 			// The minutes are clamped to the up-down range of 5 to 1439. For example, 90 minutes
 			// shows 90, 0 minutes shows 5 and a full day of 1440 shows 1439.
+			this.numericUpDown1.ValueChanged -= new System.EventHandler(this.numericUpDown1_ValueChanged);
 			if( (decimal)duration.TotalMinutes <= numericUpDown1.Minimum  )
 			{
 				numericUpDown1.Value = numericUpDown1.Minimum;
@@ -2687,6 +2688,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				this.numericUpDown1.Value = (decimal)duration.TotalMinutes;
 			}
+			this.numericUpDown1.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
 			// Any authorization level other than 0 for the modify-duration permission locks the
 			// duration box.
 			if( 0 != (int)AuthorizationManager.GetAuthLevelCurrentUser("UI.Scheduling.AllowModifyDuration") )
@@ -2913,7 +2915,7 @@ namespace Infragistics.Win.UltraWinSchedule
         
         private void ActionEnabledChanged()
         {
-            bool enabled = this.chkActionEnabled.Checked && this.chkActionEnabled.Checked;
+            bool enabled = this.chkActionEnabled.Checked && this.chkActionEnabled.Enabled;
  
             this.txtActionParameters.Enabled = enabled;
             this.cboActionCommand.Enabled = enabled;
@@ -4181,7 +4183,8 @@ namespace Infragistics.Win.UltraWinSchedule
             //
             this.dtpEndTime.Value = StartTimeValue.Add(new TimeSpan(0, (int)numericUpDown1.Value, 0));
 
-			this.calEndTime.Value = this.dtpEndTime.Value;
+			if ( null != this.calEndTime )
+				this.calEndTime.Value = this.dtpEndTime.Value;
 
 			this.cboEndTime.Text = this.dtpEndTime.Value.ToString( TimeFormatString );
 			
