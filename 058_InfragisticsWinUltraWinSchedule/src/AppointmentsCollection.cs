@@ -1588,12 +1588,13 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			try
 			{
-				// A failure to remove the row is swallowed, so the index shifts below run
-				// regardless.
+				// If the row cannot be removed, no other list index is shifted.
 				bindingList.RemoveAt( appointmentIndex );
 			}
 			catch 
 			{
+				dataBindingsForAppointments.WireDataSource( true );
+				return;
 			}
 
 			dataBindingsForAppointments.WireDataSource( true );
