@@ -113,6 +113,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 					calendarDropDownButtonUIElement.ButtonState = UIElementButtonState.MouseOver;
 				}
 
+				TextBox.DisableOwnerOnLeaveNotification = false;
 				return false;
 			}
 
@@ -209,7 +210,10 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 				this.CalendarComboControl.FireEvent( CalendarComboEventIds.BeforeDropDown, cancelEventArgs );
                 
 				if ( cancelEventArgs.Cancel )
+				{
+					TextBox.DisableOwnerOnLeaveNotification = false;
 					return false;
+				}
 			}
 			#endregion Calc Location/Offsets
 
