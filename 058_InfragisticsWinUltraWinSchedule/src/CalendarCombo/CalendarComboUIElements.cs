@@ -641,6 +641,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			// only the button and caption are swapped.
 			this.dateButton = db;
 			this.Text = db.Caption;
+			this.PrimaryContext = db;
 		}
 		#endregion DateButton
 
