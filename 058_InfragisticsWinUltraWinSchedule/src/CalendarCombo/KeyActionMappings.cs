@@ -182,8 +182,8 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 
 					// Tab, Shift+Tab - close up
 					new KeyActionMapping( Keys.Tab, CalendarComboAction.CloseUp,
-					                     0,
-					                     CalendarComboState.MonthPopupDisplayed | CalendarComboState.DroppedDown,
+					                     CalendarComboState.MonthPopupDisplayed,
+					                     CalendarComboState.DroppedDown,
 					                     SpecialKeys.Ctrl | SpecialKeys.Alt, 0 ),
 					// Shift+Tab - select previous embeddable control
 					new KeyActionMapping( Keys.Tab, CalendarComboAction.PreviousControl,
@@ -521,8 +521,8 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 						       CalendarComboState.DroppedDown ) ),
 						
 						new KeyActionMappingsBase.ActionStateMapping( CalendarComboAction.CloseUp,
-						0,
-						(int)( CalendarComboState.MonthPopupDisplayed | CalendarComboState.DroppedDown ) ),
+						(int)( CalendarComboState.MonthPopupDisplayed ),
+						(int)( CalendarComboState.DroppedDown ) ),
 						new KeyActionMappingsBase.ActionStateMapping( CalendarComboAction.PreviousControl,
 						(int)( CalendarComboState.MonthPopupDisplayed | CalendarComboState.DroppedDown ),
 						0 ),
