@@ -276,9 +276,9 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			int initialDelay,
 			SpinButtonTypes buttonType)
 			{
-			// This overload ignores buttonType, so every scroll button is built with the
-			// constructor that has no button type.
-			return new CalendarComboSpinScrollButtonUIElement( this, direction, autoRepeatDelay, initialDelay);
+			// This overload passes buttonType on, so every scroll button is built with the
+			// constructor that takes the button type.
+			return new CalendarComboSpinScrollButtonUIElement( this, direction, autoRepeatDelay, initialDelay, buttonType);
 			}
 
 		}
