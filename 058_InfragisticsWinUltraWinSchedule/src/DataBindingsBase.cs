@@ -474,11 +474,11 @@ namespace Infragistics.Win.UltraWinSchedule
 									objIndexMap.Add( boundList[i], i );									
 							}
 
-							len = boundList.Count;
+							len = itemList.Count;
 							for ( int i = 0; i < len; i++ ) 
 							{
-								// The item list is indexed by bound-list position, which assumes
-								// it holds at least as many entries as the bound list.
+								// Each entry of the item list is remapped by looking up its list
+								// object in the map.
 								IDataBoundItem item = itemList[i] as IDataBoundItem;
 
 								int foundIndex = -1;
@@ -573,6 +573,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						// decrement it.
 						if ( e.NewIndex >= 0 )
 						{
+							IDataBoundItem deletedItem = null;
 							foreach ( IDataBoundItem item in this.ItemList )
 							{
 								// Strictly greater: the deleted row's own item keeps its index so
@@ -582,6 +583,8 @@ namespace Infragistics.Win.UltraWinSchedule
 									item.ListIndex--;
 									item.ListObject = this.CurrencyManagerList[ item.ListIndex ];
 								}
+								else if ( null == deletedItem && item.ListIndex == e.NewIndex )
+									deletedItem = item;
 							}
 							
 							// Indexed loop because an item is removed; the method returns right
@@ -590,7 +593,7 @@ namespace Infragistics.Win.UltraWinSchedule
 							{
 								IDataBoundItem item = (IDataBoundItem)this.ItemList[i];
 
-								if ( item.ListIndex == e.NewIndex )
+								if ( null != deletedItem && item == deletedItem )
 								{
 									this.ItemList.RemoveAt( i );
 									this.ItemList.DirtyList( false );
