@@ -137,7 +137,11 @@ namespace Infragistics.Win.UltraWinSchedule
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetPatternDayOfMonth()
         {
-            this.PatternDayOfMonth = defaultPatternDayOfMonth;
+            if (this.patternDayOfMonth == defaultPatternDayOfMonth)
+                return;
+
+            this.patternDayOfMonth = defaultPatternDayOfMonth;
+            this.NotifyPropChange(PropertyIds.PatternDayOfMonth);
         }
 
         #endregion // PatternDayOfMonth
@@ -1367,7 +1371,7 @@ namespace Infragistics.Win.UltraWinSchedule
                             else if ( !this.IsDateInMinMaxRange( weekDate ) )
                                 occurrenceInRange = false;
 
-                            if ( ( this.PatternDaysOfWeek & daysOfWeek ) == daysOfWeek && occurrenceInRange )
+                            if ( isPatternDay && occurrenceInRange )
                             {
                                 Appointment sourceAppt = this.GetVariance( weekDate );
 
@@ -1477,11 +1481,12 @@ namespace Infragistics.Win.UltraWinSchedule
                             occurrenceDateModified = GetDateByDayOfWeekAndOccurrenceOfDayInMonth( occurrenceDate, this.PatternDaysOfWeek, this.PatternOccurrenceOfDayInMonth );
                         }
 
-                        bool occurrenceInRange = this.IsOccurrenceInRange( occurrenceDateModified, rangeStartDate, rangeEndDate );
+                        bool isSeriesOccurrence = occurrenceDateModified.Date >= this.RangeStartDate.Date;
+                        bool occurrenceInRange = isSeriesOccurrence && this.IsOccurrenceInRange( occurrenceDateModified, rangeStartDate, rangeEndDate );
 
-                        // Unlike the daily and weekly branches, only occurrences that fall inside
-                        // the query range are counted here.
-                        if ( occurrenceInRange )
+                        // As in the daily and weekly branches, every occurrence from the series
+                        // start is counted, whether or not it falls inside the query range.
+                        if ( isSeriesOccurrence )
                             occurrencesGenerated++;
 
                         if ( occurrencesGenerated == maxOccurrences && task == RecurrenceEngineTaskType.CalculateRangeEndDate )
@@ -2574,6 +2579,10 @@ namespace Infragistics.Win.UltraWinSchedule
             DateTime? returnValue = null;
 
             ArrayList list = new ArrayList(1);
+
+            // Nothing can follow a start date later than the end of the recurrence.
+            if ( startDate.Date > this.RangeEndDateResolved )
+                return returnValue;
 
             // Searches from the start of startDate's day up to the resolved end, so an occurrence
             // earlier on that day still counts.
