@@ -294,7 +294,10 @@ namespace Infragistics.Win.UltraWinSchedule
             // All readers (Count, the indexer, GetItem and the enumerator) pass through here.
             // While the flag is set, the sort is always descending.
             if (this.sortDirty)
+            {
+                this.sortDirty = false;
                 this.Sort(SortOrder.Descending);
+            }
         }
 
         internal void Sort(SortOrder sortOrder)
