@@ -97,7 +97,8 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             // Reset all our properties to their defaults before we de-serialize.
             //
-            this.Reset();
+            this.enabled = enabledDefault;
+            this.ResetTag();
 
             // Iterate through all the serialized entries and de-serialize them.
             //
