@@ -199,6 +199,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			//
 			if (!isWorkDaySpecified)
 				this.isWorkDay = IsWorkDayDefault(this.dayOfWeek);
+
+			// Attach to the restored collection so later changes to it raise notifications.
+			if ( null != this.workingHours )
+				this.workingHours.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 		}
 
 
