@@ -400,9 +400,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( null == this.headerAppearance )
 				{
 					this.headerAppearance = new AppearanceHolder();
-					// Unlike the Appearance getter and the setters, this subscribes on the
-					// holder's Appearance rather than on the holder itself.
-					this.headerAppearance.Appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+					// As in the Appearance getter and the setters, this subscribes on the
+					// holder itself rather than on the holder's Appearance.
+					this.headerAppearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
 
 				if (this.CalendarLook != null)
