@@ -77,12 +77,12 @@ namespace Infragistics.Win.UltraWinSchedule
                 if (destinationType == typeof(InstanceDescriptor) && value is DayOfYear)
 				{
 					DayOfYear day = (DayOfYear)value;
-					// The designer rebuilds through a parameterless constructor with an incomplete
+					// The designer rebuilds through the day number constructor with an incomplete
 					// descriptor, so properties are written out afterwards.
-					ConstructorInfo ctor = typeof(DayOfYear).GetConstructor(new Type[] {});
+					ConstructorInfo ctor = typeof(DayOfYear).GetConstructor(new Type[] { typeof(int) });
 					if (ctor != null)
 					{
-						return new InstanceDescriptor(ctor, new object[]{}, false);
+						return new InstanceDescriptor(ctor, new object[]{ day.DayNumber }, false);
 					}
 				}
 
