@@ -212,8 +212,8 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 					? DayViewApplicationStylingRole.DayViewAllDayEventAreaScrollUpArrow
 					: DayViewApplicationStylingRole.DayViewAllDayEventAreaScrollDownArrow;
 
-				// role is not null-checked here, unlike in Initialize.
-				return role.GetRole( (int)dvRole );
+				// role is null-checked here, as in Initialize.
+				return role != null ? role.GetRole( (int)dvRole ) : null;
 			}
 		}
 		#endregion //UIRole
