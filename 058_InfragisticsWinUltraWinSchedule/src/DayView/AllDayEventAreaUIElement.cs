@@ -375,9 +375,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			// 
 			if ( null != appt )
 			{
-				// The Appointment's own dates are replaced with the all-day event times. Only the
-				// end is truncated to a date here, so the start is compared as returned.
+				// The Appointment's own dates are replaced with the all-day event times. Both
+				// are truncated to dates here, so they compare with the visible days.
 				appt.GetAllDayEventTimes( out startDate, out endDate );
+				startDate = startDate.Date;
 				endDate = endDate.Date;
 			}
 
