@@ -706,9 +706,8 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
             bool isEnd              = (borderSides & Border3DSide.Right) == Border3DSide.Right;
 
             IEmbeddableEditorOwner owner = dayView;
-            // The appointment may be null for holidays. It is passed to IsActivityInEditMode as it
-            // stands.
-            bool isInEditMode       = owner.IsActivityInEditMode( appointment ) || dayView.activityEnteringEditMode == appointment;
+            // The appointment may be null for holidays. Holidays are never in edit mode.
+            bool isInEditMode       = null != appointment && ( owner.IsActivityInEditMode( appointment ) || dayView.activityEnteringEditMode == appointment );
 
             // Full date-times are passed to the continuation markers, which display them.
             DateTime start          = null != appointment ? appointment.StartDateTime : holiday.StartDate;
