@@ -1627,7 +1627,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
             {
                 object destValue =
                     apptTextElem.Editor.GetDataFilteredDestinationValue(value, ConversionDirection.EditorToDisplay, apptTextElem.Owner, apptTextElem.OwnerContext);
-                apptText = (string)apptTextElem.Editor.GetDataFilteredDestinationValue(value, ConversionDirection.OwnerToEditor, apptTextElem.Owner, apptTextElem.OwnerContext);
+                apptText = Convert.ToString(destValue);
             }
             else
             {
