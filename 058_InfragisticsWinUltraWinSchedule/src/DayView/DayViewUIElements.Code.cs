@@ -1236,7 +1236,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 						if ( ( idxNext  && viewStyle == DayViewGroupingStyle.DateWithinOwner ) ||
 							 ( !idxNext && viewStyle == DayViewGroupingStyle.OwnerWithinDate ) )
 						{
-							returnElement = groupUIElementFirst.GetDescendant(typeof(OwnerHeaderUIElement));
+							returnElement = groupUIElementFirst != null ? groupUIElementFirst.GetDescendant(typeof(OwnerHeaderUIElement)) : null;
 						}
 						else if (!idxNext)
 						{
