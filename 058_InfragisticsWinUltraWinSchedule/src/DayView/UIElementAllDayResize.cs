@@ -163,7 +163,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
             // Capture lost without a normal release, such as to another window, puts the
             // appointment back to its dates from before the drag.
             UltraDayView dayView = this.Control as UltraDayView;
-			if ( dayView != null )
+			if ( dayView != null && dayView.allDayEventResizeInfo != null )
 				dayView.allDayEventResizeInfo.RestoreOriginalAppointmentInfo();
 		}
 
