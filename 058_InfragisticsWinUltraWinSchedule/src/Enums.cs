@@ -216,16 +216,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		PreviousDayIsInMinMaxRange = 256,
 		Grouping = 512,
 		/// <summary>
-		/// The values from here on are powers of two, but AutoAppointmentDialog reuses 4096 and
-		/// CanSelectNextActivityByTabKey reuses 8192, so each shares its bit with an earlier member
-		/// and tests on either match both.
+		/// The values from here on are powers of two, and each member has a bit of its own, so a
+		/// test on one state matches no other.
 		/// </summary>
 		ActiveOwnerLocked = 1024,
 		AutoAppointmentCreate = 2048,
 		CanScrollAllDayEventAreaUp = 4096,
 		CanScrollAllDayEventAreaDown = 8192,
-		AutoAppointmentDialog = 4096,
-		CanSelectNextActivityByTabKey = 8192,
+		AutoAppointmentDialog = 65536,
+		CanSelectNextActivityByTabKey = 131072,
 		CanSelectPreviousActivityByTabKey = 16384,
 		TabKeyExitsEditMode = 32768,
 	}
