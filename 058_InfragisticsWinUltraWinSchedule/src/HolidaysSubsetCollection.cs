@@ -95,8 +95,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="index">The index of the item to remove.</param>
 		public void RemoveAt(int index)
 		{
-			// Unlike the other members this does not refresh first, so the index is taken against
-			// the contents as last built.
+			// Like the other members this refreshes first, so the index is taken against the
+			// current contents.
+			this.VerifyCollectionIsUpToDate();
 			Holiday temp = (Holiday)this.GetItem(index);
 			this.owningCalendarInfo.Holidays.Remove(temp);
 
@@ -244,8 +245,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="index">The index in the array at which copying begins.</param>
 		public void CopyTo(Holiday[] array, int index)
 		{
-			// This overload goes straight to the base copy without refreshing, so it copies
-			// whatever the subset last held.
+			// This overload refreshes before the base copy, so it copies the current contents.
+			this.VerifyCollectionIsUpToDate();
 			base.CopyTo((Array)array, index);
 		}
 
