@@ -220,8 +220,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Need to store this value, because the appearance structure
 			// can be changed as the defaults are resolved later.
 			//
-			bool isAllDayEvent = (appointment.AllDayEvent) ||
-				appointment.StartDateTime.AddHours(24) < appointment.EndDateTime;
+			bool isAllDayEvent = appointment != null && ((appointment.AllDayEvent) ||
+				appointment.StartDateTime.AddHours(24) < appointment.EndDateTime);
 
 			// If this is not an all day event, set the background to match the container color.
 			//
@@ -1427,7 +1427,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				
                 this.ShouldSerializeDaysOfMonthLook() ||
 				this.ShouldSerializeDaysOfWeekLook() ||
-				this.ShouldSerializeDaysOfMonthLook() ||
+				this.ShouldSerializeDaysOfYearLook() ||
 				this.ShouldSerializeWeeksOfYearLook () ||
 				this.ShouldSerializeMonthsOfYearLook () ||
 
