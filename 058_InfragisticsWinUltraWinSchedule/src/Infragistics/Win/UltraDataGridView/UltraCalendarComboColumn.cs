@@ -71,9 +71,12 @@ namespace Infragistics.Win.UltraDataGridView
             // below.
             base.InitializeEditor();
 			
-			// These handlers forward the editor's events to this column's own events. If
-			// InitializeEditor runs more than once on the same editor, each run adds another
-			// subscription, and every event is then raised once per subscription.
+			// These handlers forward the editor's events to this column's own events. Each
+			// handler is removed before it is added, so running InitializeEditor again on the
+			// same editor leaves a single subscription.
+			this.CalendarComboEditor.AfterCloseUp -= new EventHandler( this.CalendarComboEditor_AfterCloseUp );
+			this.CalendarComboEditor.AfterDropDown -= new EventHandler( this.CalendarComboEditor_AfterDropDown );
+			this.CalendarComboEditor.BeforeDropDown -= new CancelEventHandler( this.CalendarComboEditor_BeforeDropDown );
 			this.CalendarComboEditor.AfterCloseUp += new EventHandler( this.CalendarComboEditor_AfterCloseUp );
 			this.CalendarComboEditor.AfterDropDown += new EventHandler( this.CalendarComboEditor_AfterDropDown );
 			this.CalendarComboEditor.BeforeDropDown += new CancelEventHandler( this.CalendarComboEditor_BeforeDropDown );
