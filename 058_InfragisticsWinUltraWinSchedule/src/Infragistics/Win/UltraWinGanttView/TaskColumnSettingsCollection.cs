@@ -156,7 +156,7 @@ namespace Infragistics.Win.UltraWinGanttView
         {
             // Detects whether the owning control is being initialized; with no control, or a
             // control of another type, the normal path is used.
-            UltraScheduleControlBase control = this.gridSettings.OwningControl as UltraScheduleControlBase;
+            UltraScheduleControlBase control = null != this.gridSettings ? this.gridSettings.OwningControl as UltraScheduleControlBase : null;
 
             bool isInitializing = null != control ? control.IsInitializing : false;
 
