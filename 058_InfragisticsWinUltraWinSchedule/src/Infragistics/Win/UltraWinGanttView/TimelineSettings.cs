@@ -78,10 +78,9 @@ namespace Infragistics.Win.UltraWinGanttView
 						this.allowedDragActions = (Infragistics.Win.UltraWinSchedule.BarDragActions)Utils.DeserializeProperty(entry, typeof(Infragistics.Win.UltraWinSchedule.BarDragActions), this.allowedDragActions);
 						break;
 					case "BarSettings":
-						// A BarSettings restored here is not hooked to SubObjectPropChangeHandler,
-						// because the getter only subscribes when it creates a new instance, so
-						// changes inside it are not forwarded by OnSubObjectPropChanged's
-						// notifications.
+						// A BarSettings restored here is hooked to SubObjectPropChangeHandler
+						// after the loop, because the getter only subscribes when it creates a
+						// new instance.
 						this.barSettings = (BarSettings)Utils.DeserializeProperty(entry, typeof(BarSettings), this.barSettings);						
 						break;
 					case "BarSettingsMilestone":
@@ -95,6 +94,13 @@ namespace Infragistics.Win.UltraWinGanttView
 						break;
 				}
 			}
+
+			if ( this.barSettings != null )
+				this.barSettings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			if ( this.barSettingsMilestone != null )
+				this.barSettingsMilestone.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			if ( this.barSettingsSummary != null )
+				this.barSettingsSummary.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 		}
 
 		#endregion // Constructor (Deserialization)
