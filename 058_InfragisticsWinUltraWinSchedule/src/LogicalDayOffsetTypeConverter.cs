@@ -57,15 +57,15 @@ namespace Infragistics.Win.UltraWinSchedule
                 throw new ArgumentNullException(SR.GetString("LE_V2_Exception_0"));
             }
 
-            // Looks for a parameterless constructor on the IFormatProvider interface type; when
+            // Describes the value through the TimeSpan constructor that takes a tick count; when
             // none is found, this branch is skipped.
             if ( destinationType == typeof(InstanceDescriptor) && value is TimeSpan )
             {
-                ConstructorInfo ci = typeof(IFormatProvider).GetConstructor( new Type[] {} );
+                ConstructorInfo ci = typeof(TimeSpan).GetConstructor( new Type[] { typeof(long) } );
 				if ( ci != null )
 				{
                     return new InstanceDescriptor( ci, 
-                        new object[] { }, false );
+                        new object[] { ((TimeSpan)value).Ticks }, true );
 				}
             }
 
@@ -140,11 +140,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if ( destinationType == typeof(InstanceDescriptor) && value is TimeSpan )
 			{
-				ConstructorInfo ci = typeof(IFormatProvider).GetConstructor( new Type[] {} );
+				ConstructorInfo ci = typeof(TimeSpan).GetConstructor( new Type[] { typeof(long) } );
 				if ( ci != null )
 				{
 					return new InstanceDescriptor( ci, 
-						new object[] { }, false );
+						new object[] { ((TimeSpan)value).Ticks }, true );
 				}
 			}
 
