@@ -391,9 +391,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 				// When both this day and the previous day draw dotted or dashed borders, the left
 				// edge is left out so the two patterns do not overlap on the shared line.
 				if ( this.DisplaysSpecialBorders( ) && this.PreviousDayDisplaysSpecialBorders( ) )
-					return Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom;
+					return this.borderSides & ~Border3DSide.Left;
 				else
-					return Border3DSide.All;
+					return this.borderSides;
             }
         }
 
