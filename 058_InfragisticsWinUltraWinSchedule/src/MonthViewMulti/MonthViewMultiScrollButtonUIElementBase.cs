@@ -235,7 +235,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			// be the right edge of the work rect so autosize work. If the month is wider than what
 			// could be shown, then the actual size of the ultra month control would be greater than
 			// what is being autosized to in which case we should just use the font size to adjust.
-			int monthwidth = useMonthDimensions ? workRect.Width : maxMonthAreaWidth;
+			int monthwidth = useMonthDimensions ? maxMonthAreaWidth : workRect.Width;
 			// rt is the right edge the buttons are measured back from. The right-hand buttons
 			// mirror the left: the year button sits outermost and the month button is shifted in
 			// by mDelta.
