@@ -228,9 +228,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				else if( note != null )
 					return note.CalendarInfo.DaysOfWeek[ note.Date.DayOfWeek ].Visible ? 1 : 0;
 
-				// When the logical day differs from the calendar day, the count walks the whole
-				// display range and counts every visible logical day the appointment intersects,
-				// not just the days from startDate on.
+				// When the logical day differs from the calendar day, the count walks the display
+				// range from startDate on and counts every visible logical day the appointment intersects.
 				if ( appointment != null && (calendarInfo.LogicalDayOffset != TimeSpan.Zero || calendarInfo.LogicalDayDuration != UltraCalendarInfo.defaultLogicalDayDuration ))
 				{
 					DateTime activityStart1;
@@ -242,7 +241,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 					if ( activityStart.Date > activityEnd1 )
 						return 0;
 
-					for ( DateTime logDate = this.startDate; logDate <= this.endDate; logDate = logDate.AddDays( 1 ) )
+					for ( DateTime logDate = startDate; logDate <= this.endDate; logDate = logDate.AddDays( 1 ) )
 					{
 						if ( calendarInfo.DaysOfWeek[logDate.DayOfWeek].Visible )
 						{
@@ -511,7 +510,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			else if ( note != null )
 				return note.Date;
 
-			for ( DateTime date = startDate; date <= endDate; date = date.AddDays( 1 ) )
+			for ( DateTime date = startDate; date.Date <= endDate; date = date.AddDays( 1 ) )
 			{
 				if ( ci.DaysOfWeek[ date.DayOfWeek ].Visible )
 					return date;
