@@ -270,7 +270,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 								AppearancePropFlags.ForeColorDisabled	|
 								AppearancePropFlags.TextHAlign			|
 								AppearancePropFlags.TextVAlign			|
-								AppearancePropFlags.Image;
+								AppearancePropFlags.Image				|
+								AppearancePropFlags.ImageHAlign			|
+								AppearancePropFlags.ImageVAlign;
 
 			this.InitAppearance( ref appData, ref requestedProps );
 			// Day header appearance is resolved for this owner and hot-track state, so an
