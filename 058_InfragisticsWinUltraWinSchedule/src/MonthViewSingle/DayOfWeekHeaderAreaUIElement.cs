@@ -156,7 +156,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 
                     // The first drawn header also spans the pre-week area, so its text is offset
                     // later in PositionChildElements.
-                    Rectangle dayRect     = new Rectangle(left, rectInsideBorders.Top, i != firstHeader ? normalHeaderWidth: normalHeaderWidth + preWeekAreaWidth, height);
+                    Rectangle dayRect     = new Rectangle(left, rectInsideBorders.Top, (i != firstHeader || i == lastHeader) ? normalHeaderWidth: normalHeaderWidth + preWeekAreaWidth, height);
 
                     dayOfWeekHeaderUIElement.Rect = dayRect;
                     this.ChildElements.Add(dayOfWeekHeaderUIElement);
