@@ -1594,6 +1594,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                     if (colourCode.Length == 0)
                     {
                         lastDateTimeStartBlock = new DateTime(new TimeSpan(0, 0, 0).Ticks);
+                        ts = new TimeSpan(0, 0, 0);
                         // Scans the sampling row of each 35-pixel band (offset 10 inside the band)
                         // for the first available-colour pixel. The time of the pixel just before
                         // it becomes lastDateTimeStartBlock. If none is found, the value stays at
