@@ -231,13 +231,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				{
 					// Create the image ui element
 					imageUI = new ImageUIElement( this, image);
+
+					// Add the image to the ui elements collection
+					this.ChildElements.Add( imageUI );
+
+					// Align this image element with the appearance on this note
+					monthView.AlignImageUIElement( imageUI, monthView.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign) );
 				}
-
-				// Add the image to the ui elements collection
-				this.ChildElements.Add( imageUI );
-
-				// Align this image element with the appearance on this note
-				monthView.AlignImageUIElement( imageUI, monthView.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign) );
 			}
 
 			// Resolve the note font
@@ -315,7 +315,6 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 int height = Math.Max(tempRect.Height, Note.EDIT_MODE_RECT_HEIGHT);
 
                 embeddableElement.Rect = new Rectangle(tempRect.Left, tempRect.Top, width, height);
-                embeddableElement.Rect = tempRect;
 
                 // While the default editor is editing, Enter inserts a new line instead of ending
                 // the edit.
