@@ -108,14 +108,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 					this.ChildElements.Add( ownerUIElement );
 
-					if ( showHorizontalScrollbar )
+					if ( showHorizontalScrollbar && visiblePos == 0 )
 					{
 						Rectangle horizontalScrollbarRect = rect;
 						horizontalScrollbarRect.Y = ownerItemRect.Bottom;
 
 						horizontalScrollbarRect.Height = horizontalScrollbarHeight;
-						// This runs for every column, but ExtractExistingElement reuses one scroll
-						// bar that is re-added across the full width.
+						// This runs for the first column only; one scroll bar spans the full width.
 						this.AddHorizontalScrollbarUIElement( oldElements, horizontalScrollbarRect );
 					}
 				}
