@@ -167,11 +167,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				if ( null != image )
 					imageElement = new ImageUIElement( this, image );
 
-				this.ChildElements.Add( imageElement );
+				if ( null != imageElement )
+					this.ChildElements.Add( imageElement );
 
 				// Align image and reduce the elementRect by image Rect
 				//
-				ultraMonthViewSingleBase.AlignImageUIElement( imageElement, ultraMonthViewSingleBase.ConvertHAlignVAlignToContentAlignment( appearance.ImageHAlign, appearance.ImageVAlign ) );
+				if ( null != imageElement )
+					ultraMonthViewSingleBase.AlignImageUIElement( imageElement, ultraMonthViewSingleBase.ConvertHAlignVAlignToContentAlignment( appearance.ImageHAlign, appearance.ImageVAlign ) );
 			}
 
 			Font activityFont = ultraMonthViewSingleBase.Font;
