@@ -780,11 +780,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			{
 				Image image = (System.Drawing.Image)appData.Image;
 				if ( image != null )
+				{
 					imageUIElement = new ImageUIElement( this, image );
 
-				this.ChildElements.Add( imageUIElement );
+					this.ChildElements.Add( imageUIElement );
 
-				control.AlignImageUIElement( imageUIElement, control.ConvertHAlignVAlignToContentAlignment( appData.ImageHAlign, appData.ImageVAlign ) );
+					control.AlignImageUIElement( imageUIElement, control.ConvertHAlignVAlignToContentAlignment( appData.ImageHAlign, appData.ImageVAlign ) );
+				}
 
 			}
 
