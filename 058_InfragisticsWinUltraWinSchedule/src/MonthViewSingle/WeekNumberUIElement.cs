@@ -265,9 +265,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			get 
 			{ 
 				UltraMonthViewSingle schedule = (UltraMonthViewSingle)this.Control;
-				// The week is looked up by the calendar year of the first visible day. Initialize
-				// can pick a different year for the same number.
-				Week week = schedule.CalendarInfo.GetWeek( weekNumber, firstVisibleDayInWeek.Year );
+				// The week is the one Initialize resolved, using the year the week number belongs to.
+				Week week = this.Week;
 
 				// With alternate selected date ranges, the week's alternate item is what takes
 				// part in selection.
