@@ -168,7 +168,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			int colorCount = colors.Length;
 
 			// The index is reset to -1 before the search so that "nothing found" can be detected.
-			int tempNextAssignmentIndex = this.nextAssignmentIndex;
+			int tempNextAssignmentIndex = Math.Max( this.nextAssignmentIndex, 0 );
 			this.nextAssignmentIndex = -1;
 
 			// check whether any color scheme after the current assignment index is allowed for auto assignment.
