@@ -42,8 +42,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				throw new ArgumentNullException( "recurrence" );
 
 			this.recurrence = recurrence;
-			// The handler is detached in OnDispose. Objects built by deserialization never attach
-			// it, because that constructor does not subscribe.
+			// The handler is detached in OnDispose. Objects built by deserialization attach
+			// it in that constructor.
 			this.recurrence.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 		}
 
@@ -198,6 +198,8 @@ namespace Infragistics.Win.UltraWinSchedule
 						// If no Recurrence entry is present, the field stays null, and
 						// HasOccurrence then returns false.
 						this.recurrence = (DateRecurrence) Utils.DeserializeProperty(entry, typeof(DateRecurrence), this.recurrence); 
+						if ( null != this.recurrence )
+							this.recurrence.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 						break;
 				}
 			}
