@@ -333,6 +333,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					case "TimeRangeAppearances":
 						this.timeRangeAppearances = (TimeRangeAppearancesCollection)Utils.DeserializeProperty(
 							entry, typeof( TimeRangeAppearancesCollection ), this.timeRangeAppearances );
+						if ( null != this.timeRangeAppearances )
+							this.timeRangeAppearances.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 						break;
 				}
 			}
