@@ -178,10 +178,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
                         MonthOfYear month = calInfo.MonthsOfYear[date.Month];
                         if ((month.LongDescription != null && month.LongDescription.Length > 0) || (month.ShortDescription != null && month.ShortDescription.Length > 0))
                         {
-                            // "MMM" is replaced first, so any "MMMM" has already turned into the
-                            // short name plus "M" and the second Replace finds nothing.
-                            sb.Replace("MMM", month.ShortDescriptionResolved);
-                            sb.Replace("MMMM", month.LongDescriptionResolved);
+                            // "MMMM" is replaced first, so "MMM" only matches the short month token.
+                            sb.Replace("MMMM", QuoteLiteral(month.LongDescriptionResolved));
+                            sb.Replace("MMM", QuoteLiteral(month.ShortDescriptionResolved));
                         }
                     }
                     if (format.IndexOf("ddd") >= 0)
@@ -189,17 +188,23 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
                         DayOfWeek day = calInfo.DaysOfWeek[date.DayOfWeek];
                         if ((day.LongDescription != null && day.LongDescription.Length > 0) || (day.ShortDescription != null && day.ShortDescription.Length > 0))
                         {
-                            // The same ordering applies here: "dddd" is already consumed by the
+                            // Here "ddd" is replaced first, so "dddd" is already consumed by the
                             // "ddd" replace.
-                            sb.Replace("ddd", day.ShortDescriptionResolved);
-                            sb.Replace("dddd", day.LongDescriptionResolved);
+                            sb.Replace("ddd", QuoteLiteral(day.ShortDescriptionResolved));
+                            sb.Replace("dddd", QuoteLiteral(day.LongDescriptionResolved));
                         }
                     }
-                    // The substituted names go back through DateTime.ToString, so format letters
-                    // inside them are still read as format specifiers.
+                    // The substituted names are quoted, so DateTime.ToString copies them as
+                    // literal text.
                     return date.ToString(sb.ToString());
                 }
             return date.ToString(format);
+        }
+        private static string QuoteLiteral(string text)
+        {
+            if (text == null)
+                return text;
+            return "'" + text.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
         }
         private string GetDateCaptionFormat(DateHeaderCaptionFormat style)
         {
