@@ -241,9 +241,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.RemoveProjectFromDataSource( project );
 
 			UltraCalendarInfo calendarInfo = this.CalendarInfo;
-			// This dereferences calendarInfo before the null check below, so RemoveHelper
-			// effectively requires a calendar to be set.
-			project.OnRemovedFromCollection( calendarInfo.Projects );
+			// The removal callback needs the calendar's root collection, so it only runs once a
+			// calendar is set.
+			if ( null != calendarInfo )
+				project.OnRemovedFromCollection( calendarInfo.Projects );
 
 			if ( null != calendarInfo )
 				calendarInfo.Tasks.OnProjectsChanged( project, TasksCollectionChangeType.ProjectRemoved );
@@ -715,10 +716,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region RemoveProjectFromDataSource
 		private bool RemoveProjectFromDataSource(Project project)
 		{   
-			// Unlike the add path, this path does not check for a null calendar or null data
-			// bindings.
-			DataBindingsBase dataBindings = this.CalendarInfo.DataBindingsForProjects;
-			IBindingList bindingList = dataBindings.BindingList;
+			// Like the add path, this path checks for a null calendar and null data bindings.
+			UltraCalendarInfo ci = this.CalendarInfo;
+			DataBindingsBase dataBindings = ci != null ? ci.DataBindingsForProjects : null;
+			IBindingList bindingList = dataBindings != null ? dataBindings.BindingList : null;
 
 			if (null == bindingList)
 				return false;
@@ -733,12 +734,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			// 
 			try
 			{
-				// On failure the method returns before rewiring the data source, and the other
+				// On failure the method rewires the data source and returns, and the other
 				// projects' indexes are left unshifted.
 				bindingList.RemoveAt( listIndex );
 			}
 			catch
 			{
+				dataBindings.WireDataSource( true );
 				return false;
 			}
 
