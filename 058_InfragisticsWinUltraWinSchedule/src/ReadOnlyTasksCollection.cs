@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
     [Serializable]
     [InfragisticsFeatureAttribute(Version = "10.1", FeatureName = "UltraGanttView")]
-    public class ReadOnlyTasksCollection : System.Collections.ReadOnlyCollectionBase, System.Collections.Generic.IEnumerable<Task>
+    public class ReadOnlyTasksCollection : System.Collections.ReadOnlyCollectionBase, System.Collections.Generic.IEnumerable<Task>, System.Collections.ICollection
 	{
 		private System.Collections.Generic.List<Task>	internalList = null;
 		private Project				        			project = null;
@@ -94,6 +94,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 
+
+		void System.Collections.ICollection.CopyTo(Array array, int index)
+		{
+			this.VerifyCollection();
+
+			((System.Collections.ICollection)this.internalList).CopyTo(array, index);
+		}
 
 		#region IEnumerable<Task> Members
 
