@@ -92,6 +92,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
         private void ConstructionHelper(bool allowNoEndDate, bool allowRemoveRecurrence, bool isDateRecurrence)
         {
+			// Start each dialog from the unadjusted widths, so the localized adjustment applies once.
+			DIALOG_WIDTH = BASE_DIALOG_WIDTH;
+			PANEL_WIDTH = BASE_PANEL_WIDTH;
+			PANEL_LEFT = BASE_PANEL_LEFT;
+
 			InitializeComponent();
 
             // The calendar combos replace the pickers in dates-only mode, or at runtime when the
@@ -202,6 +207,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		private static int PANEL_HEIGHT			= 96;
 		private static int PANEL_LEFT			= 96;
 		private static int PANEL_TOP			= 16;
+
+		private static readonly int BASE_DIALOG_WIDTH	= DIALOG_WIDTH;
+		private static readonly int BASE_PANEL_WIDTH	= PANEL_WIDTH;
+		private static readonly int BASE_PANEL_LEFT	= PANEL_LEFT;
 
 		private static int PADDING_DATE_RECURRENCE  = 10;
 		private static int DIALOG_HEIGHT_DATE_RECURRENCE = 294;
