@@ -724,9 +724,9 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			Appointment varianceAppt = isRecurVarAppointment ? this.owningAppointment.Variance : null;
 			Appointment actingAppt = varianceAppt != null ? varianceAppt : this.owningAppointment;
-			// Values are written to this reminder even when a separate variance exists. Only the
-			// acting appointment is marked dirty and written back to its row.
-			Reminder actingReminder = this;
+			// Values are written to the separate variance's reminder when one exists, and to this
+			// reminder otherwise. Only the acting appointment is marked dirty and written back to its row.
+			Reminder actingReminder = (varianceAppt != null && varianceAppt != this.owningAppointment) ? varianceAppt.Reminder : this;
 
 			switch (propertyId)
 			{
