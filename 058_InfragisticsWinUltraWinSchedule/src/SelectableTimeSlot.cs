@@ -80,9 +80,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <returns>A hash code for the current Object.</returns>
 		public override int GetHashCode()
 		{
-			// Hash code stays reference based while equality is value based, so two equal slots
-			// can hash differently; hashed lookups will not match equal slots.
-			return base.GetHashCode();
+			// Hash code is built from the start and end, which equal slots always share, so it
+			// agrees with the value based equality.
+			return this.startDateTime.GetHashCode() ^ (this.endDateTime.GetHashCode() * 31);
 		}
 
 		/// <summary>
