@@ -291,13 +291,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				CloneItems( initialSelection, newSelection );
 
-				// When selecting, the days between the shifted pivot and the target are removed
-				// from the initial selection first, so a drag that moves back toward the pivot
-				// shrinks the selection again.
+				// When selecting, the days between the pivot and the target are removed from the
+				// initial selection first, so a drag that moves back toward the pivot shrinks the
+				// selection again; when deselecting, the pivot is shifted by pivotSize.
 				if ( select )
-					newSelection.internalRemoveDates( pivotDate.AddDays( pivotSize ), selectItemDate );
+					newSelection.internalRemoveDates( pivotDate, selectItemDate );
 				else
-                    newSelection.internalRemoveDates(pivotDate, selectItemDate);
+                    newSelection.internalRemoveDates(pivotDate.AddDays( pivotSize ), selectItemDate);
 			}
 			wouldHaveExceededMaxSelectedDays = false;
 
@@ -382,6 +382,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 				default:
 				{
+					// if max is 0 then no limits on the selected days count
+					if ( this.MaxSelectedDaysCount <= 0 )
+						return false;
+
 					// The estimate is always going to be greater than or equal to the exact count,
 					// so if the estimate does not exceed the max, the exact count won't either.
 					if ( this.EstimateSelectedItemCount() <= this.MaxSelectedDaysCount )
@@ -628,9 +632,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 			}
 
-			// The cached count is set to the maximum and marked current, so SelectedDaysCount
-			// returns this value until the next change without a recount.
-			this.selectedDaysCount			= this.MaxSelectedDaysCount;
+			// The cached count is recomputed from the trimmed selection and marked current, so
+			// SelectedDaysCount returns this value until the next change without a recount.
+			this.selectedCountCollectionVersion = 0;
+			this.selectedDaysCount			= this.CountSelectedItems();
 			this.selectedCountCollectionVersion = this.Version;
 
 		}
@@ -978,7 +983,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 				selectionChanged				= true;
 			}
-			else if ( endRange != null )
+			if ( endRange != null && endRange != stRange )
 			{
 				if ( endRange.EndDate == endDateTime )
 				{
@@ -1384,10 +1389,9 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			SelectedDateRanges newSelection = this.GetReusableSelectedDateRangesCollection( true, this.isAlternate );
 
-			// The scratch collection holds copies, so this removal does not find the caller's
-			// instance there; the proposed selection shown to handlers can still include this
-			// range.
-			newSelection.internalRemoveItem( dateRange );
+			// The scratch collection holds copies, so the range's dates are removed there rather
+			// than the caller's instance.
+			newSelection.internalRemoveDates( dateRange.StartDate, dateRange.EndDate );
 			
 			BeforeSelectedDateRangeChangeEventArgs ea			= new BeforeSelectedDateRangeChangeEventArgs( newSelection, false, false );
 			this.FireBeforeSelectedDateRangeChangeHelper( ea );
