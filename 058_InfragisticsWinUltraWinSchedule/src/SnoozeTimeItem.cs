@@ -38,7 +38,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				System.Text.StringBuilder pattern = new System.Text.StringBuilder();
 
 				// capture the interval, e.g. the '7' of 7 days
-				pattern.Append("(?<interval>([0-9]([0-9])*))(\\s)*");
+				pattern.Append("(?<interval>([0-9]([0-9])*))(?<fraction>(");
+				pattern.Append(Regex.Escape(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+				pattern.Append("[0-9]+)?)(\\s)*");
 
 				// The unit words act as prefixes. The trailing (\w)* absorbs plural or longer
 				// forms, so "minutes" is matched through the MinuteUnit text. The first
@@ -384,34 +386,34 @@ namespace Infragistics.Win.UltraWinSchedule
 				string unitType = m.Groups["unittype"].Value;
 
 				//Ex: 0.5 days becomes 12 hours
-				if(unitType == DayUnit && double.Parse(m.Groups["interval"].Value) == 0.5)
+				if(string.Compare(unitType, DayUnit, true, CultureInfo.CurrentCulture) == 0 && double.Parse(m.Groups["interval"].Value + m.Groups["fraction"].Value) == 0.5)
 				{
 					unitType = HourUnit;
 					interval = 12;
 				}
 
-				if (unitType == MinuteUnit)
+				if (string.Compare(unitType, MinuteUnit, true, CultureInfo.CurrentCulture) == 0)
 				{
 					if (isBefore)
 						displayUnits = SnoozeIntervalUnits.MinutesBefore;
 					else
 						displayUnits = SnoozeIntervalUnits.Minutes;
 				}
-				else if (unitType == HourUnit)
+				else if (string.Compare(unitType, HourUnit, true, CultureInfo.CurrentCulture) == 0)
 				{
 					if (isBefore)
 						displayUnits = SnoozeIntervalUnits.HoursBefore;
 					else
 						displayUnits = SnoozeIntervalUnits.Hours;
 				}
-				else if (unitType == DayUnit)
+				else if (string.Compare(unitType, DayUnit, true, CultureInfo.CurrentCulture) == 0)
 				{
 					if (isBefore)
 						displayUnits = SnoozeIntervalUnits.DaysBefore;
 					else
 						displayUnits = SnoozeIntervalUnits.Days;
 				}
-				else if (unitType == WeekUnit)
+				else if (string.Compare(unitType, WeekUnit, true, CultureInfo.CurrentCulture) == 0)
 				{
 					if (isBefore)
 						displayUnits = SnoozeIntervalUnits.DaysBefore;
@@ -422,7 +424,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// before start" becomes DaysBefore with an interval of 14.
 					interval *= 7;
 				}
-				else if (unitType == MonthUnit)
+				else if (string.Compare(unitType, MonthUnit, true, CultureInfo.CurrentCulture) == 0)
 				{
 					if (isBefore)
 						displayUnits = SnoozeIntervalUnits.MonthsBefore;
