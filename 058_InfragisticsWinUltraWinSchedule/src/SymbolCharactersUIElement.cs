@@ -165,9 +165,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				UltraScheduleControlBase scheduleControl = 
                     this.Control as UltraScheduleControlBase;
 
-				Image image1 = appointment.GetHasReminder(true) ? scheduleControl.ReminderSymbol : null;
+				Image image1 = this.appointment != null && appointment.GetHasReminder(true) ? scheduleControl.ReminderSymbol : null;
 				Image image2 = null;
-				if( this.appointment.RecurringAppointmentRoot != null )
+				if( this.appointment != null && this.appointment.RecurringAppointmentRoot != null )
 				{
 					if ( this.appointment.IsVariance )
 						image2 = scheduleControl.VarianceSymbol;
@@ -188,6 +188,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					if (imageElement1 == null)
 						imageElement1 = new ImageUIElement(this, image1);
+					else
+						imageElement1.Image = image1;
 				}
 
 				if (image2 != null)
@@ -197,6 +199,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					if (imageElement2 == null)
 						imageElement2 = new ImageUIElement(this, image2);
+					else
+						imageElement2.Image = image2;
 				}
 
 				int heightForReminder = image1 != null ? image1.Height : 0;
@@ -458,9 +462,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			else
 			{
-				Image image1 = appointment.GetHasReminder(true) ? scheduleControl.ReminderSymbol : null;
+				Image image1 = this.appointment != null && appointment.GetHasReminder(true) ? scheduleControl.ReminderSymbol : null;
 				Image image2 = null;
-				if( this.appointment.RecurringAppointmentRoot != null )
+				if( this.appointment != null && this.appointment.RecurringAppointmentRoot != null )
 				{
 					if ( this.appointment.IsVariance )
 						image2 = scheduleControl.VarianceSymbol;
