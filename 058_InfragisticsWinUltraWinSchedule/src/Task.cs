@@ -3088,7 +3088,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 return oneDay;
 
             int workDayMinutes = (int)workDaySpan.TotalMinutes;
-            double factor = oneDay.TotalMinutes / value.TotalMinutes;
+            double factor = value.TotalMinutes / oneDay.TotalMinutes;
             return TimeSpanFromMinutes(workDayMinutes * factor);
         }
 
@@ -3696,7 +3696,7 @@ namespace Infragistics.Win.UltraWinSchedule
                         constraintDateTime = (DateTime)Infragistics.Shared.Serialization.Utils.DeserializeProperty(entry, typeof(DateTime), DateTime.MinValue);
                         break;
                     case "DateTimeSerializationMode":
-                        dateTimeSerializationMode = (DateTimeKind)Infragistics.Shared.Serialization.Utils.DeserializeProperty(entry, typeof(TaskUIActions), DateTimeKind.Unspecified);
+                        dateTimeSerializationMode = (DateTimeKind)Infragistics.Shared.Serialization.Utils.DeserializeProperty(entry, typeof(DateTimeKind), DateTimeKind.Unspecified);
                         break;
                     case "Deadline":
                         deadline = (DateTime)Infragistics.Shared.Serialization.Utils.DeserializeProperty(entry, typeof(DateTime), DateTime.MinValue);
@@ -3778,6 +3778,8 @@ namespace Infragistics.Win.UltraWinSchedule
                     CustomProperties[propertyName] = propertyValue;
                 }
             }
+
+            ConvertDeserializedDateTimes();
         }
 
         void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
@@ -3800,7 +3802,7 @@ namespace Infragistics.Win.UltraWinSchedule
             }
 
             if (dateSerializationMode != DateTimeKind.Unspecified)
-                Infragistics.Shared.Serialization.Utils.SerializeProperty(info, "DatesTimeSerializationMode", dateTimeSerializationMode);
+                Infragistics.Shared.Serialization.Utils.SerializeProperty(info, "DateTimeSerializationMode", dateSerializationMode);
 
             Infragistics.Shared.Serialization.Utils.SerializeProperty(info, "Id", Id);
 
@@ -3841,7 +3843,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if (ShouldSerializeStartDateTime())
             {
-                DateTime value = dateTimeSerializationMode == DateTimeKind.Utc ? new DateTime(startDateTime.Ticks, dateTimeSerializationMode) : startDateTime;
+                DateTime value = dateSerializationMode == DateTimeKind.Utc ? startDateTime.ToUniversalTime() : startDateTime;
                 Infragistics.Shared.Serialization.Utils.SerializeProperty(info, "StartDateTime", value);
             }
 
@@ -4084,8 +4086,10 @@ namespace Infragistics.Win.UltraWinSchedule
                 return false;
 
             if (calendarInfo != null)
+            {
                 calendarInfo.OnTaskDataInitialized(new TaskDataInitializedEventArgs(this));
-            calendarInfo.Tasks.OnDataSourceChanged(this);
+                calendarInfo.Tasks.OnDataSourceChanged(this);
+            }
             NotifyPropChange(PropertyIds.Task);
             return true;
         }
