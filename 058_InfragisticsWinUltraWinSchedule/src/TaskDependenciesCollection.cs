@@ -536,7 +536,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			for (int i = 0, count = items.Count; i < count; i++)
 			{
 				TaskDependency dependency = items[i] as TaskDependency;
-				TaskDependency clonedDependency = dependency != null ? dependency.Clone(this) : null;
+				TaskDependency clonedDependency = dependency != null ? dependency.Clone(clone) : null;
 
                  // let the new task deal with setting this up
 				if (clonedDependency != null)
@@ -647,6 +647,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (tokenCount > 0)
 			{
 				List<TaskDependency> list = new List<TaskDependency>(tokenCount);
+				List<KeyValuePair<TaskDependency, TaskDependencyType>> originalTypes = new List<KeyValuePair<TaskDependency, TaskDependencyType>>();
 				bool found = true;
 
 				int taskCount = taskList.Count;
@@ -694,6 +695,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						if (existingDependencyIndex >= 0)
 						{
 							TaskDependency existingDependency = this[existingDependencyIndex];
+							originalTypes.Add(new KeyValuePair<TaskDependency, TaskDependencyType>(existingDependency, existingDependency.DependencyType));
 
 							// Assign the dependency type in the token. The type may have 
 							// changed.
@@ -715,10 +717,23 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				// The whole new set is validated before anything is cleared, so a failure leaves
 				// the current dependencies in place.
-				VerifyCanLinkTasks(list);
+				bool verified = false;
+				try
+				{
+					VerifyCanLinkTasks(list);
+					verified = VerifyProjectStart(list);
+				}
+				finally
+				{
+					if (!verified)
+					{
+						for (int i = originalTypes.Count - 1; i >= 0; i--)
+							originalTypes[i].Key.DependencyType = originalTypes[i].Value;
+					}
+				}
 
 				// A rejected project start leaves the collection unchanged but still reports true.
-				if (!VerifyProjectStart(list))
+				if (!verified)
 					return true;
 
 				// Project start was checked for the full set above, so each re-add verifies only
