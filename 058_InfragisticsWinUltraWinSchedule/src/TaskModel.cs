@@ -74,6 +74,11 @@ namespace Infragistics.Win.UltraWinSchedule {
             // The cached owner list is dropped whenever the owners collection's visibility version
             // differs from the one recorded here, so key-to-owner resolution is redone after
             // owners change.
+            if ( null == this.ownersCollection ) {
+                this.owners = new List<Owner>( );
+                return;
+            }
+
             int ovsn = null != this.ownersCollection ? this.ownersCollection.VersionOwnerVisibility : this.ownersVersion;
             if ( ovsn != this.ownersVersion )
                 this.owners = null;
@@ -264,7 +269,7 @@ namespace Infragistics.Win.UltraWinSchedule {
             this.OnCollectionChanged();
 
             if (notify)
-                this.NotifyPropChange(TaskPropertyIds.Tasks);
+                this.NotifyPropChange(TaskPropertyIds.Resources);
         }
         #endregion // Clear(bool notify)
         #endregion // Clear
@@ -939,7 +944,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 						if ( null == earliestTask || depStart < earliestTask.StartDateTime )
 							earliestTask = dependent;
 					} else if ( TaskDependencyType.FinishToStart == depKind ) {
-						if ( null == latestTask || depEnd > latestTask.StartDateTime )
+						if ( null == latestTask || depEnd > latestTask.EndDateTime )
 							latestTask = dependent;
 					}
 				}
