@@ -234,12 +234,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			List<Task> list = this.InternalList;
 
+			int movedFromIndex = -1;
 			TasksCollection task_parentCollection = task.ParentCollection;
 			if ( null != task_parentCollection )
 			{
 				// The task is taken out here before the checks below run. If a dependency or
-				// working-hour check then fails, the moved task stays out of the list while its
-				// ParentCollection still points here.
+				// working-hour check then fails, the moved task is put back at its old position.
 				if ( task_parentCollection == this )
 				{
 					// Support for move besides the add.
@@ -247,6 +247,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     int existingIndex = list.IndexOf( task );
                     if ( existingIndex >= 0 )
                         list.RemoveAt( existingIndex );
+                    movedFromIndex = existingIndex;
 				}
 				else
 				{
@@ -260,7 +261,11 @@ namespace Infragistics.Win.UltraWinSchedule
             if ( null != this.owningTask && 0 == oldTaskCount )
             {
                 if ( !this.owningTask.VerifyDependenciesForSummary( ) )
+                {
+                    if ( movedFromIndex >= 0 )
+                        list.Insert( movedFromIndex, task );
                     return;
+                }
             }
 
 			// When the rule fires, the working-hour check may move the task's start, or it may
@@ -269,7 +274,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				bool ok = VerifyWorkingHours( task, this.CalendarInfo, true, false );
 				if ( ! ok )
+				{
+					if ( movedFromIndex >= 0 )
+						list.Insert( movedFromIndex, task );
 					return;
+				}
 			}
 
 			// add a PropChange notifier to pass notifications back up to our owner
@@ -288,7 +297,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			//
 			task.ParentCollection = this;
 
-			if ( addToDataSource )
+			if ( addToDataSource && task_parentCollection != this )
 				this.AddTaskToDataSource( task );
 
             Project project = task.Project;
@@ -400,7 +409,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null == task )
 				throw new ArgumentNullException( "task" );
 
-			int index = null != internalList ? internalList.IndexOf( task ) : -1;
+			int index = null != internalList ? this.InternalList.IndexOf( task ) : -1;
 
 			this.RemoveHelper( index, Notification.All );
 		}
