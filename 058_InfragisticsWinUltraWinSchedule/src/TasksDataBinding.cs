@@ -965,8 +965,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					case TasksDataBindingPropertyIds.StartDateTimeMember:
 					{
-						// Only the start date goes through the serialization and deserialization
-						// modes. The constraint and deadline dates are converted directly.
+						// The start, constraint and deadline dates go through the serialization
+						// and deserialization modes.
 						value = ConvertDateTimeHelper( rawValue, this.DateSerializationMode, this.DateDeserializationMode, formatString, formatInfo );
 						isValid = value is DateTime;
 						break;
@@ -1015,15 +1015,15 @@ namespace Infragistics.Win.UltraWinSchedule
 					}
 					case TasksDataBindingPropertyIds.ConstraintDateTimeMember:
 					{
-						value = DataBindingUtils.DataBindConvert( rawValue, typeof( System.DateTime ),
-							culture, formatString, formatInfo, out isValid );
+						value = ConvertDateTimeHelper( rawValue, this.DateSerializationMode, this.DateDeserializationMode, formatString, formatInfo );
+						isValid = value is DateTime;
 
 						break;
 					}
 					case TasksDataBindingPropertyIds.DeadlineMember:
 					{
-						value = DataBindingUtils.DataBindConvert( rawValue, typeof( System.DateTime ),
-							culture, formatString, formatInfo, out isValid );
+						value = ConvertDateTimeHelper( rawValue, this.DateSerializationMode, this.DateDeserializationMode, formatString, formatInfo );
+						isValid = value is DateTime;
 
 						break;
 					}
@@ -1109,17 +1109,16 @@ namespace Infragistics.Win.UltraWinSchedule
                     }
                     catch (System.Exception )
                     {
-                        // A failed write returns before WireDataSource(true) runs. EndEdit in the
-                        // finally block still runs.
+                        // A failed write returns false. EndEdit and WireDataSource(true) in the
+                        // finally block still run.
                         return false;
                     }
 				}
 				finally
 				{
 					DataBindingsBase.EndEdit( listObject );
+					this.WireDataSource( true );
 				}
-
-				this.WireDataSource( true );
 
 				return true;
 			}
