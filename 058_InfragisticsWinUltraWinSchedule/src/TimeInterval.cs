@@ -667,10 +667,10 @@ namespace Infragistics.Win.UltraWinSchedule
 						}
 						else if (passedDate > previousLogicalEnd)
 						{
-							// If we're moving backwards and the passed in date is after
-							// the end of the previous logical day, snap the segment to
+							// If we're moving backwards and the passed in date runs past
+							// the end of the current logical day, snap the segment to
 							// the end of that logical day
-							adjustedDate = previousLogicalEnd.Subtract(intervalSpan);
+							adjustedDate = logicalEnd.Subtract(intervalSpan);
 						}
 					}
 				}
@@ -836,7 +836,8 @@ namespace Infragistics.Win.UltraWinSchedule
 						break;
 					case "TimeZone":
 						string timeZoneInfoStandardName = (string)Utils.DeserializeProperty(entry, typeof(string), string.Empty);
-						// Only the zone object is restored here, not timeZoneInfoStandardName.
+						// Both the standard name and the zone object are restored here.
+						this.timeZoneInfoStandardName = timeZoneInfoStandardName;
 						this.timeZoneInfo = string.IsNullOrEmpty(timeZoneInfoStandardName) == false ?
 							TimeZoneInfo.FromStandardName(timeZoneInfoStandardName, false) :
 							null;
@@ -884,8 +885,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Use an intermediate string so we do not lose the source's timeZoneInfoStandardName if its
 			// time zone is null.
 			string sourceTimeZoneInfoStandardName = source.timeZoneInfo != null ? source.timeZoneInfo.StandardName : source.timeZoneInfoStandardName;
-			// Only the name is copied; the zone object itself is resolved from it on first access.
+			// The name and the source's zone object are copied; a null zone is resolved from the name on first access.
 			this.timeZoneInfoStandardName = sourceTimeZoneInfoStandardName;
+			this.timeZoneInfo = source.timeZoneInfo;
 
 			this.NotifyPropChange( TimelineViewPropertyIds.DateTimeInterval_InitializeFrom );
 		}
