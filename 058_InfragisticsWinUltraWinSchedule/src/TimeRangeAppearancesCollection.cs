@@ -484,11 +484,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				SerializationEntry entry = siEnum.Current;
 
-				// Deserialized items keep their serialized holder, and AddHelper does not hook it,
-				// so changes to its appearance are not reported to this collection.
+				// Deserialized items keep their serialized holder, which is hooked here so that
+				// changes to its appearance are reported to this collection.
 				if (entry.Value is TimeRangeAppearance)
 				{
 					TimeRangeAppearance item = Utils.DeserializeProperty(entry, typeof(TimeRangeAppearance), null) as TimeRangeAppearance;
+					if (null != item && null != item.AppearanceHolder)
+						item.AppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 					this.AddHelper(item, false);
 				}
 				else
@@ -576,8 +578,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		public AppearanceBase Appearance
 		{
-			// Throws when the holder is null, which the deserialization constructor allows when no
-			// "AppearanceHolder" entry was written.
+			// The deserialization constructor creates a holder when no "AppearanceHolder" entry
+			// was written.
 			get { return this.appearanceHolder.Appearance; }
 		}
 
@@ -628,6 +630,9 @@ namespace Infragistics.Win.UltraWinSchedule
 						break;
 				}
 			}
+
+			if ( null == this.appearanceHolder )
+				this.appearanceHolder = new AppearanceHolder();
 		}
 		#endregion // Constructor (for ISerializable)        
     
@@ -640,7 +645,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			Utils.SerializeProperty( info, timeRangeName, this.timeRange );
 
 			// The holder is written only when it has something to save. Otherwise deserialization
-			// leaves the field null, and Appearance then throws.
+			// creates a new holder.
 			if ( null != this.appearanceHolder && this.appearanceHolder.ShouldSerialize() )
 				Utils.SerializeProperty( info, "AppearanceHolder", this.appearanceHolder );
 		}
