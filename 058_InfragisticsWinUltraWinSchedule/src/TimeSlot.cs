@@ -728,8 +728,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
                 Color backColor   = Color.Empty;
                 Color borderColor = Color.Empty;
-                bool  needBackPropChk   = ((requestedProps & AppearancePropFlags.BackColor)   == AppearancePropFlags.BackColor   && !appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor));
-                bool  needBorderPropChk = ((requestedProps & AppearancePropFlags.BorderColor) == AppearancePropFlags.BorderColor && !appearance.HasPropertyBeenSet(AppearancePropFlags.BorderColor));
+                bool  needBackPropChk   = schm != null && ((requestedProps & AppearancePropFlags.BackColor)   == AppearancePropFlags.BackColor   && !appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor));
+                bool  needBorderPropChk = schm != null && ((requestedProps & AppearancePropFlags.BorderColor) == AppearancePropFlags.BorderColor && !appearance.HasPropertyBeenSet(AppearancePropFlags.BorderColor));
 
                 if (isSelected)
                 {
