@@ -100,9 +100,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					this.workingHours = new TimeRangesCollection( );
 
-					// The handler is attached only when the collection is created here. A
-					// collection restored by deserialization has no handler attached, so changes
-					// to it are not forwarded.
+					// The handler is attached when the collection is created here. A
+					// collection restored by deserialization has its handler attached in the
+					// deserialization constructor.
 					this.workingHours.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
 
@@ -251,6 +251,8 @@ namespace Infragistics.Win.UltraWinSchedule
 						break;
 					case "WorkingHours":
 						this.workingHours = (TimeRangesCollection)Utils.DeserializeProperty( entry, typeof(TimeRangesCollection), this.workingHours); 
+						if ( null != this.workingHours )
+							this.workingHours.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 						break;
 					case "Tag":
 						base.DeserializeTag( entry );
