@@ -42,7 +42,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <returns>true if the converter can be converted to the destinationType, otherwise false.</returns>
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 		{
-			if (destinationType == typeof(TypeDescriptor))
+			if (destinationType == typeof(InstanceDescriptor))
 			{
 				return true;
 			}
