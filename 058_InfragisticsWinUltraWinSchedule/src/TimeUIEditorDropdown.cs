@@ -50,10 +50,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				if(edSvc != null)
 				{
-					// The result of ConvertTo is discarded, so value itself is unchanged by this
-					// call.
+					// A value that is not already a DateTime is replaced by the result of
+					// ConvertTo.
 					if( !(value is DateTime))
-						tc.ConvertTo(value, typeof(DateTime));
+						value = tc.ConvertTo(value, typeof(DateTime));
 					
 					if( value == null )
 						return null;
