@@ -59,11 +59,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
             if ( destinationType == typeof(InstanceDescriptor) && value is TimeSpan )
             {
-                ConstructorInfo ci = typeof(IFormatProvider).GetConstructor( new Type[] {} );
+                ConstructorInfo ci = typeof(TimeSpan).GetConstructor( new Type[] { typeof(long) } );
 				if ( ci != null )
 				{
                     return new InstanceDescriptor( ci, 
-                        new object[] { }, false );
+                        new object[] { ((TimeSpan)value).Ticks }, true );
 				}
             }
 
