@@ -311,13 +311,13 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 			{
                 // Merge in a bold font for measurements
                 appearance.FontData.Bold = DefaultableBoolean.True;
-				requestedProps |= AppearancePropFlags.FontBold;
+				requestedProps &= ~AppearancePropFlags.FontBold;
 
 				appearance.FontData.Italic = DefaultableBoolean.True;
-				requestedProps |= AppearancePropFlags.FontItalic;
+				requestedProps &= ~AppearancePropFlags.FontItalic;
 
 				appearance.FontData.Underline = DefaultableBoolean.True;
-				requestedProps |= AppearancePropFlags.FontUnderline;
+				requestedProps &= ~AppearancePropFlags.FontUnderline;
 			}
 			// Every phase is visited; ResolveColumnHeaderAppearanceByPhase decides which of them
 			// apply to the current header state.
@@ -958,9 +958,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 					// over the today role.
 					if (isCurrentDay)
 					{
-						UIRole currentDayRole = isWorkDay
-							? componentRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleWorkingDay)
-							: componentRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleNonWorkingDay);
+						UIRole currentDayRole = componentRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleToday);
 
 						AppearanceData currentDayAppTemp = new AppearanceData();
 						AppearancePropFlags currentDayFlags = requestedProps;
