@@ -56,15 +56,19 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 		/// </summary>
 		internal virtual void Dispose()
 		{
-			// Only the control-level events are removed here. The handlers on the attached
-			// CalendarInfo and CalendarLook stay hooked, so after this those objects still call
-			// into this instance.
+			// The control-level events and the handlers on the attached CalendarInfo and
+			// CalendarLook are removed here.
 			UltraScheduleControlBase control = timelineControl.Control;
 
 			control.CalendarInfoAttached	-= new EventHandler<UltraScheduleControlBase.CalendarInfoAttachedEventArgs>(this.OnCalendarInfoAttached);
 			control.CalendarLookAttached	-= new EventHandler<UltraScheduleControlBase.CalendarLookAttachedEventArgs>(this.OnCalendarLookAttached);
 			control.PropertyChanged			-= new PropertyChangedEventHandler(this.OnPropertyChanged);
 			control.FontChanged				-= new System.EventHandler(this.OnControlFontChanged);
+
+			if (control.CalendarInfo != null)
+				control.CalendarInfo.CalendarInfoChanged	-= new CalendarInfoChangedEventHandler(OnCalendarInfoChanged);
+			if (control.CalendarLook != null)
+				control.CalendarLook.CalendarLookChanged	-= new CalendarLookChangedEventHandler(OnCalendarLookChanged);
 		}
 
 		/// <summary>
