@@ -146,13 +146,13 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 			if (isMeasurement)
 			{
 				appearance.FontData.Bold = DefaultableBoolean.True;
-				requestedProps = requestedProps | AppearancePropFlags.FontBold;
+				requestedProps = requestedProps & ~AppearancePropFlags.FontBold;
 
 				appearance.FontData.Italic = DefaultableBoolean.True;
-				requestedProps = requestedProps | AppearancePropFlags.FontItalic;
+				requestedProps = requestedProps & ~AppearancePropFlags.FontItalic;
 
 				appearance.FontData.Underline = DefaultableBoolean.True;
-				requestedProps = requestedProps | AppearancePropFlags.FontUnderline;
+				requestedProps = requestedProps & ~AppearancePropFlags.FontUnderline;
 			}
 
 			foreach (AppearanceResolutionPhase phase in phasesArray)
@@ -491,13 +491,13 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 			if (isMeasurement)
 			{
 				appearance.FontData.Bold = DefaultableBoolean.True;
-				requestedProps = requestedProps | AppearancePropFlags.FontBold;
+				requestedProps = requestedProps & ~AppearancePropFlags.FontBold;
 
 				appearance.FontData.Italic = DefaultableBoolean.True;
-				requestedProps = requestedProps | AppearancePropFlags.FontItalic;
+				requestedProps = requestedProps & ~AppearancePropFlags.FontItalic;
 
 				appearance.FontData.Underline = DefaultableBoolean.True;
-				requestedProps = requestedProps | AppearancePropFlags.FontUnderline;
+				requestedProps = requestedProps & ~AppearancePropFlags.FontUnderline;
 			}
 
 			foreach (AppearanceResolutionPhase phase in phasesArray)
