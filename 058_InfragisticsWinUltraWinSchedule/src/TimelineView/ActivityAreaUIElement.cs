@@ -521,7 +521,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
         public override bool SupportsUpDownAdjustmentsFromPoint(Point point)
         {
-            if ((this.TimelineView.OwnerSizing & TimelineViewOwnerSizing.Row) != TimelineViewOwnerSizing.Row)
+            if ((this.TimelineView.OwnerSizingResolved & TimelineViewOwnerSizing.Row) != TimelineViewOwnerSizing.Row)
                 return false;
 
             Rectangle testRect = this.Rect;
@@ -689,7 +689,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             // The column width gives a starting guess for the scan. For example, an offset of 250
             // with width 100 starts at child 2, and the scan then moves forward to the slot that
             // contains the point.
-            int index = relOffset / colWidth;
+            int index = Math.Max(0, relOffset / colWidth);
             int count = childElements.Count;
 
             for (int i = index; i < count; i++)
