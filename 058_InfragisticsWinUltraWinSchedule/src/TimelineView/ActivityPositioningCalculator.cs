@@ -318,7 +318,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				activityAreaScrollPosition = Math.Min( activityAreaScrollPosition, maxAllowableTopRow );
 				activityAreaScrollPosition = Math.Max( activityAreaScrollPosition, 0 );
 
-				AdjustRowTops( rows, activityAreaScrollPosition, activityHeightWithPadding );
+				AdjustRowTops( rows, activityAreaScrollPosition, activityHeightWithPadding, containerBounds.Top + activityPadding );
 			}
 
 			#region Add activities whose rows are visible to our return list.
@@ -327,9 +327,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 				if (row.Index < activityAreaScrollPosition)
 					continue;
 
-				// Rows are not moved when the scroll position is reduced, so this check uses the
-				// tops set when the rows were created.
-				if (row.Top < containerBounds.Top)
+				// Rows are not moved when the scroll position is reduced, so this check works out
+				// each row's top from the current scroll position.
+				int currentRowTop = containerBounds.Top + activityHeightWithPadding * (row.Index - activityAreaScrollPosition);
+				if (currentRowTop < containerBounds.Top)
 					continue;
 
 				foreach (KeyValuePair<ActivityBase, ActivityPositioningHelper> pair in row.Helpers)
@@ -348,10 +349,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 		#region AdjustRowTops
 		/// <summary>
-		/// Rewrites each helper's Y relative to the new scroll position. The result is measured
-		/// from zero, not from the container top.
+		/// Rewrites each helper's Y relative to the new scroll position, measured from top (the
+		/// container top plus the activity padding), as the helpers were placed.
 		/// </summary>
-		private static void AdjustRowTops( List<Row> rows, int activityAreaScrollPosition, int activityHeightWithPadding )
+		private static void AdjustRowTops( List<Row> rows, int activityAreaScrollPosition, int activityHeightWithPadding, int top )
 		{
 			foreach (Row row in rows)
 			{
@@ -361,15 +362,16 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
                 // Helpers is a dictionary of struct values, so each helper is copied, changed and
                 // then assigned back.
-                foreach (KeyValuePair<ActivityBase, ActivityPositioningHelper> pair in row.Helpers)
+                foreach (KeyValuePair<ActivityBase, ActivityPositioningHelper> pair in new List<KeyValuePair<ActivityBase, ActivityPositioningHelper>>(row.Helpers))
 				{
 					ActivityPositioningHelper helper = pair.Value;
 					Rectangle rect = helper.Rect;
 					int relativeRowIndex = row.Index - activityAreaScrollPosition;
-					// Only the Y of a copy is changed, and the copy is never stored back into
-					// row.Helpers, so the stored rectangles stay as they were.
-					rect.Y = relativeRowIndex * activityHeightWithPadding;
+					// Only the Y of a copy is changed, and the copy is then stored back into
+					// row.Helpers.
+					rect.Y = top + relativeRowIndex * activityHeightWithPadding;
 					helper.Rect = rect;
+					row.Helpers[pair.Key] = helper;
 				}
 			}
 		}
