@@ -465,13 +465,13 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
             // shown; the start is always used as stored.
             DateTime value = from ? activity.Start : allDay ? ActivityBase.Ceiling( activity.End ) : activity.End;
             string date = value.ToShortDateString();
-            // The all-day branch selects the resource keys named DateAndTime and passes both a
-            // time and a date; every other activity passes only the date.
+            // The timed branch selects the resource keys named DateAndTime and passes both a
+            // time and a date; all-day activities pass only the date.
             string prefix = from
-                ? allDay ? "DateTimeContinuationUIElement_ToolTipTextFormat_Start_DateAndTime" : "DateTimeContinuationUIElement_ToolTipTextFormat_Start_DateOnly"
-                : allDay ? "DateTimeContinuationUIElement_ToolTipTextFormat_End_DateAndTime" : "DateTimeContinuationUIElement_ToolTipTextFormat_End_DateOnly";
+                ? !allDay ? "DateTimeContinuationUIElement_ToolTipTextFormat_Start_DateAndTime" : "DateTimeContinuationUIElement_ToolTipTextFormat_Start_DateOnly"
+                : !allDay ? "DateTimeContinuationUIElement_ToolTipTextFormat_End_DateAndTime" : "DateTimeContinuationUIElement_ToolTipTextFormat_End_DateOnly";
 
-            if ( allDay )
+            if ( !allDay )
             {
                 string time = UltraScheduleControlBase.GetFormattedActivityTime(value);
 
