@@ -57,8 +57,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		#region Member Variables
 
 		/// <summary>
-		/// Both flags are set in Initialize; the constructor ignores its arguments and leaves them
-		/// false.
+		/// Both flags are set in Initialize, which the constructor calls with its arguments.
 		/// </summary>
 		private bool startTimeVisible = false;
 		private bool endTimeVisible = false;
@@ -82,6 +81,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		public ActivityUIElementBase(ActivityAreaUIElement parent, ActivityBase activity, bool startTimeVisible, bool endTimeVisible)
 			: base(parent, true, false)
 		{
+			this.Initialize(activity, startTimeVisible, endTimeVisible);
 		}
 
 		/// <summary>
