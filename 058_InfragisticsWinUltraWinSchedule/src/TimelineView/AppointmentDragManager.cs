@@ -255,6 +255,10 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 			if (cancel)
 			{
+                // copies added while dragging are taken out of the collection again
+                if (null != this.copiedAppointments)
+                    this.AddRemoveCopiedAppointments(false);
+
                 // Revert runs before the caches are updated so the caches see the original times.
                 foreach (AppointmentDescriptor ad in this.appointments)
                 {
