@@ -88,12 +88,12 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView {
                         case VAlign.Default:
                         case VAlign.Top:
                             rect.Y = remainingRect.Y;
-                            remainingRect.Y += rect.Height;
-                            // In single-line mode every part shares one row, so height is not
-                            // reduced. Only Y moves, which shifts the top edge of later parts
-                            // downward.
-                            if ( !singleLine )
+                            // In single-line mode every part shares one row, so neither Y nor
+                            // height changes and later parts keep the same top edge.
+                            if ( !singleLine ) {
+                                remainingRect.Y += rect.Height;
                                 remainingRect.Height -= rect.Height;
+                            }
                             break;
                         case VAlign.Bottom:
                             rect.Y = remainingRect.Bottom - rect.Height;
