@@ -142,9 +142,9 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.Section508
 
 			}
 			
-			// The Up/Down scan records targetIndex but the method returns null for every vertical
-			// direction and any other direction.
-			return null;
+			// The Up/Down scan records targetIndex; null is returned when no match was found and
+			// for any other direction.
+			return targetIndex >= 0 ? this.flatList[ targetIndex ] : null;
 		}
 	}
 }
