@@ -83,6 +83,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal static void CheckAppointmentReminders( DateTime time )
 		{
 			TimerServer.FireTimeElapsedEvent( time, true );
+			TimerServer.timer.Interval = GetInterval();
 		}
 
 		public static void Detach( TimeElapsedEventHandler timeElapsedHandler )
