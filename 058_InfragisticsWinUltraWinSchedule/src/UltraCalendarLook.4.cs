@@ -100,8 +100,6 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.container = container;
 			if (this.container != null)
 				this.container.Add(this);
-
-			this.HookColorSchemeChanged(true);
 		}		
 
 		private void HookColorSchemeChanged(bool hook)
