@@ -178,10 +178,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			int month	= date.Month;
 			int day		= date.Day;
 
-            // Activity styling only applies when the caller passes True and the date really has
-            // visible activity. Default and False both mean no activity, so the public overloads
-            // that pass Default never use the activity layer.
-            bool doesDateHaveActivity = doesDayHaveActivity == DefaultableBoolean.True && calendarInfo.DoesDateRangeHaveVisibleActivity(date);
+            // Default asks calendarInfo whether the date has visible activity; True and False
+            // are taken as given by the caller.
+            bool doesDateHaveActivity = doesDayHaveActivity == DefaultableBoolean.Default ? calendarInfo.DoesDateRangeHaveVisibleActivity(date) : doesDayHaveActivity == DefaultableBoolean.True;
 
             // Comparing on the date part alone means any time on today's date counts as the
             // current day.
@@ -535,7 +534,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			bool completelyResolve,
 			Owner owner )
 		{
-            // Activity is passed as Default, so this overload never applies activity styling.
+            // Activity is passed as Default, so calendarInfo decides whether activity styling applies.
             this.ResolveDayAppearance(
                 componentRole,
                 date,
@@ -727,7 +726,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			bool alternateMonth,
 			UltraCalendarInfo calendarInfo )
 		{
-			// Resolves completely, with no owner and no activity styling.
+			// Resolves completely, with no owner; activity is determined from calendarInfo.
 			this.ResolveDayAppearance(componentRole, date, ref appearance, ref requestedPropFlags, 
 					selected, active, trailing, alternateMonth, calendarInfo, true, DefaultableBoolean.Default, null );
 		}
