@@ -106,7 +106,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.SerializeAppearanceHelper( info, CalendarLookAppearanceIndex.AlternateMonthDay );
 
 				if ( this.ShouldSerializeAlternateMonthHeaderAppearance( ) )
-					this.SerializeAppearanceHelper( info, CalendarLookAppearanceIndex.AlternateMonthDayHeader );
+					this.SerializeAppearanceHelper( info, CalendarLookAppearanceIndex.AlternateMonthHeader );
 
 				if ( this.ShouldSerializeAppointmentAppearance( ) )
 					this.SerializeAppearanceHelper( info, CalendarLookAppearanceIndex.Appointment );
