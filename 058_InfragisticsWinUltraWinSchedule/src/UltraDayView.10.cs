@@ -139,6 +139,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                     // Now make sure stsrClone's dates are fixed.
                     stsrClone.OffsetStartAndEndDates(adjustBackDaysCount);
+                    adjustBackDaysCount--;
                 }
 
                 // If the new selected range start date is less than the CalendarInfo.minDate, then return false.
@@ -1032,9 +1033,8 @@ namespace Infragistics.Win.UltraWinSchedule
             DateTime firstVisibleDate = this.VisibleDays.FirstVisibleDay.Date;
             DayOfWeek dow = this.CalendarInfo.DaysOfWeek[firstVisibleDate.DayOfWeek];
 
-            // Only the time of day matters here; the date part is year 1, so the range holds the
-            // first visible day's work day start time and not its date.
-            DateTime startDt = new DateTime(1, 1, 1, dow.WorkDayStartTime.Hour, dow.WorkDayStartTime.Minute, 0);
+            // The range starts on the first visible day at that day's work day start time.
+            DateTime startDt = new DateTime(firstVisibleDate.Year, firstVisibleDate.Month, firstVisibleDate.Day, dow.WorkDayStartTime.Hour, dow.WorkDayStartTime.Minute, 0);
 
             // Now calculate the end date, based on the TimeSlotInterval
             //
