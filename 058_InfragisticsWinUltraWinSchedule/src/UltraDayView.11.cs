@@ -1001,7 +1001,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			AppearancePropFlags additionalProps = 0;
             // The additional properties reported by this overload are discarded.
-            this.ResolveAllDayEventAppearance(allDayEvent, ref appearance, ref requestedProps, true, ref additionalProps);
+            this.ResolveAllDayEventAppearance(allDayEvent, ref appearance, ref requestedProps, includeEditAppearance, ref additionalProps);
         }
 	}
 }
