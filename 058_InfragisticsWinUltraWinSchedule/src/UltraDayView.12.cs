@@ -89,7 +89,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( null != apt )
 			{
-				unresolvedRole = role.GetRole( ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent );
+				unresolvedRole = null != role ? role.GetRole( ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent ) : null;
 
 				if ( includeEditAppearance && isActive )
 				{
@@ -184,7 +184,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// Holidays have no edit mode, so only the selected and normal passes apply. They
 				// follow the same order as appointments.
-				unresolvedRole = role.GetRole( ScheduleControlBaseApplicationStylingRole.ScheduleHoliday );
+				unresolvedRole = null != role ? role.GetRole( ScheduleControlBaseApplicationStylingRole.ScheduleHoliday ) : null;
 
 				if ( isSelected )
 				{
