@@ -518,7 +518,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 if (activity.EditModeControl != null)
                 {
                     activity.EditModeControl.EditorInfoProvider.ExitEditMode(false, true);
-                    if (activity.EditModeControl == null || activity.EditModeControl.EditorInfoProvider.IsInEditMode)
+                    if (activity.EditModeControl != null && activity.EditModeControl.EditorInfoProvider.IsInEditMode)
                         return; //Will try again when instructed
                 }
                 // Only one activity per control may be in edit mode. If the current one refuses to
