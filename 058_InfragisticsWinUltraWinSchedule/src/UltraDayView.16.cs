@@ -112,6 +112,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					return vertScrollbarElement != null ? vertScrollbarElement.AccessibilityInstance : null;
 				}
 
+				--index;
+
 				if (index == 0)
 				{
 					--index;
