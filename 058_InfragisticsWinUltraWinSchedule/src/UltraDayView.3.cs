@@ -963,10 +963,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
                 this.FireEvent(DayViewEventIds.BeforeActiveOwnerChanged, e);
 
-                // A cancelled change sets the active owner to null rather than keeping the
-                // previous one, and raises no After event.
+                // A cancelled change keeps the previous active owner and raises no After
+                // event.
                 if (e.Cancel)
-                    this.activeOwner = null;
+                    return;
                 else
                 {
                     this.activeOwner = value;
