@@ -251,7 +251,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 
 				if (autoAppointmentDialog)
-					state |= UltraDayViewState.CanScrollAllDayEventAreaUp;
+					state |= UltraDayViewState.AutoAppointmentDialog;
 
 				// Only NextControlOnLastActivity asks where the active item actually is.
 				// NextActivity sets its flags unconditionally below, so it needs no lookup.
@@ -263,12 +263,12 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.GetSelectableItem(out activeAppointment, out activeTimeSlot, out visibleDay);
 					bool canSelectNextActivity = this.HasNextOrPreviousAppointment(activeAppointment, activeTimeSlot, visibleDay, true, false);
 					bool canSelectPreviousActivity = this.HasNextOrPreviousAppointment(activeAppointment, activeTimeSlot, visibleDay, false, false);
-					if (canSelectNextActivity) state |= UltraDayViewState.CanScrollAllDayEventAreaDown;
+					if (canSelectNextActivity) state |= UltraDayViewState.CanSelectNextActivityByTabKey;
 					if (canSelectPreviousActivity) state |= UltraDayViewState.CanSelectPreviousActivityByTabKey;
 				}
 				else if (tabNavigation == TabNavigation.NextActivity)
 				{
-					state |= UltraDayViewState.CanScrollAllDayEventAreaDown;
+					state |= UltraDayViewState.CanSelectNextActivityByTabKey;
 					state |= UltraDayViewState.CanSelectPreviousActivityByTabKey;
 				}
 
