@@ -241,7 +241,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			ScrollBarInfo columnGroupScrollBarLocal = this.ColumnGroupScrollBar;
 			if (columnGroupScrollBarLocal != null)
-				columnGroupScrollBarLocal.ViewStyle = this.TimeSlotScrollBar.ViewStyle;
+				columnGroupScrollBarLocal.ViewStyle = (newValue == ViewStyle.Office2007) ? Win.UltraWinScrollBar.ScrollBarViewStyle.Office2007 : Win.UltraWinScrollBar.ScrollBarViewStyle.Default;
 
 			this.DirtyCachedHeights();
 			this.VerifyCurrentTimeIndicatorVisibility();
@@ -959,7 +959,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						if (number < 1) 
 							number = 1;
 
-						indexOfEnd = indexOfStart + number;
+						indexOfEnd = indexOfStart + number - 1;
 
 						// An appointment that does not start on a time slot boundary
 						// extends into one more slot
