@@ -283,10 +283,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				// is moved out and into a timeslot in the day area.
 				DayUIElement elemDayElement = this.appointmentDragData.LastTimeSlot != null ? this.appointmentDragData.LastTimeSlot.GetAncestor(typeof(DayUIElement)) as DayUIElement : null;
 
-				// Only when the last time slot belongs to a different day element is it replaced
+				// Only when the last time slot belongs to the same day as elem is it replaced
 				// by the matching slot under elem. This keeps a later drag back into a time slot
 				// working after the elements have been recreated.
-				if ( elemDayElement != null && elemDayElement.Date != elem.Date )
+				if ( elemDayElement != null && elemDayElement.Date == elem.Date )
 				{
 					// loop through the children elements of the AllDayEventAreaElement
 					TimeSlotUIElement newTSE = null;
@@ -1085,6 +1085,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// This offset is added to the shift of one day already applied, and the pivot
 					// later moves by offsetAdjust alone.
 					tmpRange.OffsetStartAndEndDates( offsetAdjust );
+					elemDate = tmpRange.SelectionDateEnd;
 				}
 
 				// Target is out of range
