@@ -1308,8 +1308,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			ISelectionStrategy selectionStrategy = null;
 
 			// The first pan step turns the touch into a left mouse down on whatever lies under it.
-			// When both an appointment and a time slot are found, the slot branch runs last and
-			// its state wins.
+			// When both an appointment and a time slot are found, only the appointment branch
+			// runs.
 			if ( ! this.panDragSelectionInfo.Started )
 			{
 				// If pan selection started on an appointment, begin dragging the appointment.
@@ -1344,7 +1344,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					}
 				}
 
-				if ( null != currentSlotUIElement )
+				else if ( null != currentSlotUIElement )
 				{
 					selectionStrategy = selectionManager.GetSelectionStrategy( selectableItem );
 
