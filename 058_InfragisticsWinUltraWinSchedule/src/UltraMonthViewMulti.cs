@@ -2420,9 +2420,9 @@ namespace Infragistics.Win.UltraWinSchedule
                     if (button != null)
                         return button.AccessibilityInstance;
 
-                    // When no scroll buttons exist, one index is still subtracted for the active
-                    // day slot so that month indexes start at 0.
-                    index -= buttons.Length;
+                    // The active day slot and the scroll buttons are subtracted so that month
+                    // indexes start at 0.
+                    index -= buttons.Length + 1;
                 }
                 else
                 {
