@@ -441,11 +441,11 @@ namespace Infragistics.Win.UltraWinSchedule
                     if (i >= subObjectArrayBase.Count)
                         break;
 
-                    // The public GetItem adds the base itself, so i here is a zero-based position.
-                    // That overload creates the item if it does not exist yet.
-                    SubObjectBase obj = (SubObjectBase)subObjectArrayBase.GetItem(i);
+                    // i is a zero-based position, so the base is added here. Passing false
+                    // returns null for an item that does not exist yet instead of creating it.
+                    SubObjectBase obj = subObjectArrayBase.GetItem(i + subObjectArrayBase.arrayBase, false);
                    
-                    if ( subObjectArrayBase.ShouldSerializeSubObject(obj) )
+                    if ( obj != null && subObjectArrayBase.ShouldSerializeSubObject(obj) )
                         break;
                 }
 
@@ -700,6 +700,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // Add to the array
                     //
                     List[index] = subObject;
+                    subObject.SubObjectPropChanged += this.SubObjectPropChangeHandler;
                 }
                 else switch (se.Name)
                 {
