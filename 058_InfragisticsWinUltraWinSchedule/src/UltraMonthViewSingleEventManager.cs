@@ -194,8 +194,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		//
 		public new bool CanFireEvent( UltraMonthViewSingleEventIds eventid )
 		{
-			// Only the enabled flag is checked; an event already in progress can still be fired.
-			return this.IsEnabled( eventid );
+			// The event must be enabled and not already in progress.
+			return this.IsEnabled( eventid ) && !this.InProgress( eventid );
 		}
 	}
 }
