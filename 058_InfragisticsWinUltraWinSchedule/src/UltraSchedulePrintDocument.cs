@@ -211,7 +211,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 				// Steps are 30 minutes when the value sits on a half-hour boundary. For example, a
 				// start of 9:00 gives 9:00, 9:30, 10:00 and so on up to the end.
-				for (TimeSpan displayTime = tempStartTime; displayTime <= tempEndTime; displayTime = (displayTime.TotalMinutes % 30 == 0) ? displayTime.Add(new TimeSpan(0, 30, 0)) : new TimeSpan(0, (int)(displayTime.TotalMinutes / 30) + 30, 0))
+				for (TimeSpan displayTime = tempStartTime; displayTime <= tempEndTime; displayTime = (displayTime.TotalMinutes % 30 == 0) ? displayTime.Add(new TimeSpan(0, 30, 0)) : new TimeSpan(0, ((int)(displayTime.TotalMinutes / 30) + 1) * 30, 0))
 				{
 					// Only values on an exact half-hour boundary are offered, so an off-boundary
 					// start such as 9:10 is itself never listed.
