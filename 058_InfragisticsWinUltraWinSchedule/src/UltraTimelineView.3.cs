@@ -474,7 +474,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// Integer division, so the page holds only whole rows. For example, a 300
 					// pixel area with a 70 pixel row gives 4 rows, and the leftover 20 pixels are
 					// dropped.
-					int newNumOwnersPerPage = ( resizeArea.Height / tempResolvedOwnerHeight );
+					int newNumOwnersPerPage = Math.Max( resizeArea.Height / tempResolvedOwnerHeight, 1 );
 					int tempRowLeft = resizeArea.Left;
 					int tempRowTop = resizeArea.Top;
 
@@ -972,9 +972,9 @@ namespace Infragistics.Win.UltraWinSchedule
 
         internal static int GetDaysInMonth(int year, int month)
         {
-            // Days are counted with the current culture's calendar, so the result follows that
-            // calendar's months rather than always the Gregorian ones.
-            Calendar calendar = CultureInfo.CurrentCulture.Calendar;
+            // Days are counted with the Gregorian calendar, matching the year and month values
+            // of a DateTime.
+            Calendar calendar = new GregorianCalendar();
 
             return calendar.GetDaysInMonth(year, month);
         }
