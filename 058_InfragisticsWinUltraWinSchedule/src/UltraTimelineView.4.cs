@@ -346,7 +346,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 return false;
             
             //Since we cannot select anything beyond a single owner, get the active one
-            Owner owner = this.OwnerGroupingStyleResolved == TimelineViewOwnerGroupingStyle.Merged ? this.ActiveOwner : null;
+            Owner owner = this.OwnerGroupingStyleResolved == TimelineViewOwnerGroupingStyle.Separate ? this.ActiveOwner : null;
 
             // Moving back starts from the first selected activity, and moving forward starts from
             // the last one. An empty collection or null was already rejected above.
