@@ -848,7 +848,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // if we don't display appointments in a separate area
             // then don't bother trying to make this owner the active owner
             if (OwnerGroupingStyleResolved == TimelineViewOwnerGroupingStyle.Merged)
-                return false;
+                return true;
 
             Owner owner = null;
             if (ts != null)
