@@ -2000,6 +2000,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetBorderStyleDayHeader()
 		{
 			this.borderStyleDayHeader = UltraWeekView.defaultBorderStyleDayHeader;
+			WeekViewBorderStyleCache cache = (WeekViewBorderStyleCache)this.BorderStyleCache;
+			cache.borderStyleDayHeader = UIElementBorderStyle.Default;
+			cache.isBorderStyleDayHeaderSet = DefaultableBoolean.Default;
 			this.mainElement.DirtyChildElements();
 		}
 		#endregion //BorderStyleDayHeader
