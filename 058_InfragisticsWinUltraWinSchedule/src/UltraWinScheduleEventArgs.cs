@@ -218,9 +218,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( eventid == CalendarInfoEventIds.CalendarInfoChanged )
 				return true;
 
-			// The result depends only on the enabled state. Whether the event is already in
-			// progress is not checked here.
-			return this.IsEnabled( eventid );
+			// The event may fire only when it is enabled and not already in progress.
+			return this.IsEnabled( eventid ) && !this.InProgress( eventid );
 		}
 
 		#endregion // PrivateMethods/Properties
