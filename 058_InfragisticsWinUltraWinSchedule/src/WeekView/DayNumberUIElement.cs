@@ -290,15 +290,17 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 
 					// Check for the presence of a picture
 					ImageUIElement imageElement = null;
-					if (appearance.HasPropertyBeenSet(AppearancePropFlags.ImageBackground))
+					if (appearance.HasPropertyBeenSet(AppearancePropFlags.Image))
 					{
 						System.Drawing.Image image = (System.Drawing.Image)appearance.Image;
 
 						if (image != null)
+						{
 							imageElement = new ImageUIElement(this, image);
 
-						this.ChildElements.Add(imageElement);
-						controlInternal.AlignImageUIElement(imageElement, controlInternal.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign));
+							this.ChildElements.Add(imageElement);
+							controlInternal.AlignImageUIElement(imageElement, controlInternal.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign));
+						}
 					}
 
 					// get the font to use
