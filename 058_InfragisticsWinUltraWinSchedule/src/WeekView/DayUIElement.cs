@@ -1248,7 +1248,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			// falls back to the text height.
 			Image image = appData.Image as Image;
 
-			if ( appData.Image == null )
+			if ( image == null )
 				return 0;
 
 			return image.Height;
