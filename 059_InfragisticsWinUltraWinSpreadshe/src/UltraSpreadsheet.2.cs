@@ -551,7 +551,7 @@ namespace Infragistics.Win.UltraWinSpreadsheet
                     GestureModes.Tap |
                     GestureModes.TapRightClick;
 
-                gestureInfo = new GestureInfo(null, null, gestureMode, paneElement);
+                gestureInfo = new GestureInfo(horizontalScrollBarInfo, verticalScrollBarInfo, gestureMode, paneElement);
 
                 // The manager created here marks a gesture as in progress. Its completion callback
                 // clears it again.
