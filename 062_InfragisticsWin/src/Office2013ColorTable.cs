@@ -2451,7 +2451,7 @@ namespace Infragistics.Win
 			};
 			toolDisabledForecolor = new Color[]
 			{
-				Color.FromArgb(52, 152, 152),
+				Color.FromArgb(152, 152, 152),
 				Color.FromArgb(152, 152, 152),
 				Color.FromArgb(152, 152, 152),
 				SystemColors.GrayText,
