@@ -157,6 +157,8 @@ namespace Infragistics.VSExtension
 									{
 										int vbegin = filetext.IndexOf(".", ndx + appendText.Length) + 1;
 										int vend = filetext.IndexOf("(", vbegin);
+										if (vbegin == 0 || vend < 0)
+											break;
 										string control = filetext.Substring(vbegin, vend - vbegin).Trim();
 
 										TelemetryLog.SendWebRequest(new RequestData() { Control = control, Product = "IgniteUI ASP.NET MVC", What = "In Use", Who = vsReference });
