@@ -45,7 +45,7 @@ namespace Infragistics.Wrapper.Interface.Controls
             get
             {
                 CreateParams cp = base.CreateParams;
-                cp.Style |= 0x00000020;
+                cp.ExStyle |= 0x00000020;
                 return cp;
             }
         }
