@@ -74,7 +74,7 @@ namespace Infragistics.Wrapper.Interface.Utilities
 
         /// <summary>
         /// Returns the HTTP status even for error responses. SeeOther stands for any failure with
-        /// no HTTP response, such as DNS or timeout errors. The success response is never disposed.
+        /// no HTTP response, such as DNS or timeout errors. The success response is disposed after use.
         /// </summary>
         public static HttpStatusCode TryGetResource(string resourceUrl, IWebProxy proxy, int timeoutMilliSeconds)
         {
@@ -85,8 +85,10 @@ namespace Infragistics.Wrapper.Interface.Utilities
                 request.Proxy = proxy;
                 request.Timeout = timeoutMilliSeconds;
                 request.Credentials = CredentialCache.DefaultNetworkCredentials;
-                var response = (HttpWebResponse)request.GetResponse();
-                return response.StatusCode;
+                using (var response = (HttpWebResponse)request.GetResponse())
+                {
+                    return response.StatusCode;
+                }
             }
             catch (WebException e)
             {
