@@ -510,12 +510,12 @@ namespace Infragistics.Wrapper.Interface.Utilities
         }
 
         /// <summary>
-        /// Picks the smallest key in ordinal string order. On an empty dictionary it returns
+        /// Picks the largest key in string order. On an empty dictionary it returns
         /// default(KeyValuePair), whose key and value are null.
         /// </summary>
         internal static KeyValuePair<string, string> GetLatestPlatformInstaller(IDictionary<string, string> platformInstallers)
         {
-            return platformInstallers.OrderBy(pi => pi.Key).FirstOrDefault();
+            return platformInstallers.OrderByDescending(pi => pi.Key).FirstOrDefault();
         }
 
         // Serialize an object into an XML document
