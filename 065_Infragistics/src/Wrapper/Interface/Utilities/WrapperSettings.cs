@@ -214,9 +214,9 @@ namespace Infragistics.Wrapper.Interface.Utilities
                 // The volume number is joined into the path as given, so it must match the
                 // registry key name exactly.
                 var mKey = @"Software\Classes\Infragistics\Installer\" + fullVolumeNumber + @"\PlatformInstaller";
-                // Opened writable, which needs write access to HKLM; a denied open throws and is
+                // Opened read-only, so read access to HKLM is enough; a denied open throws and is
                 // logged, then an empty string is returned.
-                RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(mKey, true);
+                RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(mKey, false);
                 if (key != null)
                 {
                     // Reads the key's default value; a missing value falls back to an empty
