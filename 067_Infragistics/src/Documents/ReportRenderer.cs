@@ -169,7 +169,7 @@ namespace Infragistics.Documents
                 this.ExportFooter(grid.Fields, showSelector);
             SummaryRow summaryRow = grid.Behaviors.GetBehavior<SummaryRow>();
             if (summaryRow != null && summaryRow.Enabled)
-                this.ExportSummaries(grid, showSelector, false);
+                this.ExportSummaries(grid, showSelector, false, false);
 
             this.wrapper.EndCurrentElement();
         }
@@ -444,7 +444,7 @@ namespace Infragistics.Documents
 
             SummaryRow summaryRow = container.Behaviors.GetBehavior<SummaryRow>();
             if (summaryRow != null && summaryRow.Enabled)
-                this.ExportSummaries(container, hasSelector, hasGroups);
+                this.ExportSummaries(container, hasSelector, hasGroups, hasRowExpanders);
 
             this.wrapper.EndCurrentElement(); // </table>
         }
@@ -466,13 +466,12 @@ namespace Infragistics.Documents
 
             if (showExpanders)
             {
-                // The expander cell is written only when both images could be loaded from the
+                // The expander image is drawn only when both images could be loaded from the
                 // stylesheet's graphics cache.
-                if (this.collapseImg != null && this.expandImg != null)
                 {
                     string expansionCss = rec.OwnerControl.MainGrid.ExpansionColumnCss;
                     ReportCell cell = wrapper.AddCell(expansionCss, cellClass + " " + this.expansionStyle, this.expansionColumnStyle.ToString());
-                    if (rec.IsEmptyParent || (rec.HasRowIslands && rec.RowIslands.Count > 0))
+                    if (this.collapseImg != null && this.expandImg != null && (rec.IsEmptyParent || (rec.HasRowIslands && rec.RowIslands.Count > 0)))
                     {
                         IImage expander;
                         if (rec.Expanded)
@@ -650,7 +649,7 @@ namespace Infragistics.Documents
         /// Writes one row per summary position. Each column shows the summary at that position, or
         /// the empty footer text.
         /// </summary>
-        private void ExportSummaries(WebDataGrid grid, bool showSelector, bool showGroups)
+        private void ExportSummaries(WebDataGrid grid, bool showSelector, bool showGroups, bool showExpanders)
         {
             SummaryRow summaryRow = grid.Behaviors.GetBehavior<SummaryRow>();
             bool enableCompactRow = summaryRow.EnableCompactRenderingResolved;
@@ -677,6 +676,12 @@ namespace Infragistics.Documents
                             if (showGroups)
                             {
                                 wrapper.AddCell(null, this.itemClass + " " + this.groupIndentCellStyle, null, "width:36px");
+                                wrapper.EndCurrentElement();
+                            }
+
+                            if (showExpanders)
+                            {
+                                wrapper.AddCell(null, this.itemClass + " " + this.expansionStyle, this.expansionColumnStyle.ToString());
                                 wrapper.EndCurrentElement();
                             }
 
