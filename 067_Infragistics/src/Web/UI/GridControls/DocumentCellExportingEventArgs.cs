@@ -12,6 +12,7 @@ namespace Infragistics.Web.UI.GridControls
         private Boolean cancel;
         private Object exportValue;
         private Object oldExportValue;
+        private Boolean exportValueChanged;
 
         #endregion //Member Variables
 
@@ -56,6 +57,7 @@ namespace Infragistics.Web.UI.GridControls
                 {
                     this.oldExportValue = this.exportValue;
                     this.exportValue = value;
+                    this.exportValueChanged = true;
                 }
             }
         }
@@ -67,9 +69,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                if (this.oldExportValue == null)
-                    return false;
-                return true;
+                return this.exportValueChanged;
             }
         }
 
