@@ -480,6 +480,10 @@ namespace Infragistics.Web.UI.GridControls
                     maxSectionWidth = bandSize;
                 }
             }
+            if (maxSectionWidth != null)
+            {
+                this.section.PageSize = maxSectionWidth;
+            }
 
             Infragistics.Documents.StyleSheet styleSheet = null;
             if (this.EnableStylesExport)
@@ -503,7 +507,7 @@ namespace Infragistics.Web.UI.GridControls
             {
                 if (!col.Hidden && !(col is TemplateDataField))
                 {
-                    if (col.Width.Type != UnitType.Pixel)
+                    if (col.Width.Type == UnitType.Pixel)
                     {
                         return false;
                     }
