@@ -451,6 +451,7 @@ namespace GalraNia
         int ArchiviereSelektierte(Dralalio.Common.Archive arc, Microsoft.Office.Interop.Outlook.Selection Select, Dralalio.DB.DsMailOrdner.MailOrdner1Row ArcInfo)
         {
             int iDocsArchived = -99;
+            int iArchivedOk = 0;
             if (Select != null && Select.Count > 0)
             {
                 try
@@ -468,7 +469,10 @@ namespace GalraNia
                             string sBaseFilename = "Mail" + this.sUAKuerzel + i.ToString("0000");
                             string sMsgFile = sTmpDir + "\\" + sBaseFilename + "_01.rtf";
                             string sMsgFileTxt = sTmpDir + "\\" + sBaseFilename + "_01.txt";
-                            string sItemFile = string.Format("{0}\\{1}_{2}.msg", sTmpDir, sBaseFilename, (item.Attachments.Count + 1).ToString("00"));
+                            int iItemPage = item.Attachments.Count + 1;
+                            if (item.Attachments.Count > 0 && string.Equals(System.IO.Path.GetExtension(item.Attachments[item.Attachments.Count].FileName), ".msg", System.StringComparison.OrdinalIgnoreCase))
+                                ++iItemPage; // the last attachment, itself a mail, is saved under this page's .msg name
+                            string sItemFile = string.Format("{0}\\{1}_{2}.msg", sTmpDir, sBaseFilename, iItemPage.ToString("00"));
                             item.SaveAs(sItemFile, Microsoft.Office.Interop.Outlook.OlSaveAsType.olMSG);
 
                             object omsgContentReal = item.PropertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x6E010003");
@@ -529,6 +533,7 @@ namespace GalraNia
                                 case Dralalio.Common.Archive.ArchiveNewDocumentResult.OK:
                                     {
                                         iDocsArchived = 1;
+                                        ++iArchivedOk;
                                     }
                                     break;
                             }
@@ -565,8 +570,18 @@ namespace GalraNia
             {
                 System.Windows.Forms.MessageBox.Show("Keine Mails ausgewählt!", this.Archivname, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             }
-            if (iDocsArchived == 1) iDocsArchived = Select.Count;
+            if (iDocsArchived == 1) iDocsArchived = iArchivedOk;
             return iDocsArchived;
+        }
+
+        private static int CountMailItems(Microsoft.Office.Interop.Outlook.Selection Select)
+        {
+            int iCount = 0;
+            for (int i = 1; i <= Select.Count; ++i)
+            {
+                if (Select[i] is Microsoft.Office.Interop.Outlook.MailItem) ++iCount;
+            }
+            return iCount;
         }
 
         private void obdelixCmdBarArchivieren_Click(object sender)
@@ -598,7 +613,8 @@ namespace GalraNia
                 Dralalio.DB.DsMailOrdner.MailOrdner1Row[] rows = this.dsMailOrdner.MailOrdner1.Select(sFilter) as Dralalio.DB.DsMailOrdner.MailOrdner1Row[];
                 if (rows.Length > 0) // Ordner zum Archivieren
                 {
-                    if (ArchiviereSelektierte(arc, objSelectedItems, rows[0]) > 0)
+                    int iArchived = ArchiviereSelektierte(arc, objSelectedItems, rows[0]);
+                    if (iArchived > 0 && iArchived == CountMailItems(objSelectedItems))
                     {
                         if (rows[0].DEL_AFTER == 1) // delete object after archivation
                         {
