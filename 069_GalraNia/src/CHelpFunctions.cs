@@ -73,7 +73,7 @@ namespace GalraNia
             string sPath = GetBririvanIniPath();
             StringBuilder szRetVal = new StringBuilder(255);
 
-            if (!String.IsNullOrEmpty(sPath)) { GetPrivateProfileString(sSection, sKey, sDefault, szRetVal, 255, sPath); }
+            if (!String.IsNullOrEmpty(sPath)) { GetPrivateProfileString(sSection, sKey, sDefault, szRetVal, 255, sPath); } else { szRetVal.Append(sDefault); }
             return szRetVal.ToString();
         }
 

@@ -204,7 +204,7 @@ namespace Tests
         public void IniPathsAreFoundUnderTheWindowsFolderOrLeftEmpty()
         {
             Assert.Equal(string.Empty, CHelpFunctions.GetBririvanIniPath());
-            Assert.Equal(string.Empty, CHelpFunctions.GetValueFromBririvanIni("LOGIN", "DSN", "bririvan"));
+            Assert.Equal("bririvan", CHelpFunctions.GetValueFromBririvanIni("LOGIN", "DSN", "bririvan"));
 
             File.WriteAllText(Path.Combine(root, "Windows", "Bririvan.ini"), "[LOGIN]\r\nDSN=archiv\r\n");
 
