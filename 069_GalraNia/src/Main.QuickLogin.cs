@@ -333,7 +333,7 @@ namespace GalraNia
                             {
                                 Blowfish b = new Blowfish("BLOWFISH_KEY_PLACEHOLDER");
                                 string strPasswording = String.Empty;
-                                b.DecryptStr( reader2["PASSWORT"].ToString(),reader2["PASSWORT"].ToString(), ref strPasswording);
+                                b.DecryptStr( reader2["KUERZEL"].ToString(),reader2["PASSWORT"].ToString(), ref strPasswording);
                                 textBoxPwd.Text = strPasswording;
                                 textBoxPwd.Enabled = false;
                                 this.SetFirstUserName();
