@@ -367,7 +367,7 @@ namespace GalraNia
         if (rows.Length > 0)
         {
           // Update
-          rows[0].ARO = cmbOrdner.SelectedItem.DataValue as string;
+          rows[0].ARO = cmbOrdner.SelectedItem != null ? cmbOrdner.SelectedItem.DataValue as string : "";
 
           // On update an unselected field is stored as an empty string, so clearing a combo
           // overwrites the old mapping.
@@ -444,7 +444,7 @@ namespace GalraNia
 
           zeile.USERKUERZEL = this.sUAKUERZEL;
           zeile.MAILORDNER = this.sCurrentFolder;
-          zeile.ARO = cmbOrdner.SelectedItem.DataValue as string;
+          zeile.ARO = cmbOrdner.SelectedItem != null ? cmbOrdner.SelectedItem.DataValue as string : "";
 
           // On insert an unselected field is simply not assigned, so the column keeps the new
           // row's default.
