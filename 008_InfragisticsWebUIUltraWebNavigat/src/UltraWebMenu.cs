@@ -106,7 +106,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		
 		private UltraLicense license;
 		private int[] levelCounters						= new int[30];
-		private static readonly object workingDirectoryLock = new object();
+		internal static readonly object workingDirectoryLock = new object();
 		#endregion Private Variables
 
 		#region Constructors

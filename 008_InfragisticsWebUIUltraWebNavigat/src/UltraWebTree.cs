@@ -2388,7 +2388,10 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public void  ReadXmlFile(string filename,bool bReadData,bool bReadStyles)
 		{
 			// The path is read relative to the application's physical root. The process-wide
-			// current directory is changed and then restored, and it affects every thread.
+			// current directory is changed under the menu's lock and restored even when the read
+			// throws.
+			lock (UltraWebMenu.workingDirectoryLock)
+			{
 			string fileString = "";
 
 			//save current directory
@@ -2416,8 +2419,12 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					throw new Exception(e.Message);
 				}
 			}
-			//restore current directory.  Avoids side effects...
-			if (curDir.Length>0) System.IO.Directory.SetCurrentDirectory(curDir);
+			finally
+			{
+				//restore current directory.  Avoids side effects...
+				if (curDir.Length>0) System.IO.Directory.SetCurrentDirectory(curDir);
+			}
+			}
 		}
 
 
@@ -2506,19 +2513,26 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			// clear existing nodes
 			Nodes.Clear();
 
+			lock (UltraWebMenu.workingDirectoryLock)
+			{
 			//save current directory
 			string physicalPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 			string curDir = System.IO.Directory.GetCurrentDirectory();
 
 			System.IO.Directory.SetCurrentDirectory(physicalPath);
-
+			try
+			{
 			XmlRead read = new XmlRead();
 
 			//perform read operation
 			read.TransformXmlDocIn(xslFile,dataUrl,rp.projectProps,rp);
-
+			}
+			finally
+			{
 			//restore current directory.  Avoids side effects...
 			System.IO.Directory.SetCurrentDirectory(curDir);
+			}
+			}
 		}
 
 
@@ -2537,21 +2551,29 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		///</remarks>
 		public void WriteXmlFile(string fileName,bool bWriteData,bool bWriteStyles)
 		{
+			lock (UltraWebMenu.workingDirectoryLock)
+			{
 			string physicalPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 			string curDir = System.IO.Directory.GetCurrentDirectory();
 
 
 			System.IO.Directory.SetCurrentDirectory(physicalPath);
 
-
-			XmlTextWriter xmlWriter = new XmlTextWriter( fileName, System.Text.Encoding.UTF8 );
+			XmlTextWriter xmlWriter;
+			try
+			{
+			xmlWriter = new XmlTextWriter( fileName, System.Text.Encoding.UTF8 );
 				
 			WriteXmlText(xmlWriter,bWriteData,bWriteStyles);
-
+			}
+			finally
+			{
 			//restore current directory.  Avoids side effects...
 			System.IO.Directory.SetCurrentDirectory(curDir);
+			}
 
 			xmlWriter.Close();
+			}
 		}
 
 		///<summary>
