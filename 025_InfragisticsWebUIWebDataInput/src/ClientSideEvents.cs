@@ -588,11 +588,11 @@ namespace Infragistics.WebUI.WebDataInput
 
 			s = owner.ToolTip;
 			// When the Section508Compliant setting is on, a title is always written, and the
-			// control's Text stands in when no ToolTip is set. This gives screen readers something
-			// to announce.
+			// control's Text stands in when no ToolTip is set, except in password mode. This gives
+			// screen readers something to announce.
 			if (s.Length > 0 || owner.Section508Compliant)
 			{
-				if (s.Length == 0)
+				if (s.Length == 0 && !owner.PasswordMode)
 					s = owner.Text;
 
 				w(" title=\"");w(WebTextEdit.ToElementValue(s));w("\"");
