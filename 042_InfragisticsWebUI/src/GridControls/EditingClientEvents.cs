@@ -728,10 +728,10 @@ namespace Infragistics.Web.UI.GridControls
         /// </summary>
         protected override void SaveClientProperties()
         {
-            // This needs a parent collection that was created with a template. If the binding was
-            // never added, or the collection was built with the parameterless constructor, this
-            // throws.
-            Control c = _parentCollection.RowEditing.FindControlInTemplate(this.ControlID);
+            // Without a parent collection that was created with a template (the binding was never
+            // added, or the collection was built with the parameterless constructor) no control is
+            // found.
+            Control c = (_parentCollection != null && _parentCollection.RowEditing != null) ? _parentCollection.RowEditing.FindControlInTemplate(this.ControlID) : null;
             // The client IDs are written only when the control is found in the template. Otherwise
             // the client gets only the base properties.
             if (c != null)
@@ -902,8 +902,8 @@ namespace Infragistics.Web.UI.GridControls
                                                       "System.Web.UI.WebControls.ValidationSummary" };
 
         /// <summary>
-        /// These maps are shared by all instances and filled on first construction. Until a
-        /// collection has been constructed, the static lookups below read a null map and throw.
+        /// These maps are shared by all instances and filled on first construction or first
+        /// static lookup.
         /// </summary>
         private static Hashtable _supportedControlMap;
         private static Hashtable _excludedControlMap;
@@ -942,7 +942,7 @@ namespace Infragistics.Web.UI.GridControls
         #endregion // Public Properties
 
         #region Public Methods
-        private void InitStaticFields()
+        private static void InitStaticFields()
         {
             // This lazy check is not synchronized. Two threads that construct at the same moment
             // may both fill the maps, and both produce the same content.
@@ -980,6 +980,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             // Hashtable indexing returns null for a missing key, so an unknown type gives an empty
             // string. A null type name would throw from the Hashtable.
+            InitStaticFields();
             if (_excludedControlMap[controlTypeName] == null)
                 if (_supportedControlMap[controlTypeName] != null)
                     return _supportedControls[(int)_supportedControlMap[controlTypeName]][1];
@@ -1003,6 +1004,7 @@ namespace Infragistics.Web.UI.GridControls
         public static string JavaScriptSetter(string controlTypeName)
         {
             // This follows the same rules as the getter, but returns the setter script at index 2.
+            InitStaticFields();
             if (_excludedControlMap[controlTypeName] == null)
                 if (_supportedControlMap[controlTypeName] != null)
                     return _supportedControls[(int)_supportedControlMap[controlTypeName]][2];
