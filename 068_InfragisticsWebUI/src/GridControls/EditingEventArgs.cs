@@ -467,9 +467,8 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override void SaveClientProperties()
 		{
-			// This dereferences _parentCollection and its template with no check, so a binding
-			// that is not in a collection with a template throws here.
-			System.Web.UI.Control c = _parentCollection.RowEditing.FindControlInTemplate(ControlID);
+			// A binding that is not in a collection with a template finds no control.
+			System.Web.UI.Control c = (_parentCollection != null && _parentCollection.RowEditing != null) ? _parentCollection.RowEditing.FindControlInTemplate(ControlID) : null;
 			// client ID and unique ID cannot be dirty by design. They are useless by their semantic.
 			if( c != null )
 			{
@@ -663,9 +662,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		public RowEditingClientBindingCollection()
 		{
-			// The shared maps must exist before the static JavaScriptGetter/JavaScriptSetter can
-			// work. Those static methods do not build the maps themselves, so they depend on a
-			// collection having been constructed first.
+			// The shared maps are built here, or by the first static JavaScriptGetter/JavaScriptSetter.
 			InitStaticFields();
 		
 		}
@@ -698,7 +695,7 @@ namespace Infragistics.Web.UI.GridControls
 		#endregion //Event Raisers/Overrides
 
 		#region Helpers
-		private void InitStaticFields()
+		private static void InitStaticFields()
 		{
 			// The maps are built only once, on first construction. The null check is not
 			// synchronized, so two threads can both build the maps; the contents come out the same
@@ -737,8 +734,8 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		public static string JavaScriptGetter(string controlTypeName)
 		{
-			// If no collection has been constructed, _excludedControlMap is still null and this
-			// line throws. A null type name also throws, because Hashtable rejects null keys.
+			// A null type name throws, because Hashtable rejects null keys.
+			InitStaticFields();
 			if(_excludedControlMap[controlTypeName] != null)
 				return string.Empty;
 			// An unknown type gives an empty string, just as an excluded one does, so callers
@@ -764,8 +761,9 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		public static string JavaScriptSetter(string controlTypeName)
 		{
-			// Mirrors JavaScriptGetter, with the same dependency on the maps being built and the
-			// same empty-string result for excluded or unknown types.
+			// Mirrors JavaScriptGetter, with the same empty-string result for excluded or unknown
+			// types.
+			InitStaticFields();
 			if(_excludedControlMap[controlTypeName] != null)
 				return string.Empty;
 			if(_supportedControlMap[controlTypeName] != null)
