@@ -52,6 +52,8 @@ namespace Infragistics.Controls.Charts
 		{
 			this.Container = this.CreateLegendContainer();
 
+			if (this.ComponentContainer != null)
+				this.ComponentContainer.SizeChanged -= new ContainerSizeChangedEventHandler(HandleSizeChanged);
 			this.ComponentContainer = container as ComponentContainer;
 			if (this.ComponentContainer != null)
 				this.ComponentContainer.SizeChanged += new ContainerSizeChangedEventHandler(HandleSizeChanged);
