@@ -128,6 +128,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AMeasuresCollectionCanBeReadByNameWhileItIsEnumerated()
+        {
+            var sales = new Measure { UniqueName = "[Measures].[Sales]", Caption = "Sales" };
+            var cost = new Measure { UniqueName = "[Measures].[Cost]", Caption = "Cost" };
+            var measures = new MeasuresCollection(new MetadataTreeItem(MetadataTreeItemType.Cube, null,
+                new MetadataTreeItem(MetadataTreeItemType.Measure, sales),
+                new MetadataTreeItem(MetadataTreeItemType.Measure, cost)));
+
+            var found = new List<Measure>();
+            foreach (Measure measure in measures)
+                found.Add(measures[measure.UniqueName]);
+
+            Assert.Equal(new[] { cost, sales }, found);
+            Assert.Equal(2, measures.Count);
+        }
+
+        [Fact]
         public void InitialSettingsLockWhenTheDataSourceInitializesAndServeOneSourceOnly()
         {
             var settings = new FlatDataSourceInitialSettings { Cube = "Sales" };
