@@ -22,6 +22,17 @@ namespace Tests
         }
 
         [Fact]
+        public void APasswordEditorWritesNoneOfItsTextIntoThePage()
+        {
+            WebTextEdit edit = new WebTextEdit { ID = "pin", Text = "s3cret", PasswordMode = true, Section508Compliant = true };
+
+            string html = ClassicWebTests.Render(edit).Trim();
+
+            Assert.StartsWith("<input type=\"password\"", html);
+            Assert.DoesNotContain("s3cret", html);
+        }
+
+        [Fact]
         public void WebTextEditRendersItsDownLevelInput()
         {
             WebTextEdit edit = new WebTextEdit { ID = "name", Text = "a\"b", ReadOnly = true, TabIndex = 3, Section508Compliant = true };
