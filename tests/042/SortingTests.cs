@@ -52,6 +52,16 @@ namespace Tests
             Assert.Equal(new[] { "Bo", "Al", "Cy" }, grid.Rows.Select(r => (string)r.Items.FindItemByKey("Name").Value));
         }
 
+        [Fact]
+        public void ASortSetBeforeTheBehaviorJoinsAGridSortsItsRows()
+        {
+            Sorting sorting = new Sorting { Sort = "Name DESC" };
+            WebDataGrid grid = new WebDataGrid { ID = "Grid", DataSource = Cities() };
+            grid.Behaviors.Add(sorting);
+            grid.DataBind();
+            Assert.Equal(new[] { "Oslo", "Lima" }, Names(grid));
+        }
+
         // A step of the page's life cycle that the page calls on its controls.
         private static object Step(Control control, string step, params object[] args)
         {
