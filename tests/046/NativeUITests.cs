@@ -14,7 +14,8 @@ namespace Tests
             public object GetValue(object target, NativeUIBuiltInProperties property) { object v; Values.TryGetValue(property, out v); return v; }
             public void SetValue(object target, NativeUIBuiltInProperties property, object value) { Calls.Add(target + " set " + property); Values[property] = value; }
             public void AddHandler(object target, NativeUIComponent component, NativeUIBuiltInEvents ev, object handler) { Calls.Add(target + " add " + ev); }
-            public void RemoveHandler(object target, NativeUIComponent component, NativeUIBuiltInEvents ev, object handler) { Calls.Add(target + " remove " + ev); }
+            public readonly List<object> Removed = new List<object>();
+            public void RemoveHandler(object target, NativeUIComponent component, NativeUIBuiltInEvents ev, object handler) { Calls.Add(target + " remove " + ev); Removed.Add(handler); }
             public object GetTargetForBuildInProperty(object target, NativeUIBuiltInProperties property) { return target + "/inner"; }
             public object GetTargetForBuildInEvent(object target, NativeUIBuiltInEvents ev) { return target; }
             public NativeUIComponentHorizontalAlignment GetHorizontalAlignment(object target) { return NativeUIComponentHorizontalAlignment.Center; }
@@ -58,6 +59,17 @@ namespace Tests
             grid.AddChild(button);
             grid.SetRow(button, 0);
             Assert.Equal(new[] { "button/inner set Label", "button add Clicked", "button remove Clicked", "grid row 0 Star 1", "grid child Button", "grid setrow 0" }, bridge.Calls);
+        }
+
+        [Fact]
+        public void AHandlerSetToNullIsTakenOffTheNativeElement()
+        {
+            Bridge bridge = new Bridge();
+            NativeUICheckbox checkbox = new NativeUICheckbox { Bridge = bridge, NativeElement = "checkbox" };
+            NativeUICheckboxChangeEventHandler change = delegate { };
+            checkbox.Change = change;
+            checkbox.Change = null;
+            Assert.Same(change, Assert.Single(bridge.Removed));
         }
 
         [Fact]
