@@ -107,6 +107,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AMailWhoseLastAttachmentIsAMailKeepsBothMessagesInItsArchivedPages()
+        {
+            AddinModule module = Connect(true);
+            MailItem mail = Mail("Weiterleitung", "Angebot.msg");
+            outlook.ActiveExplorer().Select(mail);
+
+            module.GetContainer().Components.OfType<OBDELIXRibbonButton>().First(b => b.Caption == "Archivieren").DoAction(null, false);
+
+            Assert.Equal(new[] { "MailHM0001_01.rtf", "MailHM0001_01.txt", "MailHM0001_02.msg", "MailHM0001_02.txt", "MailHM0001_03.msg", "index.txt" }, Archived("AUTO_MAIL_HM", mail));
+            string dir = Path.Combine(root, "DATA", "AUTO_MAIL_HM", (string)mail.UserProperties["Dralalio-ID"].Value);
+            Assert.Equal("PDF", File.ReadAllText(Path.Combine(dir, "MailHM0001_02.msg")));
+            Assert.NotEqual("PDF", File.ReadAllText(Path.Combine(dir, "MailHM0001_03.msg")));
+        }
+
+        [Fact]
         public void MailsPastedIntoAFolderWithARuleAreArchivedToItsFolderAndFieldsThenDeleted()
         {
             AddinModule module = Connect(true);
