@@ -180,6 +180,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TickingAutoArchivingWithoutPickingAnArchiveFolderSavesTheFoldersRule()
+        {
+            AddinModule module = Connect(true);
+            Directory.CreateDirectory(Path.Combine(root, "DATA", "ABLAGE_MAIL_HM"));
+            MAPIFolder filed = new MAPIFolder("Ablage", mailbox);
+            outlook.ActiveExplorer().SelectFolder(filed);
+
+            OrdnerProperty page = Assert.IsType<OrdnerProperty>(Assert.Single(outlook.ShowFolderProperties(filed)));
+            using (Form dialog = new Form())
+            {
+                dialog.Controls.Add(page);
+                dialog.Show();
+                System.Windows.Forms.Application.DoEvents();
+                ((CheckBox)page.Controls.Find("chkAutoArchivieren", true).Single()).Checked = true;
+                page.DoApply();
+            }
+
+            Assert.Single(module.dsMailOrdner.MailOrdner1.Select("MAILORDNER = 'Postfach:Ablage'"));
+            Assert.Contains("Postfach:Ablage", File.ReadAllText(common_cs.CHelpers.GetCurrentOfficeFolderConfig()));
+        }
+
+        [Fact]
         public void LoginReadsTheCryptIniAndStopsAtTheRefusedModuleLicence()
         {
             AddinModule module = Connect(false);
