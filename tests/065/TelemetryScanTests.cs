@@ -26,6 +26,49 @@ namespace Tests
         }
 
         [Fact]
+        public void APageNamingTheHelperAfterItsLastCallEndsItsScanAndTheNextPageIsReported()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "telemetry-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Web", "Views"));
+            File.WriteAllText(Path.Combine(dir, "Web", "Views", "About.cshtml"), "@(Html.Infragistics().Grid(Model))\n@* built with Html.Infragistics *@");
+            File.WriteAllText(Path.Combine(dir, "Web", "Views", "Index.cshtml"), "<p>@Html.Infragistics().Tree()</p>");
+            HostSolution solution = new HostSolution(Path.Combine(dir, "Web.sln"), Path.Combine(dir, "Web"), "Web", "Infragistics.Web.Mvc,5.14.1");
+
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Infragistics.VSExtension.Properties.Settings.Default.TelemetryUrl = "http://127.0.0.1:" + port + "/collect";
+            using (RegistryKey feedback = Registry.CurrentUser.CreateSubKey(@"Software\Infragistics\Feedback"))
+            {
+                feedback.SetValue("AnonymousFeedback", "True");
+                feedback.SetValue("ID", "7d1c");
+            }
+            try
+            {
+                IVsShellPropertyEvents sink = null;
+                IVsShell shell = HostObject.Create<IVsShell>(new Dictionary<string, object> {
+                    { "AdviseShellPropertyChanges", (Func<object[], object>)(a => { sink = (IVsShellPropertyEvents)a[0]; a[1] = 1u; return 0; }) },
+                    { "UnadviseShellPropertyChanges", (Func<object[], object>)(a => 0) } });
+                new SolutionListener(shell, solution.Dte);
+                sink.OnShellPropertyChange((int)__VSSPROPID.VSSPROPID_Zombie, false);
+
+                string[] reports = { Receive(listener), Receive(listener) };
+                Assert.Contains(reports, r => r.Contains("\"Control\":\"Grid\""));
+                Assert.Contains(reports, r => r.Contains("\"Control\":\"Tree\""));
+                solution.Close();
+            }
+            finally
+            {
+                listener.Stop();
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\Infragistics\Feedback");
+            }
+        }
+
+        [Fact]
         public void OpeningAndClosingASolutionReportsTheControlsItsPagesUse()
         {
             string dir = Path.Combine(Path.GetTempPath(), "telemetry-test-" + Guid.NewGuid().ToString("N"));
