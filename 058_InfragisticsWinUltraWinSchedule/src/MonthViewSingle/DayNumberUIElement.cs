@@ -283,19 +283,20 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			//
 			ImageUIElement imageElement		= null;
 			
-			// An Image flag set to null still adds a null entry and aligns it; only a non-null
-			// image creates an element.
+			// Only a non-null image creates, adds and aligns an element.
 			if ( appData.HasPropertyBeenSet( AppearancePropFlags.Image ) )
 			{
 				Image image					= (Image)appData.Image;
 
 				if ( image != null )
+				{
 					imageElement			= new ImageUIElement(this, image);
 
-                // Position image as specified by appData.ImageHAlign
-                //
-                this.ChildElements.Add(imageElement);
-                monthView.AlignImageUIElement(imageElement, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign));
+					// Position image as specified by appData.ImageHAlign
+					//
+					this.ChildElements.Add(imageElement);
+					monthView.AlignImageUIElement(imageElement, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign));
+				}
 			}
 
 			// determine rect for text
