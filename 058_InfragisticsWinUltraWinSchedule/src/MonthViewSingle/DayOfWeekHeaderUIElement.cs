@@ -310,13 +310,14 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				ImageUIElement imageUIElement = null;
 				Image headerImage = (Image)appData.Image;
 				if (null != headerImage)
+				{
 					imageUIElement			= new ImageUIElement( this, headerImage );
 			
-                // Position image based upon AppearanceData.ImageHAlign and ImageVAlign
-                //
-                this.ChildElements.Add( imageUIElement );
-				// As in the day number, a null image still adds a null entry here.
-				monthView.AlignImageUIElement( imageUIElement, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign) );
+					// Position image based upon AppearanceData.ImageHAlign and ImageVAlign
+					//
+					this.ChildElements.Add( imageUIElement );
+					monthView.AlignImageUIElement( imageUIElement, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign) );
+				}
 			}
 
             // Create and position TextUIElement
