@@ -138,15 +138,15 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
                 Image image = (Image)appData.Image;
 
-                // With an image flag set but a null image, imageUIElement stays null and a null
-                // child is added and aligned.
                 if (image != null)
+                {
                     imageUIElement = new ImageUIElement(this, image);
-                this.ChildElements.Add(imageUIElement);
+                    this.ChildElements.Add(imageUIElement);
 
-                scheduleControl.AlignImageUIElement(imageUIElement, scheduleControl
-                    .ConvertHAlignVAlignToContentAlignment(
-                    appData.ImageHAlign, appData.ImageVAlign));
+                    scheduleControl.AlignImageUIElement(imageUIElement, scheduleControl
+                        .ConvertHAlignVAlignToContentAlignment(
+                        appData.ImageHAlign, appData.ImageVAlign));
+                }
             }
             #endregion //HolidayImageElement
 
