@@ -233,6 +233,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SnoozingAnOccurrenceWhoseChangedOccurrenceExistsKeepsTheSnooze()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Daily;
+			r.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			r.RangeMaxOccurrences = 3;
+			Recurring( info, new DateTime( 2024, 3, 1, 8, 0, 0 ), r );
+			DateTime day = new DateTime( 2024, 3, 2 );
+			Appointment shown = info.GetAppointmentsInRange( day, day.AddHours( 23 ) )[0];
+			Appointment changed = info.GetAppointmentsInRange( day, day.AddHours( 23 ) )[0];
+			Assert.NotSame( shown, changed );
+			changed.Subject = "Moved";
+
+			// the occurrence the reminder was shown for is snoozed after its day was changed elsewhere
+			shown.Reminder.Snooze( SnoozeIntervalUnits.Minutes, 5 );
+			Assert.True( shown.Reminder.Snoozed );
+			Assert.Equal( 5, shown.Reminder.SnoozeInterval );
+		}
+
+		[Fact]
 		public void AppointmentsBindToADataTable()
 		{
 			System.Data.DataTable table = new System.Data.DataTable( );
