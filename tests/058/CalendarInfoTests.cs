@@ -301,6 +301,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RemovingDaysAcrossTwoSelectedRangesTrimsBoth()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.SelectedDateRanges.Add( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 3, 5 ) );
+			info.SelectedDateRanges.Add( new DateTime( 2024, 3, 10 ), new DateTime( 2024, 3, 15 ) );
+
+			info.SelectedDateRanges.Remove( new DateTime( 2024, 3, 3 ), new DateTime( 2024, 3, 12 ) );
+			Assert.Equal( 5, info.SelectedDateRanges.SelectedDaysCount );
+			Assert.True( info.SelectedDateRanges.Exists( new DateTime( 2024, 3, 2 ) ) );
+			Assert.False( info.SelectedDateRanges.Exists( new DateTime( 2024, 3, 11 ) ) );
+			Assert.True( info.SelectedDateRanges.Exists( new DateTime( 2024, 3, 13 ) ) );
+		}
+
+		[Fact]
 		public void RefusesBadArguments()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
