@@ -139,6 +139,18 @@ namespace Tests
 			return headers[0].Text;
 		}
 
+		[Fact]
+		public void PrintedMonthIsHeadedWithTheMonthsOwnName()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Monthly);
+			document.CalendarInfo.MonthsOfYear[3].LongDescription = "Mars";
+			List<string> headers = new List<string>();
+			Print(document, n => headers.Add(PageHeader(document)));
+
+			// the month's name stands whole where the long date pattern names the month, its letters as written
+			Assert.Equal("Mars 2024", headers[0]);
+		}
+
 		// The days the week view prints on the page, in order; the page's header names the first and the last.
 		private static List<Infragistics.Win.UltraWinSchedule.WeekView.DayUIElement> AssertHeaderNamesPrintedDays(UltraSchedulePrintDocument document, UltraWeekView view)
 		{
