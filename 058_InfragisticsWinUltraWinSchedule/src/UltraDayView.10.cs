@@ -140,6 +140,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // Now make sure stsrClone's dates are fixed.
                     stsrClone.OffsetStartAndEndDates(adjustBackDaysCount);
                     adjustBackDaysCount--;
+                    dt = stsrClone.SelectionDateStart;
                 }
 
                 // If the new selected range start date is less than the CalendarInfo.minDate, then return false.
