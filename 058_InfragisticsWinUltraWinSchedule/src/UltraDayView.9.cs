@@ -1083,9 +1083,10 @@ namespace Infragistics.Win.UltraWinSchedule
 					offsetAdjust = (int)tmpElemDate.Subtract(elemDate).TotalDays;
 
 					// This offset is added to the shift of one day already applied, and the pivot
-					// later moves by offsetAdjust alone.
+					// later moves by both.
 					tmpRange.OffsetStartAndEndDates( offsetAdjust );
 					elemDate = tmpRange.SelectionDateEnd;
+					offsetAdjust++;
 				}
 
 				// Target is out of range
