@@ -923,9 +923,8 @@ namespace Infragistics.Win.UltraWinSchedule
                     selectionManager.OnDragStart(appointmentUIElement.SelectableItem, args.Location);
                 }
 
-                // When both an appointment and a time slot are under the point, this branch runs
-                // second. It replaces the stored item and marks the drag as a slot selection.
-                if (timeSlotUIElement != null)
+                // A time slot starts a slot selection only when no appointment is under the point.
+                else if (timeSlotUIElement != null)
                 {
                     selectionStrategy = selectionManager.GetSelectionStrategy(selectableItem);
                     if (selectionStrategy == null)
