@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Returns true when the event is enabled and can therefore fire.</summary>
 		public bool CanFireEvent( DayViewEventIds eventid )
 		{
-			return this.IsEnabled( eventid );
+			return this.IsEnabled( eventid ) && !this.InProgress( eventid );
 		}
 	}
 
@@ -205,7 +205,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		internal void FireEvent( TimelineViewEventIds id, EventArgs e )
 		{
-			if ( !this.IsEnabled( id ) )
+			if ( !this.IsEnabled( id ) || this.InProgress( id ) )
 				return;
 
 			UltraTimelineView view = this.timelineView;
