@@ -185,9 +185,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <returns>True if the event can fire.</returns>
 		public bool CanFireEvent( MonthViewMultiEventIds eventid )
 		{
-			// Checks only the enabled state; whether the event is already firing is left to the
-			// caller through InProgress.
-			return this.IsEnabled( eventid );
+			// The event must be enabled and not already in progress.
+			return this.IsEnabled( eventid ) && !this.InProgress( eventid );
 		}
 	}
 
