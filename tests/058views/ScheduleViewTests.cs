@@ -94,6 +94,23 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void DayViewTabsFromTheSelectedSlotToTheNextAppointment( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TabNavigation = TabNavigation.NextActivity;
+				Draw( form, view ).Dispose( );
+				view.EnsureTimeSlotVisible( 8, 0, true );
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 8 ), Monday.AddHours( 8 ).AddMinutes( 29 ) );
+
+				Assert.True( view.PerformAction( UltraDayViewAction.SelectNextActivity ) );
+				Assert.True( view.CalendarInfo.Appointments[0].Selected );
+			}
+		}
+
 		/// <summary>Passes a left button message to the control as Windows Forms does (its own OnMouseDown, OnMouseMove or OnMouseUp).</summary>
 		private static void Mouse( Control control, string method, Point point )
 		{
