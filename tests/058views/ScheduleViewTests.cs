@@ -429,6 +429,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineRowDraggedTallerThanTheViewPreviewsOneOwnerAPage( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				view.OwnerSizing = TimelineViewOwnerSizing.Header;
+				Draw( form, view ).Dispose( );
+				List<int> previews = new List<int>( );
+				( (Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification.IUIActionNotifier)view ).RowResizing += ( sender, e ) =>
+				{
+					if ( e.Phase == Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification.TimelineViewAdjustableElementResizingPhase.Continuing )
+						previews.Add( e.NewMaximumOwnersInView );
+				};
+
+				// the first owner's bottom edge dragged down to the view's bottom, past the owners' area
+				Rectangle header = Find<Infragistics.Win.UltraWinSchedule.TimelineView.OwnerHeaderUIElement>( view.UIElement )[0].Rect;
+				Point start = new Point( Center( header ).X, header.Bottom - 2 );
+				Drag( view, start, new Point( start.X, view.Height - 2 ) );
+				Assert.Equal( new[] { 1 }, previews.ToArray( ) );
+			}
+		}
+
+		[Fact]
 		public void TimelineThumbReleasedAtTheEndOfItsTrackIsDraggedOnward( )
 		{
 			using ( Form form = new Form( ) )
