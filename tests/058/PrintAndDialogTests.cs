@@ -106,6 +106,42 @@ namespace Tests
 			Assert.Equal(new[] { standup }, drawn.ToArray());
 		}
 
+		// What a property grid passes to a property's converter.
+		private class PropertyContext : System.ComponentModel.ITypeDescriptorContext
+		{
+			private readonly object instance;
+			private readonly System.ComponentModel.PropertyDescriptor property;
+
+			internal PropertyContext(object instance, System.ComponentModel.PropertyDescriptor property)
+			{
+				this.instance = instance;
+				this.property = property;
+			}
+
+			public System.ComponentModel.IContainer Container { get { return null; } }
+			public object Instance { get { return this.instance; } }
+			public System.ComponentModel.PropertyDescriptor PropertyDescriptor { get { return this.property; } }
+			public bool OnComponentChanging() { return true; }
+			public void OnComponentChanged() { }
+			public object GetService(Type serviceType) { return null; }
+		}
+
+		[Fact]
+		public void EndTimeDropDownAfterAStartBetweenHalfHoursListsTheHalfHoursFromTheNext()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Daily);
+			document.StartTime = new TimeSpan(9, 10, 0);
+			System.ComponentModel.PropertyDescriptor endTime = System.ComponentModel.TypeDescriptor.GetProperties(document)["EndTime"];
+
+			// the list is built on a thread of its own, so that one that never ends fails here
+			System.Threading.Tasks.Task<System.ComponentModel.TypeConverter.StandardValuesCollection> values = System.Threading.Tasks.Task.Run(() => endTime.Converter.GetStandardValues(new PropertyContext(document, endTime)));
+			Assert.True(values.Wait(TimeSpan.FromSeconds(10)));
+
+			// 9:30 to 24:00 by half hours
+			Assert.Equal(30, values.Result.Count);
+			Assert.Equal(endTime.Converter.ConvertToString(new TimeSpan(9, 30, 0)), values.Result[0]);
+		}
+
 		[Fact]
 		public void PrintedMonthShowsItsDaysAndAppointmentsInTheirWeekdayColumns()
 		{
