@@ -444,9 +444,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 						states |= AccessibleStates.ReadOnly;
 
                     UltraTimelineView timelineView = this.element.TimelineView;
-                    // This checks OwnerSizing, while AdjustmentSupport checks OwnerSizingResolved,
-                    // so the reported Sizeable state and actual resizing can differ.
-                    if (timelineView != null && (timelineView.OwnerSizing & TimelineViewOwnerSizing.Header) == TimelineViewOwnerSizing.Header)
+                    if (timelineView != null && (timelineView.OwnerSizingResolved & TimelineViewOwnerSizing.Header) == TimelineViewOwnerSizing.Header)
                         states |= AccessibleStates.Sizeable;
 
 					return states;
