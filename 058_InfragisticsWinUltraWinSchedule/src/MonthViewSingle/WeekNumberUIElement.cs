@@ -90,10 +90,10 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 					    ImageUIElement imageUIE = UIElement.ExtractExistingElement(
 						    oldElements, typeof(ImageUIElement), true) as ImageUIElement;
 
-                        // A new image element is made only when none could be reused. A reused one
-                        // keeps the image it already had.
                         if (null == imageUIE)
                             imageUIE = new ImageUIElement(this, image);
+                        else
+                            imageUIE.Image = image;
 
                         this.ChildElements.Add(imageUIE);
                         monthView.AlignImageUIElement(imageUIE, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign));
