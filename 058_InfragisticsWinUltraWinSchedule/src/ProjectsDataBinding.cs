@@ -486,17 +486,14 @@ namespace Infragistics.Win.UltraWinSchedule
 					}
 					catch
 					{ 
-						// This return inside the try skips the WireDataSource( true ) below, so a
-						// failed set leaves the source unwired; the finally still ends the edit.
 						return false;
 					}
 				}
 				finally
 				{
 					ProjectsDataBinding.EndEdit( listObj );
+					this.WireDataSource( true );
 				}
-
-				this.WireDataSource( true );
 
 				return true;
 			}
