@@ -333,6 +333,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AppointmentDialogSavesTheHalfDayReminderPicked()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo();
+			DateTime start = DateTime.Today.AddDays(7).AddHours(9);
+			Appointment appointment = info.Appointments.Add(start, start.AddHours(1), "Standup");
+
+			using (AppointmentDialog dialog = new AppointmentDialog(info, appointment, true))
+			{
+				dialog.Show();
+				((Infragistics.Win.UltraWinEditors.UltraCheckEditor)Find(dialog, "chkReminder")).Checked = true;
+				Find(dialog, "cboReminderTime").Text = new SnoozeTimeItem(DisplayIntervalUnits.Hours, 12).ToString();
+				Invoke(dialog, "btnOK_Click");
+			}
+			Assert.True(appointment.Reminder.Enabled);
+			Assert.Equal(DisplayIntervalUnits.Hours, appointment.Reminder.DisplayIntervalUnits);
+			Assert.Equal(12, appointment.Reminder.DisplayInterval);
+		}
+
+		[Fact]
 		public void DialogsShowTheDateInTheirDateCombos()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo();
