@@ -366,6 +366,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RemovingATaskFromSortedTasksRemovesThatTask()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Task b = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "B", null );
+			Task a = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "A", null );
+			info.Tasks.SortedFields.Add( SortableTaskField.Name, System.Windows.Forms.SortOrder.Ascending );
+			info.Tasks.Remove( b );
+			Assert.Equal( 1, info.Tasks.Count );
+			Assert.Same( a, info.Tasks[0] );
+		}
+
+		[Fact]
 		public void SummaryTaskSpansItsSubtasks()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
