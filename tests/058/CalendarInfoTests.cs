@@ -447,6 +447,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BoundTasksFollowTheirTableAfterAWriteItRefuses()
+		{
+			System.Data.DataTable tasks = new System.Data.DataTable( );
+			tasks.Columns.Add( "Id", typeof( Guid ) );
+			tasks.Columns.Add( "Name", typeof( string ) ).ReadOnly = true;
+			tasks.Columns.Add( "Start", typeof( DateTime ) );
+			tasks.Columns.Add( "Duration", typeof( TimeSpan ) );
+			tasks.Rows.Add( Guid.NewGuid( ), "Build", new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 2 ) );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.DataBindingsForTasks.BindingContext = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForTasks.IdMember = "Id";
+			info.DataBindingsForTasks.NameMember = "Name";
+			info.DataBindingsForTasks.StartDateTimeMember = "Start";
+			info.DataBindingsForTasks.DurationMember = "Duration";
+			info.DataBindingsForTasks.SetDataBinding( tasks, null );
+			Task t = info.Tasks[0];
+			t.Name = "Built";
+			Assert.Equal( "Build", tasks.Rows[0]["Name"] );
+			tasks.Rows[0]["Duration"] = TimeSpan.FromDays( 3 );
+			Assert.Equal( TimeSpan.FromDays( 3 ), info.Tasks[0].Duration );
+		}
+
+		[Fact]
 		public void WeekAndMonthSelectTheirDays()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
