@@ -926,6 +926,39 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineScrolledDownShowsTheActivitiesLeftAtTheirRowsOnceTheyFit( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = ShowTimelineFromEight( form, ViewStyle.Standard );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				Rectangle first = TimelineAppointmentRect( view, standup );
+
+				// more appointments beside the standup than Ann's row shows; her area is scrolled a row down
+				List<Appointment> added = new List<Appointment>( );
+				for ( int i = 0; i < 30; i++ )
+				{
+					Appointment other = view.CalendarInfo.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 10 ), "Call " + i );
+					other.OwnerKey = "ann";
+					added.Add( other );
+				}
+				view.UIElement.VerifyChildElements( true );
+				Infragistics.Win.UltraWinSchedule.TimelineView.ActivityScrollButtonUIElement down = Find<Infragistics.Win.UltraWinSchedule.TimelineView.ActivityScrollButtonUIElement>( view.UIElement ).Find( b => b.Direction == ScrollButton.Down );
+				Click( view, Center( down.Rect ) );
+				view.UIElement.VerifyChildElements( true );
+				Assert.Null( Find<Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement>( view.UIElement ).Find( a => a.Appointment == standup ) );
+
+				// once they are removed, all fits again: the area scrolls back and the standup is where it was
+				foreach ( Appointment other in added )
+					view.CalendarInfo.Appointments.Remove( other );
+				view.UIElement.VerifyChildElements( true );
+				Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement element = Find<Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement>( view.UIElement ).Find( a => a.Appointment == standup );
+				Assert.NotNull( element );
+				Assert.Equal( first, element.Rect );
+			}
+		}
+
+		[Fact]
 		public void MultiMonthViewScrollsToTheMonthPickedInItsMonthList( )
 		{
 			using ( Form form = new Form( ) )
