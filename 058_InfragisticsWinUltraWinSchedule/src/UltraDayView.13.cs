@@ -159,7 +159,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 }
             }
 
-            dayViewRowHeaderRole = dayViewRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleDayHeader);
+            dayViewRowHeaderRole = null != dayViewRole ? dayViewRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleDayHeader) : null;
 
             if (useStyleBefore)
                 ApplicationStylingUtilities.ResolveAppearance(dayViewRowHeaderRole, state, ref appearance, ref requestedProps);
@@ -189,7 +189,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 ApplicationStylingUtilities.ResolveAppearance(dayViewRowHeaderRole, state, ref appearance, ref requestedProps);
 
             #region Office2007 default colors
-            dayViewRowHeaderRole = dayViewRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleOwnerHeader);
+            dayViewRowHeaderRole = null != dayViewRole ? dayViewRole.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleOwnerHeader) : null;
 
             if (office2007)
             {
