@@ -597,6 +597,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CalendarLookSavesTheAlternateMonthHeaderBesideTheAlternateMonthDayHeader()
+		{
+			UltraCalendarLook look = new UltraCalendarLook( );
+			look.AlternateMonthHeaderAppearance.BackColor = System.Drawing.Color.Khaki;
+			look.AlternateMonthDayHeaderAppearance.BackColor = System.Drawing.Color.Navy;
+
+			MemoryStream ms = new MemoryStream( );
+			look.Save( ms, CalendarLookCategories.All );
+			ms.Position = 0;
+			UltraCalendarLook other = new UltraCalendarLook( );
+			other.Load( ms, CalendarLookCategories.All );
+
+			Assert.Equal( System.Drawing.Color.Khaki, other.AlternateMonthHeaderAppearance.BackColor );
+			Assert.Equal( System.Drawing.Color.Navy, other.AlternateMonthDayHeaderAppearance.BackColor );
+		}
+
+		[Fact]
 		public void TaskColumnSettingsKeepFamilyLevelAndOrder()
 		{
 			Infragistics.Win.UltraWinGanttView.TaskColumnSettings column = new Infragistics.Win.UltraWinGanttView.TaskColumnSettings( TaskField.Name, null );
