@@ -890,6 +890,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineDropCancelledByTheHandlerLeavesNoCopyOfTheDraggedAppointment( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = ShowTimelineFromEight( form, ViewStyle.Standard );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				view.CalendarInfo.SelectedAppointments.Add( standup );
+				view.AppointmentsDragging += ( sender, e ) => { if ( e.Phase == AppointmentDragPhase.Ending ) e.Cancel = true; };
+
+				// Ctrl pressed while dragging copies the appointment; the handler then refuses the drop
+				List<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement> columns = Find<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement>( view.UIElement );
+				int hour = columns.Find( c => c.StartTime == Monday.AddHours( 10 ) ).Rect.Left - columns.Find( c => c.StartTime == Monday.AddHours( 9 ) ).Rect.Left;
+				Point start = Center( TimelineAppointmentRect( view, standup ) );
+				Point end = new Point( start.X + hour, start.Y );
+				Point pointer = Cursor.Position;
+				Cursor.Position = view.PointToScreen( start );
+				Mouse( view, "OnMouseDown", start );
+				Mouse( view, "OnMouseMove", new Point( start.X + hour / 3, start.Y ) );
+				typeof( Control ).GetMethod( "OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( view, new object[] { new KeyEventArgs( Keys.ControlKey | Keys.Control ) } );
+				Assert.Equal( 3, view.CalendarInfo.Appointments.Count );
+				Mouse( view, "OnMouseMove", end );
+				Mouse( view, "OnMouseUp", end );
+				Cursor.Position = pointer;
+
+				Assert.Equal( 2, view.CalendarInfo.Appointments.Count );
+				Assert.Equal( Monday.AddHours( 9 ), standup.StartDateTime );
+			}
+		}
+
+		[Fact]
 		public void TimelineResizesAnAppointmentByItsRightEdge( )
 		{
 			using ( Form form = new Form( ) )
