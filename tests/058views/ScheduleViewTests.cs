@@ -86,7 +86,7 @@ namespace Tests
 				Assert.NotEmpty( appointments );
 				Assert.Equal( "Standup", view.GetAppointmentFromPoint( Center( appointments[0].Rect ) ).Subject );
 
-				// the slot keys need a selected slot (the default range has no date)
+				// the slot keys move the selected slot
 				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ), Monday.AddHours( 9 ).AddMinutes( 29 ) );
 				DateTime before = view.SelectedTimeSlotRange.StartDateTime;
 				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
@@ -108,6 +108,22 @@ namespace Tests
 
 				Assert.True( view.PerformAction( UltraDayViewAction.SelectNextActivity ) );
 				Assert.True( view.CalendarInfo.Appointments[0].Selected );
+			}
+		}
+
+		[Fact]
+		public void DayViewOpensWithASelectedSlotOnTheShownDayThatTheSlotKeysMove( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				// before any click the selected slot is the working day's start on the shown day
+				Assert.Equal( Monday.AddHours( 8 ), view.SelectedTimeSlotRange.StartDateTime );
+				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
+				Assert.True( view.SelectedTimeSlotRange.StartDateTime > Monday.AddHours( 8 ) );
 			}
 		}
 
