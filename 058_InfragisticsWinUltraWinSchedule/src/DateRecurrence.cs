@@ -190,7 +190,11 @@ namespace Infragistics.Win.UltraWinSchedule
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetPatternDaysOfWeek()
         {
-            this.PatternDaysOfWeek = defaultPatternDaysOfWeek;
+            if (this.patternDaysOfWeek == defaultPatternDaysOfWeek)
+                return;
+
+            this.patternDaysOfWeek = defaultPatternDaysOfWeek;
+            this.NotifyPropChange(PropertyIds.PatternDaysOfWeek);
         }
 
         #endregion // PatternDaysOfWeek
@@ -332,7 +336,11 @@ namespace Infragistics.Win.UltraWinSchedule
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetPatternMonthOfYear()
         {
-            this.PatternMonthOfYear = defaultPatternMonthOfYear;
+            if (this.patternMonthOfYear == defaultPatternMonthOfYear)
+                return;
+
+            this.patternMonthOfYear = defaultPatternMonthOfYear;
+            this.NotifyPropChange(PropertyIds.PatternMonthOfYear);
         }
 
         #endregion // PatternMonthOfYear
