@@ -276,6 +276,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DeletedRowTakesOnlyItsOwnAppointmentAway()
+		{
+			System.Data.DataTable table = new System.Data.DataTable( );
+			table.Columns.Add( "Start", typeof( DateTime ) );
+			table.Columns.Add( "End", typeof( DateTime ) );
+			table.Columns.Add( "Subject", typeof( string ) );
+			table.Rows.Add( new DateTime( 2024, 3, 4, 11, 0, 0 ), new DateTime( 2024, 3, 4, 12, 0, 0 ), "Late" );
+			table.Rows.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Early" );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.DataBindingsForAppointments.BindingContext = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForAppointments.StartDateTimeMember = "Start";
+			info.DataBindingsForAppointments.EndDateTimeMember = "End";
+			info.DataBindingsForAppointments.SubjectMember = "Subject";
+			info.DataBindingsForAppointments.SetDataBinding( table, null );
+			Assert.Equal( 2, info.Appointments.Count );
+			table.Rows[0].Delete( );
+			Assert.Equal( 1, info.Appointments.Count );
+			Assert.Equal( "Early", info.Appointments[0].Subject );
+		}
+
+		[Fact]
 		public void TaskFollowsItsPredecessor()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
