@@ -160,6 +160,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DateRecurrenceNextOccurrenceFallsWithinItsRange()
+		{
+			DateRecurrence r = new DateRecurrence( new DateTime( 2024, 1, 20 ) );
+			r.PatternFrequency = RecurrencePatternFrequency.Monthly;
+			r.PatternType = RecurrencePatternType.Explicit;
+			r.PatternDayOfMonth = 15;
+			r.RangeEndDate = new DateTime( 2024, 4, 30 );
+			Assert.Equal( new DateTime( 2024, 2, 15 ), r.GetDateOfNextOccurrence( new DateTime( 2024, 1, 1 ) ) );
+			Assert.Null( r.GetDateOfNextOccurrence( new DateTime( 2024, 6, 1 ) ) );
+		}
+
+		[Fact]
 		public void MonthlyRecurrenceDescribesItsPattern()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
