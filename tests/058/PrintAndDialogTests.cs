@@ -352,6 +352,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AppointmentDialogKeepsTheLengthOfAnAppointmentLongerThanADay()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo();
+			Appointment appointment = info.Appointments.Add(new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 6, 9, 0, 0), "Conference");
+
+			using (AppointmentDialog dialog = new AppointmentDialog(info, appointment, true))
+			{
+				dialog.Show();
+				Find(dialog, "txtSubject").Text = "Summit";
+				Invoke(dialog, "btnOK_Click");
+			}
+			Assert.Equal("Summit", appointment.Subject);
+			Assert.Equal(new DateTime(2024, 3, 6, 9, 0, 0), appointment.EndDateTime);
+		}
+
+		[Fact]
 		public void DialogsShowTheDateInTheirDateCombos()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo();
