@@ -44,7 +44,7 @@ namespace Infragistics
 
 		#region FeatureName_* Names
         internal const string FeatureName_UltraGanttView_TaskWorkingHourMode = "UltraGanttView_TaskWorkingHourMode";
-        internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+        internal const string FeatureName_UltraFormManager = "UltraFormManager";
         internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";
         internal const string FeatureName_TimeSpanEditor = "TimeSpanEditor";
 		#endregion //FeatureName_* Names

@@ -54,7 +54,7 @@ namespace Infragistics
         /// The value here is not the same text as the constant's name, so anything that looks the
         /// feature up by this value gets "UltraGridWordWriter".
         /// </summary>
-        internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+        internal const string FeatureName_UltraFormManager = "UltraFormManager";
         internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";
         internal const string FeatureName_TimeSpanEditor = "TimeSpanEditor";
 

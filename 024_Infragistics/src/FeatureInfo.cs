@@ -91,7 +91,7 @@ namespace Infragistics
         /// The constant's name and its value differ. Callers get the value "UltraGridWordWriter"
         /// whichever name they use.
         /// </summary>
-        internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+        internal const string FeatureName_UltraFormManager = "UltraFormManager";
 
         #endregion // UltraFormManager
 

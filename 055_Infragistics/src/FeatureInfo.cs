@@ -56,7 +56,7 @@ namespace Infragistics
         internal const string FeatureName_UltraGanttView_TaskWorkingHourMode = "UltraGanttView_TaskWorkingHourMode";
 
 		// 9/20/10 TFS38939 
-		internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+		internal const string FeatureName_UltraFormManager = "UltraFormManager";
 
 		// 9/30/10 TFS34394
 		// Added APIs required for supporting restyling of WinFormsManager dialog boxes at run-time.

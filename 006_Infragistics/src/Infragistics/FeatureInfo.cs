@@ -67,7 +67,7 @@ namespace Infragistics
 		/// Constant names and values do not always match, so always look up by the string value
 		/// rather than assuming it from the name.
 		/// </summary>
-		internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+		internal const string FeatureName_UltraFormManager = "UltraFormManager";
 
 		internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";
 

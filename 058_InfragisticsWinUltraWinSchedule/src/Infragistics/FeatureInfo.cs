@@ -44,7 +44,7 @@ namespace Infragistics
 			/// <summary>
 			/// The value of this constant differs from its name; the code goes by the value.
 			/// </summary>
-			internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";			
+			internal const string FeatureName_UltraFormManager = "UltraFormManager";			
 			internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";	
 			internal const string FeatureName_TimeSpanEditor = "TimeSpanEditor";
 
