@@ -153,9 +153,9 @@ namespace Infragistics.Win.UltraWinGanttView
                         this.allowColumnMoving = (bool)Utils.DeserializeProperty(entry, typeof(bool), this.allowColumnMoving);
                         break;
                     case "ColumnSettings":
-                        // Column settings restored here have no custom column provider or change
-                        // handler attached. The ColumnSettings getter only wires those up when the
-                        // field is null.
+                        // Column settings restored here have no custom column provider attached;
+                        // the change handler is attached after the loop. The ColumnSettings getter
+                        // only wires those up when the field is null.
                         this.columnSettings = (TaskColumnSettingsCollection)Utils.DeserializeProperty(entry, typeof(TaskColumnSettingsCollection), this.columnSettings);
                         break;
                     case "ReadOnly":
@@ -177,6 +177,9 @@ namespace Infragistics.Win.UltraWinGanttView
 					#endregion Base Deserialization
 				}
             }
+
+            if ( this.columnSettings != null )
+                this.columnSettings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
         }
 
         #endregion Serialization Constructor
