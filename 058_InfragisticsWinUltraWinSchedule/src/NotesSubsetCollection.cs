@@ -297,8 +297,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="index">Zero-based collection index.</param>
 		public void RemoveAt(int index)
 		{
-			// Unlike the other members, no refresh happens before indexing, so the index refers to
-			// the subset as last built.
+			// Like the other members this refreshes before indexing, so the index refers to the
+			// current contents.
+			this.VerifyCollectionIsUpToDate();
 			Note note = (Note) this.GetItem(index); 
 
 			this.owningCalendarInfo.Notes.Remove(note);
