@@ -28,6 +28,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DayRemovesTheHolidayAndNoteAtAnIndexOnFirstUse()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.Holidays.Add( new DateTime( 2024, 3, 5 ), "Feast" );
+			info.Notes.Add( new DateTime( 2024, 3, 5 ), "Bring slides" );
+			Day day = info.GetDay( new DateTime( 2024, 3, 5 ), true );
+
+			day.Holidays.RemoveAt( 0 );
+			day.Notes.RemoveAt( 0 );
+
+			Assert.Equal( 0, info.Holidays.Count );
+			Assert.Equal( 0, info.Notes.Count );
+		}
+
+		[Fact]
 		public void BeforeAppointmentAddedCancels()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
