@@ -249,6 +249,27 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void DayViewShowsTheContinuationArrowsOfAHolidayThatRunsPastTheDayShown( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				// a three-day holiday from Monday, with only its Tuesday shown in the Office 2007 style
+				UltraCalendarInfo info = NewInfo( );
+				info.Holidays.Add( Monday, 3, "Fair" );
+				info.SelectedDateRanges.Clear( );
+				info.SelectedDateRanges.Add( Monday.AddDays( 1 ) );
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = info;
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Draw( form, view ).Dispose( );
+
+				Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement holiday = Find<Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement>( view.UIElement ).Find( element => element.AllDayEvent is Holiday );
+				Assert.Equal( 2, Find<DateContinuationUIElement>( holiday ).Count );
+			}
+		}
+
 		/// <summary>Rests the mouse on the day view's first empty time slot: the view shows its click-to-add box there.</summary>
 		private static void HoverOverAnEmptySlot( UltraDayView view )
 		{
