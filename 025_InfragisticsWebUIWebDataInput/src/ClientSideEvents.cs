@@ -575,24 +575,24 @@ namespace Infragistics.WebUI.WebDataInput
 		{
 			wl();
 
-			// Password mode changes only the input type; the value is still written below when the
-			// client text is not empty.
+			// Password mode changes the input type, and in that mode the value is not written
+			// below.
 			iw(owner.PasswordMode ? "<input type=\"password\"":"<input type=\"text\"");
 			// The text goes through ToElementValue before it is placed inside the double-quoted
 			// attribute. An empty result leaves out the value attribute altogether.
 			string s = WebTextEdit.ToElementValue(owner.GetClientText());
-			if (s.Length > 0)
+			if (s.Length > 0 && !owner.PasswordMode)
 			{
 				w(" value=\"");w(s);w("\"");
 			}
 
 			s = owner.ToolTip;
 			// When the Section508Compliant setting is on, a title is always written, and the
-			// control's Text stands in when no ToolTip is set. This gives screen readers something
-			// to announce.
+			// control's Text stands in when no ToolTip is set, except in password mode. This gives
+			// screen readers something to announce.
 			if (s.Length > 0 || owner.Section508Compliant)
 			{
-				if (s.Length == 0)
+				if (s.Length == 0 && !owner.PasswordMode)
 					s = owner.Text;
 
 				w(" title=\"");w(WebTextEdit.ToElementValue(s));w("\"");

@@ -28,6 +28,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DayRemovesTheHolidayAndNoteAtAnIndexOnFirstUse()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.Holidays.Add( new DateTime( 2024, 3, 5 ), "Feast" );
+			info.Notes.Add( new DateTime( 2024, 3, 5 ), "Bring slides" );
+			Day day = info.GetDay( new DateTime( 2024, 3, 5 ), true );
+
+			day.Holidays.RemoveAt( 0 );
+			day.Notes.RemoveAt( 0 );
+
+			Assert.Equal( 0, info.Holidays.Count );
+			Assert.Equal( 0, info.Notes.Count );
+		}
+
+		[Fact]
 		public void BeforeAppointmentAddedCancels()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
@@ -160,6 +175,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DateRecurrenceNextOccurrenceFallsWithinItsRange()
+		{
+			DateRecurrence r = new DateRecurrence( new DateTime( 2024, 1, 20 ) );
+			r.PatternFrequency = RecurrencePatternFrequency.Monthly;
+			r.PatternType = RecurrencePatternType.Explicit;
+			r.PatternDayOfMonth = 15;
+			r.RangeEndDate = new DateTime( 2024, 4, 30 );
+			Assert.Equal( new DateTime( 2024, 2, 15 ), r.GetDateOfNextOccurrence( new DateTime( 2024, 1, 1 ) ) );
+			Assert.Null( r.GetDateOfNextOccurrence( new DateTime( 2024, 6, 1 ) ) );
+		}
+
+		[Fact]
 		public void MonthlyRecurrenceDescribesItsPattern()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
@@ -233,6 +260,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SnoozingAnOccurrenceWhoseChangedOccurrenceExistsKeepsTheSnooze()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			AppointmentRecurrence r = new AppointmentRecurrence( );
+			r.PatternFrequency = RecurrencePatternFrequency.Daily;
+			r.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			r.RangeMaxOccurrences = 3;
+			Recurring( info, new DateTime( 2024, 3, 1, 8, 0, 0 ), r );
+			DateTime day = new DateTime( 2024, 3, 2 );
+			Appointment shown = info.GetAppointmentsInRange( day, day.AddHours( 23 ) )[0];
+			Appointment changed = info.GetAppointmentsInRange( day, day.AddHours( 23 ) )[0];
+			Assert.NotSame( shown, changed );
+			changed.Subject = "Moved";
+
+			// the occurrence the reminder was shown for is snoozed after its day was changed elsewhere
+			shown.Reminder.Snooze( SnoozeIntervalUnits.Minutes, 5 );
+			Assert.True( shown.Reminder.Snoozed );
+			Assert.Equal( 5, shown.Reminder.SnoozeInterval );
+		}
+
+		[Fact]
 		public void AppointmentsBindToADataTable()
 		{
 			System.Data.DataTable table = new System.Data.DataTable( );
@@ -252,6 +300,27 @@ namespace Tests
 			Assert.Equal( "Edited", table.Rows[0]["Subject"] );
 			info.Appointments.Add( new DateTime( 2024, 3, 5, 9, 0, 0 ), new DateTime( 2024, 3, 5, 10, 0, 0 ), "Added" );
 			Assert.Equal( 2, table.Rows.Count );
+		}
+
+		[Fact]
+		public void DeletedRowTakesOnlyItsOwnAppointmentAway()
+		{
+			System.Data.DataTable table = new System.Data.DataTable( );
+			table.Columns.Add( "Start", typeof( DateTime ) );
+			table.Columns.Add( "End", typeof( DateTime ) );
+			table.Columns.Add( "Subject", typeof( string ) );
+			table.Rows.Add( new DateTime( 2024, 3, 4, 11, 0, 0 ), new DateTime( 2024, 3, 4, 12, 0, 0 ), "Late" );
+			table.Rows.Add( new DateTime( 2024, 3, 4, 9, 0, 0 ), new DateTime( 2024, 3, 4, 10, 0, 0 ), "Early" );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.DataBindingsForAppointments.BindingContext = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForAppointments.StartDateTimeMember = "Start";
+			info.DataBindingsForAppointments.EndDateTimeMember = "End";
+			info.DataBindingsForAppointments.SubjectMember = "Subject";
+			info.DataBindingsForAppointments.SetDataBinding( table, null );
+			Assert.Equal( 2, info.Appointments.Count );
+			table.Rows[0].Delete( );
+			Assert.Equal( 1, info.Appointments.Count );
+			Assert.Equal( "Early", info.Appointments[0].Subject );
 		}
 
 		[Fact]
@@ -277,6 +346,20 @@ namespace Tests
 			Assert.Equal( new DateTime( 2024, 3, 4 ), info.ActiveDay.Date );
 			info.DaysOfWeek[ System.DayOfWeek.Saturday ].Enabled = false;
 			Assert.False( info.IsDateSelectable( new DateTime( 2024, 3, 9 ) ) );
+		}
+
+		[Fact]
+		public void RemovingDaysAcrossTwoSelectedRangesTrimsBoth()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.SelectedDateRanges.Add( new DateTime( 2024, 3, 1 ), new DateTime( 2024, 3, 5 ) );
+			info.SelectedDateRanges.Add( new DateTime( 2024, 3, 10 ), new DateTime( 2024, 3, 15 ) );
+
+			info.SelectedDateRanges.Remove( new DateTime( 2024, 3, 3 ), new DateTime( 2024, 3, 12 ) );
+			Assert.Equal( 5, info.SelectedDateRanges.SelectedDaysCount );
+			Assert.True( info.SelectedDateRanges.Exists( new DateTime( 2024, 3, 2 ) ) );
+			Assert.False( info.SelectedDateRanges.Exists( new DateTime( 2024, 3, 11 ) ) );
+			Assert.True( info.SelectedDateRanges.Exists( new DateTime( 2024, 3, 13 ) ) );
 		}
 
 		[Fact]
@@ -328,6 +411,18 @@ namespace Tests
 			Task t = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "Build", null );
 			info.TaskBarTextNeeded += ( s, e ) => e.Text = e.Task.Name + "!";
 			Assert.Equal( "Build!", t.GetBarTextFieldText( BarTextField.Name, "d" ) );
+		}
+
+		[Fact]
+		public void RemovingATaskFromSortedTasksRemovesThatTask()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Task b = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "B", null );
+			Task a = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "A", null );
+			info.Tasks.SortedFields.Add( SortableTaskField.Name, System.Windows.Forms.SortOrder.Ascending );
+			info.Tasks.Remove( b );
+			Assert.Equal( 1, info.Tasks.Count );
+			Assert.Same( a, info.Tasks[0] );
 		}
 
 		[Fact]
@@ -397,6 +492,29 @@ namespace Tests
 			Assert.Same( info.Projects[ "p1" ], t.Project );
 			t.Name = "Built";
 			Assert.Equal( "Built", tasks.Rows[0]["Name"] );
+		}
+
+		[Fact]
+		public void BoundTasksFollowTheirTableAfterAWriteItRefuses()
+		{
+			System.Data.DataTable tasks = new System.Data.DataTable( );
+			tasks.Columns.Add( "Id", typeof( Guid ) );
+			tasks.Columns.Add( "Name", typeof( string ) ).ReadOnly = true;
+			tasks.Columns.Add( "Start", typeof( DateTime ) );
+			tasks.Columns.Add( "Duration", typeof( TimeSpan ) );
+			tasks.Rows.Add( Guid.NewGuid( ), "Build", new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 2 ) );
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			info.DataBindingsForTasks.BindingContext = new System.Windows.Forms.BindingContext( );
+			info.DataBindingsForTasks.IdMember = "Id";
+			info.DataBindingsForTasks.NameMember = "Name";
+			info.DataBindingsForTasks.StartDateTimeMember = "Start";
+			info.DataBindingsForTasks.DurationMember = "Duration";
+			info.DataBindingsForTasks.SetDataBinding( tasks, null );
+			Task t = info.Tasks[0];
+			t.Name = "Built";
+			Assert.Equal( "Build", tasks.Rows[0]["Name"] );
+			tasks.Rows[0]["Duration"] = TimeSpan.FromDays( 3 );
+			Assert.Equal( TimeSpan.FromDays( 3 ), info.Tasks[0].Duration );
 		}
 
 		[Fact]
@@ -524,6 +642,23 @@ namespace Tests
 			fromXml.LoadFromXml( xml, CalendarLookCategories.All );
 			Assert.Equal( System.Drawing.Color.Honeydew, fromXml.DayAppearance.BackColor );
 			Assert.Equal( System.Drawing.Color.Maroon, fromXml.MonthsOfYearLook[ 3 ].DayAppearance.ForeColor );
+		}
+
+		[Fact]
+		public void CalendarLookSavesTheAlternateMonthHeaderBesideTheAlternateMonthDayHeader()
+		{
+			UltraCalendarLook look = new UltraCalendarLook( );
+			look.AlternateMonthHeaderAppearance.BackColor = System.Drawing.Color.Khaki;
+			look.AlternateMonthDayHeaderAppearance.BackColor = System.Drawing.Color.Navy;
+
+			MemoryStream ms = new MemoryStream( );
+			look.Save( ms, CalendarLookCategories.All );
+			ms.Position = 0;
+			UltraCalendarLook other = new UltraCalendarLook( );
+			other.Load( ms, CalendarLookCategories.All );
+
+			Assert.Equal( System.Drawing.Color.Khaki, other.AlternateMonthHeaderAppearance.BackColor );
+			Assert.Equal( System.Drawing.Color.Navy, other.AlternateMonthDayHeaderAppearance.BackColor );
 		}
 
 		[Fact]

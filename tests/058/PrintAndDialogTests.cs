@@ -106,6 +106,42 @@ namespace Tests
 			Assert.Equal(new[] { standup }, drawn.ToArray());
 		}
 
+		// What a property grid passes to a property's converter.
+		private class PropertyContext : System.ComponentModel.ITypeDescriptorContext
+		{
+			private readonly object instance;
+			private readonly System.ComponentModel.PropertyDescriptor property;
+
+			internal PropertyContext(object instance, System.ComponentModel.PropertyDescriptor property)
+			{
+				this.instance = instance;
+				this.property = property;
+			}
+
+			public System.ComponentModel.IContainer Container { get { return null; } }
+			public object Instance { get { return this.instance; } }
+			public System.ComponentModel.PropertyDescriptor PropertyDescriptor { get { return this.property; } }
+			public bool OnComponentChanging() { return true; }
+			public void OnComponentChanged() { }
+			public object GetService(Type serviceType) { return null; }
+		}
+
+		[Fact]
+		public void EndTimeDropDownAfterAStartBetweenHalfHoursListsTheHalfHoursFromTheNext()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Daily);
+			document.StartTime = new TimeSpan(9, 10, 0);
+			System.ComponentModel.PropertyDescriptor endTime = System.ComponentModel.TypeDescriptor.GetProperties(document)["EndTime"];
+
+			// the list is built on a thread of its own, so that one that never ends fails here
+			System.Threading.Tasks.Task<System.ComponentModel.TypeConverter.StandardValuesCollection> values = System.Threading.Tasks.Task.Run(() => endTime.Converter.GetStandardValues(new PropertyContext(document, endTime)));
+			Assert.True(values.Wait(TimeSpan.FromSeconds(10)));
+
+			// 9:30 to 24:00 by half hours
+			Assert.Equal(30, values.Result.Count);
+			Assert.Equal(endTime.Converter.ConvertToString(new TimeSpan(9, 30, 0)), values.Result[0]);
+		}
+
 		[Fact]
 		public void PrintedMonthShowsItsDaysAndAppointmentsInTheirWeekdayColumns()
 		{
@@ -137,6 +173,18 @@ namespace Tests
 			object manager = typeof(UltraSchedulePrintDocument).GetField("printManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
 			Add(((UltraControlBase)manager.GetType().GetField("printControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager)).UIElement, headers);
 			return headers[0].Text;
+		}
+
+		[Fact]
+		public void PrintedMonthIsHeadedWithTheMonthsOwnName()
+		{
+			UltraSchedulePrintDocument document = NewDocument(SchedulePrintStyle.Monthly);
+			document.CalendarInfo.MonthsOfYear[3].LongDescription = "Mars";
+			List<string> headers = new List<string>();
+			Print(document, n => headers.Add(PageHeader(document)));
+
+			// the month's name stands whole where the long date pattern names the month, its letters as written
+			Assert.Equal("Mars 2024", headers[0]);
 		}
 
 		// The days the week view prints on the page, in order; the page's header names the first and the last.
@@ -282,6 +330,41 @@ namespace Tests
 				Invoke(dialog, "btnCancel_Click");
 			}
 			Assert.Equal("Planning", appointment.Subject);
+		}
+
+		[Fact]
+		public void AppointmentDialogSavesTheHalfDayReminderPicked()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo();
+			DateTime start = DateTime.Today.AddDays(7).AddHours(9);
+			Appointment appointment = info.Appointments.Add(start, start.AddHours(1), "Standup");
+
+			using (AppointmentDialog dialog = new AppointmentDialog(info, appointment, true))
+			{
+				dialog.Show();
+				((Infragistics.Win.UltraWinEditors.UltraCheckEditor)Find(dialog, "chkReminder")).Checked = true;
+				Find(dialog, "cboReminderTime").Text = new SnoozeTimeItem(DisplayIntervalUnits.Hours, 12).ToString();
+				Invoke(dialog, "btnOK_Click");
+			}
+			Assert.True(appointment.Reminder.Enabled);
+			Assert.Equal(DisplayIntervalUnits.Hours, appointment.Reminder.DisplayIntervalUnits);
+			Assert.Equal(12, appointment.Reminder.DisplayInterval);
+		}
+
+		[Fact]
+		public void AppointmentDialogKeepsTheLengthOfAnAppointmentLongerThanADay()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo();
+			Appointment appointment = info.Appointments.Add(new DateTime(2024, 3, 4, 9, 0, 0), new DateTime(2024, 3, 6, 9, 0, 0), "Conference");
+
+			using (AppointmentDialog dialog = new AppointmentDialog(info, appointment, true))
+			{
+				dialog.Show();
+				Find(dialog, "txtSubject").Text = "Summit";
+				Invoke(dialog, "btnOK_Click");
+			}
+			Assert.Equal("Summit", appointment.Subject);
+			Assert.Equal(new DateTime(2024, 3, 6, 9, 0, 0), appointment.EndDateTime);
 		}
 
 		[Fact]

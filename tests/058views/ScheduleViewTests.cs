@@ -86,11 +86,44 @@ namespace Tests
 				Assert.NotEmpty( appointments );
 				Assert.Equal( "Standup", view.GetAppointmentFromPoint( Center( appointments[0].Rect ) ).Subject );
 
-				// the slot keys need a selected slot (the default range has no date)
+				// the slot keys move the selected slot
 				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ), Monday.AddHours( 9 ).AddMinutes( 29 ) );
 				DateTime before = view.SelectedTimeSlotRange.StartDateTime;
 				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
 				Assert.True( view.SelectedTimeSlotRange.StartDateTime > before );
+			}
+		}
+
+		[Fact]
+		public void DayViewTabsFromTheSelectedSlotToTheNextAppointment( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TabNavigation = TabNavigation.NextActivity;
+				Draw( form, view ).Dispose( );
+				view.EnsureTimeSlotVisible( 8, 0, true );
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 8 ), Monday.AddHours( 8 ).AddMinutes( 29 ) );
+
+				Assert.True( view.PerformAction( UltraDayViewAction.SelectNextActivity ) );
+				Assert.True( view.CalendarInfo.Appointments[0].Selected );
+			}
+		}
+
+		[Fact]
+		public void DayViewOpensWithASelectedSlotOnTheShownDayThatTheSlotKeysMove( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				Draw( form, view ).Dispose( );
+
+				// before any click the selected slot is the working day's start on the shown day
+				Assert.Equal( Monday.AddHours( 8 ), view.SelectedTimeSlotRange.StartDateTime );
+				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
+				Assert.True( view.SelectedTimeSlotRange.StartDateTime > Monday.AddHours( 8 ) );
 			}
 		}
 
@@ -213,6 +246,27 @@ namespace Tests
 				weekView.UIElement.ProcessMouseHover( );
 				Application.DoEvents( );
 				Assert.Equal( 2, Find<Infragistics.Win.UltraWinSchedule.MonthViewSingle.AppointmentUIElement>( weekView.UIElement ).Count );
+			}
+		}
+
+		[Fact]
+		public void DayViewShowsTheContinuationArrowsOfAHolidayThatRunsPastTheDayShown( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				// a three-day holiday from Monday, with only its Tuesday shown in the Office 2007 style
+				UltraCalendarInfo info = NewInfo( );
+				info.Holidays.Add( Monday, 3, "Fair" );
+				info.SelectedDateRanges.Clear( );
+				info.SelectedDateRanges.Add( Monday.AddDays( 1 ) );
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = info;
+				view.CalendarLook = new UltraCalendarLook( );
+				view.CalendarLook.ViewStyle = ViewStyle.Office2007;
+				Draw( form, view ).Dispose( );
+
+				Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement holiday = Find<Infragistics.Win.UltraWinSchedule.DayView.AllDayEventUIElement>( view.UIElement ).Find( element => element.AllDayEvent is Holiday );
+				Assert.Equal( 2, Find<DateContinuationUIElement>( holiday ).Count );
 			}
 		}
 
@@ -408,6 +462,30 @@ namespace Tests
 
 				Assert.Equal( 2, Find<Infragistics.Win.UltraWinSchedule.TimelineView.OwnerHeaderUIElement>( view.UIElement ).Count );
 				Assert.NotEmpty( Find<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement>( view.UIElement ) );
+			}
+		}
+
+		[Fact]
+		public void TimelineRowDraggedTallerThanTheViewPreviewsOneOwnerAPage( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				view.OwnerSizing = TimelineViewOwnerSizing.Header;
+				Draw( form, view ).Dispose( );
+				List<int> previews = new List<int>( );
+				( (Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification.IUIActionNotifier)view ).RowResizing += ( sender, e ) =>
+				{
+					if ( e.Phase == Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification.TimelineViewAdjustableElementResizingPhase.Continuing )
+						previews.Add( e.NewMaximumOwnersInView );
+				};
+
+				// the first owner's bottom edge dragged down to the view's bottom, past the owners' area
+				Rectangle header = Find<Infragistics.Win.UltraWinSchedule.TimelineView.OwnerHeaderUIElement>( view.UIElement )[0].Rect;
+				Point start = new Point( Center( header ).X, header.Bottom - 2 );
+				Drag( view, start, new Point( start.X, view.Height - 2 ) );
+				Assert.Equal( new[] { 1 }, previews.ToArray( ) );
 			}
 		}
 
@@ -849,6 +927,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineDropCancelledByTheHandlerLeavesNoCopyOfTheDraggedAppointment( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = ShowTimelineFromEight( form, ViewStyle.Standard );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				view.CalendarInfo.SelectedAppointments.Add( standup );
+				view.AppointmentsDragging += ( sender, e ) => { if ( e.Phase == AppointmentDragPhase.Ending ) e.Cancel = true; };
+
+				// Ctrl pressed while dragging copies the appointment; the handler then refuses the drop
+				List<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement> columns = Find<Infragistics.Win.UltraWinSchedule.TimelineView.ColumnHeaderUIElement>( view.UIElement );
+				int hour = columns.Find( c => c.StartTime == Monday.AddHours( 10 ) ).Rect.Left - columns.Find( c => c.StartTime == Monday.AddHours( 9 ) ).Rect.Left;
+				Point start = Center( TimelineAppointmentRect( view, standup ) );
+				Point end = new Point( start.X + hour, start.Y );
+				Point pointer = Cursor.Position;
+				Cursor.Position = view.PointToScreen( start );
+				Mouse( view, "OnMouseDown", start );
+				Mouse( view, "OnMouseMove", new Point( start.X + hour / 3, start.Y ) );
+				typeof( Control ).GetMethod( "OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( view, new object[] { new KeyEventArgs( Keys.ControlKey | Keys.Control ) } );
+				Assert.Equal( 3, view.CalendarInfo.Appointments.Count );
+				Mouse( view, "OnMouseMove", end );
+				Mouse( view, "OnMouseUp", end );
+				Cursor.Position = pointer;
+
+				Assert.Equal( 2, view.CalendarInfo.Appointments.Count );
+				Assert.Equal( Monday.AddHours( 9 ), standup.StartDateTime );
+			}
+		}
+
+		[Fact]
 		public void TimelineResizesAnAppointmentByItsRightEdge( )
 		{
 			using ( Form form = new Form( ) )
@@ -881,6 +989,39 @@ namespace Tests
 				Click( view, new Point( point.X, Center( bobsRow ).Y ) );
 				Click( view, point );
 				Assert.True( standup.Selected );
+			}
+		}
+
+		[Fact]
+		public void TimelineScrolledDownShowsTheActivitiesLeftAtTheirRowsOnceTheyFit( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = ShowTimelineFromEight( form, ViewStyle.Standard );
+				Appointment standup = view.CalendarInfo.Appointments[0];
+				Rectangle first = TimelineAppointmentRect( view, standup );
+
+				// more appointments beside the standup than Ann's row shows; her area is scrolled a row down
+				List<Appointment> added = new List<Appointment>( );
+				for ( int i = 0; i < 30; i++ )
+				{
+					Appointment other = view.CalendarInfo.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 10 ), "Call " + i );
+					other.OwnerKey = "ann";
+					added.Add( other );
+				}
+				view.UIElement.VerifyChildElements( true );
+				Infragistics.Win.UltraWinSchedule.TimelineView.ActivityScrollButtonUIElement down = Find<Infragistics.Win.UltraWinSchedule.TimelineView.ActivityScrollButtonUIElement>( view.UIElement ).Find( b => b.Direction == ScrollButton.Down );
+				Click( view, Center( down.Rect ) );
+				view.UIElement.VerifyChildElements( true );
+				Assert.Null( Find<Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement>( view.UIElement ).Find( a => a.Appointment == standup ) );
+
+				// once they are removed, all fits again: the area scrolls back and the standup is where it was
+				foreach ( Appointment other in added )
+					view.CalendarInfo.Appointments.Remove( other );
+				view.UIElement.VerifyChildElements( true );
+				Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement element = Find<Infragistics.Win.UltraWinSchedule.TimelineView.AppointmentUIElement>( view.UIElement ).Find( a => a.Appointment == standup );
+				Assert.NotNull( element );
+				Assert.Equal( first, element.Rect );
 			}
 		}
 

@@ -107,6 +107,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AMailWhoseLastAttachmentIsAMailKeepsBothMessagesInItsArchivedPages()
+        {
+            AddinModule module = Connect(true);
+            MailItem mail = Mail("Weiterleitung", "Angebot.msg");
+            outlook.ActiveExplorer().Select(mail);
+
+            module.GetContainer().Components.OfType<OBDELIXRibbonButton>().First(b => b.Caption == "Archivieren").DoAction(null, false);
+
+            Assert.Equal(new[] { "MailHM0001_01.rtf", "MailHM0001_01.txt", "MailHM0001_02.msg", "MailHM0001_02.txt", "MailHM0001_03.msg", "index.txt" }, Archived("AUTO_MAIL_HM", mail));
+            string dir = Path.Combine(root, "DATA", "AUTO_MAIL_HM", (string)mail.UserProperties["Dralalio-ID"].Value);
+            Assert.Equal("PDF", File.ReadAllText(Path.Combine(dir, "MailHM0001_02.msg")));
+            Assert.NotEqual("PDF", File.ReadAllText(Path.Combine(dir, "MailHM0001_03.msg")));
+        }
+
+        [Fact]
         public void MailsPastedIntoAFolderWithARuleAreArchivedToItsFolderAndFieldsThenDeleted()
         {
             AddinModule module = Connect(true);
@@ -165,6 +180,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TickingAutoArchivingWithoutPickingAnArchiveFolderSavesTheFoldersRule()
+        {
+            AddinModule module = Connect(true);
+            Directory.CreateDirectory(Path.Combine(root, "DATA", "ABLAGE_MAIL_HM"));
+            MAPIFolder filed = new MAPIFolder("Ablage", mailbox);
+            outlook.ActiveExplorer().SelectFolder(filed);
+
+            OrdnerProperty page = Assert.IsType<OrdnerProperty>(Assert.Single(outlook.ShowFolderProperties(filed)));
+            using (Form dialog = new Form())
+            {
+                dialog.Controls.Add(page);
+                dialog.Show();
+                System.Windows.Forms.Application.DoEvents();
+                ((CheckBox)page.Controls.Find("chkAutoArchivieren", true).Single()).Checked = true;
+                page.DoApply();
+            }
+
+            Assert.Single(module.dsMailOrdner.MailOrdner1.Select("MAILORDNER = 'Postfach:Ablage'"));
+            Assert.Contains("Postfach:Ablage", File.ReadAllText(common_cs.CHelpers.GetCurrentOfficeFolderConfig()));
+        }
+
+        [Fact]
         public void LoginReadsTheCryptIniAndStopsAtTheRefusedModuleLicence()
         {
             AddinModule module = Connect(false);
@@ -204,7 +241,7 @@ namespace Tests
         public void IniPathsAreFoundUnderTheWindowsFolderOrLeftEmpty()
         {
             Assert.Equal(string.Empty, CHelpFunctions.GetBririvanIniPath());
-            Assert.Equal(string.Empty, CHelpFunctions.GetValueFromBririvanIni("LOGIN", "DSN", "bririvan"));
+            Assert.Equal("bririvan", CHelpFunctions.GetValueFromBririvanIni("LOGIN", "DSN", "bririvan"));
 
             File.WriteAllText(Path.Combine(root, "Windows", "Bririvan.ini"), "[LOGIN]\r\nDSN=archiv\r\n");
 

@@ -90,10 +90,10 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 					    ImageUIElement imageUIE = UIElement.ExtractExistingElement(
 						    oldElements, typeof(ImageUIElement), true) as ImageUIElement;
 
-                        // A new image element is made only when none could be reused. A reused one
-                        // keeps the image it already had.
                         if (null == imageUIE)
                             imageUIE = new ImageUIElement(this, image);
+                        else
+                            imageUIE.Image = image;
 
                         this.ChildElements.Add(imageUIE);
                         monthView.AlignImageUIElement(imageUIE, monthView.ConvertHAlignVAlignToContentAlignment(appData.ImageHAlign, appData.ImageVAlign));
@@ -265,9 +265,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			get 
 			{ 
 				UltraMonthViewSingle schedule = (UltraMonthViewSingle)this.Control;
-				// The week is looked up by the calendar year of the first visible day. Initialize
-				// can pick a different year for the same number.
-				Week week = schedule.CalendarInfo.GetWeek( weekNumber, firstVisibleDayInWeek.Year );
+				// The week is the one Initialize resolved, using the year the week number belongs to.
+				Week week = this.Week;
 
 				// With alternate selected date ranges, the week's alternate item is what takes
 				// part in selection.
