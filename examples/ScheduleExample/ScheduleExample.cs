@@ -1,4 +1,4 @@
-// The library's example (PLAN.md "Layout"): one form hosting the schedule views over one UltraCalendarInfo with a
+// The library's example: one form hosting the schedule views over one UltraCalendarInfo with a
 // few owners and appointments, drawn with one UltraCalendarLook. Its project comes with the views' build (README).
 using System;
 using System.ComponentModel;
