@@ -750,7 +750,7 @@ namespace Infragistics.WebUI.UltraWebChart
         {
             get
             {
-                // A plain image is enough only when tooltips are off, br has no subscribers, and
+                // A plain image is enough only when tooltips are off, ChartDataClicked has no subscribers, and
                 // no client-side event is set. Section508Compliant forces the active markup on
                 // regardless.
                 return !(tooltipAppearance.Display == WebTooltipDisplay.None
