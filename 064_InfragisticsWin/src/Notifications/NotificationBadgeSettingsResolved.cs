@@ -67,8 +67,7 @@ namespace Infragistics.Win.Notifications
             {
                 // The owner chain is walked on every read, and nothing is cached, so changes made
                 // on an owner appear at once.
-                DisplayPosition preferredDisplayPosition = this.ResolvePreferredDisplayPosition(this.provider.NotificationBadgeOwner);
-                return preferredDisplayPosition;
+                return this.ResolvePreferredDisplayPosition(this.provider.NotificationBadgeOwner);
             }
         }
         #endregion PreferredDisplayPosition
@@ -81,8 +80,7 @@ namespace Infragistics.Win.Notifications
         {
             get
             {
-                DisplayArea preferredDisplayArea = this.ResolvePreferredDisplayArea(this.provider.NotificationBadgeOwner);
-                return preferredDisplayArea;
+                return this.ResolvePreferredDisplayArea(this.provider.NotificationBadgeOwner);
             }
         }
         #endregion PreferredDisplayArea
@@ -95,8 +93,7 @@ namespace Infragistics.Win.Notifications
         {
             get
             {
-                NotificationBadgeVisibility visibility = this.ResolveVisibility(this.provider.NotificationBadgeOwner);
-                return visibility;
+                return this.ResolveVisibility(this.provider.NotificationBadgeOwner);
             }
         }
         #endregion Visibility
@@ -110,8 +107,7 @@ namespace Infragistics.Win.Notifications
         {
             get
             {
-                DefaultableBoolean displayShadow = this.ResolveDisplayShadow(this.provider.NotificationBadgeOwner);
-                return displayShadow;
+                return this.ResolveDisplayShadow(this.provider.NotificationBadgeOwner);
             }
         }
         #endregion DisplayShadow
