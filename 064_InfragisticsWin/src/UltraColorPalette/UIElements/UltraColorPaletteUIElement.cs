@@ -1384,7 +1384,7 @@ namespace Infragistics.Win.UltraColorPalette.UIElements
                 ColorPaletteEditorOwnerBase embeddableOwner = ((EmbeddableUIElementBase)element).Owner as ColorPaletteEditorOwnerBase;
                 if (embeddableOwner != null)
                 {
-                    ((ColorPaletteEditorOwnerBase)embeddableOwner).TabIndex = this.currentTabIndex++;
+                    embeddableOwner.TabIndex = this.currentTabIndex++;
                 }
             }
         }
