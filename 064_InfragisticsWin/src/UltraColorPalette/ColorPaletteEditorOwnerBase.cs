@@ -376,7 +376,7 @@ namespace Infragistics.Win.UltraColorPalette
 
 			// set the requestedprops to 0 meaning we don't care about any property
 			//
-			requestedProps = (AppearancePropFlags)0;
+			requestedProps = AppearancePropFlags.None;
 
 			// return true
 			//
