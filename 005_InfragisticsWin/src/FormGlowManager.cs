@@ -753,9 +753,9 @@ namespace Infragistics.Win
 
 				// 0xFFFE is the low word of HTERROR
 				if ( cwp.message == NativeWindowMethods.WM_SETCURSOR &&
-					( ( ( (IntPtr)cwp.lParam ).ToInt64() & 0xFFFF ) == 0xFFFE ) )
+					( ( cwp.lParam.ToInt64() & 0xFFFF ) == 0xFFFE ) )
 				{
-					short notification = (short)( 0xFFFF & ( ( (IntPtr)cwp.lParam ).ToInt64() >> 0x10 ) );
+					short notification = (short)( 0xFFFF & ( cwp.lParam.ToInt64() >> 0x10 ) );
 
 					switch ( notification )
 					{
