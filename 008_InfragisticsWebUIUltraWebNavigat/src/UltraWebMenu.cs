@@ -2436,7 +2436,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					System.Data.DataSet ds = (System.Data.DataSet)dataSource;
 					System.Data.DataView table = ds.Tables[this.DataMember].DefaultView;
 
-					dataBinding.DataBind( (IEnumerable)table, DataMember, (LeafCollection)rp.Items );
+					dataBinding.DataBind( table, DataMember, rp.Items );
 				} 
 				
 				// A DataSet is also IEnumerable, so after the table binding above this branch runs
@@ -2445,7 +2445,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				{
 					System.Collections.IEnumerable enumerable =
 						(System.Collections.IEnumerable)dataSource;
-					dataBinding.DataBind( enumerable, DataMember, (LeafCollection)rp.Items );
+					dataBinding.DataBind( enumerable, DataMember, rp.Items );
 
 				} 
 			}

@@ -1441,11 +1441,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get
 			{
-				return ((Infragistics.WebUI.WebControls.SimpleImage)this.rp.treeImages.BackgroundImage).Url;
+				return this.rp.treeImages.BackgroundImage.Url;
 			}
 			set
 			{
-				((Infragistics.WebUI.WebControls.SimpleImage)this.rp.treeImages.BackgroundImage).Url = value;
+				this.rp.treeImages.BackgroundImage.Url = value;
 			}
 		}
 
@@ -1816,7 +1816,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		public void Reset()
 		{
-			((System.Web.UI.WebControls.Style)rp.Style).Reset();
+			rp.Style.Reset();
 			this.Nodes.Clear();
 			this.Styles.Clear();
 			this.Levels.Clear();
@@ -3641,7 +3641,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
                 // A DataTable is not IEnumerable, so it is bound through its DefaultView.
                 if (this.dataSource is DataTable)
                 {
-                    this.dataBinding.DataBind((IEnumerable)((DataTable)DataSource).DefaultView,DataMember, rp.Nodes );
+                    this.dataBinding.DataBind(((DataTable)DataSource).DefaultView,DataMember, rp.Nodes );
                 }
 
 				// Post data that was deferred because no nodes existed is applied now that binding
