@@ -168,12 +168,12 @@ namespace Infragistics.Win.UltraWinEditors
 					{
 						case GlyphStyle.Office2007:
 						{
-							glyphInfo = UIElementDrawParams.Office2007CheckBoxGlyphInfo as GlyphInfoBase;
+							glyphInfo = UIElementDrawParams.Office2007CheckBoxGlyphInfo;
 							break;
 						}
 						case GlyphStyle.Standard:
 						{
-							glyphInfo = UIElementDrawParams.StandardCheckBoxGlyphInfo as GlyphInfoBase;
+							glyphInfo = UIElementDrawParams.StandardCheckBoxGlyphInfo;
 							break;
 						}
 					}
