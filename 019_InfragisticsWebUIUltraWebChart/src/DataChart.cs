@@ -95,7 +95,7 @@ namespace Infragistics.WebUI.UltraWebChart
                 this.chartTypeAppearance[(int)Infragistics.UltraChart.Shared.Styles.ChartType.TreeMapChart] = value;
                 // The new appearance is bound back to this chart, so later changes to it can reach
                 // the owner.
-                this.chartTypeAppearance[(int)Infragistics.UltraChart.Shared.Styles.ChartType.TreeMapChart].SetComponent(this as IChartComponent);
+                this.chartTypeAppearance[(int)Infragistics.UltraChart.Shared.Styles.ChartType.TreeMapChart].SetComponent(this);
 
                 ((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
             }
@@ -147,7 +147,7 @@ namespace Infragistics.WebUI.UltraWebChart
                 if (value == null)
                     value = new HistogramChartAppearance(this);
                 this.chartTypeAppearance[(int)Infragistics.UltraChart.Shared.Styles.ChartType.Histogram] = value;
-                this.chartTypeAppearance[(int)Infragistics.UltraChart.Shared.Styles.ChartType.Histogram].SetComponent(this as IChartComponent);
+                this.chartTypeAppearance[(int)Infragistics.UltraChart.Shared.Styles.ChartType.Histogram].SetComponent(this);
                 ((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
             }
         }

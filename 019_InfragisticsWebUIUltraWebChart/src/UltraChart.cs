@@ -581,7 +581,7 @@ namespace Infragistics.WebUI.UltraWebChart
 
 			// These objects are thrown away. Constructing them runs their static constructors now
 			// rather than at first real use in the designer.
-			new ArrayToChartAdapter((Array)new double[]{1,2}); // Static constructor... To resovle VS.NET designer lag!!!
+			new ArrayToChartAdapter(new double[]{1,2}); // Static constructor... To resovle VS.NET designer lag!!!
 			new CIMMap(); //-> Another Static constructor...
 
 			this.stackXform.unit();
