@@ -18,7 +18,7 @@ namespace Infragistics.Win.Misc
         /// <param name="panel">The UltraGridBagLayoutPanel to create the UIElements for.</param>
         /// <param name="ultraControl">IUltraControl that owns panel.</param>
         internal UltraGridBagLayoutPanelUIElement(UltraGridBagLayoutPanel panel, IUltraControl ultraControl)
-            : base((System.Windows.Forms.Control)panel, ultraControl)
+            : base(panel, ultraControl)
         {
             this.PrimaryContext = panel;
         }
