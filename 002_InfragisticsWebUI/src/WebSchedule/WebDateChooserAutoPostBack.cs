@@ -45,7 +45,7 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				// Unset means false, matching the DefaultValue(false) attribute.
 				if(this.ViewState["ValueChanged"] == null)
-					return (bool) false;
+					return false;
 				else
 					return (bool)this.ViewState["ValueChanged"];
 			}
