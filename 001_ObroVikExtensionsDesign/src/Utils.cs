@@ -43,8 +43,7 @@ namespace ObroVik.Extensions.Design
 			{
 				// A null result from VSTOUserData, or a missing assembly key, throws inside the
 				// try and makes this method return null.
-				RegistryKey regKey = VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXOLForm(false), true);
-				return regKey;
+				return VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXOLForm(false), true);
 			}
 			catch
 			{
@@ -56,8 +55,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXXLForm, true);
-				return regKey;
+				return VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXXLForm, true);
 			}
 			catch
 			{
@@ -69,8 +67,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXWDForm, true);
-				return regKey;
+				return VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXWDForm, true);
 			}
 			catch
 			{
@@ -82,8 +79,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXPPForm, true);
-				return regKey;
+				return VSTOUserData(CurrentUser).OpenSubKey(AssemblyName, true).OpenSubKey(Globals.ADXPPForm, true);
 			}
 			catch
 			{
@@ -125,8 +121,7 @@ namespace ObroVik.Extensions.Design
 			{
 				// Uses the root form key name, which differs from the per-module key that
 				// Globals.ADXOLForm(false) returns.
-				RegistryKey regKey = OutlookAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXOLForm(true), true);
-				return regKey;
+				return OutlookAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXOLForm(true), true);
 			}
 			catch
 			{
@@ -138,8 +133,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = OutlookAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXOLForm(false), true);
-				return regKey;
+				return OutlookAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXOLForm(false), true);
 			}
 			catch
 			{
@@ -177,8 +171,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = ExcelAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXXLForm, true);
-				return regKey;
+				return ExcelAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXXLForm, true);
 			}
 			catch
 			{
@@ -190,8 +183,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = ExcelAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXXLForm, true);
-				return regKey;
+				return ExcelAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXXLForm, true);
 			}
 			catch
 			{
@@ -229,8 +221,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = WordAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXWDForm, true);
-				return regKey;
+				return WordAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXWDForm, true);
 			}
 			catch
 			{
@@ -242,8 +233,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = WordAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXWDForm, true);
-				return regKey;
+				return WordAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXWDForm, true);
 			}
 			catch
 			{
@@ -281,8 +271,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = PowerPointAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXPPForm, true);
-				return regKey;
+				return PowerPointAddinsRegistryKey(CurrentUser).OpenSubKey(Globals.ADXPPForm, true);
 			}
 			catch
 			{
@@ -294,8 +283,7 @@ namespace ObroVik.Extensions.Design
 		{
 			try
 			{
-				RegistryKey regKey = PowerPointAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXPPForm, true);
-				return regKey;
+				return PowerPointAddinsRegistryKey(CurrentUser).OpenSubKey(ProgID, true).OpenSubKey(Globals.ADXPPForm, true);
 			}
 			catch
 			{
