@@ -86,10 +86,9 @@ namespace ObroVik.Extensions.Design
 
             try
             {
-                int ppid = System.Diagnostics.Process.GetCurrentProcess().Id;
 				// If the main window cannot be found, any solution moniker is accepted
 				// (isMsitool).
-				hwnd = (int)MainWindowFinder.Find(ppid);
+				hwnd = (int)MainWindowFinder.Find(System.Diagnostics.Process.GetCurrentProcess().Id);
             }
             catch
             {
