@@ -147,8 +147,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					Field( row, props, binding == null ? string.Empty : binding.ImageUrlField ) ?? (binding == null ? string.Empty : binding.ImageUrl),
 					Field( row, props, binding == null ? string.Empty : binding.TargetUrlField ) ?? (binding == null ? string.Empty : binding.TargetUrl),
 					binding == null ? string.Empty : binding.TargetFrame );
-				string toolTip = Field( row, props, binding == null ? string.Empty : binding.ToolTipField );
-				leaf.ToolTip = toolTip ?? (binding == null ? string.Empty : binding.ToolTip);
+				leaf.ToolTip = Field( row, props, binding == null ? string.Empty : binding.ToolTipField ) ?? (binding == null ? string.Empty : binding.ToolTip);
 				if ( binding != null && binding.ShowCheckBox )
 					leaf.CheckBox = CheckBoxes.True;
 				leaf.SetDataBound( true );
