@@ -204,11 +204,9 @@ namespace Infragistics.WebUI.UltraWebChart
         /// <param name="g">Graphics context to process the PDF compatible output.</param>
         public void RenderPdfFriendlyGraphics(System.Drawing.Graphics g)
         {
-            Unit w = this.Width;
-
             // Only Unit.Value is read and then truncated, so the unit type is ignored; a width of
             // 300.7 gives 300 pixels.
-            int width = (int) w.Value;
+            int width = (int) this.Width.Value;
             int height = (int) this.Height.Value;
 
             // Passes the control's own size to the overload that takes an explicit size.
