@@ -187,35 +187,35 @@ namespace ObroVik.Extensions.Design
 		/// </summary>
 		private void ProcessNamespace(CodeNamespace nameSpace, ListBox listBox, Type baseType)
 		{
-		    CodeElements _namespaces = nameSpace.Members;
+		    CodeElements members = nameSpace.Members;
 		    try
 		    {
-                foreach (CodeElement _namespace in _namespaces)
+                foreach (CodeElement member in members)
 		        {
 		            try
 		            {
-		                switch (_namespace.Kind)
+		                switch (member.Kind)
 		                {
 		                    case EnvDTE.vsCMElement.vsCMElementNamespace:
-		                        ProcessNamespace(_namespace as CodeNamespace, listBox, baseType);
+		                        ProcessNamespace(member as CodeNamespace, listBox, baseType);
 		                        break;
 
 		                    case EnvDTE.vsCMElement.vsCMElementClass:
-		                        ProcessClass(_namespace as CodeClass, listBox, baseType);
+		                        ProcessClass(member as CodeClass, listBox, baseType);
 		                        break;
 		                }
 		            }
 		            finally
 		            {
-		                if (_namespace != null && Marshal.IsComObject(_namespace))
-		                    Marshal.ReleaseComObject((_namespace));
+		                if (member != null && Marshal.IsComObject(member))
+		                    Marshal.ReleaseComObject((member));
 		            }
 		        }
 		    }
 		    finally
 		    {
-                if (_namespaces != null && Marshal.IsComObject(_namespaces))
-                    Marshal.ReleaseComObject((_namespaces));
+                if (members != null && Marshal.IsComObject(members))
+                    Marshal.ReleaseComObject((members));
 		    }
 		}
 
