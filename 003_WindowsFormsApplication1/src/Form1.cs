@@ -33,15 +33,13 @@ namespace WindowsFormsApplication1 {
             v.ApplicationBarInitializing += (s, e) => { e.Cancel = true; };
 
             TileGroup g = v.Groups.Add("Test");
-            // Despite its name, this helper adds tiles of whatever size it is given, so the same
-            // call also builds the eight small tiles.
-            createMediumTiles(g, 4, TileSize.Medium);
-            createMediumTiles(g, 8, TileSize.Small);
+            createTiles(g, 4, TileSize.Medium);
+            createTiles(g, 8, TileSize.Small);
 
             this.Controls.Add(v);
         }
 
-        private void createMediumTiles(TileGroup group, int tiles, TileSize size) {
+        private void createTiles(TileGroup group, int tiles, TileSize size) {
             for(int i=0;i<tiles;i++) {
                 LiveTile t = group.Tiles.AddLiveTile();
                 t.CurrentSize = size;
