@@ -294,11 +294,11 @@ namespace Infragistics.Olap.Core
 			var sortComparer = new AxisValueSortingVisitor(rowAxis, tupleSortDirectionList);
 
 			// sort the row axis
-			var row_rowAxis = new Core.Data.Axis(
+			var sortedRowAxis = new Core.Data.Axis(
 			    SortAxis(sortComparer, rowAxis, sortLookup),
 			    rowAxis.TupleSize) { Name = rowAxis.Name };
 
-			axes.Add(row_rowAxis);
+			axes.Add(sortedRowAxis);
 
 			var cells = new List<Infragistics.Olap.Core.Data.Cell>(Result.Cells.Count);
 			foreach (var cell in Result.Cells)
@@ -309,12 +309,12 @@ namespace Infragistics.Olap.Core
 				// moves to newRow*3+1.
 				int originalRowOrdinal = originalCellOrdinal / tupleSize;
  
-				int row_rowOrdinal = sortLookup[originalRowOrdinal];
+				int sortedRowOrdinal = sortLookup[originalRowOrdinal];
 
-				if (originalRowOrdinal != row_rowOrdinal)
+				if (originalRowOrdinal != sortedRowOrdinal)
 				{
 					int originalColumnOrdinal = originalCellOrdinal % tupleSize;
-					originalCellOrdinal = row_rowOrdinal * tupleSize + originalColumnOrdinal;
+					originalCellOrdinal = sortedRowOrdinal * tupleSize + originalColumnOrdinal;
 				}
 
 				clonedCell.CellOrdinal = originalCellOrdinal;
