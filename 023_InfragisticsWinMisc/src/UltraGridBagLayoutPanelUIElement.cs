@@ -77,7 +77,7 @@ namespace Infragistics.Win.Misc
         {
             // There's no point in hooking the UIElements up to the UltraGriBagLayoutPanel because
             // we're just going to recreate them anyway.
-            ArrayList dummy = this.childElementsCollection;
+            ArrayList oldElements = this.childElementsCollection;
             // The old children are handed to the container rather than kept, and this element's
             // own collection is cleared before the layout pass runs.
             this.childElementsCollection = null;
@@ -85,7 +85,7 @@ namespace Infragistics.Win.Misc
             // Initialize must run before the layout call below so the container holds the current
             // children and bounds. The control's display rectangle is used, not this element's
             // rect.
-            this.LayoutContainer.Initialize(dummy, this.Control.DisplayRectangle);
+            this.LayoutContainer.Initialize(oldElements, this.Control.DisplayRectangle);
 
             this.Panel.GridBagLayoutManagerComponent.GridBagLayoutManager.LayoutContainer(this.LayoutContainer, null);
         }
