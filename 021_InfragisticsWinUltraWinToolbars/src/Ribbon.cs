@@ -479,7 +479,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		[LocalizedDescription("LD_Ribbon_P_AutoCollapseThresholdHorizontal")]
 		[LocalizedCategory("LC_Behavior")]
-		[DefaultValue(-1)]
+		[DefaultValue(DefaultAutoCollapseThreshold)]
 		public int AutoCollapseThresholdHorizontal
 		{
 			get { return this.autoCollapseThresholdHorizontal; }
@@ -539,7 +539,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		[LocalizedDescription("LD_Ribbon_P_AutoCollapseThresholdVertical")]
 		[LocalizedCategory("LC_Behavior")]
-		[DefaultValue(-1)]
+		[DefaultValue(DefaultAutoCollapseThreshold)]
 		public int AutoCollapseThresholdVertical
 		{
 			get { return this.autoCollapseThresholdVertical; }
