@@ -54,14 +54,14 @@ namespace Infragistics.Olap.Core
 
             // Only top-level items at the host's minimum depth start a walk; deeper items are
             // reached through GetChildPositions.
-            var positionPositions =
+            var rootPositions =
                 from pi in hostPositionItemInfo.Values
                 where pi.PositionItemDepth == hostPositionItemInfo.PositionItemDepthMin
                 select pi;
 
-            foreach (var positionPosition in this.SortPositions(hostPositionItemInfo, positionPositions))
+            foreach (var rootPosition in this.SortPositions(hostPositionItemInfo, rootPositions))
             {
-                this.VisitTuples(hostPositionItemInfo, positionPosition);
+                this.VisitTuples(hostPositionItemInfo, rootPosition);
             }
         }
 
