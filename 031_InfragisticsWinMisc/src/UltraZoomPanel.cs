@@ -176,7 +176,7 @@ namespace Infragistics.Win.Misc
                 return 0;
 
             // get the scrollbar info which will contain the range of scroll units available for this orientation
-            ScrollBarInfo info = (int)orientation == (int)Orientation.Horizontal ? this.ClientArea.GetHorizontalScrollbarInfo() : this.ClientArea.GetVerticalScrollbarInfo();
+            ScrollBarInfo info = orientation == Orientation.Horizontal ? this.ClientArea.GetHorizontalScrollbarInfo() : this.ClientArea.GetVerticalScrollbarInfo();
             // This pixel span comes from the scrollbar info. The thickness of the opposite
             // scrollbar is subtracted next.
             int totalScrollableUnits = info.Maximum - info.MaximumDragValue;
@@ -187,7 +187,7 @@ namespace Infragistics.Win.Misc
             // The horizontal direction subtracts the vertical scrollbar width, and the vertical
             // direction subtracts the horizontal scrollbar height. If no ScrollBarLook is set, the
             // system metrics are used.
-            totalScrollableUnits -= (int)orientation == (int)Orientation.Horizontal ? 
+            totalScrollableUnits -= orientation == Orientation.Horizontal ? 
                 ( look != null ? look.GetVerticalScrollBarWidthResolved( this ) : SystemInformation.VerticalScrollBarWidth ) : 
                 ( look != null ? look.GetHorizontalScrollBarHeightResolved( this ) : SystemInformation.HorizontalScrollBarHeight );
 
@@ -272,7 +272,7 @@ namespace Infragistics.Win.Misc
                 // Windows Forms, which passes that type for wheel messages.
                 props.ZoomFactor += (e.Delta / SystemInformation.MouseWheelScrollDelta / MOUSEWHEEL_ZOOM_DIVIDER);
                 // Marking the event as handled, so it won't be sent to base class, which will scroll the panel
-                ((HandledMouseEventArgs)(object)e).Handled = true;
+                ((HandledMouseEventArgs)e).Handled = true;
             }
         }
 
