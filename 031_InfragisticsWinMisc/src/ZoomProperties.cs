@@ -58,7 +58,7 @@ namespace Infragistics.Win.Misc
                 {
                     this.zoomFactor = zf;
                     // This notification is what drives UltraZoomPanel to rescale its children.
-                    this.NotifyPropChange( (System.Enum)ZoomPropertyIds.ZoomFactor );
+                    this.NotifyPropChange( ZoomPropertyIds.ZoomFactor );
                 }
             }
         }
@@ -106,7 +106,7 @@ namespace Infragistics.Win.Misc
                     this.minZoomFactor = value;
                     // The notification goes out before any adjustment of the factor. A factor that
                     // is now below the new minimum then raises its own change.
-                    this.NotifyPropChange( (System.Enum)ZoomPropertyIds.MinZoomFactor );
+                    this.NotifyPropChange( ZoomPropertyIds.MinZoomFactor );
 
                     //Checking if the ZoomFactor becomes out of MinMax range
                     //and adjusting it accordingly
