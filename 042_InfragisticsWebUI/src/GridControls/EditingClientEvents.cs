@@ -1074,7 +1074,7 @@ namespace Infragistics.Web.UI.GridControls
             // The item is added first, then it starts tracking view state if the collection
             // already does, and only then is it told who its parent is. SaveClientProperties
             // relies on that parent reference.
-            int index = base.InternalAdd((RowEditingClientBinding)item);
+            int index = base.InternalAdd(item);
             if (((IStateManager)this).IsTrackingViewState)
                 ((IStateManager)item).TrackViewState();
 
