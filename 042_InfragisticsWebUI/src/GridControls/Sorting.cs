@@ -1059,7 +1059,7 @@ namespace Infragistics.Web.UI.GridControls
                     if (this.Grid == null)
                         return null;
 
-                    this._dataView = this.Grid.GetDataView() as Infragistics.Web.UI.Framework.Data.DataSourceObjectView;
+                    this._dataView = this.Grid.GetDataView();
                 }
 
                 return this._dataView;
