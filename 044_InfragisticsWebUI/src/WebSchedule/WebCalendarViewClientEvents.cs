@@ -45,7 +45,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// An unset handler reads as an empty string rather than null, matching the
 			// DefaultValue attribute so designers do not persist an unset handler.
-			get{ return (string) base.GetValue( clientNames[0], string.Empty ); }
+			get{ return base.GetValue( clientNames[0], string.Empty ); }
 			set{ base.SetValue( clientNames[0], value ); }
 		}
 
@@ -61,7 +61,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// Index 1 must stay "navigate" to agree with the oCalendarView, oEvent, date argument
 			// list declared above.
-			get{ return (string) base.GetValue( clientNames[1], string.Empty ); }
+			get{ return base.GetValue( clientNames[1], string.Empty ); }
 			set{ base.SetValue( clientNames[1], value ); }
 		}
 
@@ -77,7 +77,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// Index 2 must stay "renderday"; its handler receives the day being rendered rather
 			// than an element.
-			get{ return (string) base.GetValue( clientNames[2], string.Empty ); }
+			get{ return base.GetValue( clientNames[2], string.Empty ); }
 			set{ base.SetValue( clientNames[2], value ); }
 		}
 
@@ -93,7 +93,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// Click, DblClick, MouseDown and MouseUp share one argument list, so only the index
 			// into clientNames keeps these four handlers apart.
-			get{ return (string) base.GetValue( clientNames[3], string.Empty ); }
+			get{ return base.GetValue( clientNames[3], string.Empty ); }
 			set{ base.SetValue( clientNames[3], value ); }
 		}
 
@@ -108,7 +108,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public string DblClick
 		{
 			// Index 4 maps to the browser's "dblclick" name, not the property name "DblClick".
-			get{ return (string) base.GetValue( clientNames[4], string.Empty ); }
+			get{ return base.GetValue( clientNames[4], string.Empty ); }
 			set{ base.SetValue( clientNames[4], value ); }
 		}
 
@@ -122,7 +122,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[ClientSideEventArguments("oCalendarView, oEvent, element")]
 		public string MouseDown
 		{
-			get{ return (string) base.GetValue( clientNames[5], string.Empty ); }
+			get{ return base.GetValue( clientNames[5], string.Empty ); }
 			set{ base.SetValue( clientNames[5], value ); }
 		}
 
@@ -136,7 +136,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[ClientSideEventArguments("oCalendarView, oEvent, element")]
 		public string MouseUp
 		{
-			get{ return (string) base.GetValue( clientNames[6], string.Empty ); }
+			get{ return base.GetValue( clientNames[6], string.Empty ); }
 			set{ base.SetValue( clientNames[6], value ); }
 		}
 
