@@ -326,7 +326,7 @@ namespace Infragistics.WebUI.WebSchedule
             }
             set
             {
-                this.SetValue(TimeSlotIntervalId, (TimeSlotInterval)value);   
+                this.SetValue(TimeSlotIntervalId, value);   
             }
         }
         #endregion //TimeSlotInterval
@@ -457,7 +457,7 @@ namespace Infragistics.WebUI.WebSchedule
             }
             set
             {
-                this.SetValue(TimeSlotLabelTypeId, (TimeSlotLabelType)value);   
+                this.SetValue(TimeSlotLabelTypeId, value);   
             }
         }
         #endregion TimeSlotLabelType
@@ -566,7 +566,7 @@ namespace Infragistics.WebUI.WebSchedule
             }
             set
             {
-                this.SetValue(EnableInPlaceActivityEditingId, (bool)value);
+                this.SetValue(EnableInPlaceActivityEditingId, value);
             }
         }
         #endregion EnableInPlaceActivityEditing
@@ -586,7 +586,7 @@ namespace Infragistics.WebUI.WebSchedule
             }
             set
             {
-                this.SetValue(EnableActivityResizingId, (bool)value);
+                this.SetValue(EnableActivityResizingId, value);
             }
         }
         #endregion EnableActivityResizing
@@ -606,7 +606,7 @@ namespace Infragistics.WebUI.WebSchedule
             }
             set
             {
-                this.SetValue(EnableActivityMovingId, (bool)value);
+                this.SetValue(EnableActivityMovingId, value);
             }
         }
         #endregion EnableActivityMoving
@@ -625,7 +625,7 @@ namespace Infragistics.WebUI.WebSchedule
             }
             set
             {
-                this.SetValue(TimeSlotLabelAreaVisibleId, (bool)value);
+                this.SetValue(TimeSlotLabelAreaVisibleId, value);
             }
         }
         #endregion TimeSlotLabelAreaVisible
