@@ -1867,7 +1867,7 @@ namespace Infragistics.WebUI.WebSchedule
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection values)
 		{
 			bool retValue = false;
-			String ssdata = (string)values[this.UniqueID + (this.IsDownLevel ? "_input" : "_hidden")];
+			String ssdata = values[this.UniqueID + (this.IsDownLevel ? "_input" : "_hidden")];
 
 			// If the value isn't there, then the date chooser wasn't in the form when it was posted
 			//
