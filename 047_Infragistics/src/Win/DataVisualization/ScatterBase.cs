@@ -553,7 +553,7 @@ namespace Infragistics.Win.DataVisualization
             }
             set
             {
-                _ScatterBaseImplementation.TrendLinePeriod = (int)value;
+                _ScatterBaseImplementation.TrendLinePeriod = value;
             }
         }
         /// <summary>
@@ -592,7 +592,7 @@ namespace Infragistics.Win.DataVisualization
             }
             set
             {
-                _ScatterBaseImplementation.TrendLineZIndex = (int)value;
+                _ScatterBaseImplementation.TrendLineZIndex = value;
             }
         }
         /// <summary>
@@ -631,7 +631,7 @@ namespace Infragistics.Win.DataVisualization
             }
             set
             {
-                _ScatterBaseImplementation.MaximumMarkers = (int)value;
+                _ScatterBaseImplementation.MaximumMarkers = value;
             }
         }
         /// <summary>
