@@ -119,7 +119,7 @@ namespace Infragistics.UltraChart
 					{
                         // Each point is cloned, so editing the copy leaves this collection's
                         // points untouched.
-                        c.Add(((TreeMapDataPoint)this[i]).Clone());
+                        c.Add(this[i].Clone());
 						}
 					return c;
 				}
