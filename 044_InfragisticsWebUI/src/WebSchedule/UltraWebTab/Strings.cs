@@ -57,7 +57,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		{			
 			SR sys = SR.GetLoader();
 			if (sys == null)
-				return (string)null;
+				return null;
 			// ResourceManager returns null for a name it does not have.
 			string result = sys.resources.GetString(name, culture);
 
