@@ -455,7 +455,7 @@ namespace Infragistics.Win.Misc
             // gestures. Otherwise the first panel control element found becomes the gesture
             // target.
             UIElement current = (root != null) ? root.ElementFromPoint(clientPos) : null;
-            Infragistics.Win.Touch.GestureModes gestureModes = (Infragistics.Win.Touch.GestureModes)(1 | 2 | 4 | 8 | 16 | 32 | 256);
+            Infragistics.Win.Touch.GestureModes gestureModes = Infragistics.Win.Touch.GestureModes.Pan | Infragistics.Win.Touch.GestureModes.Zoom | Infragistics.Win.Touch.GestureModes.Rotate | Infragistics.Win.Touch.GestureModes.TwoFingerTap | Infragistics.Win.Touch.GestureModes.PressAndTap | Infragistics.Win.Touch.GestureModes.PressAndHold | Infragistics.Win.Touch.GestureModes.TapRightClick;
 			UltraPanelClientArea clientArea = this.ClientArea;
             UIElement controlElement = null;
             //while it is not the root element
@@ -464,7 +464,7 @@ namespace Infragistics.Win.Misc
                 //if the hit point belongs to the scrollbar, no gestures are supported
                 if (current is ScrollBarUIElement)
                 {
-                    gestureModes = (Infragistics.Win.Touch.GestureModes)0;
+                    gestureModes = Infragistics.Win.Touch.GestureModes.None;
                     break;
                 }
                 controlElement = current as UltraPanelControlUIElement;
