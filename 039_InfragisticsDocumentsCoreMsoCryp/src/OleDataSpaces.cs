@@ -451,7 +451,7 @@ namespace Infragistics.Documents.Core.MsoCrypto
                 new IRMDSTransformInfo(
                     transformInfoHeader:
                     new TransformInfoHeader(
-                        transformType: 1,
+                        transformType: TransformInfoHeader.TransformTypeValue,
                         transformId: MicrosoftContainerEncryptionTransformId,
                         transformName: MicrosoftContainerEncryptionTransformName,
                         readerVersion: CryptoVersion.Version1_0,
