@@ -775,7 +775,7 @@ namespace Infragistics.Web.UI.GridControls
 				// Cells with no IsMerged flag, and cells flagged None, reach the default branch
 				// unless Merged defines one of the listed members as 0. There they get the Top
 				// class by row parity, so a lone cell still looks like the start of a block.
-				Merged isMerged = 0;
+				Merged isMerged = Merged.None;
 
 				if (e.Cell.ExtraInternalProps.ContainsKey("IsMerged"))
 				{
