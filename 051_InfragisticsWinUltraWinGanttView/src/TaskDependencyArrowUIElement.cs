@@ -153,10 +153,10 @@ namespace Infragistics.Win.UltraWinGanttView.UIElements
                 dependencyType == TaskDependencyType.FinishToStart;
 
             Point deadCenter = TaskDrawingUtilities.GetDeadCenter(rect);
-            // This repeats the ShaftWidth constant; the shaft plus the triangle fill the element's
+            // This is the ShaftWidth constant; the shaft plus the triangle fill the element's
             // width, so with the 8-pixel ArrowSize the triangle gets 5 pixels, which matches
             // ArrowWidth.
-            int shaftWidth = 3;	
+            int shaftWidth = ShaftWidth;	
 			SmoothingMode origSmoothingMode = gr.SmoothingMode;
 
             // The triangle is placed on the side away from the shaft: shifted right by the shaft
