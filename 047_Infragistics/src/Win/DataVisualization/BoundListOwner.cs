@@ -52,11 +52,11 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         void IBoundListOwner.ListChanged(object sender, ListChangedEventArgs e)
         {
-            IList count = this.series.BoundListManager.DataList;
+            IList dataList = this.series.BoundListManager.DataList;
 
-            int length = count.Count;
+            int length = dataList.Count;
 
-            this.series.SeriesViewer.Implementation.NotifyClearItems(count);
+            this.series.SeriesViewer.Implementation.NotifyClearItems(dataList);
         }
 
         void IBoundListOwner.PopulateBoundItems()
@@ -110,13 +110,13 @@ namespace Infragistics.Win.DataVisualization
 
         void IBoundListOwner.ListChanged(object sender, ListChangedEventArgs e)
         {
-            IList count = this.categoryAxis.BoundListManager.DataList;
+            IList dataList = this.categoryAxis.BoundListManager.DataList;
 
-            int length = count.Count;
+            int length = dataList.Count;
 
             // Every change clears all items for the axis's list. A viewer must be attached before
             // this runs.
-            this.categoryAxis.SeriesViewer.Implementation.NotifyClearItems(count);
+            this.categoryAxis.SeriesViewer.Implementation.NotifyClearItems(dataList);
         }
 
         void IBoundListOwner.PopulateBoundItems()
