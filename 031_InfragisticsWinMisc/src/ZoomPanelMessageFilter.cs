@@ -91,13 +91,13 @@ namespace Infragistics.Win.Misc
             if (Utilities.GetParent(ultraPanelClientArea) is UltraZoomPanel)
                 return false;
 
-            short vertical  = 0;
-            short horizontal= 0;
+            short horizontal  = 0;
+            short vertical= 0;
 			// SplitInt32 uses a signed cast, so negative coordinates keep their sign.
-			SplitInt32(m.LParam.ToInt32(), out horizontal, out vertical);
+			SplitInt32(m.LParam.ToInt32(), out vertical, out horizontal);
             //calculate the location coordinates of the received mouse event and store it in mpos variable
             Point mpos      = ctrl.Location;
-            Point location  = new Point(mpos.X + vertical, ctrl.Location.Y + horizontal);
+            Point location  = new Point(mpos.X + horizontal, ctrl.Location.Y + vertical);
             //find the ultra zoom panel located on top of that parcticular control in hierarchy
             UltraZoomPanel parentUltraZoomPanel = GetParentUltraZoomPanel(Utilities.GetParent(ctrl), ref location);
 
