@@ -94,7 +94,7 @@ namespace Infragistics.Win.DataVisualization
         /// <summary>
         /// Engine resets are re-raised with this collection as the sender.
         /// </summary>
-        private void RaiseAxisCollectionResetting(object sender, EventArgs args)
+        private void RaiseSeriesCollectionResetting(object sender, EventArgs args)
         {
             if (_seriesCollectionResetting != null)
                 _seriesCollectionResetting(this, args);
@@ -113,7 +113,7 @@ namespace Infragistics.Win.DataVisualization
                 // If this is the first event handler being added, then add our handlers to the target.
                 if (wasEmpty && _seriesCollectionResetting != null)
                 {
-                    Target.Series.CollectionResetting += RaiseAxisCollectionResetting;
+                    Target.Series.CollectionResetting += RaiseSeriesCollectionResetting;
                 }
             }
 
@@ -123,7 +123,7 @@ namespace Infragistics.Win.DataVisualization
                 // If this is the last event handler being removed, then remove our handlers from the target.
                 if (_seriesCollectionResetting == null)
                 {
-                    Target.Series.CollectionResetting -= RaiseAxisCollectionResetting;
+                    Target.Series.CollectionResetting -= RaiseSeriesCollectionResetting;
                 }
             }
         }
