@@ -73,7 +73,7 @@ namespace Infragistics.Win.DataVisualization
         public GetCategoryItemsHandler GetItems
         {
             // Each read creates a new delegate that calls the engine event when it runs.
-            get { return (oi1, oi2) => this.originalEvent.GetItems(oi1, oi2); }
+            get { return (startIndex, endIndex) => this.originalEvent.GetItems(startIndex, endIndex); }
         }
 
         #endregion GetItems
