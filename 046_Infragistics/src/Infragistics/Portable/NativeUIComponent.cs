@@ -193,11 +193,11 @@ namespace Infragistics.Portable
         /// Event targets are resolved separately from property targets. A component can raise
         /// events from a different element than the one it styles.
         /// </summary>
-        protected virtual object GetTargetForBuiltInEvent(NativeUIBuiltInEvents property)
+        protected virtual object GetTargetForBuiltInEvent(NativeUIBuiltInEvents ev)
         {
             var target = this.NativeElement;
 
-            target = this.Bridge.GetTargetForBuildInEvent(target, property);
+            target = this.Bridge.GetTargetForBuildInEvent(target, ev);
 
             return target;
         }
