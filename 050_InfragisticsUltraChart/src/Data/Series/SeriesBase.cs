@@ -222,9 +222,9 @@ namespace Infragistics.UltraChart.Data.Series
 
             if (source is DataTable)
             {
-                DataTable set = (DataTable)source;
+                DataTable table = (DataTable)source;
 
-                return set.DefaultView;
+                return table.DefaultView;
 
             }
 
