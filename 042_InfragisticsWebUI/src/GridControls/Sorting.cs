@@ -466,16 +466,16 @@ namespace Infragistics.Web.UI.GridControls
             GridRecordItem firstCell, lastCell, prevCell;
             Hashtable tempHash;
             Dictionary<string, Hashtable> colValsHold = new Dictionary<string, Hashtable>();
-            bool itemsVisible = false;
+            bool isRegular = false;
             bool expandedCell = false;
-            int itemsChecked = 0;
+            int mergedCount = 0;
 
             foreach (GridRecord row in this.Grid.Rows)
             {
                 // Row parity marks a cell as regular (even row) or alternate (odd row). Inside an
                 // open run, this value is overwritten by the run's stored "isReg", so every cell
                 // of a merged block takes the parity of the row where the block started.
-                itemsVisible = row.Index % 2 == 0;
+                isRegular = row.Index % 2 == 0;
 
                 foreach (SortedColumnInfo curInfo in this.SortedColumns)
                 {
@@ -496,8 +496,8 @@ namespace Infragistics.Web.UI.GridControls
                             firstCell = colValsHold[curFieldKey]["firstCell"] as GridRecordItem;
                             lastCell = colValsHold[curFieldKey]["lastCell"] as GridRecordItem;
                             prevCell = colValsHold[curFieldKey]["prevCell"] as GridRecordItem;
-                            itemsVisible = (bool)colValsHold[curFieldKey]["isReg"];
-                            itemsChecked = (int)colValsHold[curFieldKey]["mergedCount"];
+                            isRegular = (bool)colValsHold[curFieldKey]["isReg"];
+                            mergedCount = (int)colValsHold[curFieldKey]["mergedCount"];
 
                             // Each cell is compared with the first cell of the current run, not
                             // with the previous cell. A run therefore holds only values that
@@ -507,10 +507,10 @@ namespace Infragistics.Web.UI.GridControls
                                 // A run that covered two or more rows gets Top and Bottom flags on
                                 // its end cells. A run of one row is reset to None, so it is not
                                 // drawn as merged.
-                                if (itemsChecked > 1)
+                                if (mergedCount > 1)
                                 {
-                                    firstCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Top : Merged.TopAlt;
-                                    lastCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Bottom : Merged.BottomAlt;
+                                    firstCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Top : Merged.TopAlt;
+                                    lastCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Bottom : Merged.BottomAlt;
                                 }
                                 else
                                 {
@@ -523,7 +523,7 @@ namespace Infragistics.Web.UI.GridControls
                                 tempHash["prevCell"] = currentCell;
                                 // The new run records the parity of the row where it starts. All
                                 // later Middle, Top and Bottom flags of this run use that parity.
-                                tempHash["isReg"] = itemsVisible = (row.Index % 2 == 0);
+                                tempHash["isReg"] = isRegular = (row.Index % 2 == 0);
                                 tempHash["mergedCount"] = 1;
 
                                 colValsHold[curFieldKey] = tempHash;
@@ -543,7 +543,7 @@ namespace Infragistics.Web.UI.GridControls
                                         prevCell.ExtraInternalProps["NeedsExpandedMergeClass"] = true;
                                 }
 
-                                currentCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Middle : Merged.MiddleAlt;
+                                currentCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Middle : Merged.MiddleAlt;
                                 colValsHold[curFieldKey]["mergedCount"] = (int)colValsHold[curFieldKey]["mergedCount"] + 1;
                             }
                         }
@@ -555,13 +555,13 @@ namespace Infragistics.Web.UI.GridControls
                             tempHash["prevCell"] = currentCell;
                             // The very first row of a column always opens a regular
                             // (non-alternate) run, whatever its index.
-                            tempHash["isReg"] = itemsVisible = true;
+                            tempHash["isReg"] = isRegular = true;
                             tempHash["mergedCount"] = 1;
                             colValsHold[curFieldKey] = tempHash;
 
-                            // "itemsChecked" only goes up when a column is seen for the first
+                            // "mergedCount" only goes up when a column is seen for the first
                             // time. On later rows it is reloaded from each column's stored count.
-                            itemsChecked += 1;
+                            mergedCount += 1;
                         }
 
                         colValsHold[curFieldKey]["prevCell"] = currentCell;
@@ -572,7 +572,7 @@ namespace Infragistics.Web.UI.GridControls
                 }
 
                 // The loop stops after a row in which no merge-eligible cell was handled.
-                if (itemsChecked == 0) break;
+                if (mergedCount == 0) break;
             }
 
             // After the last row, any run still open is closed here. Without this step, the final
@@ -604,7 +604,7 @@ namespace Infragistics.Web.UI.GridControls
             // The column state comes from the event args. It is shared across successive calls, so
             // runs can span rows that are walked one call at a time during grouping.
             Dictionary<string, Hashtable> colValsHold = e.ColumnData;
-            int itemsChecked = 0;
+            int mergedCount = 0;
             ContainerGridRecord curRow = e.Row;
 
             GridRecordItem firstCell = null;
@@ -613,7 +613,7 @@ namespace Infragistics.Web.UI.GridControls
             
             bool expandCell = e.PreviousRowExpanded;
 
-            bool itemsVisible = true;
+            bool isRegular = true;
 
             // Setting this flag makes BehaviorEvents_DataBound return early. Grouped rows are
             // merged here and must not be merged a second time over the flat row list.
@@ -644,15 +644,15 @@ namespace Infragistics.Web.UI.GridControls
                             firstCell = colValsHold[curKey]["firstCell"] as GridRecordItem;
                             lastCell = colValsHold[curKey]["lastCell"] as GridRecordItem;
                             prevCell = colValsHold[curKey]["prevCell"] as GridRecordItem;
-                            itemsVisible = (bool)colValsHold[curKey]["isReg"];
-                            itemsChecked = (int)colValsHold[curKey]["mergedCount"];
+                            isRegular = (bool)colValsHold[curKey]["isReg"];
+                            mergedCount = (int)colValsHold[curKey]["mergedCount"];
 
                             if (DataBot.Compare(firstCell.Value, currentCell.Value) != 0)
                             {
-                                if (itemsChecked > 1)
+                                if (mergedCount > 1)
                                 {
-                                    firstCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Top : Merged.TopAlt;
-                                    lastCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Bottom : Merged.BottomAlt;
+                                    firstCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Top : Merged.TopAlt;
+                                    lastCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Bottom : Merged.BottomAlt;
                                 }
                                 else
                                 {
@@ -671,8 +671,8 @@ namespace Infragistics.Web.UI.GridControls
                                 // When the closing row still matches the run, the first cell
                                 // becomes Top and this row becomes Bottom. Cells in between
                                 // already hold Middle flags.
-                                firstCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Top : Merged.TopAlt;
-                                currentCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Bottom : Merged.BottomAlt;
+                                firstCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Top : Merged.TopAlt;
+                                currentCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Bottom : Merged.BottomAlt;
                             }
 
                             // The key is removed even if the closing row did not match. That row
@@ -700,15 +700,15 @@ namespace Infragistics.Web.UI.GridControls
                             firstCell = colValsHold[curKey]["firstCell"] as GridRecordItem;
                             lastCell = colValsHold[curKey]["lastCell"] as GridRecordItem;
                             prevCell = colValsHold[curKey]["prevCell"] as GridRecordItem;
-                            itemsVisible = (bool)colValsHold[curKey]["isReg"];
-                            itemsChecked = (int)colValsHold[curKey]["mergedCount"];
+                            isRegular = (bool)colValsHold[curKey]["isReg"];
+                            mergedCount = (int)colValsHold[curKey]["mergedCount"];
                          
                             if (DataBot.Compare(firstCell.Value, currentCell.Value) != 0)
                             {
-                                if (itemsChecked > 1)
+                                if (mergedCount > 1)
                                 {
-                                    firstCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Top : Merged.TopAlt;
-                                    lastCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Bottom : Merged.BottomAlt;
+                                    firstCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Top : Merged.TopAlt;
+                                    lastCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Bottom : Merged.BottomAlt;
                                 }
 
                                 Hashtable tempHash = new Hashtable();
@@ -718,7 +718,7 @@ namespace Infragistics.Web.UI.GridControls
                                 // A new run within a group takes the parity of its own starting
                                 // row, unlike the flat pass, where the first run is always
                                 // regular.
-                                tempHash["isReg"] = itemsVisible = (curRow.Index % 2 == 0);
+                                tempHash["isReg"] = isRegular = (curRow.Index % 2 == 0);
                                 tempHash["mergedCount"] = 1;
 
                                 colValsHold[curKey] = tempHash;
@@ -734,7 +734,7 @@ namespace Infragistics.Web.UI.GridControls
                                         prevCell.ExtraInternalProps["NeedsExpandedMergeClass"] = true;
                                 }
 
-                                currentCell.ExtraInternalProps["IsMerged"] = (itemsVisible) ? Merged.Middle : Merged.MiddleAlt;
+                                currentCell.ExtraInternalProps["IsMerged"] = (isRegular) ? Merged.Middle : Merged.MiddleAlt;
                                 colValsHold[curKey]["mergedCount"] = (int)colValsHold[curKey]["mergedCount"] + 1;
                             }
                         }
@@ -744,7 +744,7 @@ namespace Infragistics.Web.UI.GridControls
                             tempHash["firstCell"] = currentCell;
                             tempHash["lastCell"] = currentCell;
                             tempHash["prevCell"] = currentCell;
-                            tempHash["isReg"] = itemsVisible = (curRow.Index % 2 == 0);
+                            tempHash["isReg"] = isRegular = (curRow.Index % 2 == 0);
                             tempHash["mergedCount"] = 1;
                             colValsHold[curKey] = tempHash;
                         }
