@@ -952,10 +952,9 @@ namespace Infragistics.Web.UI.LayoutControls
 			/// </summary>
 			protected override AutoPostBackFlag PostBackAction( int indexOfClientEventName )
 			{
-			int i = indexOfClientEventName;
 			// The case labels are the private ID constants. Renumbering an ID changes which event
 			// posts back here, with no compile error.
-			switch ( i )
+			switch ( indexOfClientEventName )
 			{
 				case SelectedIndexChangedID:
 					// The first call to this method triggers the lazy fetch of the owner's flags.
