@@ -451,19 +451,19 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                         return name;
 
                     // This is how Outlook 2007 uses the accessible names.
-                    StringBuilder pompoodle = new StringBuilder();
-                    pompoodle.Append("Appointment: ");
-                    pompoodle.Append(multiDayAppointmentUIElement.Appointment.Subject);
-                    pompoodle.Append(System.Environment.NewLine);
-                    pompoodle.Append("From ");
-                    pompoodle.Append(multiDayAppointmentUIElement.Appointment.StartDateTime.ToLongDateString());
-                    pompoodle.Append(" ");
-                    pompoodle.Append(multiDayAppointmentUIElement.Appointment.StartDateTime.ToLongTimeString());
-                    pompoodle.Append(" to ");
-                    pompoodle.Append(multiDayAppointmentUIElement.Appointment.EndDateTime.ToLongDateString());
-                    pompoodle.Append(" ");
-                    pompoodle.Append(multiDayAppointmentUIElement.Appointment.EndDateTime.ToLongTimeString());
-                    return pompoodle.ToString();
+                    StringBuilder builder = new StringBuilder();
+                    builder.Append("Appointment: ");
+                    builder.Append(multiDayAppointmentUIElement.Appointment.Subject);
+                    builder.Append(System.Environment.NewLine);
+                    builder.Append("From ");
+                    builder.Append(multiDayAppointmentUIElement.Appointment.StartDateTime.ToLongDateString());
+                    builder.Append(" ");
+                    builder.Append(multiDayAppointmentUIElement.Appointment.StartDateTime.ToLongTimeString());
+                    builder.Append(" to ");
+                    builder.Append(multiDayAppointmentUIElement.Appointment.EndDateTime.ToLongDateString());
+                    builder.Append(" ");
+                    builder.Append(multiDayAppointmentUIElement.Appointment.EndDateTime.ToLongTimeString());
+                    return builder.ToString();
                 }
                 set
                 {

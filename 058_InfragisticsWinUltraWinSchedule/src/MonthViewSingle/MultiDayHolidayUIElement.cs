@@ -346,15 +346,15 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                         return name;
 
                     // This is how Outlook 2007 uses the accessible names.
-                    StringBuilder pompoodle = new StringBuilder();
-                    pompoodle.Append("Holiday: ");
-                    pompoodle.Append(multiDayHolidayUIElement.Holiday.Name);
-                    pompoodle.Append(System.Environment.NewLine);
-                    pompoodle.Append("From ");
-                    pompoodle.Append(multiDayHolidayUIElement.Holiday.StartDate.ToLongDateString());
-                    pompoodle.Append(" to ");
-                    pompoodle.Append(multiDayHolidayUIElement.Holiday.EndDate.ToLongDateString());
-                    return pompoodle.ToString();
+                    StringBuilder builder = new StringBuilder();
+                    builder.Append("Holiday: ");
+                    builder.Append(multiDayHolidayUIElement.Holiday.Name);
+                    builder.Append(System.Environment.NewLine);
+                    builder.Append("From ");
+                    builder.Append(multiDayHolidayUIElement.Holiday.StartDate.ToLongDateString());
+                    builder.Append(" to ");
+                    builder.Append(multiDayHolidayUIElement.Holiday.EndDate.ToLongDateString());
+                    return builder.ToString();
                 }
                 set
                 {
