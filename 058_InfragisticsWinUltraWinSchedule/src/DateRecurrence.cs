@@ -2197,7 +2197,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 // ie: 4 Hours => 4
                 // and convert it to a double
                 //
-                string amother = value;
+                string numberText = value;
                 bool isMinutes = false;
                 bool isHours = false;
                 bool isDays = false;
@@ -2207,68 +2207,68 @@ namespace Infragistics.Win.UltraWinSchedule
 
                 if ( value.IndexOf( mins ) > -1 )
                 {
-                    amother = amother.Replace( mins, string.Empty );
+                    numberText = numberText.Replace( mins, string.Empty );
                     isMinutes = true;
                 }
                 else if ( value.IndexOf( min ) > -1 )
                 {
-                    amother = amother.Replace( min, string.Empty );
+                    numberText = numberText.Replace( min, string.Empty );
                     isMinutes = true;
                 }
                 else if ( value.IndexOf( hours ) > -1 )
                 {
-                    amother = amother.Replace( hours, string.Empty );
+                    numberText = numberText.Replace( hours, string.Empty );
                     isHours = true;
                 }
                 else if ( value.IndexOf( hour ) > -1 )
                 {
-                    amother = amother.Replace( hour, string.Empty );
+                    numberText = numberText.Replace( hour, string.Empty );
                     isHours = true;
                 }
                 else if ( value.IndexOf( days ) > -1 )
                 {
-                    amother = amother.Replace( days, string.Empty );
+                    numberText = numberText.Replace( days, string.Empty );
                     isDays = true;
                 }
                 else if ( value.IndexOf( day ) > -1 )
                 {
-                    amother = amother.Replace( day, string.Empty );
+                    numberText = numberText.Replace( day, string.Empty );
                     isDays = true;
                 }
                 else if ( value.IndexOf( weeks ) > -1 )
                 {
-                    amother = amother.Replace( weeks, string.Empty );
+                    numberText = numberText.Replace( weeks, string.Empty );
                     isWeeks = true;
                 }
                 else if ( value.IndexOf( week ) > -1 )
                 {
-                    amother = amother.Replace( week, string.Empty );
+                    numberText = numberText.Replace( week, string.Empty );
                     isWeeks = true;
                 }
                 else if ( value.IndexOf( months ) > -1 )
                 {
-                    amother = amother.Replace( months, string.Empty );
+                    numberText = numberText.Replace( months, string.Empty );
                     isMonths = true;
                 }
                 else if ( value.IndexOf( month ) > -1 )
                 {
-                    amother = amother.Replace( month, string.Empty );
+                    numberText = numberText.Replace( month, string.Empty );
                     isMonths = true;
                 }
                 else if ( value.IndexOf( years ) > -1 )
                 {
-                    amother = amother.Replace( years, string.Empty );
+                    numberText = numberText.Replace( years, string.Empty );
                     isYears = true;
                 }
                 else if ( value.IndexOf( year ) > -1 )
                 {
-                    amother = amother.Replace( year, string.Empty );
+                    numberText = numberText.Replace( year, string.Empty );
                     isYears = true;
                 }
 
                 try
                 {
-                    double valueParsed = Convert.ToDouble( amother );
+                    double valueParsed = Convert.ToDouble( numberText );
                     if ( isMinutes )
                         timeSpan = TimeSpan.FromMinutes( valueParsed );
                     else if ( isHours )
