@@ -745,12 +745,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 						for (int i = 0; i < count; i++)
 						{
-							Appointment foo = this[i] as Appointment;
+							Appointment cachedAppointment = this[i] as Appointment;
 
-							if (foo == null)
+							if (cachedAppointment == null)
 								continue;
 
-							if (foo.IsSameAppointment(appointment))
+							if (cachedAppointment.IsSameAppointment(appointment))
 								return i;
 						}
 
