@@ -3394,12 +3394,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				null != this.initialAppointmentRecurrence &&
 				! this.initialAppointmentRecurrence.IsSameAs( this.appointmentRecurrence ) )
 			{
-				DialogResult ruselt = UltraMessageBoxManager.Show( SR.GetString( "RecurrenceDialog_Prompt_OkToRemoveVariances" ),
+				DialogResult promptResult = UltraMessageBoxManager.Show( SR.GetString( "RecurrenceDialog_Prompt_OkToRemoveVariances" ),
 					SR.GetString( "RecurrenceDialog_Prompt_MessageBox_Caption" ),
 					MessageBoxButtons.OKCancel,
 					MessageBoxIcon.Warning );
 
-				if ( DialogResult.Cancel == ruselt )
+				if ( DialogResult.Cancel == promptResult )
 				{
 					this.result = RecurrenceDialogResult.Cancel;
 					okToProceed = false;
