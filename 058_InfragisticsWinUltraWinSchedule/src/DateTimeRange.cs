@@ -275,9 +275,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			// colon.
 			timeFormat = timeFormat.Replace("s", string.Empty);
 
-			string effectiveDateFermat = string.Format("{0} {1}", dateFormat, timeFormat);
+			string effectiveDateTimeFormat = string.Format("{0} {1}", dateFormat, timeFormat);
 
-			return DateTimeRange.Format(start, end, effectiveDateFermat, separator, adjustEndDateTime);
+			return DateTimeRange.Format(start, end, effectiveDateTimeFormat, separator, adjustEndDateTime);
 		}
 
 		/// <summary>
