@@ -116,7 +116,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 
 			// This gap is added before every visible button, the first one included, measured from
 			// the previous button's right edge.
-			int intER = comboMetrics.InterButtonSpacing;
+			int interButtonSpacing = comboMetrics.InterButtonSpacing;
 
 			// Only one of these two counters is ever non-zero. When the area is too small, the
 			// extra pixels widen the buttons; otherwise they widen the gaps.
@@ -145,7 +145,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 
 				// determine the rect for this child and set it
 				//
-				Rectangle exportedButton = new Rectangle( rectAvailable.Location.X + intER, rectAvailable.Location.Y,
+				Rectangle exportedButton = new Rectangle( rectAvailable.Location.X + interButtonSpacing, rectAvailable.Location.Y,
 					szRatioDefault.Width, szRatioDefault.Height);
 
                 // distribute the extra pixels one at a time over the first buttons
