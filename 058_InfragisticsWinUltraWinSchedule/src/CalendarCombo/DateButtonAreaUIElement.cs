@@ -145,7 +145,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 
 				// determine the rect for this child and set it
 				//
-				Rectangle exportedButton = new Rectangle( rectAvailable.Location.X + interButtonSpacing, rectAvailable.Location.Y,
+				Rectangle buttonRect = new Rectangle( rectAvailable.Location.X + interButtonSpacing, rectAvailable.Location.Y,
 					szRatioDefault.Width, szRatioDefault.Height);
 
                 // distribute the extra pixels one at a time over the first buttons
@@ -153,23 +153,23 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
                 {
                     // For example, with 2 extra pixels and 4 buttons, the first two buttons are 1
                     // pixel wider and the last two keep the base width.
-                    exportedButton.Width += 1;
+                    buttonRect.Width += 1;
                     remainingRectWidth--;
                 }
                 else if (!areaTooSmall && remainingBoundsWidth > 0)
                 {
                     // Because the next button starts at this button's right edge, each 1-pixel
                     // shift carries over to all the buttons after it.
-                    exportedButton.X += 1;
+                    buttonRect.X += 1;
                     remainingBoundsWidth--;
                 }
 
 				// Every button gets the same base height and the same top, taken from
 				// rectAvailable.Y.
-				dateElement.Rect = exportedButton;
+				dateElement.Rect = buttonRect;
 
 				// move away from the remaining width by the number of pixels consumed
-				rectAvailable.X = exportedButton.Right;
+				rectAvailable.X = buttonRect.Right;
 
 				//  Set the enabled state of the dateElement properly. The date element
 				//  doesn't check that itself.
