@@ -395,8 +395,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
             {
                 // Both casts assume the control and its role have the expected types; a mismatch
                 // makes the next line throw.
-                UltraMonthViewMulti controlXaml = this.Control as UltraMonthViewMulti;
-                UltraMonthViewMultiRole uiRole = controlXaml.ComponentRole as UltraMonthViewMultiRole;
+                UltraMonthViewMulti monthViewMulti = this.Control as UltraMonthViewMulti;
+                UltraMonthViewMultiRole uiRole = monthViewMulti.ComponentRole as UltraMonthViewMultiRole;
                 return uiRole.GetRole(MonthViewMultiApplicationStylingRole.MonthViewMultiControlArea);
             }
         }
