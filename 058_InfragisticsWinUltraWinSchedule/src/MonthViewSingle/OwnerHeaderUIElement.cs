@@ -314,7 +314,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			}
             // Get the header appearance image and align the image in the elements rect and add to the childelements
             // collection
-            ImageUIElement immaggeUI = null;
+            ImageUIElement imageElement = null;
             // The image is aligned inside the free area less padding. Left alignment moves the
             // free area's start past the image. Left and Right both shrink its width; Center
             // leaves it unchanged.
@@ -323,11 +323,11 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             {
                 Image image = hdrAppearance.Image as Image;
 
-                immaggeUI = ExtractExistingElement(elements, typeof(ImageUIElement), true) as ImageUIElement;
-                if (immaggeUI == null)
-                    immaggeUI = new ImageUIElement(this, image);
+                imageElement = ExtractExistingElement(elements, typeof(ImageUIElement), true) as ImageUIElement;
+                if (imageElement == null)
+                    imageElement = new ImageUIElement(this, image);
                 else
-                    immaggeUI.Image = image;
+                    imageElement.Image = image;
 
                 Size size = new Size(image.Width, image.Height);
 
@@ -337,9 +337,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
                 imageRect = UltraMonthViewSingleBase.GetAlignedRectangle(size, AppearanceData.ContentAlignmentFromHVAlign(hdrAppearance.ImageHAlign, hdrAppearance.ImageVAlign), imageRect);
 
-                immaggeUI.Rect = imageRect;
+                imageElement.Rect = imageRect;
 
-                this.ChildElements.Add(immaggeUI);
+                this.ChildElements.Add(imageElement);
 
                 if (hdrAppearance.ImageHAlign == HAlign.Left)
                     buttonRect.X += size.Width + padding * 2;
