@@ -963,28 +963,28 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					if (e.RecurrenceEditType == RecurrenceEditType.UserSelect)
 					{
-						Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialogResult keyerDialogResult = 
+						Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialogResult editTypeResult = 
 							Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialogResult.Cancel;
 
-						using (Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialog keyerDialog = 
+						using (Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialog editTypeDialog = 
                             new Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialog(appointment, Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialogType.Open))
 						{
-							keyerDialog.StyleSetName = this.StyleSetName;
-							keyerDialog.UseAppStyling = this.UseAppStyling;
+							editTypeDialog.StyleSetName = this.StyleSetName;
+							editTypeDialog.UseAppStyling = this.UseAppStyling;
 
 							if (this.DialogOwner != null)
-								keyerDialog.Owner = this.DialogOwner;
+								editTypeDialog.Owner = this.DialogOwner;
 
-							keyerDialog.TouchEnabled = Infragistics.Win.Touch.TouchProviderManager.AreTouchMetricsEnabled(this.Container);
+							editTypeDialog.TouchEnabled = Infragistics.Win.Touch.TouchProviderManager.AreTouchMetricsEnabled(this.Container);
 
-							keyerDialog.ShowDialog();
-							keyerDialogResult = keyerDialog.Result;
+							editTypeDialog.ShowDialog();
+							editTypeResult = editTypeDialog.Result;
 						}
 
-						if (keyerDialogResult == Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialogResult.Cancel)
+						if (editTypeResult == Infragistics.Win.UltraWinSchedule.RecurrenceEditTypeDialogResult.Cancel)
 							return;
 
-						e.RecurrenceEditType = (Infragistics.Win.UltraWinSchedule.RecurrenceEditType)keyerDialogResult;
+						e.RecurrenceEditType = (Infragistics.Win.UltraWinSchedule.RecurrenceEditType)editTypeResult;
 					}
 
 					if (e.RecurrenceEditType == RecurrenceEditType.Series)
