@@ -470,11 +470,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				var firstDay = (int)calendarInfo.FirstDayOfWeekResolved;
 
 				// Get the number of days to the first day of the week
-				var sweetDiff = (firstDay < minDay) ? firstDay - minDay + 7 : firstDay - minDay;
+				var daysToWeekStart = (firstDay < minDay) ? firstDay - minDay + 7 : firstDay - minDay;
 
 				// Move the date forward to align it on the first day of the week
-				if (sweetDiff > 0)
-					minDate = minDate.AddDays(sweetDiff);
+				if (daysToWeekStart > 0)
+					minDate = minDate.AddDays(daysToWeekStart);
 			}
 
 			return minDate;
