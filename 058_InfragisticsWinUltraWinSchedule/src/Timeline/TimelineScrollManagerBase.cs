@@ -1562,8 +1562,8 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 
             public override string ToString()
             {
-                const string transform = "MM/dd/yy hh:mm";
-                return string.Format("{0} {1}", this.Rect, string.Format("{0}-{1}", this.Start.ToString(transform), this.End.ToString(transform)));
+                const string format = "MM/dd/yy hh:mm";
+                return string.Format("{0} {1}", this.Rect, string.Format("{0}-{1}", this.Start.ToString(format), this.End.ToString(format)));
             }
         }
 		#endregion ColumnPositioningHelper Class
