@@ -2176,11 +2176,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			UltraScheduleControlRoleBase role = this.ScheduleControlRole;
 
 			AppearanceData apData = new AppearanceData();
-			bool officeDesktop = vs == ViewStyle.Office2007;
+			bool isOffice2007 = vs == ViewStyle.Office2007;
 			// The comparison is with today including time, so only a date at midnight counts as
 			// today. Selection affects the day appearance only in Office2007.
 			bool todaysDay = date == DateTime.Today;
-			bool selected = officeDesktop ? this.IsDateSelected( date ) : false;
+			bool selected = isOffice2007 ? this.IsDateSelected( date ) : false;
 
 			apData.BorderColor			 = SystemColors.ControlText;
 			apData.BorderAlpha			 = Alpha.Opaque;
@@ -2293,21 +2293,21 @@ namespace Infragistics.Win.UltraWinSchedule
 			UltraCalendarLook look			 = this.CalendarLook;
 			ViewStyle vs			 = this.ViewStyleResolved;
 
-			bool vsStyle = vs == ViewStyle.Office2003; 
-			bool modernVsStyle = vs == ViewStyle.VisualStudio2005;
-			bool officeDesktop = vs == ViewStyle.Office2007;
+			bool isOffice2003 = vs == ViewStyle.Office2003; 
+			bool isVisualStudio2005 = vs == ViewStyle.VisualStudio2005;
+			bool isOffice2007 = vs == ViewStyle.Office2007;
 
 			// Office2003 and VisualStudio2005 headers get view style colors, with a vertical
 			// gradient for today when themes are active.
-			if (vsStyle || modernVsStyle)
+			if (isOffice2003 || isVisualStudio2005)
 			{
-				apData.BackColor = vsStyle ? SystemColors.Control : VisualStudio2005ColorTable.Colors.DockManagerTabAreaGradientLight;
+				apData.BackColor = isOffice2003 ? SystemColors.Control : VisualStudio2005ColorTable.Colors.DockManagerTabAreaGradientLight;
                 
 				if (date.Date == DateTime.Today)
 				{
 					if (this.ThemesActive)
 					{
-						if (vsStyle)
+						if (isOffice2003)
 						{
 							apData.BackColor2 = Outlook2003Colors.GetTodayHeaderBackColor2(apData.BackColor);
 							apData.BorderColor = this.TodayBorderColor;
@@ -2334,10 +2334,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 				else
 				{
-					apData.BorderColor = vsStyle ? SystemColors.ControlDark : VisualStudio2005ColorTable.Colors.ToolbarGradientDark;
+					apData.BorderColor = isOffice2003 ? SystemColors.ControlDark : VisualStudio2005ColorTable.Colors.ToolbarGradientDark;
 
 
-					if (modernVsStyle)
+					if (isVisualStudio2005)
 					{
                         apData.BackColor2 = VisualStudio2005ColorTable.Colors.DockManagerTabAreaGradientDark;
 
@@ -2380,9 +2380,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			UltraScheduleControlRoleBase role = this.ScheduleControlRole;
 			UltraCalendarLook look = this.CalendarLook;
 			ViewStyle vs = this.ViewStyleResolved;
-			bool notStyled = ( vs == ViewStyle.Standard );
-			bool vsStyle = ( vs == ViewStyle.Office2003 );
-			bool modernVsStyle = ( vs == ViewStyle.VisualStudio2005 );
+			bool isStandard = ( vs == ViewStyle.Standard );
+			bool isOffice2003 = ( vs == ViewStyle.Office2003 );
+			bool isVisualStudio2005 = ( vs == ViewStyle.VisualStudio2005 );
 			bool hideSelection =  ! this.HideSelection;
 
 			AppearanceData apData = new AppearanceData();
@@ -2391,7 +2391,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				apData.BackColor =  Color.Transparent;
 			else
 			{
-				if ( modernVsStyle )
+				if ( isVisualStudio2005 )
 				{
 					apData.BackColor = this.DefaultSelectedDateBackColor;
 				}
@@ -2401,12 +2401,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 			}
 
-			if ( modernVsStyle )
+			if ( isVisualStudio2005 )
 				apData.ForeColor = SystemColors.ControlText;
 			else
 				apData.ForeColor = SystemColors.HighlightText;
 
-			if ( notStyled )
+			if ( isStandard )
 				apData.BorderColor			 = SystemColors.WindowText;
 
 			apData.BorderAlpha			 = Alpha.Opaque;
