@@ -2383,11 +2383,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			bool isStandard = ( vs == ViewStyle.Standard );
 			bool isOffice2003 = ( vs == ViewStyle.Office2003 );
 			bool isVisualStudio2005 = ( vs == ViewStyle.VisualStudio2005 );
-			bool hideSelection =  ! this.HideSelection;
+			bool showSelection =  ! this.HideSelection;
 
 			AppearanceData apData = new AppearanceData();
 
-			if ( ! hideSelection )
+			if ( ! showSelection )
 				apData.BackColor =  Color.Transparent;
 			else
 			{
@@ -2416,7 +2416,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			apData.ImageVAlign			 = VAlign.Bottom;
 
 			look.ResolveDayHeaderAppearance(
-                    role, date, ref appData, ref requestedProps, hideSelection, IsDayActive( date ), false, CalendarInfo, ref apData
+                    role, date, ref appData, ref requestedProps, showSelection, IsDayActive( date ), false, CalendarInfo, ref apData
 				);
 		}
 
