@@ -41,10 +41,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (useStyleAfter)
 				ApplicationStylingUtilities.ResolveAppearance(uiRole, state, ref appearanceData, ref requestedProps);
 
-			bool isMetro = ViewStyleResolved == ViewStyle.Office2007;
+			bool isOffice2007 = ViewStyleResolved == ViewStyle.Office2007;
 			// schemeLook is null outside the Office 2007 style. Every use of it is guarded by
-			// isMetro.
-			Outlook2007ColorScheme schemeLook = isMetro ? CalendarLook.Outlook2007ColorSchemes.DefaultScheme : null;
+			// isOffice2007.
+			Outlook2007ColorScheme schemeLook = isOffice2007 ? CalendarLook.Outlook2007ColorSchemes.DefaultScheme : null;
 
 			AppearancePropFlags flag;
 
@@ -55,11 +55,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Clearing its bit stops later resolvers from overwriting it.
 			if ( (requestedProps & flag) == flag && !appearanceData.HasPropertyBeenSet( flag ) )
 			{
-				appearanceData.BorderColor = isMetro ? schemeLook.ControlBorderColor : System.Drawing.SystemColors.ControlDark;
+				appearanceData.BorderColor = isOffice2007 ? schemeLook.ControlBorderColor : System.Drawing.SystemColors.ControlDark;
 				requestedProps &= ~flag;
 			}
 
-			if (isMetro)
+			if (isOffice2007)
 			{
 				// resolve the forecolor
 				//
@@ -743,11 +743,11 @@ namespace Infragistics.Win.UltraWinSchedule
 					requestedProps &= ~AppearancePropFlags.FontSize;
 				}
 			}
-			bool isMetro = ViewStyleResolved == ViewStyle.Office2007;
+			bool isOffice2007 = ViewStyleResolved == ViewStyle.Office2007;
 
 			// the text is left aligned in the Office 2007 style
 			// 
-			if ( isMetro && ( requestedProps & AppearancePropFlags.TextHAlign ) == AppearancePropFlags.TextHAlign && ! appearance.HasPropertyBeenSet( AppearancePropFlags.TextHAlign ) )
+			if ( isOffice2007 && ( requestedProps & AppearancePropFlags.TextHAlign ) == AppearancePropFlags.TextHAlign && ! appearance.HasPropertyBeenSet( AppearancePropFlags.TextHAlign ) )
 			{
 				appearance.TextHAlign = Infragistics.Win.HAlign.Left;	
 
@@ -811,22 +811,22 @@ namespace Infragistics.Win.UltraWinSchedule
 			
 			AppearancePropFlags flag = 0;
 
-			Outlook2007ColorSchemeCollection schemes = isMetro ? calendarLook.Outlook2007ColorSchemes : null;
+			Outlook2007ColorSchemeCollection schemes = isOffice2007 ? calendarLook.Outlook2007ColorSchemes : null;
 			Owner appointmentOwner = this.GroupingStyle != DayViewGroupingStyle.NoGrouping ? appointment.Owner : null;
 			// The colour scheme is taken from the owner only when grouping is on. Otherwise, or
 			// when there is no owner, the default scheme is used.
-			Outlook2007ColorScheme schemeLook = isMetro ? (null != appointmentOwner ? appointmentOwner.GetResolvedOutlook2007ColorScheme( schemes ) : schemes.DefaultScheme) : null;
+			Outlook2007ColorScheme schemeLook = isOffice2007 ? (null != appointmentOwner ? appointmentOwner.GetResolvedOutlook2007ColorScheme( schemes ) : schemes.DefaultScheme) : null;
 
 			// resolve the back color
 			//
 			flag = AppearancePropFlags.BackColor;
 			if ( (requestedProps & flag) == flag && !appearance.HasPropertyBeenSet( flag ) )
 			{
-				appearance.BackColor = isMetro ? schemeLook.AppointmentBackColor : System.Drawing.SystemColors.Window;
+				appearance.BackColor = isOffice2007 ? schemeLook.AppointmentBackColor : System.Drawing.SystemColors.Window;
 				requestedProps &= ~flag;
 			}
 
-			if (isMetro)
+			if (isOffice2007)
 			{
 				// resolve the back color
 				//
@@ -845,11 +845,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// In the Office 2007 style, selected appointments get a black border instead of
 				// the scheme's border colour.
-				appearance.BorderColor = isMetro ? (isSelected ? System.Drawing.Color.Black : schemeLook.AppointmentBorderColor) : System.Drawing.SystemColors.WindowText;
+				appearance.BorderColor = isOffice2007 ? (isSelected ? System.Drawing.Color.Black : schemeLook.AppointmentBorderColor) : System.Drawing.SystemColors.WindowText;
 				requestedProps &= ~flag;
 			}
 
-			if (isMetro)
+			if (isOffice2007)
 			{
 				// resolve the gradient style
 				//
@@ -878,7 +878,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			flag = AppearancePropFlags.TextVAlign;
 			if ( (requestedProps & flag) == flag && !appearance.HasPropertyBeenSet( flag ) )
 			{
-				if ( isMetro )
+				if ( isOffice2007 )
 				{
 					// When the location and subject fit on separate lines, the text is top
 					// aligned; otherwise it is centred vertically.
@@ -918,7 +918,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				requestedProps &= ~flag;
 			}
 
-			if (isMetro)
+			if (isOffice2007)
 			{
 				// the text is bold in the Office 2007 style
 				//
@@ -971,7 +971,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			flag = AppearancePropFlags.TextTrimming;
 			if ( (requestedProps & flag) == flag && !appearance.HasPropertyBeenSet( flag ) )
 			{
-                if (isMetro)
+                if (isOffice2007)
                 {
                     appearance.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
                     requestedProps &= ~flag;
