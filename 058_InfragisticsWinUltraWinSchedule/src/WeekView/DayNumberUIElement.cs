@@ -497,9 +497,9 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			{
 				// Other styles draw only the bottom border.
 				Border3DSide borders = Border3DSide.Bottom;
-				bool forExport = this.UltraScheduleControlBase.ViewStyleResolved == ViewStyle.Office2007;
+				bool isOffice2007 = this.UltraScheduleControlBase.ViewStyleResolved == ViewStyle.Office2007;
 				
-				if (forExport)
+				if (isOffice2007)
 				{
 					UIElement parent = this.Parent;
 
