@@ -797,18 +797,18 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
 				// Each flag test is independent, so one call can issue several SelectItem calls in
 				// the order RemoveSelection, TakeSelection, then Extend/Add.
-				bool focused = ((int)flags & (int)AccessibleSelection.RemoveSelection) == (int)AccessibleSelection.RemoveSelection;
-				if (focused)
+				bool removeSelection = ((int)flags & (int)AccessibleSelection.RemoveSelection) == (int)AccessibleSelection.RemoveSelection;
+				if (removeSelection)
                     monthViewMulti.SelectItem( selectableItem, false, true );
 
-				bool addTo = ((int)flags & (int)AccessibleSelection.TakeSelection) == (int)AccessibleSelection.TakeSelection;
-				if (addTo)
+				bool takeSelection = ((int)flags & (int)AccessibleSelection.TakeSelection) == (int)AccessibleSelection.TakeSelection;
+				if (takeSelection)
                     monthViewMulti.SelectItem( selectableItem, false, false );
 
-				bool unselect = ((int)flags & (int)AccessibleSelection.ExtendSelection) == (int)AccessibleSelection.ExtendSelection;
-				bool isLast = ((int)flags & (int)AccessibleSelection.AddSelection) == (int)AccessibleSelection.AddSelection;
-				if (isLast || unselect)
-                    monthViewMulti.SelectItem( selectableItem, unselect, isLast );
+				bool extendSelection = ((int)flags & (int)AccessibleSelection.ExtendSelection) == (int)AccessibleSelection.ExtendSelection;
+				bool addSelection = ((int)flags & (int)AccessibleSelection.AddSelection) == (int)AccessibleSelection.AddSelection;
+				if (addSelection || extendSelection)
+                    monthViewMulti.SelectItem( selectableItem, extendSelection, addSelection );
 			}
 
 			#endregion //Select 
