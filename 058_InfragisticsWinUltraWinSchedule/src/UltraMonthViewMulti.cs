@@ -305,10 +305,10 @@ namespace Infragistics.Win.UltraWinSchedule
 							// before and after the change. The flag records whether it was in
 							// view, so the repaint that clears an old visible selection still
 							// happens.
-							bool day = this.AreSelectedDaysInView;
-							if ( day || this.selectedDaysInView )
+							bool inView = this.AreSelectedDaysInView;
+							if ( inView || this.selectedDaysInView )
 							{
-								this.selectedDaysInView = day;
+								this.selectedDaysInView = inView;
 								this.ControlUIElement.Invalidate();
 								// The first selection change only invalidates and marks a paint as
 								// pending. If another change arrives before OnPaint clears the
