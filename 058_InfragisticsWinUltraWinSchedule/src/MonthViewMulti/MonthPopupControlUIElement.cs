@@ -239,7 +239,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
             // In UseMonthDimensions mode the month area's children are verified first, so its
             // inner rectangle is current before the buttons are laid out against it.
-            bool hasNoOffset = control2.ResizeMode == ResizeMode.UseMonthDimensions;
+            bool useMonthDimensions = control2.ResizeMode == ResizeMode.UseMonthDimensions;
 
             // don't position them unless the dims are set on the control
             //
@@ -247,7 +247,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
             {
                 // verify the child elements if offset will b factored into the month area rect
                 //
-                if (hasNoOffset)
+                if (useMonthDimensions)
                     this.monthArea.VerifyChildElements(true);
 
                 rectAvail = this.monthArea.RectInsideBorders;
@@ -260,7 +260,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                 int buttonArea = metrics.ScrollButtonSize.Width;
 
-                MonthViewMultiScrollButtonUIElementBase.PositionElementHelper(this, this.UltraMonthViewMulti, hasMonthButtons, hasYearButtons, buttonArea, hasNoOffset, rectAvail, headerBorderXAdjust, new Size(headerXPadding, headerYPadding), metrics.MaxMonthAreaSize.Width * dims2.Width, oldChildren);
+                MonthViewMultiScrollButtonUIElementBase.PositionElementHelper(this, this.UltraMonthViewMulti, hasMonthButtons, hasYearButtons, buttonArea, useMonthDimensions, rectAvail, headerBorderXAdjust, new Size(headerXPadding, headerYPadding), metrics.MaxMonthAreaSize.Width * dims2.Width, oldChildren);
             }
 		}
 
