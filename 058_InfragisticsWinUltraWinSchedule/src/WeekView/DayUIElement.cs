@@ -235,7 +235,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
                             Border3DSide sides = this.BorderSides;
                             UIElementBorderStyle style = this.BorderStyle;
                             bool topBorder = ( sides & Border3DSide.Top ) == Border3DSide.Top;
-                            bool selectedDate = ( style == UIElementBorderStyle.TwoColor );
+                            bool twoColorBorder = ( style == UIElementBorderStyle.TwoColor );
 
                             // In Office2007 the heading sits flush with the cell top, so the area
                             // start moves down a pixel when there is no top border and up a pixel
@@ -243,7 +243,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
                             // drawn edge.
                             if ( !topBorder )
                                 dayNumberUIElementSize.Height += 1;
-                            else if( selectedDate )
+                            else if( twoColorBorder )
                                 dayNumberUIElementSize.Height -= 1;
                         }
                         else
