@@ -66,10 +66,10 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			if ( extraOnRight > 0 )
 				rectInsideBorders.Offset( extraOnRight, 0 );
 
-			bool firstRow = visibleMonth.HasDayOfWeekHeader;
+			bool hasDayOfWeekHeader = visibleMonth.HasDayOfWeekHeader;
 			Size weekHeightSize = metricInfo.WeekAreaSize;
 
-			if ( firstRow )
+			if ( hasDayOfWeekHeader )
 			{
 				DayOfWeekHeaderAreaUIElement dowHeaderElement = 
 					(DayOfWeekHeaderAreaUIElement)UIElement.ExtractExistingElement( oldChildren, typeof( DayOfWeekHeaderAreaUIElement ), true );
