@@ -992,15 +992,15 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 
                     // True for work and non-work day slots, so day slots always take the hour
                     // border color below.
-                    bool isWorkingDay = context == TimeSlotAppearanceResolutionContext.WorkDay ||
+                    bool isDay = context == TimeSlotAppearanceResolutionContext.WorkDay ||
                         context == TimeSlotAppearanceResolutionContext.NonWorkDay;
 
 					// A slot starting on the hour, e.g. 09:00, counts as an even hour and gets the
 					// hour border; 09:30 gets the minute border.
-					bool isEvenHour = isWorkingDay || startDateTime.Minute == 0;
+					bool isEvenHour = isDay || startDateTime.Minute == 0;
 
 					defaultAppearance = new AppearanceData();
-					this.ResolveTimeSlotDefaultAppearance(phase, context, viewStyle, colorScheme, isWorkingDay, isEvenHour, isWorkingHour, isWorkDay, ref defaultAppearance);
+					this.ResolveTimeSlotDefaultAppearance(phase, context, viewStyle, colorScheme, isDay, isEvenHour, isWorkingHour, isWorkDay, ref defaultAppearance);
 					AppearanceData.Merge(ref appearance, ref defaultAppearance, ref requestedProps);
                     break;
             }
