@@ -116,44 +116,44 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			// Five and seven days use the grids for four and six days, with one cell split into
 			// two halves. For example, 7 days fill a 3x2 grid of 6 cells, and one split cell holds
 			// the extra day.
-			bool insertRestHours = ( visibleDaysCount == 5 || visibleDaysCount == 7 );
+			bool hasSplitCell = ( visibleDaysCount == 5 || visibleDaysCount == 7 );
 
 			switch ( visibleDaysCount )
 			{
 				case 1:
 					this.numRows = 1;
 					this.numCols = 1;
-					insertRestHours = false;
+					hasSplitCell = false;
 					break;
 				case 2:
 					this.numRows = 2;
 					this.numCols = 1;
-					insertRestHours = false;
+					hasSplitCell = false;
 					break;
 				case 3:
 					this.numRows = 3;
 					this.numCols = 1;
-					insertRestHours = false;
+					hasSplitCell = false;
 					break;
 				case 4:
 					this.numRows = 2;
 					this.numCols = 2;
-					insertRestHours = false;
+					hasSplitCell = false;
 					break;
 				case 5:
 					this.numRows = 2;
 					this.numCols = 2;
-					insertRestHours = true;
+					hasSplitCell = true;
 					break;
 				case 6:
 					this.numRows = 3;
 					this.numCols = 2;
-					insertRestHours = false;
+					hasSplitCell = false;
 					break;
 				case 7:
 					this.numRows = 3;
 					this.numCols = 2;
-					insertRestHours = true;
+					hasSplitCell = true;
 					break;
 			}
 
@@ -214,7 +214,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 					
 					// The split cell is Saturday when both weekend days are visible. Otherwise it
 					// is the bottom-right cell, which holds the last two days.
-					if ( insertRestHours && 
+					if ( hasSplitCell && 
 						(
 							( (saturdayAndSundayAreVisible) && date.DayOfWeek == System.DayOfWeek.Saturday ) ||
 							( (!saturdayAndSundayAreVisible) && row == lastRow && col == lastCol )
