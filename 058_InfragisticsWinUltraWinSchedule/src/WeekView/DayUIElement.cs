@@ -253,17 +253,17 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
                         dayNumberUIElementSize = weekView.MeasureString( "Wj", this );
 
                     Rectangle innerRect = this.RectInsideBorders;
-                    int height = innerRect.Top + dayNumberUIElementSize.Height;
-                    // Despite its name, this holds the height left for activities: inner height
+                    int top = innerRect.Top + dayNumberUIElementSize.Height;
+                    // The height left for activities: inner height
                     // minus the heading height, minus one appointment row when the click-to-add
                     // indicator is shown. For example, an inner height of 100 with a 20-pixel
                     // heading and a 16-pixel click-to-add row leaves 64.
-                    int width = innerRect.Height - dayNumberUIElementSize.Height;
+                    int height = innerRect.Height - dayNumberUIElementSize.Height;
 
                     if ( weekView.ShowClickToAddIndicatorResolved )
-                        width -= weekView.GetAppointmentRectHeight( null );
+                        height -= weekView.GetAppointmentRectHeight( null );
 
-                    this.activityArea = new Rectangle( innerRect.Left, height, innerRect.Width, width );
+                    this.activityArea = new Rectangle( innerRect.Left, top, innerRect.Width, height );
                 }
 
                 return this.activityArea;
