@@ -882,8 +882,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					// When the location and subject fit on separate lines, the text is top
 					// aligned; otherwise it is centred vertically.
-					bool horizontalFit   = this.CanLocationAndSubjectFitVertically( appointment );
-					appearance.TextVAlign = horizontalFit ? Infragistics.Win.VAlign.Top : Infragistics.Win.VAlign.Middle;
+					bool fitsVertically   = this.CanLocationAndSubjectFitVertically( appointment );
+					appearance.TextVAlign = fitsVertically ? Infragistics.Win.VAlign.Top : Infragistics.Win.VAlign.Middle;
 				}
 				else
 					appearance.TextVAlign = Infragistics.Win.VAlign.Top;
