@@ -427,13 +427,13 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				int maxIndex = rows.Length - 1;
 				scrollBar.Maximum = maxIndex;
-				// Despite its name, this is how many rows of the first row's height fit in the
+				// How many rows of the first row's height fit in the
 				// area. An area of 100 with rows of 20 gives 5; a first row of height 0 would
 				// throw.
-				int heightOfFirstRow = scrollBarAreaHeight / rows[0].Height;
-				int heightOfFirstRowLimitedByMaxIndex = Math.Min(heightOfFirstRow, maxIndex);
+				int rowsInArea = scrollBarAreaHeight / rows[0].Height;
+				int rowsInAreaLimitedByMaxIndex = Math.Min(rowsInArea, maxIndex);
 				// Capped at the last index and kept at least 1, so a page step is never zero.
-				scrollBar.LargeChange = Math.Max(heightOfFirstRowLimitedByMaxIndex, 1);
+				scrollBar.LargeChange = Math.Max(rowsInAreaLimitedByMaxIndex, 1);
 
 				if (!scrollBar.Enabled)
 					this.scrollPos = 0;
