@@ -103,9 +103,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             else
                 x = parentUIElement.RectInsideBorders.Right - subjectControlWidth
                     - appointmentPadding / 2;
-            // Despite its name, y is the element height: the taller of text and clock plus the
+            // The element height: the taller of text and clock plus the
             // full padding.
-            int y = subjectControlHeight + appointmentPadding;
+            int height = subjectControlHeight + appointmentPadding;
             // Both halves are divided as integers before the cast, so Math.Ceiling does nothing; a
             // 21-pixel height with a 16-pixel clock gives 10 - 8 + 1 = 3 pixels below the top.
             int minutesY = parentUIElement.RectInsideBorders.Top + (int)(Math.Ceiling(
@@ -115,7 +115,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             // The width adds the full padding while the end-time inset uses only half, so the end
             // element reaches half a padding past its text on the right.
             this.Rect = new Rectangle( x, minutesY, 
-                subjectControlWidth + appointmentPadding, y );
+                subjectControlWidth + appointmentPadding, height );
         }
 
         #endregion //Constructors
