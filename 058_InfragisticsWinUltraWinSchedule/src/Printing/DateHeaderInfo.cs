@@ -362,18 +362,18 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					}
 					break;
 				case TimeScaleResolution.Month:case TimeScaleResolution.Year:
-					// Despite the variable name, this is the culture's year-month pattern and
+					// This is the culture's year-month pattern and
 					// includes the month.
-					string yearOnlyFormat = dtfi.YearMonthPattern;
+					string yearMonthPattern = dtfi.YearMonthPattern;
 
 					if (sameDay)
-						sb.AppendLine(start.ToString(yearOnlyFormat));
+						sb.AppendLine(start.ToString(yearMonthPattern));
 					else if (sameYear)
 						sb.Append(string.Format("{0}{1}{2} {3}",
 							start.ToString("MMMM"), dash,end.ToString("MMMM"), start.Year));
 					else
 						sb.Append(string.Format("{0}{1}{2}",
-                            start.ToString(yearOnlyFormat), dash, end.ToString(yearOnlyFormat)));
+                            start.ToString(yearMonthPattern), dash, end.ToString(yearMonthPattern)));
 					break;
 			}
 
