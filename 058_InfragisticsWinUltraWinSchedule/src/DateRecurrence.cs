@@ -2052,7 +2052,7 @@ namespace Infragistics.Win.UltraWinSchedule
         }
 
         /// <summary>
-        /// Despite the local variable name, these are the current culture's month names. The copy
+        /// These are the current culture's month names. The copy
         /// keeps only 12, since DateTimeFormat.MonthNames has a 13th entry that is empty in
         /// Gregorian cultures.
         /// </summary>
@@ -2061,11 +2061,11 @@ namespace Infragistics.Win.UltraWinSchedule
             get
             {
                 string[] months = new string[12];
-                string[] englishNames = CultureInfo.CurrentCulture.DateTimeFormat.MonthNames;
+                string[] monthNames = CultureInfo.CurrentCulture.DateTimeFormat.MonthNames;
 
                 for (int i = 0; i < 12; i++)
                 {
-                    months[i] = englishNames[i];
+                    months[i] = monthNames[i];
                 }
 
                 return months;
