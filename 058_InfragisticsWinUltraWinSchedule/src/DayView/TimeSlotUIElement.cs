@@ -590,7 +590,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		{
 			UltraDayView dayView = this.DayView;
 
-			ViewStyle viewStyle = (ViewStyle)( dayView != null ? dayView.ViewStyleResolved : ViewStyle.Default );
+			ViewStyle viewStyle = dayView != null ? dayView.ViewStyleResolved : ViewStyle.Default;
 
 			if ( ViewStyle.Office2003 == viewStyle || ViewStyle.VisualStudio2005 == viewStyle )
 			{
@@ -627,7 +627,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			{
 				UltraDayView dayView = this.DayView;
 
-				ViewStyle viewStyle = (ViewStyle)( dayView != null ? dayView.ViewStyleResolved : ViewStyle.Default );
+				ViewStyle viewStyle = dayView != null ? dayView.ViewStyleResolved : ViewStyle.Default;
 
 				Rectangle rect = dayView != null ? this.RectInsideBorders : Rectangle.Empty;
 
