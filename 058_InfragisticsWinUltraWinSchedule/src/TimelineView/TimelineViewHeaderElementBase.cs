@@ -122,7 +122,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			get
 			{
 				ITimelineControl baseGrid = this.Control as ITimelineControl;
-				ViewStyle viewstyle = (ViewStyle)(baseGrid != null ? baseGrid.ViewStyleResolved : ViewStyle.Office2007);
+				ViewStyle viewstyle = baseGrid != null ? baseGrid.ViewStyleResolved : ViewStyle.Office2007;
 
 				// The border style follows the control's view style and defaults to Office2007
 				// when no timeline control is present.
