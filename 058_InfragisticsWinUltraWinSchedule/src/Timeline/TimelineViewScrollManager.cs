@@ -207,7 +207,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 				{
 					// A positive wheel delta (rolling away) maps to SmallDecrement, moving toward
 					// earlier rows or times.
-					ScrollEventType type = (ScrollEventType)( direction < 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement );
+					ScrollEventType type = direction < 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement;
 
 					this.Scroll( orientation, type, UIAction.Wheel, numScrollLines );
 					// Marking the args handled stops any later handler from scrolling for the same
@@ -227,7 +227,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 			int direction = delta >= 0 ? 1 : -1;
 
 			// Opposite mapping to the wheel: a positive delta here means SmallIncrement.
-			ScrollEventType type = (ScrollEventType)(direction > 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement );
+			ScrollEventType type = direction > 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement;
 			bool shouldScroll = false;
 
 			switch (orientation)
