@@ -486,7 +486,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Places the image element at its image's size, aligned within its parent's rectangle inside the borders.</summary>
 		internal void AlignImageUIElement( ImageUIElement element, ContentAlignment alignment )
 		{
-			Image image = element.Image as Image;
+			Image image = element.Image;
 			if ( image == null )
 				return;
 
