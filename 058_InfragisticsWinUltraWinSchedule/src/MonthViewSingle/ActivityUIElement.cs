@@ -499,7 +499,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 // This was more noticable for the Office 2007 scenario than for 
                 // the 465 one, where the SelectedUIElement overlaps this one, 
                 // and does the right thing. 
-                bool isOffice2007 = (ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
+                bool isOffice2007 = this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
                 bool isSelected = this.Appointment.Selected;
                 if (isOffice2007)
                     return (isSelected ? UIElementBorderStyle.Rounded4Thick : UIElementBorderStyle.Rounded4);
@@ -526,7 +526,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         {
             get
             {
-                if ((ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007)
+                if (this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007)
                 {
                     Rectangle rect = this.Rect;
                     // In the Office2007 style the hit area and the clip follow the rounded
@@ -543,7 +543,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         {
             get
             {
-                return (ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
+                return this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
             }
         }
 
@@ -555,7 +555,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         {
             get
             {
-                bool isOffice2007 = (ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
+                bool isOffice2007 = this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
 
                 // For Office12 offset the rectangle so that it is drawn inside the border.
                 if (isOffice2007)
@@ -1232,7 +1232,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         {
             get
             {
-                if ((ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007)
+                if (this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007)
                 {
                     Rectangle rect = this.Rect;
                     return DrawUtility.CreateRoundedRegion(rect, 4, this.RoundedCorners);
@@ -1246,7 +1246,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         {
             get
             {
-                return (ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
+                return this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
             }
         }
 
@@ -1278,7 +1278,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 // This was more noticable for the Office 2007 scenario than for 
                 // the 465 one, where the SelectedUIElement overlaps this one, 
                 // and does the right thing. 
-                bool isOffice2007 = (ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
+                bool isOffice2007 = this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
                 bool isSelected = this.Selected;
 
                 if (isOffice2007)
@@ -1296,7 +1296,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         {
             get
             {
-                bool isOffice2007 = (ViewStyle)this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
+                bool isOffice2007 = this.ScheduleControl.ViewStyleResolved == ViewStyle.Office2007;
 
                 // For Office12 offset the rectangle so that it is drawn inside the border.
                 if (isOffice2007)
