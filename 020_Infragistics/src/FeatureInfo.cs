@@ -50,10 +50,6 @@ namespace Infragistics
         internal const string Version_10_2 = "10.2";
 
         internal const string FeatureName_UltraGanttView_TaskWorkingHourMode = "UltraGanttView_TaskWorkingHourMode";
-        /// <summary>
-        /// The value here is not the same text as the constant's name, so anything that looks the
-        /// feature up by this value gets "UltraGridWordWriter".
-        /// </summary>
         internal const string FeatureName_UltraFormManager = "UltraFormManager";
         internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";
         internal const string FeatureName_TimeSpanEditor = "TimeSpanEditor";

@@ -87,10 +87,6 @@ namespace Infragistics
 
         #region UltraFormManager
 
-        /// <summary>
-        /// The constant's name and its value differ. Callers get the value "UltraGridWordWriter"
-        /// whichever name they use.
-        /// </summary>
         internal const string FeatureName_UltraFormManager = "UltraFormManager";
 
         #endregion // UltraFormManager

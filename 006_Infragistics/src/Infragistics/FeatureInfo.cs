@@ -63,10 +63,6 @@ namespace Infragistics
 		/// </summary>
 		internal const string FeatureName_UltraGanttView_TaskWorkingHourMode = "UltraGanttView_TaskWorkingHourMode";
 
-		/// <summary>
-		/// Constant names and values do not always match, so always look up by the string value
-		/// rather than assuming it from the name.
-		/// </summary>
 		internal const string FeatureName_UltraFormManager = "UltraFormManager";
 
 		internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";

@@ -41,9 +41,6 @@ namespace Infragistics
 
 		internal const string Version_10_2 = "10.2";
 			internal const string FeatureName_UltraGanttView_TaskWorkingHourMode = "UltraGanttView_TaskWorkingHourMode";			
-			/// <summary>
-			/// The value of this constant differs from its name; the code goes by the value.
-			/// </summary>
 			internal const string FeatureName_UltraFormManager = "UltraFormManager";			
 			internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";	
 			internal const string FeatureName_TimeSpanEditor = "TimeSpanEditor";
