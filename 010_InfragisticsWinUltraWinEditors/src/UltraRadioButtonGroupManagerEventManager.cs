@@ -102,10 +102,9 @@ namespace Infragistics.Win.UltraWinEditors
 		internal void IncrementInProgress ( UltraRadioButtonGroupManagerEventIds eventid )  { base.IncrementInProgress( (int)eventid ); }
 		internal void DecrementInProgress ( UltraRadioButtonGroupManagerEventIds eventid )  { base.DecrementInProgress( (int)eventid ); }
 		/// <summary>
-		/// Firing depends only on the per-event enabled flag; being already in progress does not
-		/// block a nested fire here.
+		/// An event fires only when it is enabled and not already in progress, so a nested fire is blocked.
 		/// </summary>
-		internal bool CanFireEvent ( UltraRadioButtonGroupManagerEventIds eventid )  { return IsEnabled( eventid ); }
+		internal bool CanFireEvent ( UltraRadioButtonGroupManagerEventIds eventid )  { return IsEnabled( eventid ) && !InProgress( eventid ); }
 	}
 	#endregion UltraRadioButtonGroupManagerEventManager
 }

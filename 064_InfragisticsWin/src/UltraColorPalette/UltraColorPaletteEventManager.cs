@@ -134,9 +134,8 @@ namespace Infragistics.Win.UltraColorPalette
 
 		internal bool CanFireEvent(PaletteInfoEventIds eventid)
 		{
-			// Firing depends only on the event's own enabled switch; whether it is in progress is
-			// not considered.
-			return this.IsEnabled( eventid );
+			// An event fires only when it is enabled and not already in progress.
+			return this.IsEnabled( eventid ) && !this.InProgress( eventid );
 		}
 
 		#endregion // CanFireEvent
@@ -277,9 +276,8 @@ namespace Infragistics.Win.UltraColorPalette
 
 		internal bool CanFireEvent(ColorPaletteEventIds eventid)
 		{
-			// Firing depends only on the event's own enabled switch; whether it is in progress is
-			// not considered.
-			return this.IsEnabled( eventid );
+			// An event fires only when it is enabled and not already in progress.
+			return this.IsEnabled( eventid ) && !this.InProgress( eventid );
 		}
 
 		#endregion // CanFireEvent
