@@ -188,10 +188,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
                         DayOfWeek day = calInfo.DaysOfWeek[date.DayOfWeek];
                         if ((day.LongDescription != null && day.LongDescription.Length > 0) || (day.ShortDescription != null && day.ShortDescription.Length > 0))
                         {
-                            // Here "ddd" is replaced first, so "dddd" is already consumed by the
-                            // "ddd" replace.
-                            sb.Replace("ddd", QuoteLiteral(day.ShortDescriptionResolved));
+                            // "dddd" is replaced first, so "ddd" only matches the short day token.
                             sb.Replace("dddd", QuoteLiteral(day.LongDescriptionResolved));
+                            sb.Replace("ddd", QuoteLiteral(day.ShortDescriptionResolved));
                         }
                     }
                     // The substituted names are quoted, so DateTime.ToString copies them as
