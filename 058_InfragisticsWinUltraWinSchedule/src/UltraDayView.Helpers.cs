@@ -234,14 +234,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			base.OnViewStyleChanged(newValue);
 
+			Win.UltraWinScrollBar.ScrollBarViewStyle scrollBarViewStyle = (newValue == ViewStyle.Office2007) ? Win.UltraWinScrollBar.ScrollBarViewStyle.Office2007 : Win.UltraWinScrollBar.ScrollBarViewStyle.Default;
 			if (this.TimeSlotScrollBar != null)
 			{
-				this.TimeSlotScrollBar.ViewStyle = (newValue == ViewStyle.Office2007) ? Win.UltraWinScrollBar.ScrollBarViewStyle.Office2007 : Win.UltraWinScrollBar.ScrollBarViewStyle.Default;
+				this.TimeSlotScrollBar.ViewStyle = scrollBarViewStyle;
 			}
 
 			ScrollBarInfo columnGroupScrollBarLocal = this.ColumnGroupScrollBar;
 			if (columnGroupScrollBarLocal != null)
-				columnGroupScrollBarLocal.ViewStyle = (newValue == ViewStyle.Office2007) ? Win.UltraWinScrollBar.ScrollBarViewStyle.Office2007 : Win.UltraWinScrollBar.ScrollBarViewStyle.Default;
+				columnGroupScrollBarLocal.ViewStyle = scrollBarViewStyle;
 
 			this.DirtyCachedHeights();
 			this.VerifyCurrentTimeIndicatorVisibility();
