@@ -11,7 +11,6 @@ namespace Infragistics.Web.UI.GridControls
 
         private Boolean cancel;
         private Object exportValue;
-        private Object oldExportValue;
         private Boolean exportValueChanged;
 
         #endregion //Member Variables
@@ -55,7 +54,6 @@ namespace Infragistics.Web.UI.GridControls
             {
                 if (this.exportValue != value)
                 {
-                    this.oldExportValue = this.exportValue;
                     this.exportValue = value;
                     this.exportValueChanged = true;
                 }
