@@ -25,15 +25,13 @@ namespace Tests
             return body;
         }
 
-        [Fact]
-        public void APageNamingTheHelperAfterItsLastCallEndsItsScanAndTheNextPageIsReported()
+        /// <summary>
+        /// Serves the telemetry address on this machine with anonymous feedback turned on, lets a listener watch
+        /// <paramref name="solution"/> from the moment the shell leaves its zombie state, and hands the HTTP
+        /// listener that receives its reports to <paramref name="check"/>.
+        /// </summary>
+        static void Scan(HostSolution solution, Action<HttpListener> check)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "telemetry-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Web", "Views"));
-            File.WriteAllText(Path.Combine(dir, "Web", "Views", "About.cshtml"), "@(Html.Infragistics().Grid(Model))\n@* built with Html.Infragistics *@");
-            File.WriteAllText(Path.Combine(dir, "Web", "Views", "Index.cshtml"), "<p>@Html.Infragistics().Tree()</p>");
-            HostSolution solution = new HostSolution(Path.Combine(dir, "Web.sln"), Path.Combine(dir, "Web"), "Web", "Infragistics.Web.Mvc,5.14.1");
-
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -54,18 +52,33 @@ namespace Tests
                     { "AdviseShellPropertyChanges", (Func<object[], object>)(a => { sink = (IVsShellPropertyEvents)a[0]; a[1] = 1u; return 0; }) },
                     { "UnadviseShellPropertyChanges", (Func<object[], object>)(a => 0) } });
                 new SolutionListener(shell, solution.Dte);
+                // The shell leaves its zombie state: the listener starts watching the solution.
                 sink.OnShellPropertyChange((int)__VSSPROPID.VSSPROPID_Zombie, false);
-
-                string[] reports = { Receive(listener), Receive(listener) };
-                Assert.Contains(reports, r => r.Contains("\"Control\":\"Grid\""));
-                Assert.Contains(reports, r => r.Contains("\"Control\":\"Tree\""));
-                solution.Close();
+                check(listener);
             }
             finally
             {
                 listener.Stop();
                 Registry.CurrentUser.DeleteSubKeyTree(@"Software\Infragistics\Feedback");
             }
+        }
+
+        [Fact]
+        public void APageNamingTheHelperAfterItsLastCallEndsItsScanAndTheNextPageIsReported()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "telemetry-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Web", "Views"));
+            File.WriteAllText(Path.Combine(dir, "Web", "Views", "About.cshtml"), "@(Html.Infragistics().Grid(Model))\n@* built with Html.Infragistics *@");
+            File.WriteAllText(Path.Combine(dir, "Web", "Views", "Index.cshtml"), "<p>@Html.Infragistics().Tree()</p>");
+            HostSolution solution = new HostSolution(Path.Combine(dir, "Web.sln"), Path.Combine(dir, "Web"), "Web", "Infragistics.Web.Mvc,5.14.1");
+
+            Scan(solution, listener =>
+            {
+                string[] reports = { Receive(listener), Receive(listener) };
+                Assert.Contains(reports, r => r.Contains("\"Control\":\"Grid\""));
+                Assert.Contains(reports, r => r.Contains("\"Control\":\"Tree\""));
+                solution.Close();
+            });
         }
 
         [Fact]
@@ -79,30 +92,8 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "Templates", "Page.aspx"), "<%= Html.Infragistics().Tree() %>");
             HostSolution solution = new HostSolution(Path.Combine(dir, "Web.sln"), Path.Combine(dir, "Web"), "Web", "Infragistics.Web.Mvc,5.14.1");
 
-            int port;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            Infragistics.VSExtension.Properties.Settings.Default.TelemetryUrl = "http://127.0.0.1:" + port + "/collect";
-            using (RegistryKey feedback = Registry.CurrentUser.CreateSubKey(@"Software\Infragistics\Feedback"))
+            Scan(solution, listener =>
             {
-                feedback.SetValue("AnonymousFeedback", "True");
-                feedback.SetValue("ID", "7d1c");
-            }
-            try
-            {
-                IVsShellPropertyEvents sink = null;
-                IVsShell shell = HostObject.Create<IVsShell>(new Dictionary<string, object> {
-                    { "AdviseShellPropertyChanges", (Func<object[], object>)(a => { sink = (IVsShellPropertyEvents)a[0]; a[1] = 1u; return 0; }) },
-                    { "UnadviseShellPropertyChanges", (Func<object[], object>)(a => 0) } });
-                new SolutionListener(shell, solution.Dte);
-                // The shell leaves its zombie state: the listener starts watching the solution.
-                sink.OnShellPropertyChange((int)__VSSPROPID.VSSPROPID_Zombie, false);
-
                 string[] reports = { Receive(listener), Receive(listener) };
                 Assert.Contains(reports, r => r.Contains("\"Control\":\"Grid\""));
                 Assert.Contains(reports, r => r.Contains("\"Control\":\"DatePicker\""));
@@ -113,12 +104,7 @@ namespace Tests
                 solution.Project.ProjectItems.AddFromTemplate(Path.Combine(dir, "Templates", "Page.aspx"), "New.aspx");
                 solution.Close();
                 Assert.Contains("\"Control\":\"Tree\"", Receive(listener));
-            }
-            finally
-            {
-                listener.Stop();
-                Registry.CurrentUser.DeleteSubKeyTree(@"Software\Infragistics\Feedback");
-            }
+            });
         }
     }
 }
