@@ -768,6 +768,7 @@ namespace Infragistics.Documents.Excel
 
 			_sourceRegion = value;
 			_sourceAddress = this.GetSourceAddress( _sourceRegion );
+			_sourceCell = null;
 
 			this.UpdateSourceCellFromRegion();
 

@@ -98,6 +98,19 @@ namespace Tests
             Assert.True(sheet.Hyperlinks.Remove(hyperlink));
             Assert.Same(workbook.Styles.NormalStyle, cell.CellFormat.Style);
         }
+
+        [Fact]
+        public void ALinkFromACellMovedToAnotherOneCellRegionReportsTheNewCell()
+        {
+            Worksheet sheet = new Workbook().Worksheets.Add("Sheet1");
+            var hyperlink = new WorksheetHyperlink(sheet.Rows[1].Cells[1], "http://localhost/docs");
+            sheet.Hyperlinks.Add(hyperlink);
+
+            hyperlink.SourceRegion = sheet.GetRegion("D5");
+
+            Assert.Same(sheet.Rows[4].Cells[3], hyperlink.SourceCell);
+            Assert.Equal("D5", hyperlink.SourceAddress);
+        }
     }
 
     public class WorksheetElementResizeContextTests
