@@ -128,6 +128,16 @@ namespace Tests
             Assert.Equal(System.Drawing.Color.Red, dropCopy.Style.BackColor);
             Assert.Equal("(Set)", dropCopy.ToString());
 
+            DropButton styled = new DropButton();
+            styled.Style.CssClass = "button";
+            styled.HoverStyle.CssClass = "hover";
+            ((IStateManager)styled).TrackViewState();
+            styled.Style.BackColor = System.Drawing.Color.Blue;
+            styled.HoverStyle.BackColor = System.Drawing.Color.Green;
+            DropButton styledCopy = RoundTrip(styled, () => new DropButton());
+            Assert.Equal(System.Drawing.Color.Blue, styledCopy.Style.BackColor);
+            Assert.Equal(System.Drawing.Color.Green, styledCopy.HoverStyle.BackColor);
+
             ClientSideEvents events = new ClientSideEvents();
             ((IStateManager)events).TrackViewState();
             events.ValueChanged = "changed";
