@@ -443,15 +443,13 @@ namespace Infragistics.WebUI.WebDropDown
 			this.IsTrackingViewState = true;
 
 			if(this.viewState != null)
-			{
 				((IStateManager)this.viewState).TrackViewState();
-				
-				if( this.style != null )
-					((IStateManager)this.Style).TrackViewState();
 
-				if( this.hoverStyle != null )
-					((IStateManager)this.HoverStyle).TrackViewState();
-			}
+			if( this.style != null )
+				((IStateManager)this.Style).TrackViewState();
+
+			if( this.hoverStyle != null )
+				((IStateManager)this.HoverStyle).TrackViewState();
 		}
 
 		#endregion
