@@ -96,10 +96,6 @@ namespace Infragistics.Web.UI.GridControls
                     height = pageSize.Width;
                 }
 
-                // Override width and height according to the margins
-                width += this.Margins.Left + this.Margins.Right;
-                height += this.Margins.Top + this.Margins.Bottom;
-
                 return new PageSize(width, height);
             }
         }
