@@ -268,7 +268,7 @@ namespace Infragistics.Documents
             DocumentCellExportingEventArgs cellExportingArgs = new DocumentCellExportingEventArgs(gridCell, gridCell.Value, false, false, false);
             if (this.exporter.OnCellExporting(cellExportingArgs))
             {
-                wrapper.AddCell(gridCell.Column.CssClass, cellStyle, cellStyleBuilder.ToString());
+                ReportCell reportCell = wrapper.AddCell(gridCell.Column.CssClass, cellStyle, cellStyleBuilder.ToString());
                 // A value set by the CellExporting handler wins over both the template and the
                 // format string.
                 if (cellExportingArgs.HasExportValueChanged)
@@ -292,7 +292,7 @@ namespace Infragistics.Documents
                 }
 
                 wrapper.EndCurrentElement();
-                this.exporter.OnCellExported(new DocumentCellExportedEventArgs(gridCell, false, false, false));
+                this.exporter.OnCellExported(new DocumentCellExportedEventArgs(gridCell, false, false, false) { ReportCell = reportCell.CellElement });
             }
             else
             {
@@ -355,11 +355,11 @@ namespace Infragistics.Documents
             {
                 if (!string.IsNullOrEmpty(column.Header.CssClassResolved))
                     headerCellClass = headerCellClass + " " + column.Header.CssClassResolved;
-                wrapper.AddCell(controlClass, headerCellClass, cellStyleBuilder.ToString());
+                ReportCell reportCell = wrapper.AddCell(controlClass, headerCellClass, cellStyleBuilder.ToString());
                 object val = cellExportingArgs.HasExportValueChanged ? cellExportingArgs.ExportValue : column.Header.Text;
                 wrapper.AddText(val);
                 wrapper.EndCurrentElement();
-                this.exporter.OnCellExported(new DocumentCellExportedEventArgs(null, true, false, false));
+                this.exporter.OnCellExported(new DocumentCellExportedEventArgs(null, true, false, false) { ReportCell = reportCell.CellElement });
             }
             else
             {
@@ -376,7 +376,7 @@ namespace Infragistics.Documents
             DocumentCellExportingEventArgs cellExportingArgs = new DocumentCellExportingEventArgs(null, footerText, false, true, false);
             if (this.exporter.OnCellExporting(cellExportingArgs))
             {
-                wrapper.AddCell(column.Footer.CssClassResolved, footerCaptionClass, cellStyleBuilder.ToString());
+                ReportCell reportCell = wrapper.AddCell(column.Footer.CssClassResolved, footerCaptionClass, cellStyleBuilder.ToString());
                 object val = cellExportingArgs.HasExportValueChanged ? cellExportingArgs.ExportValue : footerText;
                 // An empty footer text is replaced by a single space, so every footer cell gets
                 // some text.
@@ -387,7 +387,7 @@ namespace Infragistics.Documents
 
                 wrapper.AddText(val);
                 wrapper.EndCurrentElement();
-                this.exporter.OnCellExported(new DocumentCellExportedEventArgs(null, false, true, false));
+                this.exporter.OnCellExported(new DocumentCellExportedEventArgs(null, false, true, false) { ReportCell = reportCell.CellElement });
             }
             else
             {
@@ -734,7 +734,7 @@ namespace Infragistics.Documents
                                         if (summary != null && !string.IsNullOrEmpty(summary.CssClass))
                                             cssClass = cssClass + " " + summary.CssClass;
                                     }
-                                    wrapper.AddCell(summariesClass, cssClass);
+                                    ReportCell reportCell = wrapper.AddCell(summariesClass, cssClass);
                                     if (cellExportingArgs.HasExportValueChanged)
                                         wrapper.AddText(cellExportingArgs.ExportValue);
                                     else
@@ -743,6 +743,7 @@ namespace Infragistics.Documents
                                     wrapper.EndCurrentElement();
                                     DocumentCellExportedEventArgs exportedArgs = new DocumentCellExportedEventArgs(null, false, false, true);
                                     exportedArgs.Summary = summary;
+                                    exportedArgs.ReportCell = reportCell.CellElement;
                                     this.exporter.OnCellExported(exportedArgs);
                                 }
                                 else

@@ -53,6 +53,7 @@ namespace Infragistics.Web.UI.GridControls
         public ITableCell ReportCell
         {
             get { return this._reportCell; }
+            internal set { this._reportCell = value; }
         }
 
         /// <summary>
