@@ -1728,15 +1728,13 @@ namespace Infragistics.Win.UltraWinSchedule
 
             this.CreateAppearanceHolderArray( expectedPropertyCount );
 
-			// A new holder gets the handler attached. For an existing holder the handler is
-			// removed instead.
+			// A new holder gets the handler attached; an existing holder keeps the one it got
+			// when it was created.
 			if (this.appearanceHolders[index] == null)
 			{
 				this.appearanceHolders[index] = new AppearanceHolder();
 				this.appearanceHolders[index].SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
-			else
-				this.appearanceHolders[index].SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 			this.SetCollection( this.appearanceHolders[index] );
 

@@ -466,6 +466,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineIntervalsHeaderAppearanceSetAfterBeingReadReportsItsChanges( )
+		{
+			UltraTimelineView view = new UltraTimelineView( );
+			DateTimeInterval interval = view.PrimaryInterval;
+			object changed = null;
+			interval.SubObjectPropChanged += delegate( Infragistics.Shared.PropChangeInfo change ) { changed = change.PropId; };
+
+			// the header appearance read (which makes its holder), then replaced; a color set on the new one is a change of the interval's header appearance
+			Assert.NotNull( interval.HeaderAppearance );
+			Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance( );
+			interval.HeaderAppearance = appearance;
+			changed = null;
+			appearance.BackColor = Color.Red;
+			Assert.Equal( TimelineViewPropertyIds.HeaderAppearance, changed );
+		}
+
+		[Fact]
 		public void TimelineRowDraggedTallerThanTheViewPreviewsOneOwnerAPage( )
 		{
 			using ( Form form = new Form( ) )
