@@ -1261,19 +1261,18 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region Appearance Resolution Helpers
 
 		/// <summary>
-		/// The id is tested against each mask with (id &amp; mask) == id, which is true when the
-		/// id's bits all fall inside the mask. An id that passes any mask does not dirty the
-		/// elements.
+		/// The id is compared with each listed id. An id in the list does not dirty the
+		/// elements; any other id does.
 		/// </summary>
 		internal static bool ShouldDirtyElementsOnAppearancePropChange( AppearancePropFlags propId )
 		{
 			int id = (int)propId;
-			// These masks are bit patterns compared against AppearancePropFlags values.
+			// These are the property ids that do not dirty the elements.
 			int[] masks = new int[] { 16, 1, 23, 17, 22, 19, 3, 27, 2, 21, 18, 15, 13, 14, 28 };
 
 			foreach ( int mask in masks )
 			{
-				if ( ( id & mask ) == id )
+				if ( id == mask )
 					return false;
 			}
 

@@ -692,6 +692,16 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void AppearancePropertyIdNotListedDirtiesTheViewsElements( )
+		{
+			// the listed ids (23 and 27 among them) leave the elements as they are; 7 and 11, not listed, dirty them
+			Assert.False( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)23 ) );
+			Assert.False( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)27 ) );
+			Assert.True( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)7 ) );
+			Assert.True( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)11 ) );
+		}
+
 		/// <summary>A project's two tasks, the second (Test) waiting for the first (Build) to finish.</summary>
 		private static UltraCalendarInfo LinkedTasks( )
 		{
