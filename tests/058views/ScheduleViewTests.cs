@@ -483,6 +483,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineMeasuresAHolidayInBoldAsAnAppointmentWhicheverOverloadIsCalled( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				Holiday feast = view.CalendarInfo.Holidays.Add( Monday.AddDays( 1 ), "Feast" );
+				Draw( form, view ).Dispose( );
+
+				// the holiday's font asked for measurement (measured bold, as appointments are), through the overload that takes the context first and the one that takes it last
+				AppearanceData byContextFirst = new AppearanceData( );
+				AppearancePropFlags flags = AppearancePropFlags.FontData;
+				view.AppearanceManager.ResolveHolidayAppearance( feast, Infragistics.Win.AppStyling.RoleState.Default, HolidayAppearanceResolutionContext.Holiday, ref byContextFirst, ref flags, true );
+				AppearanceData byContextLast = new AppearanceData( );
+				flags = AppearancePropFlags.FontData;
+				view.AppearanceManager.ResolveHolidayAppearance( feast, Infragistics.Win.AppStyling.RoleState.Default, ref byContextLast, ref flags, HolidayAppearanceResolutionContext.Holiday, true );
+
+				Assert.Equal( DefaultableBoolean.True, byContextLast.FontData.Bold );
+				Assert.Equal( DefaultableBoolean.True, byContextFirst.FontData.Bold );
+			}
+		}
+
+		[Fact]
 		public void TimelineRowDraggedTallerThanTheViewPreviewsOneOwnerAPage( )
 		{
 			using ( Form form = new Form( ) )

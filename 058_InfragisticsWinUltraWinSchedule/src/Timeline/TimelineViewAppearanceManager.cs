@@ -750,9 +750,7 @@ namespace Infragistics.Win.UltraWinSchedule.Timeline
 
 		public void ResolveHolidayAppearance(Holiday holiday, Infragistics.Win.AppStyling.RoleState holidayState, HolidayAppearanceResolutionContext context, ref Infragistics.Win.AppearanceData appearance, ref Infragistics.Win.AppearancePropFlags requestedProps, bool isMeasurement)
 		{
-			// The isMeasurement argument is not passed on, so this overload always resolves for
-			// drawing.
-			this.ResolveHolidayAppearance(holiday, holidayState, ref appearance, ref requestedProps, context, false);
+			this.ResolveHolidayAppearance(holiday, holidayState, ref appearance, ref requestedProps, context, isMeasurement);
 		}
 
 		public void ResolveHolidayAppearance(Holiday holiday, Infragistics.Win.AppStyling.RoleState holidayState, ref Infragistics.Win.AppearanceData appearance, ref Infragistics.Win.AppearancePropFlags requestedProps, HolidayAppearanceResolutionContext context, bool isMeasurement)
