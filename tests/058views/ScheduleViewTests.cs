@@ -466,6 +466,46 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineIntervalsHeaderAppearanceSetAfterBeingReadReportsItsChanges( )
+		{
+			UltraTimelineView view = new UltraTimelineView( );
+			DateTimeInterval interval = view.PrimaryInterval;
+			object changed = null;
+			interval.SubObjectPropChanged += delegate( Infragistics.Shared.PropChangeInfo change ) { changed = change.PropId; };
+
+			// the header appearance read (which makes its holder), then replaced; a color set on the new one is a change of the interval's header appearance
+			Assert.NotNull( interval.HeaderAppearance );
+			Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance( );
+			interval.HeaderAppearance = appearance;
+			changed = null;
+			appearance.BackColor = Color.Red;
+			Assert.Equal( TimelineViewPropertyIds.HeaderAppearance, changed );
+		}
+
+		[Fact]
+		public void TimelineMeasuresAHolidayInBoldAsAnAppointmentWhicheverOverloadIsCalled( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				Holiday feast = view.CalendarInfo.Holidays.Add( Monday.AddDays( 1 ), "Feast" );
+				Draw( form, view ).Dispose( );
+
+				// the holiday's font asked for measurement (measured bold, as appointments are), through the overload that takes the context first and the one that takes it last
+				AppearanceData byContextFirst = new AppearanceData( );
+				AppearancePropFlags flags = AppearancePropFlags.FontData;
+				view.AppearanceManager.ResolveHolidayAppearance( feast, Infragistics.Win.AppStyling.RoleState.Default, HolidayAppearanceResolutionContext.Holiday, ref byContextFirst, ref flags, true );
+				AppearanceData byContextLast = new AppearanceData( );
+				flags = AppearancePropFlags.FontData;
+				view.AppearanceManager.ResolveHolidayAppearance( feast, Infragistics.Win.AppStyling.RoleState.Default, ref byContextLast, ref flags, HolidayAppearanceResolutionContext.Holiday, true );
+
+				Assert.Equal( DefaultableBoolean.True, byContextLast.FontData.Bold );
+				Assert.Equal( DefaultableBoolean.True, byContextFirst.FontData.Bold );
+			}
+		}
+
+		[Fact]
 		public void TimelineRowDraggedTallerThanTheViewPreviewsOneOwnerAPage( )
 		{
 			using ( Form form = new Form( ) )
@@ -673,6 +713,16 @@ namespace Tests
 					}
 				}
 			}
+		}
+
+		[Fact]
+		public void AppearancePropertyIdNotListedDirtiesTheViewsElements( )
+		{
+			// the listed ids (23 and 27 among them) leave the elements as they are; 7 and 11, not listed, dirty them
+			Assert.False( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)23 ) );
+			Assert.False( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)27 ) );
+			Assert.True( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)7 ) );
+			Assert.True( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)11 ) );
 		}
 
 		/// <summary>A project's two tasks, the second (Test) waiting for the first (Build) to finish.</summary>
