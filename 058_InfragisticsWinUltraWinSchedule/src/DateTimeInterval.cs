@@ -1728,11 +1728,16 @@ namespace Infragistics.Win.UltraWinSchedule
 
             this.CreateAppearanceHolderArray( expectedPropertyCount );
 
-			// A new holder gets the handler attached; an existing holder keeps the one it got
-			// when it was created.
+			// A new holder gets the handler attached. For an existing holder the handler is
+			// removed and attached again, so it is attached once.
 			if (this.appearanceHolders[index] == null)
 			{
 				this.appearanceHolders[index] = new AppearanceHolder();
+				this.appearanceHolders[index].SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
+			}
+			else
+			{
+				this.appearanceHolders[index].SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				this.appearanceHolders[index].SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 
