@@ -216,11 +216,11 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 this.suspendDependencyVerification = false;
 
-                TaskDependenciesCollection.VerifyDependencies(this);
-
                 // Cached time values may be stale after edits made while verification was
-                // suspended, so they are cleared after verifying.
+                // suspended, so they are cleared before verifying, which may throw.
                 Task.ClearCachedTimeProperties(this);
+
+                TaskDependenciesCollection.VerifyDependencies(this);
             }
         }
         #endregion //SuspendDependencyVerification

@@ -439,6 +439,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SummaryTaskSpansSubtasksMovedWhileVerificationWasSuspendedAfterResumingRefusesALink()
+		{
+			UltraCalendarInfo info = new UltraCalendarInfo( );
+			Project p = info.Projects.Add( "P", new DateTime( 2024, 3, 4 ) );
+			Task parent = info.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "Parent", p.Key );
+			Task a = parent.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 2 ), "A" );
+			Task b = parent.Tasks.Add( new DateTime( 2024, 3, 4 ), TimeSpan.FromDays( 1 ), "B" );
+			Task other = info.Tasks.Add( new DateTime( 2024, 3, 20 ), TimeSpan.FromDays( 1 ), "Other", p.Key );
+			b.Dependencies.Add( a, TaskDependencyType.FinishToStart );
+			info.Tasks.SuspendDependencyVerification( );
+			a.StartDateTime = new DateTime( 2024, 3, 11 );
+			parent.Dependencies.Add( other, TaskDependencyType.FinishToFinish );
+			// read while suspended, as a view drawing the tasks would
+			DateTime endWhileSuspended = parent.EndDateTime;
+			Assert.Throws<TaskDependencyException>( ( ) => info.Tasks.ResumeDependencyVerification( ) );
+			Assert.Equal( a.StartDateTime, parent.StartDateTime );
+			Assert.Equal( b.EndDateTime, parent.EndDateTime );
+		}
+
+		[Fact]
 		public void ConstraintAgainstADependencyIsCancelledByTheHandler()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo( );
