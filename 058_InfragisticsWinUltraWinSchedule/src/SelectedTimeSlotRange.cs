@@ -187,7 +187,6 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				startTime = endDateTime;
 				endTime = startDateTime;
-				this.isReversed = true;
 			}
 
 			if ( startTime < dayView.CalendarInfo.MinDate )
@@ -198,6 +197,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			this.startDateTime = startTime;
 			this.endDateTime = endTime;
+			this.isReversed = startDateTime > endDateTime;
 
 			//instead of calling dayView.SelectedVisibleDays.DeselectAll we want to
 			//use the 'Clear'. The reason being that we don't want fire 'BeforeChange'

@@ -127,6 +127,29 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void DayViewRangeSetForwardAfterAnUpwardSelectionMovesOnFromItsEnd( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
+				Draw( form, view ).Dispose( );
+
+				// Up to the 9:00 slot, then Shift+Up selects 8:30 to 9:29 upward
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ).AddMinutes( 30 ), Monday.AddHours( 9 ).AddMinutes( 59 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.PreviousTimeSlot ) );
+				Assert.True( view.PerformKeyAction( UltraDayViewAction.PreviousTimeSlot, true, false ) );
+				Assert.Equal( Monday.AddHours( 8 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+
+				// a forward range from 11:00 to 12:29; the next slot follows its end
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 11 ), Monday.AddHours( 12 ).AddMinutes( 29 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
+				Assert.Equal( Monday.AddHours( 12 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+			}
+		}
+
 		/// <summary>Passes a left button message to the control as Windows Forms does (its own OnMouseDown, OnMouseMove or OnMouseUp).</summary>
 		private static void Mouse( Control control, string method, Point point )
 		{
