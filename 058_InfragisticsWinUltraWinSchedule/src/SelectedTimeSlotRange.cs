@@ -345,9 +345,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal SelectedTimeSlotRange Clone( )
 		{
-			// Passes the times in the order the user picked them, so the constructor rebuilds the
-			// reversed flag. A reversed clone gets its end stretched again to the end of its slot.
-			SelectedTimeSlotRange	clone = new SelectedTimeSlotRange( this.dayView, this.StartDateTimeAsSelectedByUser, this.EndDateTimeAsSelectedByUser );
+			// Passes the stored times in order, so the constructor stretches no end again, and
+			// copies the reversed flag.
+			SelectedTimeSlotRange	clone = new SelectedTimeSlotRange( this.dayView, this.StartDateTime, this.EndDateTime );
+			clone.isReversed = this.isReversed;
 			clone.SetSelectionDate( this.dateVal );
 			return clone;
 		}

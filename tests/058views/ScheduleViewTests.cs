@@ -150,6 +150,27 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void DayViewUpwardSelectionMovedToTheNextDayKeepsItsSlots( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
+				view.CalendarInfo.SelectedDateRanges.Add( Monday, Monday.AddDays( 2 ), true );
+				Draw( form, view ).Dispose( );
+
+				// Up to the 9:00 slot, then Shift+Up selects 8:30 to 9:29 upward, then it moves a day on
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ).AddMinutes( 30 ), Monday.AddHours( 9 ).AddMinutes( 59 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.PreviousTimeSlot ) );
+				Assert.True( view.PerformKeyAction( UltraDayViewAction.PreviousTimeSlot, true, false ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.SameTimeSlotNextDay ) );
+				Assert.Equal( Monday.AddDays( 1 ).AddHours( 8 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+				Assert.Equal( Monday.AddDays( 1 ).AddHours( 9 ).AddMinutes( 29 ), view.SelectedTimeSlotRange.EndDateTime );
+			}
+		}
+
 		/// <summary>Passes a left button message to the control as Windows Forms does (its own OnMouseDown, OnMouseMove or OnMouseUp).</summary>
 		private static void Mouse( Control control, string method, Point point )
 		{
