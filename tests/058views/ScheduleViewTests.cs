@@ -510,6 +510,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineHeaderFormatEditorClosedWithoutAPickKeepsTheFormat( )
+		{
+			TimeInterval interval = new TimeInterval( );
+			interval.HeaderTextFormat = "H:mm 'h'";
+			ITypeDescriptorContext context = VsHost.HostObject.Create<ITypeDescriptorContext>( new Dictionary<string, object> { { "Instance", interval } } );
+			// the drop-down closes without a pick, as a click outside it or Escape closes it
+			System.Windows.Forms.Design.IWindowsFormsEditorService editorService = VsHost.HostObject.Create<System.Windows.Forms.Design.IWindowsFormsEditorService>( new Dictionary<string, object> {
+				{ "DropDownControl", (Func<object[], object>)( a => null ) } } );
+			IServiceProvider provider = VsHost.HostObject.Create<IServiceProvider>( new Dictionary<string, object> {
+				{ "GetService", (Func<object[], object>)( a => editorService ) } } );
+
+			object value = new Infragistics.Win.UltraWinSchedule.TimelineView.Design.DateTimeFormatTypeEditor( ).EditValue( context, provider, interval.HeaderTextFormat );
+			Assert.Equal( "H:mm 'h'", value );
+		}
+
+		[Fact]
 		public void TimelineRowDraggedTallerThanTheViewPreviewsOneOwnerAPage( )
 		{
 			using ( Form form = new Form( ) )

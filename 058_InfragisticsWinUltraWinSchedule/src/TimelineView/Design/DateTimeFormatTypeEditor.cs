@@ -84,8 +84,8 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.Design
 			_DateTimeFormatsListBox.ListItem li = lb.SelectedItem as _DateTimeFormatsListBox.ListItem;
 
 			// If no item is selected, or the selected item has an empty value, the editor returns
-			// null.
-			value = null != li && !string.IsNullOrEmpty( li.Value ) ? li.Value : null;
+			// the value it was given.
+			value = null != li && !string.IsNullOrEmpty( li.Value ) ? li.Value : value;
 
 			return value;
 		}
