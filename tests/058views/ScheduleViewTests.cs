@@ -127,6 +127,50 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void DayViewRangeSetForwardAfterAnUpwardSelectionMovesOnFromItsEnd( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
+				Draw( form, view ).Dispose( );
+
+				// Up to the 9:00 slot, then Shift+Up selects 8:30 to 9:29 upward
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ).AddMinutes( 30 ), Monday.AddHours( 9 ).AddMinutes( 59 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.PreviousTimeSlot ) );
+				Assert.True( view.PerformKeyAction( UltraDayViewAction.PreviousTimeSlot, true, false ) );
+				Assert.Equal( Monday.AddHours( 8 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+
+				// a forward range from 11:00 to 12:29; the next slot follows its end
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 11 ), Monday.AddHours( 12 ).AddMinutes( 29 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
+				Assert.Equal( Monday.AddHours( 12 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+			}
+		}
+
+		[Fact]
+		public void DayViewUpwardSelectionMovedToTheNextDayKeepsItsSlots( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
+				view.CalendarInfo.SelectedDateRanges.Add( Monday, Monday.AddDays( 2 ), true );
+				Draw( form, view ).Dispose( );
+
+				// Up to the 9:00 slot, then Shift+Up selects 8:30 to 9:29 upward, then it moves a day on
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ).AddMinutes( 30 ), Monday.AddHours( 9 ).AddMinutes( 59 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.PreviousTimeSlot ) );
+				Assert.True( view.PerformKeyAction( UltraDayViewAction.PreviousTimeSlot, true, false ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.SameTimeSlotNextDay ) );
+				Assert.Equal( Monday.AddDays( 1 ).AddHours( 8 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+				Assert.Equal( Monday.AddDays( 1 ).AddHours( 9 ).AddMinutes( 29 ), view.SelectedTimeSlotRange.EndDateTime );
+			}
+		}
+
 		/// <summary>Passes a left button message to the control as Windows Forms does (its own OnMouseDown, OnMouseMove or OnMouseUp).</summary>
 		private static void Mouse( Control control, string method, Point point )
 		{
@@ -503,6 +547,22 @@ namespace Tests
 				Assert.Equal( DefaultableBoolean.True, byContextLast.FontData.Bold );
 				Assert.Equal( DefaultableBoolean.True, byContextFirst.FontData.Bold );
 			}
+		}
+
+		[Fact]
+		public void TimelineHeaderFormatEditorClosedWithoutAPickKeepsTheFormat( )
+		{
+			TimeInterval interval = new TimeInterval( );
+			interval.HeaderTextFormat = "H:mm 'h'";
+			ITypeDescriptorContext context = VsHost.HostObject.Create<ITypeDescriptorContext>( new Dictionary<string, object> { { "Instance", interval } } );
+			// the drop-down closes without a pick, as a click outside it or Escape closes it
+			System.Windows.Forms.Design.IWindowsFormsEditorService editorService = VsHost.HostObject.Create<System.Windows.Forms.Design.IWindowsFormsEditorService>( new Dictionary<string, object> {
+				{ "DropDownControl", (Func<object[], object>)( a => null ) } } );
+			IServiceProvider provider = VsHost.HostObject.Create<IServiceProvider>( new Dictionary<string, object> {
+				{ "GetService", (Func<object[], object>)( a => editorService ) } } );
+
+			object value = new Infragistics.Win.UltraWinSchedule.TimelineView.Design.DateTimeFormatTypeEditor( ).EditValue( context, provider, interval.HeaderTextFormat );
+			Assert.Equal( "H:mm 'h'", value );
 		}
 
 		[Fact]
