@@ -1729,14 +1729,17 @@ namespace Infragistics.Win.UltraWinSchedule
             this.CreateAppearanceHolderArray( expectedPropertyCount );
 
 			// A new holder gets the handler attached. For an existing holder the handler is
-			// removed instead.
+			// removed and attached again, so it is attached once.
 			if (this.appearanceHolders[index] == null)
 			{
 				this.appearanceHolders[index] = new AppearanceHolder();
 				this.appearanceHolders[index].SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 			else
+			{
 				this.appearanceHolders[index].SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.appearanceHolders[index].SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
+			}
 
 			this.SetCollection( this.appearanceHolders[index] );
 

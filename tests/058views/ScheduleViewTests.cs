@@ -127,6 +127,50 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void DayViewRangeSetForwardAfterAnUpwardSelectionMovesOnFromItsEnd( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
+				Draw( form, view ).Dispose( );
+
+				// Up to the 9:00 slot, then Shift+Up selects 8:30 to 9:29 upward
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ).AddMinutes( 30 ), Monday.AddHours( 9 ).AddMinutes( 59 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.PreviousTimeSlot ) );
+				Assert.True( view.PerformKeyAction( UltraDayViewAction.PreviousTimeSlot, true, false ) );
+				Assert.Equal( Monday.AddHours( 8 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+
+				// a forward range from 11:00 to 12:29; the next slot follows its end
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 11 ), Monday.AddHours( 12 ).AddMinutes( 29 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.NextTimeSlot ) );
+				Assert.Equal( Monday.AddHours( 12 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+			}
+		}
+
+		[Fact]
+		public void DayViewUpwardSelectionMovedToTheNextDayKeepsItsSlots( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraDayView view = new UltraDayView( );
+				view.CalendarInfo = NewInfo( );
+				view.TimeSlotInterval = TimeSlotInterval.ThirtyMinutes;
+				view.CalendarInfo.SelectedDateRanges.Add( Monday, Monday.AddDays( 2 ), true );
+				Draw( form, view ).Dispose( );
+
+				// Up to the 9:00 slot, then Shift+Up selects 8:30 to 9:29 upward, then it moves a day on
+				view.SelectedTimeSlotRange.SetRange( Monday.AddHours( 9 ).AddMinutes( 30 ), Monday.AddHours( 9 ).AddMinutes( 59 ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.PreviousTimeSlot ) );
+				Assert.True( view.PerformKeyAction( UltraDayViewAction.PreviousTimeSlot, true, false ) );
+				Assert.True( view.PerformAction( UltraDayViewAction.SameTimeSlotNextDay ) );
+				Assert.Equal( Monday.AddDays( 1 ).AddHours( 8 ).AddMinutes( 30 ), view.SelectedTimeSlotRange.StartDateTime );
+				Assert.Equal( Monday.AddDays( 1 ).AddHours( 9 ).AddMinutes( 29 ), view.SelectedTimeSlotRange.EndDateTime );
+			}
+		}
+
 		/// <summary>Passes a left button message to the control as Windows Forms does (its own OnMouseDown, OnMouseMove or OnMouseUp).</summary>
 		private static void Mouse( Control control, string method, Point point )
 		{
@@ -466,6 +510,62 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimelineIntervalsHeaderAppearanceSetAfterBeingReadReportsItsChanges( )
+		{
+			UltraTimelineView view = new UltraTimelineView( );
+			DateTimeInterval interval = view.PrimaryInterval;
+			object changed = null;
+			interval.SubObjectPropChanged += delegate( Infragistics.Shared.PropChangeInfo change ) { changed = change.PropId; };
+
+			// the header appearance read (which makes its holder), then replaced; a color set on the new one is a change of the interval's header appearance
+			Assert.NotNull( interval.HeaderAppearance );
+			Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance( );
+			interval.HeaderAppearance = appearance;
+			changed = null;
+			appearance.BackColor = Color.Red;
+			Assert.Equal( TimelineViewPropertyIds.HeaderAppearance, changed );
+		}
+
+		[Fact]
+		public void TimelineMeasuresAHolidayInBoldAsAnAppointmentWhicheverOverloadIsCalled( )
+		{
+			using ( Form form = new Form( ) )
+			{
+				UltraTimelineView view = new UltraTimelineView( );
+				view.CalendarInfo = NewInfo( );
+				Holiday feast = view.CalendarInfo.Holidays.Add( Monday.AddDays( 1 ), "Feast" );
+				Draw( form, view ).Dispose( );
+
+				// the holiday's font asked for measurement (measured bold, as appointments are), through the overload that takes the context first and the one that takes it last
+				AppearanceData byContextFirst = new AppearanceData( );
+				AppearancePropFlags flags = AppearancePropFlags.FontData;
+				view.AppearanceManager.ResolveHolidayAppearance( feast, Infragistics.Win.AppStyling.RoleState.Default, HolidayAppearanceResolutionContext.Holiday, ref byContextFirst, ref flags, true );
+				AppearanceData byContextLast = new AppearanceData( );
+				flags = AppearancePropFlags.FontData;
+				view.AppearanceManager.ResolveHolidayAppearance( feast, Infragistics.Win.AppStyling.RoleState.Default, ref byContextLast, ref flags, HolidayAppearanceResolutionContext.Holiday, true );
+
+				Assert.Equal( DefaultableBoolean.True, byContextLast.FontData.Bold );
+				Assert.Equal( DefaultableBoolean.True, byContextFirst.FontData.Bold );
+			}
+		}
+
+		[Fact]
+		public void TimelineHeaderFormatEditorClosedWithoutAPickKeepsTheFormat( )
+		{
+			TimeInterval interval = new TimeInterval( );
+			interval.HeaderTextFormat = "H:mm 'h'";
+			ITypeDescriptorContext context = VsHost.HostObject.Create<ITypeDescriptorContext>( new Dictionary<string, object> { { "Instance", interval } } );
+			// the drop-down closes without a pick, as a click outside it or Escape closes it
+			System.Windows.Forms.Design.IWindowsFormsEditorService editorService = VsHost.HostObject.Create<System.Windows.Forms.Design.IWindowsFormsEditorService>( new Dictionary<string, object> {
+				{ "DropDownControl", (Func<object[], object>)( a => null ) } } );
+			IServiceProvider provider = VsHost.HostObject.Create<IServiceProvider>( new Dictionary<string, object> {
+				{ "GetService", (Func<object[], object>)( a => editorService ) } } );
+
+			object value = new Infragistics.Win.UltraWinSchedule.TimelineView.Design.DateTimeFormatTypeEditor( ).EditValue( context, provider, interval.HeaderTextFormat );
+			Assert.Equal( "H:mm 'h'", value );
+		}
+
+		[Fact]
 		public void TimelineRowDraggedTallerThanTheViewPreviewsOneOwnerAPage( )
 		{
 			using ( Form form = new Form( ) )
@@ -673,6 +773,16 @@ namespace Tests
 					}
 				}
 			}
+		}
+
+		[Fact]
+		public void AppearancePropertyIdNotListedDirtiesTheViewsElements( )
+		{
+			// the listed ids (23 and 27 among them) leave the elements as they are; 7 and 11, not listed, dirty them
+			Assert.False( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)23 ) );
+			Assert.False( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)27 ) );
+			Assert.True( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)7 ) );
+			Assert.True( UltraScheduleControlBase.ShouldDirtyElementsOnAppearancePropChange( (AppearancePropFlags)11 ) );
 		}
 
 		/// <summary>A project's two tasks, the second (Test) waiting for the first (Build) to finish.</summary>
